@@ -1,0 +1,57 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+
+namespace NETWORKLIST
+{
+    /// <summary>
+    /// The type identifier links this local enum to the Network List Manager type library, so no
+    /// interop assembly is needed.
+    /// </summary>
+    [TypeIdentifier("dcb00d01-570f-4a9b-8d69-199fdba5723b", "NETWORKLIST.NLM_NETWORK_CATEGORY")]
+    public enum NLM_NETWORK_CATEGORY
+    {
+        /// <summary>
+        /// The order gives public 0, private 1 and domain 2; these values are passed to SetCategory
+        /// as they stand.
+        /// </summary>
+        NLM_NETWORK_CATEGORY_PUBLIC,
+        NLM_NETWORK_CATEGORY_PRIVATE,
+        NLM_NETWORK_CATEGORY_DOMAIN_AUTHENTICATED
+    }
+        
+    /// <summary>
+    /// Only the members used here are declared; the DispId values must match the COM interface.
+    /// </summary>
+    [ComImportAttribute()]
+    [GuidAttribute("DCB00005-570F-4A9B-8D69-199FDBA5723B")]
+    [TypeIdentifierAttribute()]
+    public interface INetworkConnection
+    {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(1)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        INetwork GetNetwork();
+
+        [DispId(3)]
+        bool IsConnected { [DispId(3), MethodImpl(MethodImplOptions.InternalCall)] get; }
+    }
+
+    [ComImport()]
+    [Guid("DCB00002-570F-4A9B-8D69-199FDBA5723B")]
+    [TypeIdentifierAttribute()]
+    public interface INetwork
+    {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(1)]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetName();
+
+        /// <summary>
+        /// DispId 13 selects the category setter.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(13)]
+        void SetCategory([In] NLM_NETWORK_CATEGORY NewCategory);
+    }
+}

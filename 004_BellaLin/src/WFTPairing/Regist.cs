@@ -1,0 +1,76 @@
+using System;
+using Microsoft.Win32;
+using BellaLin.Properties;
+
+namespace WFTPairing
+{
+    class Regist
+    {
+        private string regOldKeyName = "SOFTWARE\\Selnevel\\EOS Utility\\WFTPairing";
+        private string regKeyName = "SOFTWARE\\Selnevel_Inc_IC\\EOS Utility\\WFTPairing";
+        private string regNameService = "SearchType";
+        private string regNamePinInterval = "PinInterval";
+        private string regNameSearchInterval = "SearchInterval";
+        private string regNameTargetID = "CALTargetID";
+
+        /// <summary>
+        /// 以前のUIがインストールしたレジストリの読込とターゲットIDの生成を行う
+        /// </summary>
+        public void Make()
+        {
+
+            if (String.IsNullOrEmpty(Settings.Default.PairingUUID))
+            {
+
+                RegistryKey regkey = Registry.LocalMachine.OpenSubKey(regKeyName);
+                if (regkey != null)
+                {  // 読み込みモードで開く、一つがNULLならすべてNULL
+                    string[] data = (string[])regkey.GetValue(regNameTargetID);
+                    if (data.Length != 0)
+                    {
+                        Settings.Default.PairingUUID= data[0];
+                    }
+                    regkey.Close();
+                }
+                else
+                {
+                    Settings.Default.PairingUUID = Guid.NewGuid().ToString("B").ToUpper();
+                }
+                Settings.Default.Save();  // 今度はUserSettingsになる。
+            }
+        }
+
+        /// <summary>
+        /// レジストリエディタ上だけのことなら簡単
+        /// </summary>
+        public void Move()
+        {
+
+            RegistryKey regkeyForOld = Registry.LocalMachine.OpenSubKey(regOldKeyName, true);
+            if (regkeyForOld != null)
+            {
+                RegistryKey regkeyForNew = Registry.LocalMachine.CreateSubKey(regKeyName);
+                regkeyForNew.SetValue(
+                    regNameService,
+                    regkeyForOld.GetValue(regNameService, null),
+                    RegistryValueKind.String);
+                regkeyForNew.SetValue(
+                    regNamePinInterval,
+                    regkeyForOld.GetValue(regNamePinInterval, null),
+                    RegistryValueKind.DWord);
+                regkeyForNew.SetValue(
+                    regNameSearchInterval,
+                    regkeyForOld.GetValue(regNameSearchInterval, null),
+                    RegistryValueKind.DWord);
+                regkeyForNew.SetValue(
+                    regNameTargetID,
+                    regkeyForOld.GetValue(regNameTargetID, null),
+                    RegistryValueKind.MultiString);
+                regkeyForNew.Close();
+
+                regkeyForOld.Close();
+                Registry.LocalMachine.DeleteSubKey(regOldKeyName);
+            }
+        }
+    }
+}

@@ -1,0 +1,142 @@
+using DotnetEdsNIFParse;
+using System;
+
+namespace ENST
+{
+    /// <summary>
+    /// Data section of the file, wrapping exactly one NSET settings set.
+    /// </summary>
+    [Serializable]
+    public class DataBox : AbsBox
+    {
+        /// <summary>
+        /// Only the second constructor sets this field; the Nset property reads the stored
+        /// container and never touches it.
+        /// </summary>
+        private NsetBox nset;
+
+        protected override string boxType
+        {
+            get { return "DATA"; }
+        }
+
+        public DataBox()
+        {
+            containerId = NIFParseWrap.ContainerID.DATA;
+        }
+
+        /// <summary>
+        /// This constructor leaves containerId unset, unlike the parameterless one.
+        /// </summary>
+        public DataBox(NsetBox inNset)
+        {
+            this.nset = inNset;
+        }
+
+        public NsetBox Nset
+        {
+            get
+            {
+                return (NsetBox)GetDeserializedData(NIFParseWrap.ContainerID.NSET, typeof(NsetBox));
+            }
+            set
+            {
+                SetNewData(NIFParseWrap.ContainerID.NSET, value);
+            }
+        }
+
+        /// <summary>
+        /// Hides the base IsValid; it is false whenever the box was built without an NsetBox, even
+        /// if stored NSET data exists.
+        /// </summary>
+        public new bool IsValid
+        {
+            get
+            {
+
+                if (this.nset != null)
+                {
+                    return base.IsValid && this.nset.IsValid;
+                }
+                return false;
+            }
+
+        }
+
+        /// <summary>
+        /// Publishes the stored settings set as the saved set, then loads its entries into the
+        /// shared data stores; nothing happens if no NSET exists.
+        /// </summary>
+        public void PrepareNsetBox()
+        {
+            // DATA * NSET
+            NsetBox nset = (NsetBox)GetDeserializedData(NIFParseWrap.ContainerID.NSET, typeof(NsetBox));
+            if (nset != null)
+            {
+                DataManager.Instance.SavedNset = nset;
+                nset.PrepareNwstAndActsBox();
+            }
+
+        }
+
+        public override string Description
+        {
+            get
+            {
+                NsetBox nset = (NsetBox)GetDeserializedData(NIFParseWrap.ContainerID.NSET, typeof(NsetBox));
+                if (nset != null)
+                {
+                    return nset.Description;
+                }
+                else
+                {
+                    return "nset : not found.";
+                }
+            }
+        }
+
+        public string DescriptionTag
+        {
+            get
+            {
+                NsetBox nset = (NsetBox)GetDeserializedData(NIFParseWrap.ContainerID.NSET, typeof(NsetBox));
+                if (nset != null)
+                {
+                    return nset.DescriptionTag;
+                }
+                else
+                {
+                    return "nset : not found.";
+                }
+            }
+        }
+
+        public string DescriptionData
+        {
+            get
+            {
+                NsetBox nset = (NsetBox)GetDeserializedData(NIFParseWrap.ContainerID.NSET, typeof(NsetBox));
+                if (nset != null)
+                {
+                    return nset.DescriptionData;
+                }
+                else
+                {
+                    return "nset : not found.";
+                }
+            }
+        }
+
+        /// <summary>
+        /// Passes both Nset values straight through, so a missing NSET on either side fails inside
+        /// NsetBox.IsMatchBox.
+        /// </summary>
+        public static bool IsMatchBox(DataBox box1, DataBox box2)
+        {
+            bool ret = NsetBox.IsMatchBox(box1.Nset, box2.Nset);
+
+            return ret;
+        }
+
+    }
+}

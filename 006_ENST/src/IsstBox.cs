@@ -1,0 +1,29 @@
+using DotnetEdsNIFParse.NIFParseWrap;
+
+namespace ENST
+{
+    /// <summary>
+    /// ISO_Speed情報ボックス
+    /// </summary>
+    [System.Serializable]
+    public class IsstBox : AbsBox
+    {
+        /// <summary>
+        /// boxType
+        /// </summary>
+        protected override string boxType
+        {
+            // Tag-only box whose container is set in the constructor.
+            get { return "ISST"; }
+        }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public IsstBox()
+        {
+            containerId = ContainerID.NIF_CNTID_ISST;
+        }
+
+    }
+}

@@ -1,0 +1,29 @@
+using DotnetEdsNIFParse.NIFParseWrap;
+
+namespace ENST
+{
+    /// <summary>
+    /// アパーチャ値情報ボックス
+    /// </summary>
+    [System.Serializable]
+    public class PahiBox : AbsBox
+    {
+        /// <summary>
+        /// boxType
+        /// </summary>
+        protected override string boxType
+        {
+            // Tag-only box whose container is set in the constructor.
+            get { return "PAHI"; }
+        }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public PahiBox()
+        {
+            containerId = ContainerID.NIF_CNTID_PAHI;
+        }
+
+    }
+}

@@ -1,0 +1,29 @@
+using DotnetEdsNIFParse.NIFParseWrap;
+
+namespace ENST
+{
+    /// <summary>
+    /// Picture Style情報ボックス
+    /// </summary>
+    [System.Serializable]
+    public class PrhiBox : AbsBox
+    {
+        /// <summary>
+        /// boxType
+        /// </summary>
+        protected override string boxType
+        {
+            // Tag-only box whose container is set in the constructor.
+            get { return "PRHI"; }
+        }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public PrhiBox()
+        {
+            containerId = ContainerID.NIF_CNTID_PRHI;
+        }
+
+    }
+}

@@ -1,0 +1,165 @@
+using DotnetEdsNIFParse.NIFParseWrap;
+using System.Collections.Generic;
+using System.Text;
+
+namespace ENST
+{
+    /// <summary>
+    /// SFTP転送設定ボックス
+    /// </summary>
+    [System.Serializable]
+    public class SffsBox : AbsBox
+    {
+        /// <summary>
+        /// boxType
+        /// </summary>
+        protected override string boxType
+        {
+            // Four-character tag that identifies this box type.
+            get { return "SFFS"; }
+        }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public SffsBox()
+        {
+            containerId = ContainerID.NIF_CNTID_SFFS;
+
+            // Sfvr is set before the name and password, and ALL is the only version value this box
+            // accepts.
+            Sfvr = NETWORK_SFTP_SSH_VERSION_N.NETWORK_SFTP_SSH_VERSION_ALL;
+            Sfun = "";
+            Sfpw = "";
+        }
+
+        /// <summary>
+        /// ディープコピー
+        /// </summary>
+        /// <param name="source">コピー元</param>
+        public SffsBox(SffsBox source)
+        {
+            containerId = ContainerID.NIF_CNTID_SFFS;
+
+            Sfvr = source.Sfvr;
+            Sfun = source.Sfun;
+            Sfpw = source.Sfpw;
+        }
+
+        /// <summary>
+        /// SFTP バージョン
+        /// </summary>
+        public NETWORK_SFTP_SSH_VERSION_N Sfvr
+        {
+            get { return (NETWORK_SFTP_SSH_VERSION_N)GetUInt32Data(ContainerID.NIF_CNTID_SFTP_VERSION); }
+            set
+            {
+                // Any version other than ALL is ignored without any message, so the stored version
+                // keeps its previous value.
+                if(value is not NETWORK_SFTP_SSH_VERSION_N.NETWORK_SFTP_SSH_VERSION_ALL)
+                {
+                    return;
+                }
+                SetNewData(ContainerID.NIF_CNTID_SFTP_VERSION, (uint)value);
+            }
+        }
+
+        /// <summary>
+        /// SFTP 接続先ユーザー名
+        /// </summary>
+        public string Sfun
+        {
+            get { return GetStringData(ContainerID.NIF_CNTID_SFTP_USER_NAME); }
+            set { SetNewData(ContainerID.NIF_CNTID_SFTP_USER_NAME, value); }
+        }
+
+        /// <summary>
+        /// SFTP 接続先パスワード
+        /// </summary>
+        public string Sfpw
+        {
+            get { return GetStringData(ContainerID.NIF_CNTID_SFTP_USER_PASSWORD); }
+            set { SetNewData(ContainerID.NIF_CNTID_SFTP_USER_PASSWORD, value); }
+        }
+
+        /// <summary>
+        /// ネット接続機能の設定を文章構成したプロパティ
+        /// </summary>
+        public override string Description
+        {
+            get
+            {
+                var descriptionTupleList = new List<(string key, string? value)>();
+
+                descriptionTupleList.Add(("--- SffsBox (SFTP転送設定) Description ---", null));
+                descriptionTupleList.Add(("SFTPバージョン", Sfvr.ToString()));
+                descriptionTupleList.Add(("SFTP 接続先ユーザー名", Sfun));
+                descriptionTupleList.Add(("SFTP 接続先パスワード", Sfpw));
+
+                return ToString(descriptionTupleList);
+            }
+        }
+
+        /// <summary>
+        /// Labels pair with DescriptionData in order: user name, then password, three per row.
+        /// </summary>
+        public string DescriptionTag
+        {
+            get
+            {
+                StringBuilder sb = new StringBuilder();
+                List<string> tagList = new List<string>();
+
+                tagList.Add(Resources.Box_Label_Sfun);
+                tagList.Add(Resources.Box_Label_Sfpw);
+
+                sb.Append(CommonDescriptionUtil.ConvertTagString(tagList,3));
+
+                return sb.ToString();
+            }
+        }
+        public string DescriptionData
+        {
+            get
+            {
+                var sb = new StringBuilder();
+                List<string> dataList = new List<string>();
+
+                dataList.Add(this.Sfun);
+                // The password is shown as a fixed mask when set and as an empty cell when blank,
+                // so its length is never revealed.
+                string ps = "***********";
+                if(this.Sfpw == null || this.Sfpw == ""){
+                    ps = "";
+                }
+                dataList.Add(ps);
+
+                sb.Append(CommonDescriptionUtil.ConvertDataString(dataList));
+
+                return sb.ToString();
+            }
+        }
+
+        /// <summary>
+        /// Two boxes match only when the version, user name and password are all equal.
+        /// </summary>
+        public static bool IsMatchBox(SffsBox box1, SffsBox box2)
+        {
+            if (box1.Sfvr != box2.Sfvr)
+            {
+                return false;
+            }
+            else if (box1.Sfun != box2.Sfun)
+            {
+                return false;
+            }
+            else if (box1.Sfpw != box2.Sfpw)
+            {
+                return false;
+            }
+
+            return true;
+        }
+
+    }
+}

@@ -1,0 +1,17 @@
+namespace BellaLin
+{
+	partial class OLCAEMode {
+
+		private System.ComponentModel.IContainer components = null;
+		
+		protected override void Dispose(bool disposing) {
+			if (disposing && (components != null)) {
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+		
+		private void InitializeComponent() {
+		}
+	}
+}
