@@ -33,6 +33,10 @@ namespace NETWORKLIST
         [return: MarshalAs(UnmanagedType.Interface)]
         INetwork GetNetwork();
 
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(6)]
+        Guid GetAdapterId();
+
         [DispId(3)]
         bool IsConnected { [DispId(3), MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
@@ -47,11 +51,33 @@ namespace NETWORKLIST
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetName();
 
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(12)]
+        NLM_NETWORK_CATEGORY GetCategory();
+
         /// <summary>
         /// DispId 13 selects the category setter.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(13)]
         void SetCategory([In] NLM_NETWORK_CATEGORY NewCategory);
+    }
+
+    [ComImport()]
+    [Guid("DCB00006-570F-4A9B-8D69-199FDBA5723B")]
+    [TypeIdentifierAttribute()]
+    public interface IEnumNetworkConnections : System.Collections.IEnumerable
+    {
+    }
+
+    [ComImport()]
+    [Guid("DCB00000-570F-4A9B-8D69-199FDBA5723B")]
+    [TypeIdentifierAttribute()]
+    public interface NetworkListManager
+    {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(3)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEnumNetworkConnections GetNetworkConnections();
     }
 }

@@ -12,9 +12,9 @@ namespace WFT_FirewallSettings
         /// </summary>
         public void SetProfile(string ap,NETWORKLIST.NLM_NETWORK_CATEGORY category)
         {
-            // The manager is created from its class id, so it does not depend on an interop
-            // assembly for the coclass.
-            Type netListManagerType = Type.GetTypeFromCLSID(Guid.Parse("DCB00C01-570F-4A9B-8D69-199FDBA5723B"));
+            // The coclass of class id DCB00C01-570F-4A9B-8D69-199FDBA5723B; COM activation by class id
+            // has no host here, so the type is named directly.
+            Type netListManagerType = typeof(NETWORKLIST.NetworkListManagerClass);
             var manager = (NETWORKLIST.NetworkListManager)Activator.CreateInstance(netListManagerType);
             
             var connections = manager.GetNetworkConnections();

@@ -99,5 +99,61 @@ namespace WindowsFirewallTools
         }
         INetFwProfile GetProfileByType(FirewallProfileType profileType);
     }
+
+    [ComImport]
+    [ComVisible(false)]
+    [Guid("174A0DDA-E9F9-449D-993B-21AB667CA456")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface INetFwProfile
+    {
+        bool FirewallEnabled { get; set; }
+        INetFwServices Services { get; }
+        INetFwAuthorizedApplications AuthorizedApplications { get; }
+    }
+
+    [ComImport]
+    [ComVisible(false)]
+    [Guid("79649BB4-903E-421B-94C9-79848E79F6EE")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface INetFwServices
+    {
+        System.Collections.IEnumerator _NewEnum { get; }
+    }
+
+    [ComImport]
+    [ComVisible(false)]
+    [Guid("79FD57C8-908E-4A36-9888-D5B3F0A444CF")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface INetFwService
+    {
+        ServiceType Type { get; }
+        bool Customized { get; }
+        bool Enabled { get; set; }
+    }
+
+    [ComImport]
+    [ComVisible(false)]
+    [Guid("644EFD52-CCF9-486C-97A2-39F352570B30")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface INetFwAuthorizedApplications
+    {
+        void Add(INetFwAuthorizedApplication app);
+        void Remove(string imageFileName);
+        System.Collections.IEnumerator _NewEnum { get; }
+    }
+
+    [ComImport]
+    [ComVisible(false)]
+    [Guid("B5E64FFA-C2C5-444E-A301-FB5E00018050")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface INetFwAuthorizedApplication
+    {
+        string Name { get; set; }
+        string ProcessImageFileName { get; set; }
+        IPVersion IpVersion { get; set; }
+        Scope Scope { get; set; }
+        string RemoteAddresses { get; set; }
+        bool Enabled { get; set; }
+    }
 #endregion
 }
