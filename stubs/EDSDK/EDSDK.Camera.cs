@@ -1,0 +1,579 @@
+// Stand-in for the camera SDK: the simulated camera behind EDSDK's functions. No camera is attached here, so
+// this keeps one camera in memory: its references, property values and descriptions, its card (a folder), the
+// event handlers it calls, the pictures it takes and the live view frames it draws.
+// Settings (environment variables):
+//   EDSDK_STANDIN_MODEL  model ID the camera reports: decimal, 0x hex, or K<nnn>/D<nnn> for 0x80000nnn/0x40000nnn
+//                        (the numbers CameraFactory.ModelID gives each CameraModel class); default K516.
+//   EDSDK_STANDIN_STATE  folder of the camera's state: properties written to it survive in camera.txt there;
+//                        default ~/.edsdk-standin.
+//   EDSDK_STANDIN_CARD   folder that is the card; default <state>/card.
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Threading;
+
+namespace EDSDKLib
+{
+    public static partial class EDSDK
+    {
+        // ---- references handed out as IntPtr ----
+        class Ref
+        {
+            public int Count = 1;
+            public readonly Props Props = new Props();
+            public virtual bool Lasting => false;
+            public virtual void Close() { }
+        }
+        static readonly object gate = new object();
+        static readonly Dictionary<long, Ref> refs = new Dictionary<long, Ref>();
+        static long lastRef = 0x10000;
+
+        static IntPtr NewRef(Ref r)
+        {
+            lock (gate) { lastRef += 0x10; refs[lastRef] = r; return new IntPtr(lastRef); }
+        }
+        static T Of<T>(IntPtr h) where T : Ref
+        {
+            lock (gate) { refs.TryGetValue(h.ToInt64(), out Ref r); return r as T; }
+        }
+        static uint AddRef(IntPtr h, int delta)
+        {
+            Ref r;
+            lock (gate)
+            {
+                if (!refs.TryGetValue(h.ToInt64(), out r)) return EDS_ERR_INVALID_HANDLE;
+                r.Count += delta;
+                if (r.Count > 0 || r.Lasting) { if (r.Count < 1) r.Count = 1; return EDS_ERR_OK; }
+                refs.Remove(h.ToInt64());
+            }
+            r.Close();
+            return EDS_ERR_OK;
+        }
+
+        // ---- property values: kept as the bytes a native buffer would hold ----
+        class Props
+        {
+            readonly Dictionary<long, byte[]> values = new Dictionary<long, byte[]>();
+            readonly Dictionary<long, EdsDataType> types = new Dictionary<long, EdsDataType>();
+            static long Key(uint id, int param) => ((long)id << 32) | (uint)param;
+            public byte[] Get(uint id, int param) { lock (values) return values.TryGetValue(Key(id, param), out var b) ? b : null; }
+            public EdsDataType Type(uint id, int param) { lock (values) return types.TryGetValue(Key(id, param), out var t) ? t : EdsDataType.Unknown; }
+            public void Set(uint id, int param, object value, int size = 0)
+            {
+                lock (values)
+                {
+                    values[Key(id, param)] = ToBytes(value, size);
+                    types[Key(id, param)] = value is string ? EdsDataType.String : value is uint || value is int ? EdsDataType.UInt32 : EdsDataType.ByteBlock;
+                }
+            }
+            public T Value<T>(uint id, int param = 0) { var b = Get(id, param); return b == null ? default : (T)FromBytes(b, typeof(T)); }
+            public List<KeyValuePair<uint, int>> Keys() { lock (values) return values.Keys.Select(k => new KeyValuePair<uint, int>((uint)(k >> 32), (int)k)).ToList(); }
+        }
+
+        static byte[] ToBytes(object o, int size)
+        {
+            switch (o)
+            {
+                case null: return new byte[0];
+                case byte[] b: return (byte[])b.Clone();
+                case string s: return Encoding.UTF8.GetBytes(s + "\0");
+                case EdsUsersetData u: return CnvUsersetData(u);
+                case bool v: return BitConverter.GetBytes(v ? 1 : 0);
+                case IntPtr p: return BitConverter.GetBytes(p.ToInt64());
+                case Array a:
+                    var r = new byte[Buffer.ByteLength(a)];
+                    Buffer.BlockCopy(a, 0, r, 0, r.Length);
+                    return r;
+            }
+            var t = o.GetType();
+            if (t.IsPrimitive || t.IsEnum)
+            {
+                long v = o is ulong u ? (long)u : Convert.ToInt64(t.IsEnum ? Convert.ChangeType(o, Enum.GetUnderlyingType(t)) : o);
+                int width = size == 1 || size == 2 || size == 4 || size == 8 ? size : Math.Max(4, Marshal.SizeOf(t.IsEnum ? Enum.GetUnderlyingType(t) : t));
+                return BitConverter.GetBytes(v).Take(width).ToArray();
+            }
+            int n = Marshal.SizeOf(o);
+            IntPtr mem = Marshal.AllocHGlobal(n);
+            try
+            {
+                Marshal.StructureToPtr(o, mem, false);
+                var r = new byte[n];
+                Marshal.Copy(mem, r, 0, n);
+                return r;
+            }
+            finally { Marshal.FreeHGlobal(mem); }
+        }
+
+        static object FromBytes(byte[] b, Type t)
+        {
+            if (t == typeof(byte[])) return b.Clone();
+            if (t == typeof(string)) { int z = Array.IndexOf(b, (byte)0); return Encoding.UTF8.GetString(b, 0, z < 0 ? b.Length : z); }
+            if (t == typeof(EdsUsersetData)) return UsersetFromBytes(b);
+            if (t.IsArray)
+            {
+                var e = t.GetElementType();
+                var a = Array.CreateInstance(e, b.Length / Marshal.SizeOf(e));
+                Buffer.BlockCopy(b, 0, a, 0, Buffer.ByteLength(a));
+                return a;
+            }
+            var padded = new byte[Math.Max(b.Length, Marshal.SizeOf(t.IsEnum ? Enum.GetUnderlyingType(t) : t))];
+            Array.Copy(b, padded, b.Length);
+            var h = GCHandle.Alloc(padded, GCHandleType.Pinned);
+            try { var v = Marshal.PtrToStructure(h.AddrOfPinnedObject(), t.IsEnum ? Enum.GetUnderlyingType(t) : t); return t.IsEnum ? Enum.ToObject(t, v) : v; }
+            finally { h.Free(); }
+        }
+
+        // Userset data as the camera holds it: Valid, DataSize, a 32-byte caption, then DataSize bytes.
+        static EdsUsersetData UsersetFromBytes(byte[] b)
+        {
+            var u = new EdsUsersetData();
+            if (b.Length < 40) return u;
+            u.Valid = BitConverter.ToUInt32(b, 0);
+            u.DataSize = Math.Min(BitConverter.ToUInt32(b, 4), (uint)(b.Length - 40));
+            int z = Array.IndexOf(b, (byte)0, 8, 32);
+            u.szCaption = Encoding.UTF8.GetString(b, 8, (z < 0 ? 40 : z) - 8);
+            u.data = b.Skip(40).Take((int)u.DataSize).ToArray();
+            return u;
+        }
+
+        // ---- streams ----
+        class StreamRef : Ref
+        {
+            public FileStream File;
+            public byte[] Buffer = new byte[0];   // memory stream; pinned while it lives
+            GCHandle pin;
+            public IntPtr Fixed;                  // stream over memory the caller owns
+            public long Capacity, Length, Position;
+            public EdsProgressCallback Progress;
+            public IntPtr ProgressContext;
+
+            public IntPtr Pointer
+            {
+                get
+                {
+                    if (Fixed != IntPtr.Zero) return Fixed;
+                    if (!pin.IsAllocated) pin = GCHandle.Alloc(Buffer, GCHandleType.Pinned);
+                    return pin.AddrOfPinnedObject();
+                }
+            }
+            public void Write(byte[] data, int offset, int count)
+            {
+                if (File != null) { File.Write(data, offset, count); return; }
+                if (Fixed != IntPtr.Zero)
+                {
+                    count = (int)Math.Max(0, Math.Min(count, Capacity - Position));
+                    Marshal.Copy(data, offset, new IntPtr(Fixed.ToInt64() + Position), count);
+                }
+                else
+                {
+                    if (Position + count > Buffer.Length)
+                    {
+                        if (pin.IsAllocated) pin.Free();
+                        Array.Resize(ref Buffer, (int)Math.Max(Position + count, Buffer.Length * 2L));
+                    }
+                    System.Buffer.BlockCopy(data, offset, Buffer, (int)Position, count);
+                }
+                Position += count;
+                Length = Math.Max(Length, Position);
+            }
+            public int Read(byte[] data, int offset, int count)
+            {
+                if (File != null) return File.Read(data, offset, count);
+                count = (int)Math.Max(0, Math.Min(count, Length - Position));
+                if (Fixed != IntPtr.Zero) Marshal.Copy(new IntPtr(Fixed.ToInt64() + Position), data, offset, count);
+                else System.Buffer.BlockCopy(Buffer, (int)Position, data, offset, count);
+                Position += count;
+                return count;
+            }
+            public long Pos { get => File != null ? File.Position : Position; set { if (File != null) File.Position = value; else Position = value; } }
+            public long Len => File != null ? File.Length : Length;
+            public byte[] ReadAll() { var old = Pos; Pos = 0; var b = new byte[Len]; int n = Read(b, 0, b.Length); Pos = old; return n == b.Length ? b : b.Take(n).ToArray(); }
+            // Copies a whole source into the stream, reporting progress as a download would.
+            public uint Put(byte[] data)
+            {
+                const int chunk = 1 << 20;
+                for (int done = 0; done < data.Length || done == 0; )
+                {
+                    int n = Math.Min(chunk, data.Length - done);
+                    Write(data, done, n);
+                    done += n;
+                    bool cancel = false;
+                    Progress?.Invoke(data.Length == 0 ? 100 : (int)(done * 100L / data.Length), ProgressContext, ref cancel);
+                    if (cancel) return EDS_ERR_OTHERS;
+                    if (n == 0) break;
+                }
+                return EDS_ERR_OK;
+            }
+            public override void Close()
+            {
+                File?.Dispose();
+                if (pin.IsAllocated) pin.Free();
+            }
+        }
+
+        // ---- the camera, its card and the objects on it ----
+        class ListRef : Ref { public readonly List<IntPtr> Items = new List<IntPtr>(); }
+        class FlashRef : Ref { public Camera Cam; public override bool Lasting => true; }
+        class VolumeRef : Ref { public Camera Cam; public override bool Lasting => true; }
+        class ItemRef : Ref { public Camera Cam; public string Path; public bool Folder => Directory.Exists(Path); }
+        class ImageRef : Ref { public Bitmap Bitmap; public string Name; public override void Close() => Bitmap?.Dispose(); }
+        class EvfRef : Ref { public IntPtr Stream; }
+        class CtgRef : Ref { }
+
+        class Camera : Ref
+        {
+            public override bool Lasting => true;
+            public IntPtr Handle, Flash, Volume;
+            public uint ModelID;
+            public string Port = @"\\?\standin#camera#0001", StateDir, CardDir;
+            public readonly Dictionary<uint, int[]> Descs = new Dictionary<uint, int[]>();
+            public readonly HashSet<uint> ReadOnly = new HashSet<uint>();
+            public bool SessionOpen, UILocked;
+            public EdsPropertyEventHandler PropertyHandler, FlashPropertyHandler;
+            public EdsObjectEventHandler ObjectHandler;
+            public EdsStateEventHandler StateHandler;
+            public IntPtr PropertyContext, FlashPropertyContext, ObjectContext, StateContext;
+            public EdsCapacity Capacity;
+            public int FocusStep;          // lens position driven by DriveLensEvf; 0 is in focus
+            public EdsFramePoint FramePoint = new EdsFramePoint { x = 3000, y = 2000 };
+            public int Shots;
+        }
+
+        static Camera cam;
+        static readonly BlockingCollection<Action> events = new BlockingCollection<Action>();
+        static Thread eventThread;
+
+        // The camera calls its handlers from a thread of its own, one event after another.
+        static void Raise(Action a)
+        {
+            lock (gate)
+            {
+                if (eventThread == null)
+                {
+                    eventThread = new Thread(() => { foreach (var e in events.GetConsumingEnumerable()) try { e(); } catch (Exception x) { Console.Error.WriteLine("EDSDK stand-in: event handler failed: " + x); } })
+                    { IsBackground = true, Name = "EDSDK stand-in events" };
+                    eventThread.Start();
+                }
+            }
+            events.Add(a);
+        }
+        static void RaiseProperty(Camera c, uint evt, uint id, int param)
+        {
+            bool flash = (id & 0x2000) != 0;
+            var h = flash ? c.FlashPropertyHandler : c.PropertyHandler;
+            var ctx = flash ? c.FlashPropertyContext : c.PropertyContext;
+            if (h != null) Raise(() => h(evt, id, (uint)param, ctx));
+        }
+        static void RaiseObject(Camera c, uint evt, IntPtr r)
+        {
+            var h = c.ObjectHandler;
+            if (h != null) Raise(() => h(evt, r, c.ObjectContext));
+            else if (r != IntPtr.Zero) AddRef(r, -1);
+        }
+        static void RaiseState(Camera c, uint evt, uint param)
+        {
+            var h = c.StateHandler;
+            if (h != null) Raise(() => h(evt, param, c.StateContext));
+        }
+
+        static Camera TheCamera()
+        {
+            lock (gate)
+            {
+                if (cam != null) return cam;
+                var c = new Camera();
+                string model = Environment.GetEnvironmentVariable("EDSDK_STANDIN_MODEL");
+                c.ModelID = ParseModel(string.IsNullOrEmpty(model) ? "K516" : model);
+                c.StateDir = Environment.GetEnvironmentVariable("EDSDK_STANDIN_STATE");
+                if (string.IsNullOrEmpty(c.StateDir)) c.StateDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".edsdk-standin");
+                c.CardDir = Environment.GetEnvironmentVariable("EDSDK_STANDIN_CARD");
+                if (string.IsNullOrEmpty(c.CardDir)) c.CardDir = Path.Combine(c.StateDir, "card");
+                Directory.CreateDirectory(c.CardDir);
+                Setup(c);
+                c.Handle = NewRef(c);
+                c.Flash = NewRef(new FlashRef { Cam = c });
+                c.Volume = NewRef(new VolumeRef { Cam = c });
+                return cam = c;
+            }
+        }
+
+        static uint ParseModel(string s)
+        {
+            s = s.Trim();
+            if (s.Length > 1 && (s[0] == 'K' || s[0] == 'D') && s.Skip(1).All(char.IsDigit))
+                return (s[0] == 'K' ? 0x80000000u : 0x40000000u) | Convert.ToUInt32(s.Substring(1), 16);
+            return s.StartsWith("0x", StringComparison.OrdinalIgnoreCase) ? Convert.ToUInt32(s.Substring(2), 16) : uint.Parse(s);
+        }
+
+        static int[] Codes(params int[] c) => c;
+        static int[] Thirds(int from, int to) => Enumerable.Range(from, to - from + 1).Where(v => v % 8 == 0 || v % 8 == 3 || v % 8 == 5).ToArray();
+
+        // The camera's settings when it is first switched on; values written later are kept in camera.txt.
+        static void Setup(Camera c)
+        {
+            var p = c.Props;
+            void Set(uint id, object v, int[] desc = null, bool ro = false) { p.Set(id, 0, v); if (desc != null) c.Descs[id] = desc; if (ro) c.ReadOnly.Add(id); }
+            Set(PropID_ProductName, "Stand-in Camera", ro: true);
+            Set(0x01000001, c.ModelID, ro: true);
+            Set(PropID_BodyIDEx, "000000000001", ro: true);
+            Set(PropID_FirmwareVersion, "1.0.0", ro: true);
+            Set(PropID_OwnerName, ""); Set(PropID_Artist, ""); Set(PropID_Copyright, "");
+            for (int i = 0; i < 5; i++) p.Set(PropID_TransferCaption, i, "");
+            Set(PropID_AEMode, AEMode_Manual, Codes(0, 1, 2, 3, 4, 7, 16, 17, 0x16), true);
+            Set(PropID_AEModeSelect, AEMode_Manual, Codes(0, 1, 2, 3, 4, 7, 16, 17, 0x16));
+            Set(PropID_Tv, 0x70u, new[] { 0x0C }.Concat(Thirds(0x10, 0x98)).ToArray());
+            Set(PropID_Av, 48u, Thirds(8, 80));
+            Set(PropID_ISOSpeed, 0x48u, new[] { 0 }.Concat(Thirds(0x48, 0x90)).ToArray());
+            Set(PropID_ExposureCompensation, 0u, Codes(0x18, 0x15, 0x13, 0x10, 0x0D, 0x0B, 0x08, 0x05, 0x03, 0, 0xFD, 0xFB, 0xF8, 0xF5, 0xF3, 0xF0, 0xED, 0xEB, 0xE8));
+            Set(PropID_MeteringMode, 3u, Codes(1, 3, 4, 5));
+            Set(PropID_AFMode, EdsAFMode.One_Shot, Codes((int)EdsAFMode.One_Shot, (int)EdsAFMode.AI_Servo, (int)EdsAFMode.AI_Focus));
+            Set(PropID_DriveMode, 0u, Codes(0, 1, (int)DriveMode.SelfTimer10sec, (int)DriveMode.SelfTimer2sec));
+            Set(PropID_ImageQuality, 0x0013FF0Fu, Codes(0x0064FF0F, 0x00640013, 0x00640010, 0x0013FF0F, 0x0010FF0F, 0x0113FF0F, 0x0213FF0F));
+            Set(PropID_WhiteBalance, (uint)WhiteBalance_Auto, Codes(WhiteBalance_Auto, WhiteBalance_Daylight, WhiteBalance_Shade, WhiteBalance_Cloudy, WhiteBalance_Tangsten, WhiteBalance_Fluorescent, WhiteBalance_Strobe, WhiteBalance_WhitePaper, WhiteBalance_ColorTemp, WhiteBalance_PCSet1, WhiteBalance_PCSet2));
+            Set(PropID_ColorTemperature, 5200u);
+            Set(PropID_PictureStyle, PictureStyle_Standard, Codes(1, 8, 7, 4, 3, 6, 2, 5, 9, 10, 11));
+            foreach (uint ps in c.Descs[PropID_PictureStyle])
+                p.Set(PropID_PictureStyleDesc, (int)ps, new EdsPictureStyleDesc { sharpness = 3, sharpFineness = 2, sharpThreshold = 2 });
+            Set(PropID_SaveTo, SaveTo.Camera, Codes(1, 2, 3));
+            Set(PropID_BatteryLevel, 100u, ro: true);
+            Set(PropID_BatteryQuality, 0u, ro: true);
+            Set(PropID_LensStatus, 1u, ro: true);
+            Set(PropID_LensName, "Stand-in Zoom 24-105", ro: true);
+            Set(PropID_CurrentStorage, "CF", ro: true);
+            Set(PropID_CurrentFolder, "100STDIN", ro: true);
+            Set(PropID_Record, 0u);
+            Set(PropID_TempStatus, 0u, ro: true);
+            Set(PropID_Evf_OutputDevice, EvfOutputDevice_TFT);
+            Set(PropID_Evf_Mode, 1u);
+            Set(PropID_Evf_AFMode, 0u);
+            Set(PropID_Evf_WhiteBalance, (uint)WhiteBalance_Auto);
+            Set(PropID_Evf_ColorTemperature, 5200u);
+            Set(PropID_Evf_DepthOfFieldPreview, 0u);
+            Set(PropID_Evf_Zoom, 1u, Codes(1, 5, 10));
+            Set(PropID_Evf_ZoomPosition, new EdsPoint { x = 2520, y = 1680 });
+            Set(96u, new byte[] { 0x02, 0x00, 0x5E, 0x10, 0x00, 0x01 }, ro: true);   // MAC address
+            // Web service spec, packed as 005 reads it: version, services, accounts (UInt16), free size, icon size
+            // (width << 16 | height), icon file limit (UInt32).
+            Set(97u, new byte[] { 1, 0, 10, 0, 10, 0 }.Concat(BitConverter.GetBytes(65536u)).Concat(BitConverter.GetBytes(0x00A00078u)).Concat(BitConverter.GetBytes(16384u)).ToArray(), ro: true);
+            Set(101u, "standin-0001", ro: true);
+            Set(PropID_DateTime, NowAsEdsTime(DateTime.Now));
+            Set(PropID_AvailableShots, 0u, ro: true);
+            Load(c);
+            UpdateShots(c);
+        }
+
+        static EdsTime NowAsEdsTime(DateTime t) => new EdsTime { Year = t.Year, Month = t.Month, Day = t.Day, Hour = t.Hour, Minute = t.Minute, Second = t.Second };
+
+        // camera.txt: one written property a line, "id param hex-bytes".
+        static void Load(Camera c)
+        {
+            var f = Path.Combine(c.StateDir, "camera.txt");
+            if (!File.Exists(f)) return;
+            foreach (var line in File.ReadAllLines(f))
+            {
+                var w = line.Split(' ');
+                if (w.Length != 3 || !uint.TryParse(w[0], out uint id) || !int.TryParse(w[1], out int param)) continue;
+                var bytes = Enumerable.Range(0, w[2].Length / 2).Select(i => Convert.ToByte(w[2].Substring(i * 2, 2), 16)).ToArray();
+                c.Props.Set(id, param, bytes);
+            }
+        }
+        static void Save(Camera c, uint id, int param)
+        {
+            var f = Path.Combine(c.StateDir, "camera.txt");
+            var lines = File.Exists(f) ? File.ReadAllLines(f).Where(l => !l.StartsWith(id + " " + param + " ")).ToList() : new List<string>();
+            lines.Add(id + " " + param + " " + BitConverter.ToString(c.Props.Get(id, param)).Replace("-", ""));
+            Directory.CreateDirectory(c.StateDir);
+            File.WriteAllLines(f, lines);
+        }
+
+        static void UpdateShots(Camera c)
+        {
+            var d = VolumeSpace(c);
+            uint shots = (uint)Math.Min(9999, d.Item2 / (4L << 20));
+            if (c.Props.Value<uint>(PropID_AvailableShots) == shots) return;
+            c.Props.Set(PropID_AvailableShots, 0, shots);
+            if (c.SessionOpen) RaiseProperty(c, PropertyEvent_PropertyChanged, PropID_AvailableShots, 0);
+        }
+
+        static Tuple<long, long> VolumeSpace(Camera c)
+        {
+            try { var di = new DriveInfo(Path.GetFullPath(c.CardDir)); return Tuple.Create(di.TotalSize, di.AvailableFreeSpace); }
+            catch (Exception) { return Tuple.Create(32L << 30, 16L << 30); }
+        }
+
+        // On a session opening the camera reports every property and description it has.
+        static void AnnounceAll(Camera c)
+        {
+            foreach (var k in c.Props.Keys().Where(k => k.Value == 0)) RaiseProperty(c, PropertyEvent_PropertyChanged, k.Key, 0);
+            foreach (var id in c.Descs.Keys) RaiseProperty(c, PropertyEvent_PropertyDescChanged, id, 0);
+        }
+
+        static uint SetCameraProperty(Camera c, uint id, int param, int size, object data)
+        {
+            if (c.ReadOnly.Contains(id)) return EDS_ERR_NOT_SUPPORTED;
+            c.Props.Set(id, param, data, size);
+            if (id == PropID_AEModeSelect) { c.Props.Set(PropID_AEMode, 0, c.Props.Value<uint>(id)); RaiseProperty(c, PropertyEvent_PropertyChanged, PropID_AEMode, 0); }
+            if (id == 98u || id == 100u || id == PropID_OwnerName || id == PropID_Artist || id == PropID_Copyright || id == PropID_TransferCaption) Save(c, id, param);
+            RaiseProperty(c, PropertyEvent_PropertyChanged, id, param);
+            return EDS_ERR_OK;
+        }
+
+        // ---- card ----
+        static string[] Children(string dir) =>
+            Directory.GetDirectories(dir).OrderBy(x => x, StringComparer.OrdinalIgnoreCase)
+                .Concat(Directory.GetFiles(dir).OrderBy(x => x, StringComparer.OrdinalIgnoreCase)).ToArray();
+
+        static EdsObjectFormat FormatOf(string path)
+        {
+            switch (Path.GetExtension(path).ToUpperInvariant())
+            {
+                case ".JPG": case ".JPEG": return EdsObjectFormat.Jpeg;
+                case ".CR2": return EdsObjectFormat.CR2;
+                case ".CR3": return EdsObjectFormat.CR3;
+                case ".CRW": return EdsObjectFormat.CRW;
+                case ".HIF": case ".HEIF": return EdsObjectFormat.HEIF_CODE;
+                case ".MP4": return EdsObjectFormat.MP4;
+                case ".MOV": return EdsObjectFormat.MOVwithoutTHM;
+                case ".AVI": return EdsObjectFormat.AVI;
+                case ".CRM": return EdsObjectFormat.CRM;
+                case ".WAV": return EdsObjectFormat.WAV;
+                default: return 0;
+            }
+        }
+
+        // An image made from a file on the card: the file itself when it is a picture, else a drawn card.
+        static Bitmap PictureOf(string path, byte[] bytes)
+        {
+            try { using (var ms = new MemoryStream(bytes)) using (var b = new Bitmap(ms)) return new Bitmap(b); }
+            catch (Exception)
+            {
+                var bmp = new Bitmap(640, 480);
+                using (var g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.DimGray);
+                    g.DrawString(Path.GetFileName(path), SystemFonts.DefaultFont, Brushes.White, 10, 10);
+                }
+                return bmp;
+            }
+        }
+
+        static byte[] Jpeg(Bitmap b)
+        {
+            using (var ms = new MemoryStream()) { b.Save(ms, ImageFormat.Jpeg); return ms.ToArray(); }
+        }
+
+        static Bitmap Scaled(Bitmap src, int w, int h, Rectangle from)
+        {
+            var b = new Bitmap(Math.Max(1, w), Math.Max(1, h), PixelFormat.Format24bppRgb);
+            using (var g = Graphics.FromImage(b)) { g.InterpolationMode = InterpolationMode.HighQualityBilinear; g.DrawImage(src, new Rectangle(0, 0, b.Width, b.Height), from, GraphicsUnit.Pixel); }
+            return b;
+        }
+
+        // The scene the sensor sees, drawn in sensor coordinates (6000 x 4000), out of focus by FocusStep.
+        static Bitmap Scene(Camera c, Rectangle view, int w, int h)
+        {
+            int blur = Math.Min(40, Math.Abs(c.FocusStep)) + 1;
+            var sharp = new Bitmap(Math.Max(1, w / blur), Math.Max(1, h / blur));
+            using (var g = Graphics.FromImage(sharp))
+            {
+                g.ScaleTransform((float)sharp.Width / view.Width, (float)sharp.Height / view.Height);
+                g.TranslateTransform(-view.X, -view.Y);
+                using (var sky = new LinearGradientBrush(new Rectangle(0, 0, 6000, 4000), Color.SteelBlue, Color.Khaki, 90f)) g.FillRectangle(sky, 0, 0, 6000, 4000);
+                int tick = Environment.TickCount / 40 % 6000;
+                g.FillEllipse(Brushes.Orange, tick - 300, 600, 600, 600);
+                for (int i = 0; i < 12; i++) g.FillRectangle(i % 2 == 0 ? Brushes.DarkGreen : Brushes.SeaGreen, i * 500, 2600 - (i * 137 % 5) * 200, 480, 1400 + (i * 137 % 5) * 200);
+                using (var pen = new Pen(Color.White, 20)) g.DrawRectangle(pen, c.FramePoint.x - 250, c.FramePoint.y - 170, 500, 340);
+                g.DrawString(DateTime.Now.ToString("HH:mm:ss"), new Font(FontFamily.GenericSansSerif, 200), Brushes.White, 200, 200);
+            }
+            if (blur == 1) return sharp;
+            using (sharp) return Scaled(sharp, w, h, new Rectangle(0, 0, sharp.Width, sharp.Height));
+        }
+
+        static string NewPictureName(Camera c)
+        {
+            var dir = Path.Combine(c.CardDir, "DCIM", "100STDIN");
+            Directory.CreateDirectory(dir);
+            int n = Directory.GetFiles(dir, "STD_*.JPG").Select(f => int.TryParse(Path.GetFileNameWithoutExtension(f).Substring(4), out int v) ? v : 0).DefaultIfEmpty(0).Max();
+            return Path.Combine(dir, string.Format("STD_{0:0000}.JPG", n + 1));
+        }
+
+        // A picture: a frame of the scene saved on the card, then offered for transfer when the PC is a destination.
+        static void TakePicture(Camera c)
+        {
+            string file = NewPictureName(c);
+            using (var b = Scene(c, new Rectangle(0, 0, 6000, 4000), 1800, 1200)) File.WriteAllBytes(file, Jpeg(b));
+            c.Shots++;
+            uint saveTo = c.Props.Value<uint>(PropID_SaveTo);
+            var item = NewRef(new ItemRef { Cam = c, Path = file });
+            RaiseObject(c, saveTo == SaveTo.Camera ? 0x204u : ObjectEvent_DirItemRequestTransfer, item);
+            UpdateShots(c);
+        }
+
+        static uint Command(Camera c, uint command, int param)
+        {
+            if (!c.SessionOpen) return EDS_ERR_SESSION_NOT_OPEN;
+            if (command == CameraCommand_TakePicture || command == CameraCommand_BulbEnd
+                || (command == CameraCommand_PressShutterButton && param == CameraCommand_ShutterButton_Completely))
+                TakePicture(c);
+            else if (command == CameraCommand_DriveLensEvf)
+            {
+                // Near1..3 send 1..3 and Far1..3 send 0x8001..0x8003 (FocusDriveScripter); the lens moves by that step.
+                int step = new[] { 0, 1, 5, 20 }[Math.Min(3, param & 0xF)];
+                c.FocusStep += (param & 0x8000) != 0 ? step : -step;
+            }
+            else if (command == CameraCommand_DoClickWBEvf)
+            {
+                c.Props.Set(PropID_Evf_WhiteBalance, 0, (uint)WhiteBalance_Click);
+                RaiseProperty(c, PropertyEvent_PropertyChanged, PropID_Evf_WhiteBalance, 0);
+            }
+            else if (command == CameraCommand_BulbStart) RaiseState(c, StateEvent_BulbExposureTime, 0);
+            return EDS_ERR_OK;
+        }
+
+        // Live view frame: the visible part of the scene as a JPEG, with the figures the app reads beside it.
+        static uint LiveViewFrame(Camera c, EvfRef e)
+        {
+            if (!c.SessionOpen) return EDS_ERR_SESSION_NOT_OPEN;
+            if ((c.Props.Value<uint>(PropID_Evf_OutputDevice) & EvfOutputDevice_PC) == 0) return EDS_ERR_DEVICE_BUSY;
+            var s = Of<StreamRef>(e.Stream);
+            if (s == null) return EDS_ERR_INVALID_HANDLE;
+            uint zoom = Math.Max(1, c.Props.Value<uint>(PropID_Evf_Zoom));
+            var zp = c.Props.Value<EdsPoint>(PropID_Evf_ZoomPosition);
+            int vw = (int)(6000 / zoom), vh = (int)(4000 / zoom);
+            var view = zoom == 1 ? new Rectangle(0, 0, 6000, 4000) : new Rectangle(Math.Max(0, Math.Min(zp.x, 6000 - vw)), Math.Max(0, Math.Min(zp.y, 4000 - vh)), vw, vh);
+            byte[] jpg;
+            int[] hist = new int[256];
+            using (var b = Scene(c, view, 960, 640))
+            {
+                jpg = Jpeg(b);
+                for (int y = 0; y < b.Height; y += 8) for (int x = 0; x < b.Width; x += 8) hist[(int)(b.GetPixel(x, y).GetBrightness() * 255)]++;
+            }
+            s.Pos = 0;
+            s.Put(jpg);
+            if (s.File == null) s.Length = jpg.Length;
+            var p = e.Props;
+            p.Set(kEdsPropID_Evf_ZoomPosition, 0, zoom);   // read back as the zoom factor
+            p.Set(kEdsPropID_Evf_ZoomRect, 0, new EdsRect { x = view.X, y = view.Y, width = view.Width, height = view.Height });
+            p.Set(kEdsPropID_Evf_VisibleRect, 0, new EdsRect { x = view.X, y = view.Y, width = view.Width, height = view.Height });
+            p.Set(kEdsPropID_Evf_FocusPosition, 0, new EdsPoint { x = c.FramePoint.x - 250, y = c.FramePoint.y - 170 });
+            p.Set(kEdsPropID_Evf_ImagePosition, 0, new EdsPoint { x = view.X, y = view.Y });
+            p.Set(kEdsPropID_Evf_CoordinateSystem, 0, new EdsRect { width = 6000, height = 4000 });
+            p.Set(kEdsPropID_Evf_ImageSize, 0, new EdsPoint { x = 960, y = 640 });
+            p.Set(kEdsPropID_Evf_HistogramStatus, 0, 0x000000FFu);
+            foreach (var id in new[] { kEdsPropID_Evf_HistogramY, kEdsPropID_Evf_HistogramR, kEdsPropID_Evf_HistogramG, kEdsPropID_Evf_HistogramB }) p.Set(id, 0, hist);
+            p.Set(kEdsPropID_Evf_CameraPos, 0, new[] { 1, 0, 0, 0 });
+            p.Set(kEdsPropID_Evf_FocalLength, 0, 50u);
+            var fi = new EdsFocusInfo { imageRect = new EdsRect { width = 6000, height = 4000 }, pointNumber = 1, focusPoint = new EdsFocusPoint[1053] };
+            fi.focusPoint[0] = new EdsFocusPoint { valid = 1, selected = 1, justFocus = c.FocusStep == 0 ? 1u : 0u, rect = new EdsRect { x = c.FramePoint.x - 250, y = c.FramePoint.y - 170, width = 500, height = 340 } };
+            p.Set(kEdsPropID_Evf_FocusInfoEx, 0, fi);
+            return EDS_ERR_OK;
+        }
+    }
+}
