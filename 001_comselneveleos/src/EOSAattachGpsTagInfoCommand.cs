@@ -1,5 +1,5 @@
 using System;
-using com.selnevel.eos.EOSData;
+using static com.selnevel.eos.EOSData;
 
 namespace com.selnevel.eos
 {

@@ -2297,7 +2297,7 @@ namespace com.selnevel.eos
                         else
                         {
                             command.Item.setDownloadStateImage((command.Item.getImagePath() != null)
-                                        ? EOSItem.DownloadState.EOS_DOWNLOAD_STATE_CACHED
+                                        ? EOSItem.DownloadState.EOS_DOWNLOAD_STATE_DONE
                                         : EOSItem.DownloadState.EOS_DOWNLOAD_STATE_NONE);
                         }
                     }
@@ -2333,7 +2333,7 @@ namespace com.selnevel.eos
             if (error.ErrorID != 0 && error.ErrorID != 268435972 && inItem != null)
             {
                 inItem.setDownloadStateImage((inItem.getImagePath() != null) ?
-                    EOSItem.DownloadState.EOS_DOWNLOAD_STATE_CACHED :
+                    EOSItem.DownloadState.EOS_DOWNLOAD_STATE_DONE :
                     EOSItem.DownloadState.EOS_DOWNLOAD_STATE_NONE);
             }
             return error;
@@ -2421,7 +2421,7 @@ namespace com.selnevel.eos
                         else
                         {
                             inCmd.Item.setDownloadStateThumbnail((inCmd.Item.getThumbnailPath() != null) ?
-                                EOSItem.DownloadState.EOS_DOWNLOAD_STATE_CACHED : EOSItem.DownloadState.EOS_DOWNLOAD_STATE_NONE);
+                                EOSItem.DownloadState.EOS_DOWNLOAD_STATE_DONE : EOSItem.DownloadState.EOS_DOWNLOAD_STATE_NONE);
                         }
                     }
                     if (Op != null && tempError.ErrorID != 41222)
@@ -2451,7 +2451,7 @@ namespace com.selnevel.eos
             if (error.ErrorID != 0 && error.ErrorID != 268435972 && inItem != null)
             {
                 inItem.setDownloadStateThumbnail((inItem.getThumbnailPath() != null) ?
-                    EOSItem.DownloadState.EOS_DOWNLOAD_STATE_CACHED :
+                    EOSItem.DownloadState.EOS_DOWNLOAD_STATE_DONE :
                     EOSItem.DownloadState.EOS_DOWNLOAD_STATE_NONE);
             }
             return error;
@@ -2521,7 +2521,7 @@ namespace com.selnevel.eos
                         else
                         {
                             command.Item.setDownloadStateImage((command.Item.getImagePath() != null) ?
-                                EOSItem.DownloadState.EOS_DOWNLOAD_STATE_CACHED : EOSItem.DownloadState.EOS_DOWNLOAD_STATE_NONE);
+                                EOSItem.DownloadState.EOS_DOWNLOAD_STATE_DONE : EOSItem.DownloadState.EOS_DOWNLOAD_STATE_NONE);
                         }
                     }
                     if (Op != null)
@@ -2551,7 +2551,7 @@ namespace com.selnevel.eos
             if (error.ErrorID != 0 && error.ErrorID != 268435972 && inItem != null)
             {
                 inItem.setDownloadStateImage((inItem.getImagePath() != null) ?
-                    EOSItem.DownloadState.EOS_DOWNLOAD_STATE_CACHED :
+                    EOSItem.DownloadState.EOS_DOWNLOAD_STATE_DONE :
                     EOSItem.DownloadState.EOS_DOWNLOAD_STATE_NONE);
             }
             return error;
@@ -2606,7 +2606,7 @@ namespace com.selnevel.eos
                         else
                         {
                             command.Item.setDownloadStateImage((command.Item.getImagePath() != null) ?
-                                EOSItem.DownloadState.EOS_DOWNLOAD_STATE_CACHED : EOSItem.DownloadState.EOS_DOWNLOAD_STATE_NONE);
+                                EOSItem.DownloadState.EOS_DOWNLOAD_STATE_DONE : EOSItem.DownloadState.EOS_DOWNLOAD_STATE_NONE);
                         }
 
                     }
@@ -2630,7 +2630,7 @@ namespace com.selnevel.eos
             if (error.ErrorID != 0 && error.ErrorID != 268435972 && inItem != null)
             {
                 inItem.setDownloadStateImage((inItem.getImagePath() != null) ?
-                    EOSItem.DownloadState.EOS_DOWNLOAD_STATE_CACHED :
+                    EOSItem.DownloadState.EOS_DOWNLOAD_STATE_DONE :
                     EOSItem.DownloadState.EOS_DOWNLOAD_STATE_NONE);
             }
             return error;
@@ -2684,7 +2684,7 @@ namespace com.selnevel.eos
                         else
                         {
                             command.Item.setDownloadStateMpf((command.Item.getMpfPath() != null) ?
-                                EOSItem.DownloadState.EOS_DOWNLOAD_STATE_CACHED : EOSItem.DownloadState.EOS_DOWNLOAD_STATE_NONE);
+                                EOSItem.DownloadState.EOS_DOWNLOAD_STATE_DONE : EOSItem.DownloadState.EOS_DOWNLOAD_STATE_NONE);
                         }
                     }
                     if (Op != null)
@@ -2713,7 +2713,7 @@ namespace com.selnevel.eos
             if (error.ErrorID != 0 && error.ErrorID != 268435972 && inItem != null)
             {
                 inItem.setDownloadStateMpf((inItem.getMpfPath() != null) ?
-                                EOSItem.DownloadState.EOS_DOWNLOAD_STATE_CACHED : EOSItem.DownloadState.EOS_DOWNLOAD_STATE_NONE);
+                                EOSItem.DownloadState.EOS_DOWNLOAD_STATE_DONE : EOSItem.DownloadState.EOS_DOWNLOAD_STATE_NONE);
             }
             return error;
         }
@@ -2789,7 +2789,7 @@ namespace com.selnevel.eos
             if (error.ErrorID != 0 && error.ErrorID != 268435972 && inItem != null)
             {
                 inItem.setDownloadStateImage((inItem.getImagePath() != null) ?
-                    EOSItem.DownloadState.EOS_DOWNLOAD_STATE_CACHED :
+                    EOSItem.DownloadState.EOS_DOWNLOAD_STATE_DONE :
                     EOSItem.DownloadState.EOS_DOWNLOAD_STATE_NONE);
             }
             return error;
@@ -3312,15 +3312,15 @@ namespace com.selnevel.eos
             }
 
             // Get number of storage
-            if (EDSDK.EdsGetChildCount(mCameraRef, out count) == Constants.EDS_ERR_OK)
+            if (EDSDK.EdsGetChildCount(mCameraRef, out count) == EDSDK.EDS_ERR_OK)
             {
                 // Acquire and register storage information
                 for (int i = 0; i < count; i++)
                 {
-                    if (EDSDK.EdsGetChildAtIndex(mCameraRef, i, out vol) == Constants.EDS_ERR_OK)
+                    if (EDSDK.EdsGetChildAtIndex(mCameraRef, i, out vol) == EDSDK.EDS_ERR_OK)
                     {
                         EDSDK.EdsVolumeInfo volumeInfo;
-                        if (EDSDK.EdsGetVolumeInfo(vol, out volumeInfo) == Constants.EDS_ERR_OK)
+                        if (EDSDK.EdsGetVolumeInfo(vol, out volumeInfo) == EDSDK.EDS_ERR_OK)
                         {
                             bool exist = false;
                             foreach (EOSStorageInfo storageInfo in StorageInfoList)
@@ -3392,14 +3392,14 @@ namespace com.selnevel.eos
                         // A camera that matches on UPnP MAC or USB product ID is kept with its
                         // reference still held. Every camera that does not match is released and
                         // cleared before the next index.
-                        if ((EDSDK.EdsGetUPnPDeviceInfo(camera, out upnpdi) == Constants.EDS_ERR_OK) && upnpdi.mMacAddress == mMacAddress)
+                        if ((EDSDK.EdsGetUPnPDeviceInfo(camera, out upnpdi) == EDSDK.EDS_ERR_OK) && upnpdi.mMacAddress == mMacAddress)
                         {
                             break;
                         }
 
                         EDSDK.USBDeviceInfo usbdi = null;
 
-                        if ((EDSDK.EdsGetUSBDeviceInfo(camera, out usbdi) == Constants.EDS_ERR_OK) && usbdi.mProductId == Int32.Parse(mProductId))
+                        if ((EDSDK.EdsGetUSBDeviceInfo(camera, out usbdi) == EDSDK.EDS_ERR_OK) && usbdi.mProductId == Int32.Parse(mProductId))
                         {
 
                             break;
@@ -3452,7 +3452,7 @@ namespace com.selnevel.eos
 
                 mIsConnected = true;
 
-                if (EDSDK.EdsGetPropertyData(camera, 96, 0, out byte[] addrarr) == Constants.EDS_ERR_OK)
+                if (EDSDK.EdsGetPropertyData(camera, 96, 0, out byte[] addrarr) == EDSDK.EDS_ERR_OK)
                 {
                     // The MAC address is formatted from the first six bytes, for example 0A 1B 2C
                     // 3D 4E 5F becomes "0A:1B:2C:3D:4E:5F". Shorter arrays leave the text
@@ -3463,7 +3463,7 @@ namespace com.selnevel.eos
                     }
                     mMacAddressData.setMacAddress(addrarr);
                 }
-                if (EDSDK.EdsGetPropertyData(camera, 2, 0, out string name) == Constants.EDS_ERR_OK)
+                if (EDSDK.EdsGetPropertyData(camera, 2, 0, out string name) == EDSDK.EDS_ERR_OK)
                 {
                     mCameraName = name;
                 }
@@ -3959,7 +3959,7 @@ namespace com.selnevel.eos
                 }
             }
 
-            return (int)Constants.EDS_ERR_OK;
+            return (int)EDSDK.EDS_ERR_OK;
         }
 
 
@@ -4179,7 +4179,7 @@ namespace com.selnevel.eos
                     //Update StorageInfo
                     foreach (EOSStorageInfo info in sTemp.getStorageInfoList())
                     {
-                        if (EDSDK.EdsGetVolumeInfo(inRef2, out EDSDK.EdsVolumeInfo lvInfo) == Constants.EDS_ERR_OK)
+                        if (EDSDK.EdsGetVolumeInfo(inRef2, out EDSDK.EdsVolumeInfo lvInfo) == EDSDK.EDS_ERR_OK)
                         {
                             EDSDK.VolumeInfo volumeInfo = new EDSDK.VolumeInfo(lvInfo);
                             volumeId = volumeInfo.mStorageID;
@@ -4272,7 +4272,7 @@ namespace com.selnevel.eos
                         }
                         if (item != null)
                         {
-                            if (EDSDK.EdsGetAttribute(inRef2, out EDSDK.EdsFileAttribute edsAttr) == Constants.EDS_ERR_OK)
+                            if (EDSDK.EdsGetAttribute(inRef2, out EDSDK.EdsFileAttribute edsAttr) == EDSDK.EDS_ERR_OK)
                             {
                                 int attr = (int)edsAttr;
                                 item.setAttribute(attr);
@@ -4298,7 +4298,7 @@ namespace com.selnevel.eos
                         EOSData.EOSImportData importData = null;
                         EOSCamera camera = ((EOSCameraCommand)inCommand).Camera;
                         EDSDK.ObjectContainer data = new EDSDK.ObjectContainer();
-                        if (EDSDK.EdsGetImportInfo(camera.mCameraRef, data) == Constants.EDS_ERR_OK)
+                        if (EDSDK.EdsGetImportInfo(camera.mCameraRef, data) == EDSDK.EDS_ERR_OK)
                         {
                             EDSDK.ImportInfo info = (EDSDK.ImportInfo)data.Object;
                             List<EOSItem> itemList = new List<EOSItem>();
@@ -4306,21 +4306,21 @@ namespace com.selnevel.eos
                             {
                                 IntPtr itemRef;
                                 EDSDK.EdsDirectoryItemInfo dirItemInfo;
-                                if (EDSDK.EdsGetImportItemRef(camera.getCameraRef(), i, out itemRef) == Constants.EDS_ERR_OK &&
-                                    EDSDK.EdsGetDirectoryItemInfo(itemRef, out dirItemInfo) == Constants.EDS_ERR_OK)
+                                if (EDSDK.EdsGetImportItemRef(camera.getCameraRef(), i, out itemRef) == EDSDK.EDS_ERR_OK &&
+                                    EDSDK.EdsGetDirectoryItemInfo(itemRef, out dirItemInfo) == EDSDK.EDS_ERR_OK)
                                 {
                                     EOSItem item = new EOSItem((EDSDK.DirectoryItemInfo)data.Object);
                                     item.setDirectoryItemRef(itemRef);
                                     EDSDK.EdsRelease(itemRef);
                                     IntPtr parentRef;
-                                    if (EDSDK.EdsGetParent(itemRef, out parentRef) == Constants.EDS_ERR_OK)
+                                    if (EDSDK.EdsGetParent(itemRef, out parentRef) == EDSDK.EDS_ERR_OK)
                                     {
                                         item.setParentDirectoryItemRef(parentRef);
                                         EDSDK.EdsRelease(parentRef);
                                     }
 
                                     EDSDK.EdsFileAttribute attr;
-                                    if (EDSDK.EdsGetAttribute(itemRef, out attr) == Constants.EDS_ERR_OK)
+                                    if (EDSDK.EdsGetAttribute(itemRef, out attr) == EDSDK.EDS_ERR_OK)
                                     {
                                         item.setAttribute((int)attr);
                                     }
@@ -4352,7 +4352,7 @@ namespace com.selnevel.eos
                     break;
             }
 
-            return (int)Constants.EDS_ERR_OK;
+            return (int)EDSDK.EDS_ERR_OK;
         }
 
         /// <summary>
@@ -4535,7 +4535,7 @@ namespace com.selnevel.eos
                 default:
                     break;
             }
-            return (int)Constants.EDS_ERR_OK;
+            return (int)EDSDK.EDS_ERR_OK;
         }
 
         /// <summary>

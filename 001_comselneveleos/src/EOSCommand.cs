@@ -19,6 +19,7 @@ namespace com.selnevel.eos
 			DownloadPartialMovieCommand,
 			CommandALL
 		}
+		public const int PRIORITY_1 = 1, PRIORITY_2 = 2;
 		protected internal int mLevel;
 		protected internal EOSError mError;
 		protected internal Action<EOSCommand> mCompletion;

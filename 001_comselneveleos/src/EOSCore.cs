@@ -558,7 +558,7 @@ namespace com.selnevel.eos
             try
             {
                 // Initializeされていない場合
-                EOSException.throwIf_(!mInitialized, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_SEQUENCE));
+                EOSException.throwIf_(!mInitialized, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_BADSEQUENCE));
 
                 // カメラと切断
                 if (mConnectedCamera != null)
@@ -667,7 +667,7 @@ namespace com.selnevel.eos
 
             try
             {
-                EOSException.throwIf_(!mInitialized, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_SEQUENCE));
+                EOSException.throwIf_(!mInitialized, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_BADSEQUENCE));
                 EOSException.throwIfNull_(inCameraIdentifier, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_INVALID_PARAMETER));
 
                 // 本メソッドが実行済みの場合はそもそも先に進まない。
@@ -785,7 +785,7 @@ namespace com.selnevel.eos
             {
 
                 // Initializeされていない場合
-                EOSException.throwIf_(!mInitialized, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_SEQUENCE));
+                EOSException.throwIf_(!mInitialized, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_BADSEQUENCE));
                 EOSException.throwIfNull_(inCamera, EOSError.PARAMERROR);
                 EOSException.throwIf_(inOption < EOSCore.EOS_DISCONNECT_OPTION_NORMAL || EOS_DISCONNECT_OPTION_CAMERA_WIRELESS_OFF < inOption, EOSError.PARAMERROR);
 
@@ -842,9 +842,9 @@ namespace com.selnevel.eos
             {
 
                 // Initializeされていない場合
-                EOSException.throwIf_(!mInitialized, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_SEQUENCE));
+                EOSException.throwIf_(!mInitialized, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_BADSEQUENCE));
                 // InitiatorGUIDにnullが代入された場合
-                EOSException.throwIf_(mInitiatorGUID == null, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_SEQUENCE));
+                EOSException.throwIf_(mInitiatorGUID == null, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_BADSEQUENCE));
 
                 mIsSearchCamera = inOnoff;
                 wifiStatusChnaged();

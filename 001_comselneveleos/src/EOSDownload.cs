@@ -3,8 +3,8 @@ using System.Diagnostics;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Threading.Tasks;
-using EOSData;
-using static EDSDK;
+using static com.selnevel.eos.EOSData;
+using static EDSDKLib.EDSDK;
 
 namespace com.selnevel.eos
 {

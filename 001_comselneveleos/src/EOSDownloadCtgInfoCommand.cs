@@ -81,7 +81,7 @@ namespace com.selnevel.eos
 				{
 					foreach (EOSItem item in mItems)
 					{
-						if (item.getItemType() != EOSItem.ItemType.EOS_ITEM_NOTSUPPORTED &&
+						if (item.getItemType() != EOSItem.ItemType.EOS_ITEM_TYPE_NONE &&
 								item.getItemType() != EOSItem.ItemType.EOS_ITEM_TYPE_UNKNOWN)
 						{
 

@@ -120,7 +120,7 @@ namespace com.selnevel.eos
 				this.mIsCancel = true;
 				// After a cancel, the state returns to DOWNLOADED if an image path already exists,
 				// otherwise to NONE.
-				this.mItem.setDownloadStateImage(this.mItem.getImagePath() != null ? EOSItem.DownloadState.EOS_DOWNLOAD_STATE_DOWNLOADED : EOSItem.DownloadState.EOS_DOWNLOAD_STATE_NONE);
+				this.mItem.setDownloadStateImage(this.mItem.getImagePath() != null ? EOSItem.DownloadState.EOS_DOWNLOAD_STATE_DONE : EOSItem.DownloadState.EOS_DOWNLOAD_STATE_NONE);
 			}
 		}
 		public override bool isCancel()

@@ -46,7 +46,7 @@ namespace com.selnevel.eos
 			catch (EOSException e)
 			{
 				// Any SDK error marks the item as supporting only the original.
-				itemSupport = (int)EOSItem.ItemSupport.EOS_ITEM_SUPPORT_ORIGINAL;
+				itemSupport = EOSItem.EOS_ITEM_SUPPORT_NG;
 				mItem.setItemSupport(itemSupport);
 
 				this.mError = e.Error;

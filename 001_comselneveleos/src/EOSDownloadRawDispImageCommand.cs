@@ -1,5 +1,3 @@
-using com.selnevel.EDSDKApi;
-using PInvoke;
 namespace com.selnevel.eos
 {
 	internal class EOSDownloadRawDispImageCommand:EOSDownloadImageCommand

@@ -1,4 +1,3 @@
-using PInvoke;
 using System;
 using System.IO;
 namespace com.selnevel.eos

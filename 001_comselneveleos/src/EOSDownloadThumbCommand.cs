@@ -1,6 +1,4 @@
-using com.selnevel.EDSDKApi;
 using Microsoft.Maui.Graphics;
-using PInvoke;
 using System;
 using System.IO;
 
@@ -108,7 +106,7 @@ namespace com.selnevel.eos
 
 				// ダウンロードの状態は時段階になるとダウンロードが必要と判断されてしまう為
 				// ここで慌ててファイルの存在有無でダウンロードの状態を記憶しておく
-				mItem.setDownloadStateThumbnail(mItem.getThumbnailPath() != null ? EOSItem.DownloadState.EOS_DOWNLOAD_STATE_COMPLETE : EOSItem.DownloadState.EOS_DOWNLOAD_STATE_NONE);
+				mItem.setDownloadStateThumbnail(mItem.getThumbnailPath() != null ? EOSItem.DownloadState.EOS_DOWNLOAD_STATE_DONE : EOSItem.DownloadState.EOS_DOWNLOAD_STATE_NONE);
 			}
 		}
 		// キャンセル用メソッド

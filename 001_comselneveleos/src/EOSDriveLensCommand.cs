@@ -1,5 +1,3 @@
-using com.selnevel.EDSDKApi;
-using PInvoke;
 using System;
 namespace com.selnevel.eos
 {

@@ -60,6 +60,8 @@ namespace com.selnevel.eos
 		
 		
 		public const int EOS_ERR_OPERATED_NOT_EXIST_TARGET = 0x10000301;
+		public const int EOS_ERR_LOG_SETTING = 0x10000401;
+		public const int EOS_ERR_FILE_CREATE_FAILURE = 0x10000402;
 		
 		/// <summary>
 		/// These small values are matched against raw SDK results carried in INTERNAL errors. For
@@ -103,6 +105,7 @@ namespace com.selnevel.eos
 		/// The thumbnail command answers this ID by setting WaitUntilDone, not by remapping it.
 		/// </summary>
 		public const int EOS_ERR_MEMORYSTATUS_NOTREADY = 0xA006;
+		public const int EOS_ERR_OPERATIONFAILED = 0xE00E; //The camera refused the operation, e.g. reading a setting slot that holds no data.
 		
 		//internal SDK error 
 		public const int EOS_ERR_INVALID_POINTER = 0x00000062;

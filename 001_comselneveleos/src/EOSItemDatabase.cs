@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using NESDK_MAUI.Classes;
 
 namespace com.selnevel.eos {
     public class EOSItemDatabase {
@@ -96,7 +95,7 @@ namespace com.selnevel.eos {
                                 item = null;
                             }
                         }
-                        if (item != null && item.getGroupType() == EOSItem.EOSGroupType.EOS_GROUP_TYPE_NONE && inItem.getGroupType() == EOSItem.EOSGroupType.EOS_GROUP_TYPE_NONE){
+                        if (item != null && item.getGroupType() == EOSItem.EOSGroupType.EOS_GROUP_TYPE_RAW_AND_JPEG && inItem.getGroupType() == EOSItem.EOSGroupType.EOS_GROUP_TYPE_RAW_AND_JPEG){
                             // Only the name of the earlier item is checked, and it is assumed to
                             // be at least 12 characters, so a shorter name throws here. If the
                             // earlier item is not a JPEG, the new item becomes the visible member
@@ -138,7 +137,7 @@ namespace com.selnevel.eos {
                 if (current.getVolumeRef() != mTargetStorage.VolumeRef)
                     continue;
 
-                if (current.getItemType() == EOSItem.ItemType.EOS_ITEM_TYPE_DIRECTORY){
+                if (current.getItemType() == EOSItem.ItemType.EOS_ITEM_TYPE_NONE){
                     // These card system folders are never offered as browsable folders. addItem
                     // skips only DCIM and MISC, so folders added later can differ from a full
                     // rebuild.
@@ -598,7 +597,7 @@ namespace com.selnevel.eos {
             if (inItem.getVolumeRef() != mTargetStorage.VolumeRef) {
                 return;
             }
-            if (inItem.getItemType() == EOSItem.ItemType.EOS_ITEM_TYPE_DIRECTORY){
+            if (inItem.getItemType() == EOSItem.ItemType.EOS_ITEM_TYPE_NONE){
                 if (!inItem.getItemName().Equals ("DCIM") && !inItem.getItemName ().Equals("MISC")){
                     mTargetStorageFolderList.Add (inItem);
                 }
@@ -724,7 +723,7 @@ namespace com.selnevel.eos {
         private void collectItems(List<EOSItem> inItems, IntPtr inItemRef){
             foreach (EOSItem current in mItemList){
                 if (inItemRef == current.getParentDirectoryItemRef()){
-                    if (current.getItemType() == EOSItem.ItemType.EOS_ITEM_TYPE_DIRECTORY || current.getItemType() == EOSItem.ItemType.EOS_ITEM_TYPE_UNKNOWN){
+                    if (current.getItemType() == EOSItem.ItemType.EOS_ITEM_TYPE_NONE || current.getItemType() == EOSItem.ItemType.EOS_ITEM_TYPE_UNKNOWN){
                         collectItems(inItems, current.getDirectoryItemRef());
                     }
                     else {

@@ -208,7 +208,7 @@ namespace com.selnevel.eos
 						// skipped.
 						EOSException.throwIf_(result == 128, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_CAMERA, 128));
 
-                        if (result == EOSError.EDS_ERR_OK)
+                        if (result == EOSError.EOS_ERR_OK)
 						{
 							// The frame is handed to the UI thread and disposed there after the
 							// event fires, so it must not be disposed here.

@@ -16,7 +16,7 @@ namespace com.selnevel.eos
 			try
 			{
 				// result is never changed from OK, so the check below never fails.
-				int result = EOSError.EDS_ERR_OK;
+				int result = EOSError.EOS_ERR_OK;
 				
 				// Parameter 0 sends command 264; any other value sends 263.
 				if (mParameter == 0)

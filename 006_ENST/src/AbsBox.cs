@@ -198,7 +198,7 @@ namespace ENST
             // init parse-ref
             retEc = BuildParser(out tempParseRef);
 
-            if (retEc == NIFParseWrap.ErrorCode.NoError)
+            if (retEc == NIFParseWrap.ErrorCode.EDS_ERR_OK)
             {
                 // serialize
                 retEc = NIFParseWrap.Serialize(tempParseRef, out outBuffer);
@@ -220,7 +220,7 @@ namespace ENST
             // Builds a new empty handle, then fills it from this box. On any error the handle is
             // returned as zero.
             NIFParseWrap.ErrorCode retEc = NIFParseWrap.EdsCfpCreateEmptyRef(0, out parseRef);
-            if (retEc == NIFParseWrap.ErrorCode.NoError
+            if (retEc == NIFParseWrap.ErrorCode.EDS_ERR_OK
                 && parseRef != IntPtr.Zero)
             {
                 // Only the root's flag is cleared here; each child clears its own flag inside its
@@ -229,7 +229,7 @@ namespace ENST
 
                 retEc = BuildBoxRef(parseRef);
             }
-            if (retEc != NIFParseWrap.ErrorCode.NoError)
+            if (retEc != NIFParseWrap.ErrorCode.EDS_ERR_OK)
             {
                 parseRef = IntPtr.Zero;
             }
@@ -256,7 +256,7 @@ namespace ENST
             retEc = NIFParseWrap.EdsCfpGetContainerDescCount(inRef, out containerDescCount);
             Console.WriteLine(retEc.ToString() + ":EdsCfpGetContainerDescCount:" + containerDescCount.ToString());
 
-            if (retEc == NIFParseWrap.ErrorCode.NoError)
+            if (retEc == NIFParseWrap.ErrorCode.EDS_ERR_OK)
             {
                 if (containerDescCount != 0)
                 {
@@ -265,7 +265,7 @@ namespace ENST
                     retEc = NIFParseWrap.GetContainerDesc(inRef, containerDescCount, out descs);
                     Console.WriteLine(retEc.ToString() + ":GetContainerDesc:" + descs.Length.ToString());
 
-                    if (retEc == NIFParseWrap.ErrorCode.NoError)
+                    if (retEc == NIFParseWrap.ErrorCode.EDS_ERR_OK)
                     {
                         foreach (NIFParseWrap.EdsContainerDesc item in descs)
                         {
@@ -277,25 +277,25 @@ namespace ENST
                                 switch (item.type)
                                 {
                                     // bool
-                                    case NIFParseWrap.EdsDataType.EDS_DT_BOOLEAN:
+                                    case NIFParseWrap.EdsDataType.BoolContainer:
                                         retEc = NIFParseUtil.SetBoolData(inRef, item.id, (bool)deserializeDatas[item.id]);
                                         Console.WriteLine(retEc.ToString() + ":SetBoolData:" + item.id + ":" + (bool)deserializeDatas[item.id]);
                                         break;
                                     // uint
-                                    case NIFParseWrap.EdsDataType.EDS_DT_UINT32:
+                                    case NIFParseWrap.EdsDataType.UInt32Container:
                                         uint id = 0;
                                         // Count fields are taken from the current list length, not
                                         // from the stored number, so the count matches the array
                                         // even after items are added or removed. The list must be
                                         // present or a KeyNotFoundException is thrown.
-                                        if (item.id == NIFParseWrap.ContainerID.EDS_CID_NSET_TRANSIENT_ADDRESS_COUNT)
+                                        if (item.id == NIFParseWrap.ContainerID.kEdsDataID_Nset_nwnm)
                                         {
-                                            List<NwstBox> boxes = (List<NwstBox>)deserializeDatas[NIFParseWrap.ContainerID.EDS_CID_NSET_TRANSIENT_ADDRESS_ARRAY];
+                                            List<NwstBox> boxes = (List<NwstBox>)deserializeDatas[NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Nwst];
                                             id = (uint)boxes.Count;
                                         }
-                                        else if (item.id == NIFParseWrap.ContainerID.EDS_CID_NSET_TRANSIENT_ACTION_COUNT)
+                                        else if (item.id == NIFParseWrap.ContainerID.kEdsDataID_Nset_acnm)
                                         {
-                                            List<ActsBox> boxes = (List<ActsBox>)deserializeDatas[NIFParseWrap.ContainerID.EDS_CID_NSET_TRANSIENT_ACTION_ARRAY];
+                                            List<ActsBox> boxes = (List<ActsBox>)deserializeDatas[NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Acts];
                                             id = (uint)boxes.Count;
                                         }
                                         else
@@ -309,30 +309,30 @@ namespace ENST
                                         Console.WriteLine(retEc.ToString() + ":SetUInt32Data:" + item.id + ":" + id);
                                         break;
                                     // ulong
-                                    case NIFParseWrap.EdsDataType.EDS_DT_UINT64:
+                                    case NIFParseWrap.EdsDataType.UInt64Container:
                                         retEc = NIFParseUtil.SetUInt64Data(inRef, item.id, (ulong)deserializeDatas[item.id]);
                                         Console.WriteLine(retEc.ToString() + ":SetUInt64Data:" + item.id + ":" + (ulong)deserializeDatas[item.id]);
                                         break;
                                     // byte[]
-                                    case NIFParseWrap.EdsDataType.EDS_DT_BYTE:
+                                    case NIFParseWrap.EdsDataType.BytesContainer:
                                         retEc = NIFParseUtil.SetByteData(inRef, item.id, (byte[])deserializeDatas[item.id]);
                                         // This log line prints the array's type name, not its
                                         // contents.
                                         Console.WriteLine(retEc.ToString() + ":SetByteData:" + item.id + ":" + (byte[])deserializeDatas[item.id]);
                                         break;
                                     // string
-                                    case NIFParseWrap.EdsDataType.EDS_DT_STRING:
+                                    case NIFParseWrap.EdsDataType.StringContainer:
                                         retEc = NIFParseUtil.SetStringData(inRef, item.id, (string)deserializeDatas[item.id]);
                                         Console.WriteLine(retEc.ToString() + ":SetStringData:" + item.id + ":" + (string)deserializeDatas[item.id]);
                                         break;
                                     // create container
-                                    case NIFParseWrap.EdsDataType.EDS_DT_CONTAINER:
+                                    case NIFParseWrap.EdsDataType.MainContainer:
                                         NIFParseWrap.ContainerID subId = 0;
                                         bool isBrowserRemote = false;
                                         // In browser-remote mode the mode container is not
                                         // written. This matches decoding, which stores that box
                                         // without reading any content.
-                                        if (item.id == NIFParseWrap.ContainerID.EDS_CID_NSET_TRANSIENT_ACTION_MODE)
+                                        if (item.id == NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Mode)
                                         {
                                             if (this is ActsBox)
                                             {
@@ -340,7 +340,7 @@ namespace ENST
                                                 // A non-zero sub ID makes SetMainContainer create
                                                 // and attach the container under the sub ID.
                                                 subId = box.SubContainerId;
-                                                if (box.Mode == NIFParseWrap.NETWORK_COMMUNICATION_MODE_N.BROWSER_REMOTE) {
+                                                if (box.Mode == NIFParseWrap.NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_BROWSERREMOTE) {
                                                     isBrowserRemote = true;
                                                 }
                                             }
@@ -349,17 +349,17 @@ namespace ENST
                                             retEc = SetMainContainer(inRef, item.id, (AbsBox)deserializeDatas[item.id], subId);
                                             Console.WriteLine(retEc.ToString() + ":SetMainContainer:" + subId.ToString() + ":" + ((AbsBox)deserializeDatas[item.id]).GetType().ToString());
                                         } else {
-                                            retEc = NIFParseWrap.ErrorCode.NoError;
+                                            retEc = NIFParseWrap.ErrorCode.EDS_ERR_OK;
                                             Console.WriteLine("BrowserRemote -> skip create MainContainer");
                                         }
                                         break;
 
                                     // An array ID other than these two leaves retEc at the
                                     // starting error value, so the loop stops.
-                                    case NIFParseWrap.EdsDataType.EDS_DT_ARRAY:
+                                    case NIFParseWrap.EdsDataType.MainContainer_Array:
                                         switch (item.id)
                                         {
-                                            case NIFParseWrap.ContainerID.EDS_CID_NSET_TRANSIENT_ADDRESS_ARRAY:
+                                            case NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Nwst:
                                                 List<NwstBox> boxes = (List<NwstBox>)deserializeDatas[item.id];
                                                 // IndexOf gives the first equal item. Each box is
                                                 // its own object, so this normally is the loop
@@ -370,18 +370,18 @@ namespace ENST
                                                 {
                                                     retEc = SetMainContainer(inRef, item.id, boxes.IndexOf(box), (AbsBox)box);
                                                     Console.WriteLine(retEc.ToString() + ":SetMainContainer(" + boxes.IndexOf(box) + "):" + item.id + ":" + box.GetType().ToString());
-                                                    if (retEc != NIFParseWrap.ErrorCode.NoError) {
+                                                    if (retEc != NIFParseWrap.ErrorCode.EDS_ERR_OK) {
                                                         break;
                                                     }
                                                 }
                                                 break;
-                                            case NIFParseWrap.ContainerID.EDS_CID_NSET_TRANSIENT_ACTION_ARRAY:
+                                            case NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Acts:
                                                 List<ActsBox> acts = (List<ActsBox>)deserializeDatas[item.id];
                                                 foreach (ActsBox box in acts)
                                                 {
                                                     retEc = SetMainContainer(inRef, item.id, acts.IndexOf(box), (AbsBox)box);
                                                     Console.WriteLine(retEc.ToString() + ":SetMainContainer(" + acts.IndexOf(box) + "):" + item.id + ":" + box.GetType().ToString());
-                                                    if (retEc != NIFParseWrap.ErrorCode.NoError) {
+                                                    if (retEc != NIFParseWrap.ErrorCode.EDS_ERR_OK) {
                                                         break;
                                                     }
                                                 }
@@ -393,7 +393,7 @@ namespace ENST
                                         break;
                                 }
                                 // The first failing field stops encoding of the rest of this box.
-                                if (retEc != NIFParseWrap.ErrorCode.NoError)
+                                if (retEc != NIFParseWrap.ErrorCode.EDS_ERR_OK)
                                 {
                                     break;
                                 }
@@ -405,7 +405,7 @@ namespace ENST
                 }
             }
             // The flag is cleared only when every written field succeeded.
-            if (retEc == NIFParseWrap.ErrorCode.NoError)
+            if (retEc == NIFParseWrap.ErrorCode.EDS_ERR_OK)
             {
                 _NeedsEncode = false;
             }
@@ -441,11 +441,11 @@ namespace ENST
                     Console.WriteLine(retEc.ToString() + ":EdsCfpCreateContainer:" + inId.ToString());
                 }
 
-                if (retEc == NIFParseWrap.ErrorCode.NoError)
+                if (retEc == NIFParseWrap.ErrorCode.EDS_ERR_OK)
                 {
                     retEc = inBox.BuildBoxRef(temp);
 
-                    if (retEc == NIFParseWrap.ErrorCode.NoError)
+                    if (retEc == NIFParseWrap.ErrorCode.EDS_ERR_OK)
                     {
                         if (subId != 0)
                         {
@@ -483,11 +483,11 @@ namespace ENST
                 retEc = NIFParseWrap.EdsCfpCreateContainer(inRef, inId, out temp);
                 Console.WriteLine(retEc.ToString() + ":EdsCfpCreateContainer:" + inId.ToString());
 
-                if (retEc == NIFParseWrap.ErrorCode.NoError)
+                if (retEc == NIFParseWrap.ErrorCode.EDS_ERR_OK)
                 {
                     retEc = inBox.BuildBoxRef(temp);
 
-                    if (retEc == NIFParseWrap.ErrorCode.NoError)
+                    if (retEc == NIFParseWrap.ErrorCode.EDS_ERR_OK)
                     {
                         retEc = NIFParseWrap.EdsCfpSetContainerAtIndex(inRef, inId, inIndex, temp);
                         Console.WriteLine(retEc.ToString() + ":EdsCfpSetContainerAtIndex(" + inIndex + "):" + inId.ToString());
@@ -511,14 +511,14 @@ namespace ENST
 
             retEc = NIFParseWrap.EdsCfpGetContainerDescCount(inRef, out containerDescCount);
 
-            if (retEc == NIFParseWrap.ErrorCode.NoError)
+            if (retEc == NIFParseWrap.ErrorCode.EDS_ERR_OK)
             {
                 if (containerDescCount != 0)
                 {
                     NIFParseWrap.EdsContainerDesc[] descs;
                     retEc = NIFParseWrap.GetContainerDesc(inRef, containerDescCount, out descs);
 
-                    if (retEc == NIFParseWrap.ErrorCode.NoError)
+                    if (retEc == NIFParseWrap.ErrorCode.EDS_ERR_OK)
                     {
                         foreach (NIFParseWrap.EdsContainerDesc item in descs)
                         {
@@ -529,38 +529,38 @@ namespace ENST
                             switch (item.type)
                             {
                                 // bool
-                                case NIFParseWrap.EdsDataType.EDS_DT_BOOLEAN:
+                                case NIFParseWrap.EdsDataType.BoolContainer:
                                     retEc = DeserializeBool(inRef, item.id);
                                     break;
 
                                 // uint
-                                case NIFParseWrap.EdsDataType.EDS_DT_UINT32:
+                                case NIFParseWrap.EdsDataType.UInt32Container:
                                     retEc = DeserializeUInt32(inRef, item.id);
                                     break;
 
                                 // ulong
-                                case NIFParseWrap.EdsDataType.EDS_DT_UINT64:
+                                case NIFParseWrap.EdsDataType.UInt64Container:
                                     retEc = DeserializeUInt64(inRef, item.id);
                                     break;
 
                                 // byte[]
-                                case NIFParseWrap.EdsDataType.EDS_DT_BYTE:
+                                case NIFParseWrap.EdsDataType.BytesContainer:
 
                                     retEc = DeserializeBytes(inRef, item.id);
                                     break;
 
                                 // string
-                                case NIFParseWrap.EdsDataType.EDS_DT_STRING:
+                                case NIFParseWrap.EdsDataType.StringContainer:
                                     retEc = DeserializeString(inRef, item.id);
                                     break;
 
                                 // container
-                                case NIFParseWrap.EdsDataType.EDS_DT_CONTAINER:
+                                case NIFParseWrap.EdsDataType.MainContainer:
                                     // After the child container decodes, the whole NsetBox is
                                     // recorded in DataManager as the saved one. The exact type is
                                     // compared, so subclasses are not recorded.
                                     retEc = DeserializeContainer(inRef, item.id);
-                                    if (retEc == NIFParseWrap.ErrorCode.NoError)
+                                    if (retEc == NIFParseWrap.ErrorCode.EDS_ERR_OK)
                                     {
                                         DataManager tManager = DataManager.Instance;
 
@@ -580,23 +580,23 @@ namespace ENST
                                     break;
 
                                   // array
-                                case NIFParseWrap.EdsDataType.EDS_DT_ARRAY:
+                                case NIFParseWrap.EdsDataType.MainContainer_Array:
                                     switch (item.id)
                                     {
-                                        case NIFParseWrap.ContainerID.EDS_CID_NSET_TRANSIENT_ADDRESS_ARRAY:
+                                        case NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Nwst:
                                             // The count field must be decoded before the array,
                                             // because a missing count reads as 0 and gives an
                                             // empty list.
-                                            retEc = DeserializeContainerArray<NwstBox>(inRef, item.id, GetUInt32Data(NIFParseWrap.ContainerID.EDS_CID_NSET_TRANSIENT_ADDRESS_COUNT));
+                                            retEc = DeserializeContainerArray<NwstBox>(inRef, item.id, GetUInt32Data(NIFParseWrap.ContainerID.kEdsDataID_Nset_nwnm));
                                             break;
-                                        case NIFParseWrap.ContainerID.EDS_CID_NSET_TRANSIENT_ACTION_ARRAY:
-                                            retEc = DeserializeContainerArray<ActsBox>(inRef, item.id, GetUInt32Data(NIFParseWrap.ContainerID.EDS_CID_NSET_TRANSIENT_ACTION_COUNT));
+                                        case NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Acts:
+                                            retEc = DeserializeContainerArray<ActsBox>(inRef, item.id, GetUInt32Data(NIFParseWrap.ContainerID.kEdsDataID_Nset_acnm));
                                             break;
                                     }
                                     break;
                             }
 
-                            if (retEc != NIFParseWrap.ErrorCode.NoError)
+                            if (retEc != NIFParseWrap.ErrorCode.EDS_ERR_OK)
                             {
                                 // A partial decode leaves the box empty, not half filled.
                                 deserializeDatas.Clear();
@@ -621,7 +621,7 @@ namespace ENST
 
             retEc = NIFParseUtil.GetStringData(inRef, inId, out val);
 
-            if (retEc == NIFParseWrap.ErrorCode.NoError)
+            if (retEc == NIFParseWrap.ErrorCode.EDS_ERR_OK)
             {
                 this.SetNewData(inId, val);
             }
@@ -640,7 +640,7 @@ namespace ENST
 
             retEc = NIFParseUtil.GetByteData(inRef, inId, out val);
 
-            if (retEc == NIFParseWrap.ErrorCode.NoError)
+            if (retEc == NIFParseWrap.ErrorCode.EDS_ERR_OK)
             {
                 this.SetNewData(inId, val);
             }
@@ -659,7 +659,7 @@ namespace ENST
             bool val;
 
             retEc = NIFParseUtil.GetBoolData(inRef, inId, out val);
-            if (retEc == NIFParseWrap.ErrorCode.NoError)
+            if (retEc == NIFParseWrap.ErrorCode.EDS_ERR_OK)
             {
                 this.SetNewData(inId, val);
             }
@@ -678,7 +678,7 @@ namespace ENST
 
             retEc = NIFParseUtil.GetUInt64Data(inRef, inId, out val);
 
-            if (retEc == NIFParseWrap.ErrorCode.NoError)
+            if (retEc == NIFParseWrap.ErrorCode.EDS_ERR_OK)
             {
                 this.SetNewData(inId, val);
             }
@@ -697,7 +697,7 @@ namespace ENST
 
             retEc = NIFParseUtil.GetUInt32Data(inRef, inId, out val);
 
-            if (retEc == NIFParseWrap.ErrorCode.NoError)
+            if (retEc == NIFParseWrap.ErrorCode.EDS_ERR_OK)
             {
                 this.SetNewData(inId, val);
             }
@@ -714,34 +714,34 @@ namespace ENST
 
             switch (inId)
             {
-                case NIFParseWrap.ContainerID.EDS_CID_HEAD:
+                case NIFParseWrap.ContainerID.kEdsContainerID_Root_Head:
                     ret = new HeadBox();
                     break;
-                case NIFParseWrap.ContainerID.EDS_CID_DATA:
+                case NIFParseWrap.ContainerID.kEdsContainerID_Root_Data:
                     ret = new DataBox();
                     break;
-                case NIFParseWrap.ContainerID.EDS_CID_NSET:
+                case NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset:
                     ret = new NsetBox();
                     break;
-                case NIFParseWrap.ContainerID.EDS_CID_NSET_TRANSIENT_ADDRESS_ARRAY:
+                case NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Nwst:
                     ret = new NwstBox();
                     break;
-                case NIFParseWrap.ContainerID.EDS_CID_NSET_TRANSIENT_WLAN_SSID:
+                case NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Wset:
                     ret = new WsetBox();
                     break;
-                case NIFParseWrap.ContainerID.EDS_CID_NSET_TRANSIENT_WLAN_ENCRYPTION_KEY:
+                case NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Wset_Wnab:
                     ret = new WnabBox();
                     break;
-                case NIFParseWrap.ContainerID.EDS_CID_NSET_TRANSIENT_IPV4:
+                case NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Ipv4:
                     ret = new Ipv4Box();
                     break;
-                case NIFParseWrap.ContainerID.EDS_CID_NSET_TRANSIENT_IPV6:
+                case NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Ipv6:
                     ret = new Ipv6Box();
                     break;
-                case NIFParseWrap.ContainerID.EDS_CID_NSET_TRANSIENT_ACTION_ARRAY:
+                case NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Acts:
                     ret = new ActsBox();
                     break;
-                case NIFParseWrap.ContainerID.EDS_CID_NSET_TRANSIENT_ACTION_MODE:
+                case NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Mode:
                     // The action mode box depends on the parent's SubContainerId. Any unlisted sub
                     // ID falls back to browser remote. When called on a box that is not an
                     // ActsBox, this returns null.
@@ -750,46 +750,46 @@ namespace ENST
                         ActsBox box = this as ActsBox;
                         switch (box.SubContainerId)
                         {
-                            case NIFParseWrap.ContainerID.EDS_CID_COMMUNICATION_MODE_LOCAL_FTP:
-                                ret = new ActsModeContainer(NIFParseWrap.NETWORK_COMMUNICATION_MODE_N.LOCAL_FTP);
+                            case NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Ftst:
+                                ret = new ActsModeContainer(NIFParseWrap.NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_FTP);
                                 break;
-                            case NIFParseWrap.ContainerID.EDS_CID_COMMUNICATION_MODE_SERVER:
-                                ret = new ActsModeContainer(NIFParseWrap.NETWORK_COMMUNICATION_MODE_N.SERVER);
+                            case NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Pcst:
+                                ret = new ActsModeContainer(NIFParseWrap.NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_PTP_PC);
                                 break;
-                            case NIFParseWrap.ContainerID.EDS_CID_COMMUNICATION_MODE_F_SYNC_UP:
-                                ret = new ActsModeContainer(NIFParseWrap.NETWORK_COMMUNICATION_MODE_N.F_SYNC_UP);
+                            case NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Spst:
+                                ret = new ActsModeContainer(NIFParseWrap.NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_PTP_MOBILE);
                                 break;
                             default:
-                                ret = new ActsModeContainer(NIFParseWrap.NETWORK_COMMUNICATION_MODE_N.BROWSER_REMOTE);
+                                ret = new ActsModeContainer(NIFParseWrap.NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_BROWSERREMOTE);
                                 break;
                         }
                     }
                     break;
-                case NIFParseWrap.ContainerID.EDS_CID_COMMUNICATION_MODE_FTFS:
+                case NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Ftst_Ftfs:
                     ret = new FtfsBox();
                     break;
-                case NIFParseWrap.ContainerID.EDS_CID_COMMUNICATION_MODE_FSFS:
+                case NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Ftst_Fsfs:
                     ret = new FsfsBox();
                     break;
-                case NIFParseWrap.ContainerID.EDS_CID_COMMUNICATION_MODE_SFFS:
+                case NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Ftst_Sffs:
                     ret = new SffsBox();
                     break;
-                case NIFParseWrap.ContainerID.EDS_CID_COMMUNICATION_MODE_CAMERA_IP_MODE:
+                case NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Pcst_Pchi:
                     ret = new PchiBox();
                     break;
-                case NIFParseWrap.ContainerID.EDS_CID_COMMUNICATION_MODE_SCAN_TRANSFER:
+                case NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Spst_Smhi:
                     ret = new SmhiBox();
                     break;
-                case NIFParseWrap.ContainerID.EDS_CID_COMMUNICATION_MODE_SCAN_TRANSFER_IMAGE_FORMAT_SEL:
+                case NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Spst_Simg:
                     ret = new SimgBox();
                     break;
-                case NIFParseWrap.ContainerID.EDS_CID_COMMUNICATION_MODE_PRINTER_CONNECT_MODE:
+                case NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Prst_Prhi:
                     ret = new PrhiBox();
                     break;
-                case NIFParseWrap.ContainerID.EDS_CID_COMMUNICATION_MODE_PASSIVE_MODE:
+                case NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Past_Pahi:
                     ret = new PahiBox();
                     break;
-                case NIFParseWrap.ContainerID.EDS_CID_COMMUNICATION_MODE_ISIF_MODE_QUERY:
+                case NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Isst_Isif:
                     ret = new IsifBox();
                     break;
             }
@@ -814,17 +814,17 @@ namespace ENST
                 retEc = NIFParseWrap.EdsCfpGetContainer(inRef, inId, out temp);
                 // A zero handle with NoError means the container is absent. Only a browser-remote
                 // mode box is still stored in that case, with no content.
-                if (retEc == NIFParseWrap.ErrorCode.NoError && temp != IntPtr.Zero)
+                if (retEc == NIFParseWrap.ErrorCode.EDS_ERR_OK && temp != IntPtr.Zero)
                 {
                     retEc = box.Deserialize(temp);
-                    if (retEc == NIFParseWrap.ErrorCode.NoError)
+                    if (retEc == NIFParseWrap.ErrorCode.EDS_ERR_OK)
                     {
                         this.SetNewData(inId, box);
                     }
                 }
-                else if (retEc == NIFParseWrap.ErrorCode.NoError)
+                else if (retEc == NIFParseWrap.ErrorCode.EDS_ERR_OK)
                 {
-                    if (inId == NIFParseWrap.ContainerID.EDS_CID_NSET_TRANSIENT_ACTION_MODE && box.boxType == "BROWSER_REMOTE")
+                    if (inId == NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Mode && box.boxType == "BROWSER_REMOTE")
                     {
                         this.SetNewData(inId, box);
                     }
@@ -841,7 +841,7 @@ namespace ENST
         /// <param name="inNums">In nums.</param>
         protected NIFParseWrap.ErrorCode DeserializeContainerArray<T>(IntPtr inRef, NIFParseWrap.ContainerID inId, uint inNums ) where T:AbsBox, new()
         {
-            NIFParseWrap.ErrorCode retEc = NIFParseWrap.ErrorCode.NoError;
+            NIFParseWrap.ErrorCode retEc = NIFParseWrap.ErrorCode.EDS_ERR_OK;
             List<T> list = new List<T>();
 
             // inNums comes from the decoded count field. The loop stops at the first element that
@@ -853,21 +853,21 @@ namespace ENST
 
                 retEc = NIFParseWrap.EdsCfpGetContainerAtIndex(inRef, inId, i, out tParseRef);
 
-                if (retEc == NIFParseWrap.ErrorCode.NoError)
+                if (retEc == NIFParseWrap.ErrorCode.EDS_ERR_OK)
                 {
                     retEc = box.Deserialize(tParseRef);
-                    if (retEc == NIFParseWrap.ErrorCode.NoError)
+                    if (retEc == NIFParseWrap.ErrorCode.EDS_ERR_OK)
                     {
                         list.Add(box);
                     }
                 }
 
-                if (retEc != NIFParseWrap.ErrorCode.NoError)
+                if (retEc != NIFParseWrap.ErrorCode.EDS_ERR_OK)
                 {
                     break;
                 }
             }
-            if (retEc == NIFParseWrap.ErrorCode.NoError)
+            if (retEc == NIFParseWrap.ErrorCode.EDS_ERR_OK)
             {
                 // Add, not SetNewData, is used here: if the ID is already present, this throws
                 // ArgumentException.

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using DotnetEdsNIFParse.NIFParseWrap;
+using static DotnetEdsNIFParse.NIFParseWrap;
 namespace ENST
 {
     /// <summary>
@@ -39,7 +39,7 @@ namespace ENST
         public Guid Id { get { return _id; } set { _id = value; } }
         public string Anme
         {
-            get { return base.GetStringData(ContainerID.ENST_NETWORKSETTING_INITIALIZE_ANME); }
+            get { return base.GetStringData(ContainerID.kEdsDataID_Acts_anme); }
 
             set
             {
@@ -51,13 +51,13 @@ namespace ENST
                 // name" placeholder in parentheses.
                 if (value.Equals(""))
                 {
-                    AnmeSubName = "(" + Resources.Resources.COMMON_Picker_Setting_NoName + ")";
+                    AnmeSubName = "(" + ENST.Resources.COMMON_Picker_Setting_NoName + ")";
                 }
                 else
                 {
                     AnmeSubName = value;
                 }
-                base.SetNewData(ContainerID.ENST_NETWORKSETTING_INITIALIZE_ANME, value);
+                base.SetNewData(ContainerID.kEdsDataID_Acts_anme, value);
             }
         }
         public string Anme_ForDisp
@@ -69,7 +69,7 @@ namespace ENST
                 // fills in the placeholder on first read.
                 if (AnmeSubName.Equals(""))
                 {
-                    AnmeSubName = "(" + Resources.Resources.COMMON_Picker_Setting_NoName + ")";
+                    AnmeSubName = "(" + ENST.Resources.COMMON_Picker_Setting_NoName + ")";
                 }
                // Shows as e.g. "Office [FTP]": display name plus the communication mode in
                // brackets.
@@ -80,8 +80,8 @@ namespace ENST
 
         public NETWORK_COMMUNICATION_MODE_N Mode
         {
-            get { return (NETWORK_COMMUNICATION_MODE_N)base.GetUInt32Data(ContainerID.ENST_NETWORKSETTING_INITIALIZE_COMMUNICATIONMODE); }
-            set { base.SetNewData(ContainerID.ENST_NETWORKSETTING_INITIALIZE_COMMUNICATIONMODE, (UInt32)value); }
+            get { return (NETWORK_COMMUNICATION_MODE_N)base.GetUInt32Data(ContainerID.kEdsDataID_Acts_mode); }
+            set { base.SetNewData(ContainerID.kEdsDataID_Acts_mode, (UInt32)value); }
         }
 
         /// <summary>
@@ -89,20 +89,20 @@ namespace ENST
         /// </summary>
         public ActsBox()
         {
-            this.containerId = ContainerID.ACTS;
+            this.containerId = ContainerID.kEdsContainerID_Root_Data_Nset_Acts;
 
             //デフォルト値
             {
-                Mode = NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_FTP_CLIENT;
+                Mode = NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_FTP;
                 ActsModeContainer newActs = new ActsModeContainer(Mode);
                 // The same container object is stored under both the FTST and SPST IDs.
-                base.SetNewData(ContainerID.ACTS_FTST, newActs);
-                base.SetNewData(ContainerID.ACTS_SPST, newActs);
+                base.SetNewData(ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Mode, newActs);
+                base.SetNewData(ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Ftst, newActs);
             }
         }
         public ActsBox(ActsBox source)
         {
-            this.containerId = ContainerID.ACTS;
+            this.containerId = ContainerID.kEdsContainerID_Root_Data_Nset_Acts;
 
             // Keeps the source Id, so a copy counts as the same setting by Id.
             this._id = source.Id;
@@ -114,15 +114,15 @@ namespace ENST
             // Deep-copies only the sub-boxes that belong to the current mode; those of other modes
             // are not copied.
             ActsModeContainer newActs = new ActsModeContainer(Mode, source.CurrentActsModeContainer);
-            base.SetNewData(ContainerID.ACTS_FTST, newActs);
-            base.SetNewData(ContainerID.ACTS_SPST, newActs);
+            base.SetNewData(ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Mode, newActs);
+            base.SetNewData(ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Ftst, newActs);
         }
         override public string Description
         {
             get
             {
                 List<ValueTuple<string, string>> list = new List<ValueTuple<string, string>>();
-                list.Add(new ValueTuple<string, string>("機能設定名", GetStringData(ContainerID.ENST_NETWORKSETTING_INITIALIZE_ANME)));
+                list.Add(new ValueTuple<string, string>("機能設定名", GetStringData(ContainerID.kEdsDataID_Acts_anme)));
                 list.Add(new ValueTuple<string, string>("通信モード", NetworkCommunication.ModeString(Mode)));
 
                 // The mode container can be missing after loading, so it is skipped when null.
@@ -141,8 +141,8 @@ namespace ENST
                 StringBuilder cTagBuilder = new StringBuilder();
                 List<string> tagList = new List<string>();
 
-                tagList.Add(Resources.Resources.Box_Label_Anme);
-                tagList.Add(Resources.Resources.Box_Label_Mode);
+                tagList.Add(ENST.Resources.Box_Label_Anme);
+                tagList.Add(ENST.Resources.Box_Label_Mode);
 
                 // Name and mode use format argument 1 here; the container's own tags are appended
                 // afterwards.
@@ -183,8 +183,8 @@ namespace ENST
         /// </summary>
         public ActsModeContainer CurrentActsModeContainer
         {
-            get { return (ActsModeContainer)base.GetDeserializedData(ContainerID.ACTS_FTST, typeof(ActsModeContainer)); }
-            set { base.SetNewData(ContainerID.ACTS_FTST, value); }
+            get { return (ActsModeContainer)base.GetDeserializedData(ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Mode, typeof(ActsModeContainer)); }
+            set { base.SetNewData(ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Mode, value); }
         }
         /// <summary>
         /// Maps the mode to the sub-container ID; browser remote and any unlisted mode give
@@ -194,20 +194,20 @@ namespace ENST
         {
             get
             {
-                ContainerID ret = ContainerID.END_OF_BOX;
+                ContainerID ret = ContainerID.kEdsContainerID_Uknown;
                 switch (Mode)
                 {
-                    case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_FTP_CLIENT:
-                        ret = ContainerID.ACTS_SPST;
+                    case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_FTP:
+                        ret = ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Ftst;
                         break;
-                    case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_BROWSER_REMOTE:
-                        ret = ContainerID.END_OF_BOX;
+                    case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_BROWSERREMOTE:
+                        ret = ContainerID.kEdsContainerID_Uknown;
                         break;
-                    case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_PC_HDBASET:
-                        ret = ContainerID.ACTS_PCST;
+                    case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_PTP_PC:
+                        ret = ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Pcst;
                         break;
-                    case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_SPC_HDBASET:
-                        ret = ContainerID.SPST;
+                    case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_PTP_MOBILE:
+                        ret = ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Spst;
                         break;
                 }
 
@@ -252,32 +252,32 @@ namespace ENST
         /// </summary>
         public ActsModeContainer(NETWORK_COMMUNICATION_MODE_N mode)
         {
-            this.containerId = ContainerID.ACTS_FTST;
+            this.containerId = ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Mode;
 
             switch (mode)
             {
-                case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_FTP_CLIENT:
+                case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_FTP:
                     _boxtype = "FTST";
 
                     // FTP mode creates all three transfer boxes (FTP, FTPS, SFTP) at once so that
                     // switching Ftpm later finds each one present.
-                    Ftpm = NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_DEFAULT_RESPONSE;
+                    Ftpm = NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_FTP;
                     Ftfs = new FtfsBox();
                     Fsfs = new FsfsBox();
                     Sffs = new SffsBox();
                     break;
-                case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_PC_HDBASET:
+                case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_PTP_PC:
                     _boxtype = "PCST";
 
                     Pchi = new PchiBox();
                     break;
-                case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_SPC_HDBASET:
+                case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_PTP_MOBILE:
                     _boxtype = "SPST";
 
                     Smhi = new SmhiBox();
                     Simg = new SimgBox();
                     break;
-                case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_BROWSER_REMOTE:
+                case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_BROWSERREMOTE:
                     // Browser remote has no sub-boxes.
                     _boxtype = "BROWSER_REMOTE";
                     break;
@@ -294,25 +294,25 @@ namespace ENST
             this.containerId = source.containerId;
             switch (mode)
             {
-                case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_FTP_CLIENT:
+                case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_FTP:
                     _boxtype = "FTST";
                     Ftpm = source.Ftpm;
                     Ftfs = new FtfsBox(source.Ftfs);
                     Fsfs = new FsfsBox(source.Fsfs);
                     Sffs = new SffsBox(source.Sffs);
                     break;
-                case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_PC_HDBASET:
+                case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_PTP_PC:
                     _boxtype = "PCST";
 
                     Pchi = new PchiBox(source.Pchi);
                     break;
-                case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_SPC_HDBASET:
+                case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_PTP_MOBILE:
                     _boxtype = "SPST";
 
                     Smhi = new SmhiBox(source.Smhi);
                     Simg = new SimgBox(source.Simg);
                     break;
-                case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_BROWSER_REMOTE:
+                case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_BROWSERREMOTE:
                     _boxtype = "BROWSER_REMOTE";
                     break;
             }
@@ -337,43 +337,43 @@ namespace ENST
         {
             // Selects which transfer box the summaries include: FTFS always, FSFS only for
             // explicit SSL, SFFS only for SSH.
-            get { return (NETWORK_FTPS_MODE_N)base.GetUInt32Data(ContainerID.ENST_NETWORKSETTING_FTPSETTING_FTP_MODE); }
-            set { base.SetNewData(ContainerID.ENST_NETWORKSETTING_FTPSETTING_FTP_MODE, (UInt32)value); }
+            get { return (NETWORK_FTPS_MODE_N)base.GetUInt32Data(ContainerID.kEdsDataID_Ftst_ftpm); }
+            set { base.SetNewData(ContainerID.kEdsDataID_Ftst_ftpm, (UInt32)value); }
         }
         public FtfsBox Ftfs
         {
             get
             {
-                FtfsBox box = (FtfsBox)base.GetDeserializedData(ContainerID.FTST_FTFS, typeof(FtfsBox));
+                FtfsBox box = (FtfsBox)base.GetDeserializedData(ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Ftst_Ftfs, typeof(FtfsBox));
                 return box;
             }
             set
             {
-                base.SetNewData(ContainerID.FTST_FTFS, value);
+                base.SetNewData(ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Ftst_Ftfs, value);
             }
         }
         public FsfsBox Fsfs
         {
             get
             {
-                FsfsBox box = (FsfsBox)base.GetDeserializedData(ContainerID.FTST_FSFS, typeof(FsfsBox));
+                FsfsBox box = (FsfsBox)base.GetDeserializedData(ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Ftst_Fsfs, typeof(FsfsBox));
                 return box;
             }
             set
             {
-                base.SetNewData(ContainerID.FTST_FSFS, value);
+                base.SetNewData(ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Ftst_Fsfs, value);
             }
         }
         public SffsBox Sffs
         {
             get
             {
-                SffsBox box = (SffsBox)base.GetDeserializedData(ContainerID.FTST_SFFS, typeof(SffsBox));
+                SffsBox box = (SffsBox)base.GetDeserializedData(ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Ftst_Sffs, typeof(SffsBox));
                 return box;
             }
             set
             {
-                base.SetNewData(ContainerID.FTST_SFFS, value);
+                base.SetNewData(ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Ftst_Sffs, value);
             }
         }
 
@@ -384,12 +384,12 @@ namespace ENST
         {
             get
             {
-                PchiBox box = (PchiBox)base.GetDeserializedData(ContainerID.PCST_PCHI, typeof(PchiBox));
+                PchiBox box = (PchiBox)base.GetDeserializedData(ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Pcst_Pchi, typeof(PchiBox));
                 return box;
             }
             set
             {
-                base.SetNewData(ContainerID.PCST_PCHI, value);
+                base.SetNewData(ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Pcst_Pchi, value);
             }
         }
 
@@ -400,24 +400,24 @@ namespace ENST
         {
             get
             {
-                SmhiBox box = (SmhiBox)base.GetDeserializedData(ContainerID.SPST_SMHI, typeof(SmhiBox));
+                SmhiBox box = (SmhiBox)base.GetDeserializedData(ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Spst_Smhi, typeof(SmhiBox));
                 return box;
             }
             set
             {
-                base.SetNewData(ContainerID.SPST_SMHI, value);
+                base.SetNewData(ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Spst_Smhi, value);
             }
         }
         public SimgBox Simg
         {
             get
             {
-                SimgBox box = (SimgBox)base.GetDeserializedData(ContainerID.SPST_SIMG, typeof(SimgBox));
+                SimgBox box = (SimgBox)base.GetDeserializedData(ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Spst_Simg, typeof(SimgBox));
                 return box;
             }
             set
             {
-                base.SetNewData(ContainerID.SPST_SIMG, value);
+                base.SetNewData(ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Spst_Simg, value);
             }
         }
 
@@ -435,7 +435,7 @@ namespace ENST
                     list.Add(new ValueTuple<string, string>("FTPモード", FtpMode.FtpsModeString(Ftpm)));
 
                     FtfsBox ftfsbox =
-                        (FtfsBox)base.GetDeserializedData(ContainerID.FTST_FTFS, typeof(FtfsBox));
+                        (FtfsBox)base.GetDeserializedData(ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Ftst_Ftfs, typeof(FtfsBox));
                     if (ftfsbox != null)
                     {
                         list.Add(new ValueTuple<string, string>("----------", null));
@@ -445,7 +445,7 @@ namespace ENST
                     }
 
                     FsfsBox fsfsbox =
-                        (FsfsBox)base.GetDeserializedData(ContainerID.FTST_FSFS, typeof(FsfsBox));
+                        (FsfsBox)base.GetDeserializedData(ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Ftst_Fsfs, typeof(FsfsBox));
                     if (fsfsbox != null)
                     {
                         list.Add(new ValueTuple<string, string>("----------", null));
@@ -455,7 +455,7 @@ namespace ENST
                     }
 
                     SffsBox sffsbox =
-                        (SffsBox)base.GetDeserializedData(ContainerID.FTST_SFFS, typeof(SffsBox));
+                        (SffsBox)base.GetDeserializedData(ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Ftst_Sffs, typeof(SffsBox));
                     if (sffsbox != null)
                     {
                         list.Add(new ValueTuple<string, string>("----------", null));
@@ -485,13 +485,13 @@ namespace ENST
                     //+++++++++++++++++++++++++++++++
                     // FTPモード : ____
                     //+++++++++++++++++++++++++++++++
-                    tagList.Add(Resources.Resources.Box_Label_Ftpm);
+                    tagList.Add(ENST.Resources.Box_Label_Ftpm);
                     // The FTP mode label is converted on its own so that each sub-box's tags
                     // follow it in sequence.
                     cTagBuilder.Append(CommonDescriptionUtil.ConvertTagString(tagList, 1));
 
                     FtfsBox ftfsBox =
-                        (FtfsBox)GetDeserializedData(ContainerID.FTST_FTFS, typeof(FtfsBox));
+                        (FtfsBox)GetDeserializedData(ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Ftst_Ftfs, typeof(FtfsBox));
                     if (ftfsBox != null)
                     {
                         // The FTP box gets the mode so it can choose its own rows.
@@ -499,19 +499,19 @@ namespace ENST
                     }
                     // FTPS rows are only added for explicit SSL, and SFTP rows only for SSH; the
                     // same conditions are used in DescriptionData.
-                    if (Ftpm == NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_EXPLICIT_SSL)
+                    if (Ftpm == NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_FTPS)
                     {
                         FsfsBox fsfsBox =
-                            (FsfsBox)GetDeserializedData(ContainerID.FTST_FSFS, typeof(FsfsBox));
+                            (FsfsBox)GetDeserializedData(ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Ftst_Fsfs, typeof(FsfsBox));
                         if (fsfsBox != null)
                         {
                             cTagBuilder.Append(fsfsBox.DescriptionTag);
                         }
                     }
-                    if (Ftpm == NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_SSH)
+                    if (Ftpm == NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_SFTP)
                     {
                         SffsBox sffsBox =
-                            (SffsBox)GetDeserializedData(ContainerID.FTST_SFFS, typeof(SffsBox));
+                            (SffsBox)GetDeserializedData(ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Ftst_Sffs, typeof(SffsBox));
                         if (sffsBox != null)
                         {
                             cTagBuilder.Append(sffsBox.DescriptionTag);
@@ -522,13 +522,13 @@ namespace ENST
                 }else if (boxType.Equals("SPST"))
                 {
                     SmhiBox smhiBox =
-                        (SmhiBox)GetDeserializedData(ContainerID.SPST_SMHI, typeof(SmhiBox));
+                        (SmhiBox)GetDeserializedData(ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Spst_Smhi, typeof(SmhiBox));
                     if (smhiBox != null)
                     {
                         cTagBuilder.Append(smhiBox.DescriptionTag);
                     }
                     SimgBox simgBox =
-                        (SimgBox)GetDeserializedData(ContainerID.SPST_SIMG, typeof(SimgBox));
+                        (SimgBox)GetDeserializedData(ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Spst_Simg, typeof(SimgBox));
                     if (simgBox != null)
                     {
                         cTagBuilder.Append(simgBox.DescriptionTag);
@@ -538,7 +538,7 @@ namespace ENST
                 else if (boxType.Equals("PCST"))
                 {
                     PchiBox pchiBox =
-                        (PchiBox)GetDeserializedData(ContainerID.PCST_PCHI, typeof(PchiBox));
+                        (PchiBox)GetDeserializedData(ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Pcst_Pchi, typeof(PchiBox));
                     if (pchiBox != null)
                     {
                         cTagBuilder.Append(pchiBox.DescriptionTag);
@@ -569,24 +569,24 @@ namespace ENST
                     cDataBuilder.Append(CommonDescriptionUtil.ConvertDataString(dataList));
 
                     FtfsBox ftfsBox =
-                        (FtfsBox)GetDeserializedData(ContainerID.FTST_FTFS, typeof(FtfsBox));
+                        (FtfsBox)GetDeserializedData(ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Ftst_Ftfs, typeof(FtfsBox));
                     if (ftfsBox != null)
                     {
                         cDataBuilder.Append(ftfsBox.GetDescriptionData(Ftpm));
                     }
-                    if (Ftpm == NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_EXPLICIT_SSL)
+                    if (Ftpm == NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_FTPS)
                     {
                         FsfsBox fsfsBox =
-                            (FsfsBox)GetDeserializedData(ContainerID.FTST_FSFS, typeof(FsfsBox));
+                            (FsfsBox)GetDeserializedData(ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Ftst_Fsfs, typeof(FsfsBox));
                         if (fsfsBox != null)
                         {
                             cDataBuilder.Append(fsfsBox.DescriptionData);
                         }
                     }
-                    if (Ftpm == NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_SSH)
+                    if (Ftpm == NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_SFTP)
                     {
                         SffsBox sffsBox =
-                            (SffsBox)GetDeserializedData(ContainerID.FTST_SFFS, typeof(SffsBox));
+                            (SffsBox)GetDeserializedData(ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Ftst_Sffs, typeof(SffsBox));
                         if (sffsBox != null)
                         {
                             cDataBuilder.Append(sffsBox.DescriptionData);
@@ -599,13 +599,13 @@ namespace ENST
                 }else if (boxType.Equals("SPST"))
                 {
                     SmhiBox smhiBox =
-                        (SmhiBox)GetDeserializedData(ContainerID.SPST_SMHI, typeof(SmhiBox));
+                        (SmhiBox)GetDeserializedData(ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Spst_Smhi, typeof(SmhiBox));
                     if (smhiBox != null)
                     {
                         cDataBuilder.Append(smhiBox.DescriptionData);
                     }
                     SimgBox simgBox =
-                        (SimgBox)GetDeserializedData(ContainerID.SPST_SIMG, typeof(SimgBox));
+                        (SimgBox)GetDeserializedData(ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Spst_Simg, typeof(SimgBox));
                     if (simgBox != null)
                     {
                         cDataBuilder.Append(simgBox.DescriptionData);
@@ -615,7 +615,7 @@ namespace ENST
                 else if (boxType.Equals("PCST"))
                 {
                     PchiBox pchiBox =
-                        (PchiBox)GetDeserializedData(ContainerID.PCST_PCHI, typeof(PchiBox));
+                        (PchiBox)GetDeserializedData(ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Pcst_Pchi, typeof(PchiBox));
                     if (pchiBox != null)
                     {
                         cDataBuilder.Append(pchiBox.DescriptionData);

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using com.selnevel.eos;
 
 using ENST;
-using ENST.Utility.Extensions;
 
 namespace ENST
 {
@@ -142,8 +141,8 @@ namespace ENST
             if (cam != null)
             {
                 // The unlock goes first, while the connection to the camera is still open.
-                cam.UIUnlock(EOSCamera.EOSLockType.WIFIFUNC);
-                EOSCore.getInstance().disconnectCamera(cam);//（切断時のコールバックを設定していないので、コールバックなし）
+                cam.UIUnlock(EOSCamera.EOSLockType.EOS_LOCK_TYPE_NOMAL);
+                EOSCore.getInstance().disconnectCamera(cam, 0);//（切断時のコールバックを設定していないので、コールバックなし）
             }
         }
     }

@@ -1,5 +1,4 @@
 using com.selnevel.eos;
-using ENST.Utility.Extensions;
 using System.ComponentModel;
 
 namespace ENST
@@ -240,8 +239,8 @@ namespace ENST
             EOSCamera cam = EOSCore.getInstance().getConnectedCamera();
             if (cam != null)
             {
-                cam.UIUnlock(EOSCamera.EOSLockType.WIFIFUNC);
-                EOSCore.getInstance().disconnectCamera(cam);
+                cam.UIUnlock(EOSCamera.EOSLockType.EOS_LOCK_TYPE_NOMAL);
+                EOSCore.getInstance().disconnectCamera(cam, 0);
             }
         }
 
@@ -303,7 +302,7 @@ namespace ENST
             {
                 // error reflects this callback only if the callback has run by the time setWftData
                 // returns; otherwise the check below still sees Success.
-                if (err.ErrorID != EOSError.EOS_OK)
+                if (err.ErrorID != EOSError.EOS_ERR_OK)
                 {
                     error = ErrorWftDataAction.CommandFail;
                 }

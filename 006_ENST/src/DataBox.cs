@@ -22,7 +22,7 @@ namespace ENST
 
         public DataBox()
         {
-            containerId = NIFParseWrap.ContainerID.DATA;
+            containerId = NIFParseWrap.ContainerID.kEdsContainerID_Root_Data;
         }
 
         /// <summary>
@@ -37,11 +37,11 @@ namespace ENST
         {
             get
             {
-                return (NsetBox)GetDeserializedData(NIFParseWrap.ContainerID.NSET, typeof(NsetBox));
+                return (NsetBox)GetDeserializedData(NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset, typeof(NsetBox));
             }
             set
             {
-                SetNewData(NIFParseWrap.ContainerID.NSET, value);
+                SetNewData(NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset, value);
             }
         }
 
@@ -70,7 +70,7 @@ namespace ENST
         public void PrepareNsetBox()
         {
             // DATA * NSET
-            NsetBox nset = (NsetBox)GetDeserializedData(NIFParseWrap.ContainerID.NSET, typeof(NsetBox));
+            NsetBox nset = (NsetBox)GetDeserializedData(NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset, typeof(NsetBox));
             if (nset != null)
             {
                 DataManager.Instance.SavedNset = nset;
@@ -83,7 +83,7 @@ namespace ENST
         {
             get
             {
-                NsetBox nset = (NsetBox)GetDeserializedData(NIFParseWrap.ContainerID.NSET, typeof(NsetBox));
+                NsetBox nset = (NsetBox)GetDeserializedData(NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset, typeof(NsetBox));
                 if (nset != null)
                 {
                     return nset.Description;
@@ -99,7 +99,7 @@ namespace ENST
         {
             get
             {
-                NsetBox nset = (NsetBox)GetDeserializedData(NIFParseWrap.ContainerID.NSET, typeof(NsetBox));
+                NsetBox nset = (NsetBox)GetDeserializedData(NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset, typeof(NsetBox));
                 if (nset != null)
                 {
                     return nset.DescriptionTag;
@@ -115,7 +115,7 @@ namespace ENST
         {
             get
             {
-                NsetBox nset = (NsetBox)GetDeserializedData(NIFParseWrap.ContainerID.NSET, typeof(NsetBox));
+                NsetBox nset = (NsetBox)GetDeserializedData(NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset, typeof(NsetBox));
                 if (nset != null)
                 {
                     return nset.DescriptionData;

@@ -165,7 +165,7 @@ namespace ENST
         public string GetUserDataPath()
         {
             // 一時フォルダ用のパスでは隠しや見えにくいため、ユーザフォルダにする
-            string atPath = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string atPath = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.DoNotVerify);
             if (!System.IO.Directory.Exists(atPath))
             {
                 System.IO.Directory.CreateDirectory(atPath);

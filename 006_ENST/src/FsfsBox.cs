@@ -1,4 +1,4 @@
-using DotnetEdsNIFParse.NIFParseWrap;
+using static DotnetEdsNIFParse.NIFParseWrap;
 using System.Collections.Generic;
 using System.Text;
 
@@ -26,11 +26,11 @@ namespace ENST
         {
             // This box stores its values in the FTFS container, the same one FtfsBox uses, not in
             // a container of its own.
-            containerId = ContainerID.NIF_CNTID_FTFS;
+            containerId = ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Ftst_Ftfs;
 
             // The default trusts self-signed servers and keeps data-channel protection on.
-            Fsts = NETWORK_FTPS_TRUST_N.NETWORK_FTPS_TRUST_SELF_SIGNED;
-            Fsdc = NETWORK_FTPS_DATA_N.NETWORK_FTPS_DATA_ON;
+            Fsts = NETWORK_FTPS_TRUST_N.NETWORK_FTPS_TRUST_TRUE;
+            Fsdc = NETWORK_FTPS_DATA_N.NETWORK_FTPS_DATA_CIPHER;
         }
 
         /// <summary>
@@ -39,7 +39,7 @@ namespace ENST
         /// <param name="source">コピー元</param>
         public FsfsBox(FsfsBox source)
         {
-            containerId = ContainerID.NIF_CNTID_FTFS;
+            containerId = ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Ftst_Ftfs;
 
             Fsts = source.Fsts;
             Fsdc = source.Fsdc;
@@ -50,16 +50,16 @@ namespace ENST
         /// </summary>
         public NETWORK_FTPS_TRUST_N Fsts
         {
-            get { return (NETWORK_FTPS_TRUST_N)GetUInt32Data(ContainerID.NIF_CNTID_FTPS_TRUST); }
-            set { SetNewData(ContainerID.NIF_CNTID_FTPS_TRUST, (uint)value); }
+            get { return (NETWORK_FTPS_TRUST_N)GetUInt32Data(ContainerID.kEdsDataID_Fsfs_fsts); }
+            set { SetNewData(ContainerID.kEdsDataID_Fsfs_fsts, (uint)value); }
         }
         /// <summary>
         /// FTPSデータ通信暗号化
         /// </summary>
         public NETWORK_FTPS_DATA_N Fsdc
         {
-            get { return (NETWORK_FTPS_DATA_N)GetUInt32Data(ContainerID.NIF_CNTID_FTPS_DATA_PROT); }
-            set { SetNewData(ContainerID.NIF_CNTID_FTPS_DATA_PROT, (uint)value); }
+            get { return (NETWORK_FTPS_DATA_N)GetUInt32Data(ContainerID.kEdsDataID_Fsfs_fsdc); }
+            set { SetNewData(ContainerID.kEdsDataID_Fsfs_fsdc, (uint)value); }
         }
 
         /// <summary>

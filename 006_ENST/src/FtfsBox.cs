@@ -1,4 +1,4 @@
-using DotnetEdsNIFParse.NIFParseWrap;
+using static DotnetEdsNIFParse.NIFParseWrap;
 using System.Text;
 
 namespace ENST
@@ -31,7 +31,7 @@ namespace ENST
         {
             // Every property below reads and writes under this container, so it must be set before
             // any property is assigned.
-            containerId = ContainerID.NIF_CNTID_FTFS;
+            containerId = ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Ftst_Ftfs;
 
             Ftsn = "";
             // The defaults are an anonymous login with a placeholder password on port 21, using
@@ -39,11 +39,11 @@ namespace ENST
             Ftun = "anonymous";
             Ftup = "ftp-user@mail.example";
             Ftfp = "";
-            Fpop = NETWORK_FTP_PATH_OPTION_N.NETWORK_FTP_PATH_OPTION_NONE;
+            Fpop = NETWORK_FTP_PATH_OPTION_N.NETWORK_FTP_PATH_OPTION_OFF;
             Fttm = NETWORK_FTP_MODE_N.NETWORK_FTP_MODE_PASSIVE;
             Ftop = NETWORK_FTP_OPTION_N.NETWORK_FTP_OPTION_OFF;
             Ftsp = "21";
-            Fpss = NETWORK_PROXY_SERVER_N.NETWORK_PROXY_SERVER_OFF;
+            Fpss = NETWORK_PROXY_SERVER_N.NETWORK_PROXY_SERVER_NO_USE;
             Fpsn = "0.0.0.0";
             Fpsp = "10021";
         }
@@ -56,7 +56,7 @@ namespace ENST
         {
             // Values are copied through the property setters, so the same length and port checks
             // apply to the copy.
-            containerId = ContainerID.NIF_CNTID_FTFS;
+            containerId = ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Ftst_Ftfs;
 
             Ftsn = source.Ftsn;
             Ftun = source.Ftun;
@@ -78,8 +78,8 @@ namespace ENST
         /// </summary>
         public NETWORK_FTP_MODE_N Fttm
         {
-            get { return (NETWORK_FTP_MODE_N)GetUInt32Data(ContainerID.NIF_CNTID_FTP_TRANSFER_MODE); }
-            set { SetNewData(ContainerID.NIF_CNTID_FTP_TRANSFER_MODE, (uint)value); }
+            get { return (NETWORK_FTP_MODE_N)GetUInt32Data(ContainerID.kEdsDataID_Ftfs_fttm); }
+            set { SetNewData(ContainerID.kEdsDataID_Ftfs_fttm, (uint)value); }
         }
 
         /// <summary>
@@ -87,8 +87,8 @@ namespace ENST
         /// </summary>
         public NETWORK_FTP_OPTION_N Ftop
         {
-            get { return (NETWORK_FTP_OPTION_N)GetUInt32Data(ContainerID.NIF_CNTID_FTP_OPTION); }
-            set { SetNewData(ContainerID.NIF_CNTID_FTP_OPTION, (uint)value); }
+            get { return (NETWORK_FTP_OPTION_N)GetUInt32Data(ContainerID.kEdsDataID_Ftfs_ftop); }
+            set { SetNewData(ContainerID.kEdsDataID_Ftfs_ftop, (uint)value); }
         }
 
         /// <summary>
@@ -96,8 +96,8 @@ namespace ENST
         /// </summary>
         public NETWORK_FTP_PATH_OPTION_N Fpop
         {
-            get { return (NETWORK_FTP_PATH_OPTION_N)GetUInt32Data(ContainerID.NIF_CNTID_FTP_PATH_OPTION); }
-            set { SetNewData(ContainerID.NIF_CNTID_FTP_PATH_OPTION, (uint)value); }
+            get { return (NETWORK_FTP_PATH_OPTION_N)GetUInt32Data(ContainerID.kEdsDataID_Ftfs_fpop); }
+            set { SetNewData(ContainerID.kEdsDataID_Ftfs_fpop, (uint)value); }
         }
 
         /// <summary>
@@ -105,14 +105,14 @@ namespace ENST
         /// </summary>
         public string Ftsn
         {
-            get { return GetStringData(ContainerID.NIF_CNTID_FTP_SERVER_NAME); }
+            get { return GetStringData(ContainerID.kEdsDataID_Ftfs_ftsn); }
             set
             {
                 // Names over 39 characters are logged and dropped, so the previous server name
                 // stays unchanged.
                 if (value.Length <= MAX_FTP_SERVER_NAME_SIZE)
                 {
-                    SetNewData(ContainerID.NIF_CNTID_FTP_SERVER_NAME, value);
+                    SetNewData(ContainerID.kEdsDataID_Ftfs_ftsn, value);
                 }
                 else
                 {
@@ -126,8 +126,8 @@ namespace ENST
         /// </summary>
         public string Ftun
         {
-            get { return GetStringData(ContainerID.NIF_CNTID_FTP_USER_NAME); }
-            set { SetNewData(ContainerID.NIF_CNTID_FTP_USER_NAME, value); }
+            get { return GetStringData(ContainerID.kEdsDataID_Ftfs_ftun); }
+            set { SetNewData(ContainerID.kEdsDataID_Ftfs_ftun, value); }
         }
 
         /// <summary>
@@ -135,8 +135,8 @@ namespace ENST
         /// </summary>
         public string Ftup
         {
-            get { return GetStringData(ContainerID.NIF_CNTID_FTP_USER_PASSWORD); }
-            set { SetNewData(ContainerID.NIF_CNTID_FTP_USER_PASSWORD, value); }
+            get { return GetStringData(ContainerID.kEdsDataID_Ftfs_ftup); }
+            set { SetNewData(ContainerID.kEdsDataID_Ftfs_ftup, value); }
         }
 
         /// <summary>
@@ -144,8 +144,8 @@ namespace ENST
         /// </summary>
         public string Ftfp
         {
-            get { return GetStringData(ContainerID.NIF_CNTID_FTP_FOLDER_PATH); }
-            set { SetNewData(ContainerID.NIF_CNTID_FTP_FOLDER_PATH, value); }
+            get { return GetStringData(ContainerID.kEdsDataID_Ftfs_ftfp); }
+            set { SetNewData(ContainerID.kEdsDataID_Ftfs_ftfp, value); }
         }
 
         /// <summary>
@@ -154,20 +154,20 @@ namespace ENST
         public string Ftsp
         {
             // The port is stored as a uint but shown as text, so "021" reads back as "21".
-            get { return GetUInt32Data(ContainerID.NIF_CNTID_FTP_PORT_NO).ToString(); }
+            get { return GetUInt32Data(ContainerID.kEdsDataID_Ftfs_ftsp).ToString(); }
             set
             {
                 try
                 {
                     // Port text that fails the check is stored as 0 rather than kept. An exception
                     // from either branch is logged and leaves the old value in place.
-                    if (NetworkCommonUtil.CheckPortNumberStr(value) is 0)
+                    if (NetworkCommonUtil.CheckPortNumberStr(value) is not null)
                     {
-                        SetNewData(ContainerID.NIF_CNTID_FTP_PORT_NO, uint.Parse(value));
+                        SetNewData(ContainerID.kEdsDataID_Ftfs_ftsp, uint.Parse(value));
                     }
                     else
                     {
-                        SetNewData(ContainerID.NIF_CNTID_FTP_PORT_NO, 0u);
+                        SetNewData(ContainerID.kEdsDataID_Ftfs_ftsp, 0u);
                     }
                 }
                 catch (System.Exception e)
@@ -181,8 +181,8 @@ namespace ENST
         /// </summary>
         public NETWORK_PROXY_SERVER_N Fpss
         {
-            get { return (NETWORK_PROXY_SERVER_N)GetUInt32Data(ContainerID.NIF_CNTID_FTP_PROXY_SERVER); }
-            set { SetNewData(ContainerID.NIF_CNTID_FTP_PROXY_SERVER, (uint)value); }
+            get { return (NETWORK_PROXY_SERVER_N)GetUInt32Data(ContainerID.kEdsDataID_Ftfs_fpss); }
+            set { SetNewData(ContainerID.kEdsDataID_Ftfs_fpss, (uint)value); }
         }
 
         /// <summary>
@@ -190,8 +190,8 @@ namespace ENST
         /// </summary>
         public string Fpsn
         {
-            get { return GetStringData(ContainerID.NIF_CNTID_FTP_PROXY_SERVER_NAME); }
-            set { SetNewData(ContainerID.NIF_CNTID_FTP_PROXY_SERVER_NAME, value); }
+            get { return GetStringData(ContainerID.kEdsDataID_Ftfs_fpsn); }
+            set { SetNewData(ContainerID.kEdsDataID_Ftfs_fpsn, value); }
         }
 
         /// <summary>
@@ -199,19 +199,19 @@ namespace ENST
         /// </summary>
         public string Fpsp
         {
-            get { return GetUInt32Data(ContainerID.NIF_CNTID_FTP_PROXY_PORT_NO).ToString(); }
+            get { return GetUInt32Data(ContainerID.kEdsDataID_Ftfs_fpsp).ToString(); }
             set
             {
                 try
                 {
                     // Same rule as the server port: port text that fails the check is stored as 0.
-                    if (NetworkCommonUtil.CheckPortNumberStr(value) is 0)
+                    if (NetworkCommonUtil.CheckPortNumberStr(value) is not null)
                     {
-                        SetNewData(ContainerID.NIF_CNTID_FTP_PROXY_PORT_NO, uint.Parse(value));
+                        SetNewData(ContainerID.kEdsDataID_Ftfs_fpsp, uint.Parse(value));
                     }
                     else
                     {
-                        SetNewData(ContainerID.NIF_CNTID_FTP_PROXY_PORT_NO, 0u);
+                        SetNewData(ContainerID.kEdsDataID_Ftfs_fpsp, 0u);
                     }
                 }
                 catch (System.Exception e)
@@ -263,23 +263,23 @@ namespace ENST
             tagList.Add(Resources.Box_Label_Ftop);
             tagList.Add(Resources.Box_Label_FTP_Directory_Structure);
 
-            // In FTPS mode the login and transfer mode are shown, and the proxy name and port
+            // In FTP mode the login and transfer mode are shown, and the proxy name and port
             // appear only while the proxy is on.
-            if (ftpMode is NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_FTPS)
+            if (ftpMode is NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_FTP)
             {
                 tagList.Add(Resources.Box_Label_Ftun);
                 tagList.Add(Resources.Box_Label_Ftup);
                 tagList.Add(Resources.Box_Label_Fttm);
                 tagList.Add(Resources.Box_Label_Fpss);
-                if (Fpss is NETWORK_PROXY_SERVER_N.NETWORK_PROXY_SERVER_ON)
+                if (Fpss is NETWORK_PROXY_SERVER_N.NETWORK_PROXY_SERVER_USE)
                 {
                     tagList.Add(Resources.Box_Label_Fpsn);
                     tagList.Add(Resources.Box_Label_Fpsp);
                 }
 
             }
-            // SFTP mode shows the login and transfer mode but no proxy rows.
-            if (ftpMode is NETWORK_FTPS_MODE_N.NETWORK_SFTP_MODE_SFTP)
+            // FTPS mode shows the login and transfer mode but no proxy rows.
+            if (ftpMode is NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_FTPS)
             {
                 tagList.Add(Resources.Box_Label_Ftun);
                 tagList.Add(Resources.Box_Label_Ftup);
@@ -304,7 +304,7 @@ namespace ENST
             // tag list.
             dataList.Add(PathOption.PathOptionString(this.Fpop));
 
-            if (ftpMode is NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_FTPS)
+            if (ftpMode is NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_FTP)
             {
                 dataList.Add(this.Ftun);
                 // The password is never shown. A fixed mask is used when one is set, and an empty
@@ -317,13 +317,13 @@ namespace ENST
                 dataList.Add(ups);
                 dataList.Add(PassiveMode.PassiveModeString(this.Fttm));
                 dataList.Add(ProxyOption.ProxyOptionString(Fpss));
-                if (Fpss is NETWORK_PROXY_SERVER_N.NETWORK_PROXY_SERVER_ON)
+                if (Fpss is NETWORK_PROXY_SERVER_N.NETWORK_PROXY_SERVER_USE)
                 {
                     dataList.Add(this.Fpsn);
                     dataList.Add(this.Fpsp);
                 }
             }
-            if (ftpMode is NETWORK_FTPS_MODE_N.NETWORK_SFTP_MODE_SFTP)
+            if (ftpMode is NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_FTPS)
             {
                 dataList.Add(this.Ftun);
                 string sftpup = "***********";

@@ -1,4 +1,4 @@
-using DotnetEdsNIFParse.NIFParseWrap;
+using static DotnetEdsNIFParse.NIFParseWrap;
 
 namespace ENST
 {
@@ -33,16 +33,16 @@ namespace ENST
 
             switch (inValue)
             {
-                case NETWORK_FTPS_MODE_N.EdNW_FTPS_MODE_DISABLED:
+                case NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_INVALID:
                     retStr = Resources.COMMON_Picker_Choise_Invalid;
                     break;
-                case NETWORK_FTPS_MODE_N.EdNW_FTPS_MODE_FTP:
+                case NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_FTP:
                     retStr = Resources.FTPSetting_Picker_Choise_FtpsMode_FTP;
                     break;
-                case NETWORK_FTPS_MODE_N.EdNW_FTPS_MODE_FTPS:
+                case NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_FTPS:
                     retStr = Resources.FTPSetting_Picker_Choise_FtpsMode_FTPS;
                     break;
-                case NETWORK_FTPS_MODE_N.EdNW_FTPS_MODE_SFTP:
+                case NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_SFTP:
                     retStr = Resources.FTPSetting_Picker_Choise_FtpsMode_SFTP;
                     break;
                 default:

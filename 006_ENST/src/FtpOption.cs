@@ -1,4 +1,4 @@
-using DotnetEdsNIFParse.NIFParseWrap;
+using static DotnetEdsNIFParse.NIFParseWrap;
 
 namespace ENST
 {
@@ -32,13 +32,13 @@ namespace ENST
 
             switch (inValue)
             {
-                case NETWORK_FTP_OPTION_N.EdNW_FTP_OPTION_INVALID:
+                case NETWORK_FTP_OPTION_N.NETWORK_FTP_OPTION_INVALID:
                     retStr = Resources.COMMON_Picker_Choise_Invalid;
                     break;
-                case NETWORK_FTP_OPTION_N.EdNW_FTP_OPTION_PERMIT_OVERWRITE:
+                case NETWORK_FTP_OPTION_N.NETWORK_FTP_OPTION_OFF:
                     retStr = Resources.FTPSetting_Picker_Choise_FtpOption_NotPermitOverwrite;
                     break;
-                case NETWORK_FTP_OPTION_N.EdNW_FTP_OPTION_DO_NOT_PERMIT_OVERWRITE:
+                case NETWORK_FTP_OPTION_N.NETWORK_FTP_OPTION_ON:
                     retStr = Resources.FTPSetting_Picker_Choise_FtpOption_PermitOverwrite;
                     break;
                 default:

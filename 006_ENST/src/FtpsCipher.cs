@@ -1,4 +1,4 @@
-using DotnetEdsNIFParse.NIFParseWrap;
+using static DotnetEdsNIFParse.NIFParseWrap;
 
 namespace ENST
 {
@@ -32,10 +32,10 @@ namespace ENST
 
             switch (inValue)
             {
-                case NETWORK_FTPS_DATA_N.EdNW_FTPS_DATA_SECURE:
+                case NETWORK_FTPS_DATA_N.NETWORK_FTPS_DATA_CIPHER:
                     retStr = Resources.COMMON_Picker_Cipher;
                     break;
-                case NETWORK_FTPS_DATA_N.EdNW_FTPS_DATA_UNSECURE:
+                case NETWORK_FTPS_DATA_N.NETWORK_FTPS_DATA_PLAIN:
                     retStr = Resources.COMMON_Picker_NotCipher;
                     break;
                 default:

@@ -1,4 +1,4 @@
-using DotnetEdsNIFParse.NIFParseWrap;
+using static DotnetEdsNIFParse.NIFParseWrap;
 
 namespace ENST
 {
@@ -32,10 +32,10 @@ namespace ENST
 
             switch (inValue)
             {
-                case NETWORK_FTPS_TRUST_N.EdNW_FTPS_TRUST_CREDIBLE:
+                case NETWORK_FTPS_TRUST_N.NETWORK_FTPS_TRUST_TRUE:
                     retStr = Resources.COMMON_Picker_Trust;
                     break;
-                case NETWORK_FTPS_TRUST_N.EdNW_FTPS_TRUST_NOT_CREDIDBLE:
+                case NETWORK_FTPS_TRUST_N.NETWORK_FTPS_TRUST_FALSE:
                     retStr = Resources.COMMON_Picker_NotTrust;
                     break;
                 default:

@@ -25,7 +25,7 @@ namespace ENST
 
         public HeadBox()
         {
-            containerId = NIFParseWrap.ContainerID.HEAD;
+            containerId = NIFParseWrap.ContainerID.kEdsContainerID_Root_Head;
             Fver = "01/00";
             Ofcn = 1;
             byte[] b = { 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
@@ -38,11 +38,11 @@ namespace ENST
         {
             get
             {
-                return GetStringData(NIFParseWrap.ContainerID.FVER);
+                return GetStringData(NIFParseWrap.ContainerID.kEdsDataID_Head_fver);
             }
             set
             {
-                SetNewData(NIFParseWrap.ContainerID.FVER, value);
+                SetNewData(NIFParseWrap.ContainerID.kEdsDataID_Head_fver, value);
             }
         }
 
@@ -50,11 +50,11 @@ namespace ENST
         {
             get
             {
-                return GetUInt32Data(NIFParseWrap.ContainerID.OFCN);
+                return GetUInt32Data(NIFParseWrap.ContainerID.kEdsDataID_Head_ofcn);
             }
             set
             {
-                SetNewData(NIFParseWrap.ContainerID.OFCN, value);
+                SetNewData(NIFParseWrap.ContainerID.kEdsDataID_Head_ofcn, value);
             }
         }
 
@@ -66,14 +66,14 @@ namespace ENST
         {
             get
             {
-                return GetBytesData(NIFParseWrap.ContainerID.OFCY);
+                return GetBytesData(NIFParseWrap.ContainerID.kEdsDataID_Head_ofcy);
             }
             set
             {
                 byte[] b = value;
                 if (b.Length == OFCY_LENGTH)
                 {
-                    SetNewData(NIFParseWrap.ContainerID.OFCY, value);
+                    SetNewData(NIFParseWrap.ContainerID.kEdsDataID_Head_ofcy, value);
                 }
                 else
                 {
@@ -86,7 +86,7 @@ namespace ENST
         {
             get
             {
-                return GetStringData(NIFParseWrap.ContainerID.MDID);
+                return GetStringData(NIFParseWrap.ContainerID.kEdsDataID_Head_mdid);
             }
             set
             {
@@ -94,7 +94,7 @@ namespace ENST
                 // message; the length test against zero always passes.
                 if ((value.Length >= 0) && (value.Length <= MDID_MAX_LENGTH))
                 {
-                    SetNewData(NIFParseWrap.ContainerID.MDID, value);
+                    SetNewData(NIFParseWrap.ContainerID.kEdsDataID_Head_mdid, value);
                 }
             }
 
@@ -104,11 +104,11 @@ namespace ENST
         {
             get
             {
-                return GetUInt64Data(NIFParseWrap.ContainerID.CHSM);
+                return GetUInt64Data(NIFParseWrap.ContainerID.kEdsDataID_Head_chsm);
             }
             set
             {
-                SetNewData(NIFParseWrap.ContainerID.CHSM, value);
+                SetNewData(NIFParseWrap.ContainerID.kEdsDataID_Head_chsm, value);
             }
         }
 

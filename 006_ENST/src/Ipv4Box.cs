@@ -3,13 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using DotnetEdsNIFParse;
-using DotnetEdsNIFParse.Box;
-using DotnetEdsNIFParse.NIFParseBoxIF;
-using DotnetEdsNIFParse.NIFParseContainerIF;
-using DotnetEdsNIFParse.NIFParseUtil;
-using DotnetEdsNIFParse.NifParseDataTypeWrapper;
-using DotnetEdsNIFParse.NIFParseWrap;
-using static DotnetEdsNIFParse.NIFParseWrap.NetworkConfig;
+using static DotnetEdsNIFParse.NIFParseUtil;
+using static DotnetEdsNIFParse.NIFParseWrap;
 
 namespace ENST
 {
@@ -28,22 +23,22 @@ namespace ENST
         public Ipv4Box()
         {
 
-            containerId = ContainerID.CONTAINR_IPV4;
+            containerId = ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Ipv4;
             // Defaults to DHCP, but static fields are still filled so switching to static mode
             // shows usable starting values.
-            Ipat = NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_DHCP;
+            Ipat = NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_DHCP_CLIENT;
 
             Ipad = NetworkCommonUtil.ConvertIPv4StrToByte("192.168.0.20");
             Sbnm = NetworkCommonUtil.ConvertIPv4StrToByte("255.255.255.0");
             Gwad = NetworkCommonUtil.ConvertIPv4StrToByte("192.168.0.1");
-            Dnss= NETWORK_DNS_SETTING_N.NETWORK_A_DNS_SETTING_DIRECT;
+            Dnss= NETWORK_DNS_SETTING_N.NETWORK_DNS_SETTING_AUTO;
             Pdns = NetworkCommonUtil.ConvertIPv4StrToByte("8.8.8.8");
         }
 
         // Ipv4 のコピーコンストラクタ
         public Ipv4Box(Ipv4Box source)
         {
-            this.containerId = ContainerID.CONTAINR_IPV4;
+            this.containerId = ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Ipv4;
             this.Ipat = source.Ipat;
             // Byte arrays are passed as-is to SetNewData.
             this.Ipad = source.Ipad;
@@ -58,8 +53,8 @@ namespace ENST
         /// </summary>
         public NETWORK_IP_ADDRESSING_N Ipat
         {
-            get { return (NETWORK_IP_ADDRESSING_N)(int)(GetUInt32Data(ContainerID.ITEM_IPV4_IPAT)); }
-            set { SetNewData(ContainerID.ITEM_IPV4_IPAT, (uint)value); }
+            get { return (NETWORK_IP_ADDRESSING_N)(int)(GetUInt32Data(ContainerID.kEdsDataID_Ipv4_ipat)); }
+            set { SetNewData(ContainerID.kEdsDataID_Ipv4_ipat, (uint)value); }
         }
 
         /// <summary>
@@ -67,8 +62,8 @@ namespace ENST
         /// </summary>
         public byte[] Ipad
         {
-            get { return GetBytesData(ContainerID.ITEM_IPV4_IPAD); }
-            set { SetNewData(ContainerID.ITEM_IPV4_IPAD, value); }
+            get { return GetBytesData(ContainerID.kEdsDataID_Ipv4_ipad); }
+            set { SetNewData(ContainerID.kEdsDataID_Ipv4_ipad, value); }
         }
 
         /// <summary>
@@ -76,8 +71,8 @@ namespace ENST
         /// </summary>
         public byte[] Sbnm
         {
-            get { return GetBytesData(ContainerID.ITEM_IPV4_SBNM); }
-            set { SetNewData(ContainerID.ITEM_IPV4_SBNM, value); }
+            get { return GetBytesData(ContainerID.kEdsDataID_Ipv4_sbnm); }
+            set { SetNewData(ContainerID.kEdsDataID_Ipv4_sbnm, value); }
         }
 
         /// <summary>
@@ -85,8 +80,8 @@ namespace ENST
         /// </summary>
         public byte[] Gwad
         {
-            get { return GetBytesData(ContainerID.ITEM_IPV4_GWAD); }
-            set { SetNewData(ContainerID.ITEM_IPV4_GWAD, value); }
+            get { return GetBytesData(ContainerID.kEdsDataID_Ipv4_gwad); }
+            set { SetNewData(ContainerID.kEdsDataID_Ipv4_gwad, value); }
         }
 
         /// <summary>
@@ -94,8 +89,8 @@ namespace ENST
         /// </summary>
         public byte[] Pdns
         {
-            get { return GetBytesData(ContainerID.ITEM_IPV4_PDNS); }
-            set { SetNewData(ContainerID.ITEM_IPV4_PDNS, value); }
+            get { return GetBytesData(ContainerID.kEdsDataID_Ipv4_pdns); }
+            set { SetNewData(ContainerID.kEdsDataID_Ipv4_pdns, value); }
         }
 
         /// <summary>
@@ -103,8 +98,8 @@ namespace ENST
         /// </summary>
         public NETWORK_DNS_SETTING_N Dnss
         {
-            get { return (NETWORK_DNS_SETTING_N)(int)(GetUInt32Data(ContainerID.ITEM_IPV4_DNSS)); }
-            set { SetNewData(ContainerID.ITEM_IPV4_DNSS, (uint)value); }
+            get { return (NETWORK_DNS_SETTING_N)(int)(GetUInt32Data(ContainerID.kEdsDataID_Ipv4_dnss)); }
+            set { SetNewData(ContainerID.kEdsDataID_Ipv4_dnss, (uint)value); }
         }
 
         /// <summary>
@@ -130,7 +125,7 @@ namespace ENST
 
                 // Only the static mode lists address rows here, while DescriptionTag and
                 // DescriptionData also list them for the constant mode.
-                if (Ipat == NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_STATIC)
+                if (Ipat == NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_MANUAL)
                 {
                     // IPアドレス
                     str = "IPアドレス";
@@ -173,7 +168,7 @@ namespace ENST
                 sb.Append(": ");
                 sb.AppendLine(NetworkDnsSetting.ModeString(Dnss));
                 // The primary DNS address is shown only for manual DNS.
-                if (Dnss == NETWORK_DNS_SETTING_N.NETWORK_A_DNS_SETTING_MANUAL)
+                if (Dnss == NETWORK_DNS_SETTING_N.NETWORK_DNS_SETTING_MANUAL)
                 {
                     // プライマリDNSサーバアドレス
                     str = "プライマリDNSサーバアドレス";
@@ -204,7 +199,7 @@ namespace ENST
                 strlist.Add(Resources.Box_Label_Ipat);
                 // Static and constant modes add three rows; DescriptionData uses the same
                 // condition so tags and values line up.
-                if (Ipat == NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_STATIC || Ipat == NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_CONSTANT)
+                if (Ipat == NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_MANUAL || Ipat == NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_DHCP_SERVER_MANUAL)
                 {
                     strlist.Add(Resources.Box_Label_Ipad);
                     strlist.Add(Resources.Box_Label_Sbnm);
@@ -229,7 +224,7 @@ namespace ENST
 
                 List<string> strlist = new List<string>();
                 strlist.Add(NetworkIpSetting.ModeString(Ipat));
-                if (Ipat == NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_STATIC || Ipat == NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_CONSTANT)
+                if (Ipat == NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_MANUAL || Ipat == NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_DHCP_SERVER_MANUAL)
                 {
                     strlist.Add(NIFParseUtil.V4addressString(Ipad));
                     strlist.Add(NIFParseUtil.V4addressString(Sbnm));
@@ -238,7 +233,7 @@ namespace ENST
 
                 StringBuilder sbdns = new StringBuilder();
                 sbdns.Append(NetworkDnsSetting.ModeString(Dnss));
-                if (Dnss == NETWORK_DNS_SETTING_N.NETWORK_A_DNS_SETTING_MANUAL)
+                if (Dnss == NETWORK_DNS_SETTING_N.NETWORK_DNS_SETTING_MANUAL)
                 {
                     sbdns.Append("(");
                     sbdns.Append(NIFParseUtil.V4addressString(Pdns));

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using DotnetEdsNIFParse.NIFParseWrap;
+using static DotnetEdsNIFParse.NIFParseWrap;
 namespace ENST
 {
     /// <summary>
@@ -11,7 +11,7 @@ namespace ENST
     public class Ipv6Box: AbsBox
     {
         /// <summary>
-        /// Tag written as this box's type; the IPv6 container is keyed by ContainerID.IPV6 set in
+        /// Tag written as this box's type; the IPv6 container is keyed by ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Ipv6 set in
         /// each constructor.
         /// </summary>
         protected override string boxType { get { return "IPV6"; } }
@@ -21,13 +21,13 @@ namespace ENST
         /// </summary>
         public Ipv6Box()
         {
-            this.containerId = ContainerID.IPV6;
+            this.containerId = ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Ipv6;
             this.Ivms = false;
             this.V6ad = "";
             this.V6pf = 1;
             this.V6gw = "";
             this.V6pd = "";
-            this._6dss = NETWORK_DNS_SETTING_N.NETWORK_DNS_SETTING_MODE_ASSIGN_ADDRESS;
+            this._6dss = NETWORK_DNS_SETTING_N.NETWORK_DNS_SETTING_AUTO;
         }
 
         /// <summary>
@@ -38,7 +38,7 @@ namespace ENST
         {
             // The container ID is set here and not taken from the source, so a copy is always an
             // IPV6 box.
-            this.containerId = ContainerID.IPV6;
+            this.containerId = ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Ipv6;
             this.Ivms = source.Ivms;
             this.V6ad = source.V6ad;
             this.V6pf = source.V6pf;
@@ -54,8 +54,8 @@ namespace ENST
         {
             // Stored under the manual-settings ID; when false, the summaries below omit address,
             // prefix and gateway.
-            get { return base.GetBoolData(ContainerID.ENST_NETWORKSETTING_IPV6_IP_USE_V6_MANUAL_SETTINGS); }
-            set { base.SetNewData(ContainerID.ENST_NETWORKSETTING_IPV6_IP_USE_V6_MANUAL_SETTINGS, value); }
+            get { return base.GetBoolData(ContainerID.kEdsDataID_Ipv6_ivms); }
+            set { base.SetNewData(ContainerID.kEdsDataID_Ipv6_ivms, value); }
         }
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace ENST
         {
             get 
             {
-                return base.GetStringData(ContainerID.ENST_NETWORKSETTING_IPV6_IP_V6ADDR);
+                return base.GetStringData(ContainerID.kEdsDataID_Ipv6_v6ad);
             }
             set
             {
@@ -73,7 +73,7 @@ namespace ENST
                 // address stays in place; no exception is thrown.
                 if (value.Length <= IPv6_ADR_MAX_LENGTH)
                 {
-                    base.SetNewData(ContainerID.ENST_NETWORKSETTING_IPV6_IP_V6ADDR, value);
+                    base.SetNewData(ContainerID.kEdsDataID_Ipv6_v6ad, value);
                 }else{
                     System.Console.WriteLine("Error: V6ad is over size");
                 }
@@ -85,8 +85,8 @@ namespace ENST
         /// </summary>
         public UInt32 V6pf
         {
-            get { return base.GetUInt32Data(ContainerID.ENST_NETWORKSETTING_IPV6_IP_V6PREFIXLEN); }
-            set { base.SetNewData(ContainerID.ENST_NETWORKSETTING_IPV6_IP_V6PREFIXLEN, value); }
+            get { return base.GetUInt32Data(ContainerID.kEdsDataID_Ipv6_v6pf); }
+            set { base.SetNewData(ContainerID.kEdsDataID_Ipv6_v6pf, value); }
         }
 
         /// <summary>
@@ -94,14 +94,14 @@ namespace ENST
         /// </summary>
         public string V6gw
         {
-            get { return base.GetStringData(ContainerID.ENST_NETWORKSETTING_IPV6_IP_V6GWADDR); }
+            get { return base.GetStringData(ContainerID.kEdsDataID_Ipv6_v6gw); }
             set 
             {
                 // Same 39-character limit as V6ad; an over-long gateway leaves the old value
                 // unchanged.
                 if (value.Length <= IPv6_ADR_MAX_LENGTH)
                 {
-                    base.SetNewData(ContainerID.ENST_NETWORKSETTING_IPV6_IP_V6GWADDR, value);
+                    base.SetNewData(ContainerID.kEdsDataID_Ipv6_v6gw, value);
                 }else{
                     System.Console.WriteLine("Error: V6gw is over size");
                 }
@@ -115,7 +115,7 @@ namespace ENST
         {
             get
             {
-                return base.GetStringData(ContainerID.ENST_NETWORKSETTING_IPV6_DNS_V6PRIDNS);
+                return base.GetStringData(ContainerID.kEdsDataID_Ipv6_v6pd);
             }
             set
             {
@@ -123,7 +123,7 @@ namespace ENST
                 // kept.
                 if (value.Length <= IPv6_ADR_MAX_LENGTH)
                 {
-                    base.SetNewData(ContainerID.ENST_NETWORKSETTING_IPV6_DNS_V6PRIDNS, value);
+                    base.SetNewData(ContainerID.kEdsDataID_Ipv6_v6pd, value);
                 }else{
                     System.Console.WriteLine("Error: V6pd is over size");
                 }
@@ -137,8 +137,8 @@ namespace ENST
         {
             // Stored as a UInt32 and cast back, so an unknown stored number yields an enum value
             // with no named member.
-            get{ return (NETWORK_DNS_SETTING_N)base.GetUInt32Data(ContainerID.ENST_NETWORKSETTING_IPV6_DNS_V6DSS); }
-            set { base.SetNewData(ContainerID.ENST_NETWORKSETTING_IPV6_DNS_V6DSS, (UInt32)value); }
+            get{ return (NETWORK_DNS_SETTING_N)base.GetUInt32Data(ContainerID.kEdsDataID_Ipv6_6dss); }
+            set { base.SetNewData(ContainerID.kEdsDataID_Ipv6_6dss, (UInt32)value); }
         }
 
         /// <summary>
@@ -204,7 +204,7 @@ namespace ENST
                     //+++++++++++++++++++++++++++++++
                     uint uintTemp;
                     // Reads the prefix straight from storage; it is the same value V6pf returns.
-                    uintTemp = base.GetUInt32Data(ContainerID.ENST_NETWORKSETTING_IPV6_IP_V6PREFIXLEN);
+                    uintTemp = base.GetUInt32Data(ContainerID.kEdsDataID_Ipv6_v6pf);
                     {
                         string title = "IPアドレスプレフィックス";
                         cBuilder.Append(title);
@@ -234,7 +234,7 @@ namespace ENST
                 //+++++++++++++++++++++++++++++++
                 // DNS設定 : ____
                 //+++++++++++++++++++++++++++++++
-                NETWORK_DNS_SETTING_N _6dss = (NETWORK_DNS_SETTING_N)base.GetUInt32Data(ContainerID.ENST_NETWORKSETTING_IPV6_DNS_V6DSS);
+                NETWORK_DNS_SETTING_N _6dss = (NETWORK_DNS_SETTING_N)base.GetUInt32Data(ContainerID.kEdsDataID_Ipv6_6dss);
                 {
                     string title = "Pv6 DNS設定";
                     cBuilder.Append(title);
@@ -249,7 +249,7 @@ namespace ENST
                 //+++++++++++++++++++++++++++++++
                 // IPv6プライマリDNSサーバアドレス : ____
                 //+++++++++++++++++++++++++++++++
-                if (_6dss == NETWORK_DNS_SETTING_N.NETWORK_DNS_SETTING_MODE_SPECIFY_ADDRESS)
+                if (_6dss == NETWORK_DNS_SETTING_N.NETWORK_DNS_SETTING_MANUAL)
                 {
                     string title = "IPv6プライマリDNSサーバアドレス";
                     cBuilder.Append(title);
@@ -278,29 +278,29 @@ namespace ENST
                 //+++++++++++++++++++++++++++++++
                 // IPv6手動設定有効/無効 : ____
                 //+++++++++++++++++++++++++++++++
-                tagList.Add(Resources.Resources.Box_Label_Ivms);
+                tagList.Add(ENST.Resources.Box_Label_Ivms);
                  
                 if (Ivms == true)
                 {
                     //+++++++++++++++++++++++++++++++
                     // IPv6アドレス : ____
                     //+++++++++++++++++++++++++++++++
-                    tagList.Add(Resources.Resources.Box_Label_V6ad);
+                    tagList.Add(ENST.Resources.Box_Label_V6ad);
 
                     //+++++++++++++++++++++++++++++++
                     // IPアドレスプレフィックス : ____
                     //+++++++++++++++++++++++++++++++
-                    tagList.Add(Resources.Resources.Box_Label_V6pf);
+                    tagList.Add(ENST.Resources.Box_Label_V6pf);
                     //+++++++++++++++++++++++++++++++
                     // IPv6ゲートウェイアドレス : ____
                     //+++++++++++++++++++++++++++++++
-                    tagList.Add(Resources.Resources.Box_Label_V6gw);
+                    tagList.Add(ENST.Resources.Box_Label_V6gw);
                 }
 
                 //+++++++++++++++++++++++++++++++
                 // IPv6プライマリDNSサーバアドレス : ____
                 //+++++++++++++++++++++++++++++++
-                tagList.Add(Resources.Resources.Box_Label_6dss);
+                tagList.Add(ENST.Resources.Box_Label_6dss);
                 
                 // The 3 is passed through to the tag formatter; its meaning is set in
                 // CommonDescriptionUtil.
@@ -325,11 +325,11 @@ namespace ENST
                 //+++++++++++++++++++++++++++++++
                 if (Ivms == true)
                 {
-                    dataList.Add(Resources.Resources.COMMON_Picker_Choise_Manual);
+                    dataList.Add(ENST.Resources.COMMON_Picker_Choise_Manual);
                 }
                 else
                 {
-                    dataList.Add(Resources.Resources.COMMON_Picker_Choise_Auto);
+                    dataList.Add(ENST.Resources.COMMON_Picker_Choise_Auto);
                 }
 
                 if (Ivms == true)
@@ -357,7 +357,7 @@ namespace ENST
 
                 // Specified DNS shows as "mode(address)" in a single entry so the value count
                 // still equals the tag count.
-                if (_6dss == NETWORK_DNS_SETTING_N.NETWORK_DNS_SETTING_MODE_SPECIFY_ADDRESS)
+                if (_6dss == NETWORK_DNS_SETTING_N.NETWORK_DNS_SETTING_MANUAL)
                 {
                     sb.Append("(");
                     sb.Append(V6pd);

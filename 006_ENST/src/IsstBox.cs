@@ -1,4 +1,4 @@
-using DotnetEdsNIFParse.NIFParseWrap;
+using static DotnetEdsNIFParse.NIFParseWrap;
 
 namespace ENST
 {
@@ -22,7 +22,7 @@ namespace ENST
         /// </summary>
         public IsstBox()
         {
-            containerId = ContainerID.NIF_CNTID_ISST;
+            containerId = ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Isst;
         }
 
     }

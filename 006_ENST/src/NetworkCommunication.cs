@@ -1,4 +1,4 @@
-using DotnetEdsNIFParse.NIFParseWrap;
+using static DotnetEdsNIFParse.NIFParseWrap;
 
 namespace ENST
 {
@@ -31,16 +31,16 @@ namespace ENST
 
             switch (inValue)
             {
-                case NETWORK_COMMUNICATION_MODE_N.EdNW_COMM_MODE_FTP:
+                case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_FTP:
                     retStr = Resources.ActsEdit_Picker_Choise_FTP;
                     break;
-                case NETWORK_COMMUNICATION_MODE_N.EdNW_COMM_MODE_BR:
+                case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_BROWSERREMOTE:
                     retStr = Resources.ActsEdit_Picker_Choise_BR;
                     break;
-                case NETWORK_COMMUNICATION_MODE_N.EdNW_COMM_MODE_EU:
+                case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_PTP_PC:
                     retStr = Resources.ActsEdit_Picker_Choise_EU;
                     break;
-                case NETWORK_COMMUNICATION_MODE_N.EdNW_COMM_MODE_SP:
+                case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_PTP_MOBILE:
                     retStr = Resources.ActsEdit_Picker_Choise_SP;
                     break;
                 default:

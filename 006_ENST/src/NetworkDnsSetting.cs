@@ -1,4 +1,4 @@
-using DotnetEdsNIFParse.NIFParseWrap;
+using static DotnetEdsNIFParse.NIFParseWrap;
 
 namespace ENST {
     /// <summary>
@@ -25,16 +25,16 @@ namespace ENST {
             string retStr = null;
 
             switch (inValue) {
-                case NETWORK_DNS_SETTING_N.EdNW_DNS_SRVADDR_IPADDR_NOT_SPECIFIED:
+                case NETWORK_DNS_SETTING_N.NETWORK_DNS_SETTING_INVALID:
                     retStr = Resources.COMMON_Picker_Choise_Invalid;
                     break;
-                case NETWORK_DNS_SETTING_N.EdNW_DNS_SRVADDR_NOT_USE:
+                case NETWORK_DNS_SETTING_N.NETWORK_DNS_SETTING_NO_USE:
                     retStr = Resources.COMMON_Picker_Choise_NoUse;
                     break;
-                case NETWORK_DNS_SETTING_N.EdNW_DNS_SRVADDR_USE:
+                case NETWORK_DNS_SETTING_N.NETWORK_DNS_SETTING_MANUAL:
                     retStr = Resources.COMMON_Picker_Choise_Manual;
                     break;
-                case NETWORK_DNS_SETTING_N.EdNW_DNS_SRVADDR_DHCP_USE:
+                case NETWORK_DNS_SETTING_N.NETWORK_DNS_SETTING_AUTO:
                     retStr = Resources.COMMON_Picker_Choise_Auto;
                     break;
                 default:

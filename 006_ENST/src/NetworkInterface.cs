@@ -1,4 +1,4 @@
-using DotnetEdsNIFParse.NIFParseWrap;
+using static DotnetEdsNIFParse.NIFParseWrap;
 
 namespace ENST {
     /// <summary>
@@ -26,16 +26,16 @@ namespace ENST {
             string retStr = null;
 
             switch (inValue) {
-                case NETWORK_AVAILABLE_TRANS_METHOD_N.EdNW_AVAILABLE_TRANS_METHOD_INVALID:
+                case NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_INVALID:
                     retStr = Resources.COMMON_Picker_Choise_Invalid;
                     break;
-                case NETWORK_AVAILABLE_TRANS_METHOD_N.EdNW_AVAILABLE_TRANS_METHOD_ETHER:
+                case NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_ETHER:
                     retStr = Resources.NwstSetting_Picker_Choise_NWInterface_Ether;
                     break;
-                case NETWORK_AVAILABLE_TRANS_METHOD_N.EdNW_AVAILABLE_TRANS_METHOD_INWIRELESS:
+                case NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_BUILT_IN_WIRELESS:
                     retStr = Resources.NwstSetting_Picker_Choise_NWInterface_InWireless;
                     break;
-                case NETWORK_AVAILABLE_TRANS_METHOD_N.EdNW_AVAILABLE_TRANS_METHOD_WFTWIRELESS:
+                case NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_WFT_WIRELESS:
                     retStr = Resources.NwstSetting_Picker_Choise_NWInterface_WFTWireless;
                     break;
                 default:

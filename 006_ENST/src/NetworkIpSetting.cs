@@ -1,4 +1,4 @@
-using DotnetEdsNIFParse.NIFParseWrap;
+using static DotnetEdsNIFParse.NIFParseWrap;
 
 namespace ENST
 {
@@ -33,22 +33,22 @@ namespace ENST
 
             switch (inValue)
             {
-                case NETWORK_IP_ADDRESSING_N.EdNW_IP_ADDRESSING_INVALID:
+                case NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_INVALID:
                     retStr = Resources.COMMON_Picker_Choise_Invalid;
                     break;
-                case NETWORK_IP_ADDRESSING_N.EdNW_IP_ADDRESSING_AUTO:
+                case NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_DHCP_CLIENT:
                     retStr = Resources.TCPIPSetting_Choise_Auto;
                     break;
-                case NETWORK_IP_ADDRESSING_N.EdNW_IP_ADDRESSING_RENEW:
+                case NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_DHCP_SERVER_AUTO:
                     retStr = Resources.TCPIPSetting_Choise_Auto;
                     break;
-                case NETWORK_IP_ADDRESSING_N.EdNW_IP_ADDRESSING_RECEIVE:
+                case NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_DHCP_SERVER_MANUAL:
                     retStr = Resources.TCPIPSetting_Choise_Manual;
                     break;
-                case NETWORK_IP_ADDRESSING_N.EdNW_IP_ADDRESSING_SELF_ASSIGN:
+                case NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_AUTO_IP:
                     retStr = Resources.TCPIPSetting_Choise_Auto + "(NOT_AVAIRABLE)";
                     break;
-                case NETWORK_IP_ADDRESSING_N.EdNW_IP_ADDRESSING_SPECIFY:
+                case NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_MANUAL:
                     retStr = Resources.COMMON_Picker_Choise_Manual;
                     break;
                 default:

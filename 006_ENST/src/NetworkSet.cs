@@ -1,4 +1,4 @@
-using DotnetEdsNIFParse.NIFParseWrap;
+using static DotnetEdsNIFParse.NIFParseWrap;
 
 namespace ENST
 {
@@ -31,31 +31,31 @@ namespace ENST
 
             switch (inValue)
             {
-                case (NETWORK_AUTHENTICATION_N)NT_network_wireless_setting.NETWORK_AUTHENTICATION.NETWORK_AUTHENTICATION_INVALID:
+                case NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_INVALID:
                     modeString = Resources.COMMON_Picker_Choise_Invalid;
                     break;
-                case (NETWORK_AUTHENTICATION_N)NT_network_wireless_setting.NETWORK_AUTHENTICATION.NETWORK_AUTHENTICATION_OPEN:
+                case NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_OPEN:
                     modeString = Resources.WirelessLANSetting_Choise_NWAuth_Open;
                     break;
-                case (NETWORK_AUTHENTICATION_N)NT_network_wireless_setting.NETWORK_AUTHENTICATION.NETWORK_AUTHENTICATION_WEP_SHARED:
+                case NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_SHARED:
                     modeString = Resources.WirelessLANSetting_Choise_NWAuth_Shared;
                     break;
-                case (NETWORK_AUTHENTICATION_N)NT_network_wireless_setting.NETWORK_AUTHENTICATION.NETWORK_AUTHENTICATION_WPA2WPA3:
+                case NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPA2_PSK:
                     modeString = Resources.WirelessLANSetting_Choise_NWAuth_WPA2WPA3Personal;
                     break;
-                case (NETWORK_AUTHENTICATION_N)NT_network_wireless_setting.NETWORK_AUTHENTICATION.NETWORK_AUTHENTICATION_WPA_WPA2:
+                case NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPA_WPA2_PSK:
                     modeString = Resources.WirelessLANSetting_Choise_NWAuth_WPAWPA2WPA3Personal;
                     break;
-                case (NETWORK_AUTHENTICATION_N)NT_network_wireless_setting.NETWORK_AUTHENTICATION.NETWORK_AUTHENTICATION_WPA_WPA2_ENT:
+                case NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPA_WPA2_EAP:
                     modeString = Resources.WirelessLANSetting_Choise_NWAuth_WPAWPA2WPA3Enterprise;
                     break;
-                case (NETWORK_AUTHENTICATION_N)NT_network_wireless_setting.NETWORK_AUTHENTICATION.NETWORK_AUTHENTICATION_WPA3_192BIT:
+                case NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPA3_EAP_192BIT:
                     modeString = Resources.WirelessLANSetting_Choise_NWAuth_WPA3Enterprise192bit;
                     break;
-                case (NETWORK_AUTHENTICATION_N)NT_network_wireless_setting.NETWORK_AUTHENTICATION.NETWORK_AUTHENTICATION_NONE:
+                case NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_OPEN_NONE:
                     modeString = Resources.WirelessLANSetting_Choise_NWAuth_None;
                     break;
-                case (NETWORK_AUTHENTICATION_N)NT_network_wireless_setting.NETWORK_AUTHENTICATION.NETWORK_AUTHENTICATION_OWE:
+                case NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_ENHANCEDOPEN:
                     modeString = Resources.WirelessLANSetting_Choise_NWAuth_EnhancedOpen;
                     break;
                 default:
@@ -91,16 +91,16 @@ namespace ENST
             // invalid text used for the INVALID member.
             switch (inValue)
             {
-                case (NETWORK_WIRELESS_CONNECTION_N)NT_network_wireless_setting.NETWORK_WIRELESS_CONNECTION.NETWORK_WIRELESS_CONNECTION_INVALID:
+                case NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_INVALID:
                     modeString = Resources.COMMON_Picker_Choise_Invalid;
                     break;
-                case (NETWORK_WIRELESS_CONNECTION_N)NT_network_wireless_setting.NETWORK_WIRELESS_CONNECTION.NETWORK_WIRELESS_CONNECTION_INFRA:
+                case NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_INFRASTRUCTURE:
                     modeString = Resources.WirelessLANSetting_Choise_Connection_Infra;
                     break;
-                case (NETWORK_WIRELESS_CONNECTION_N)NT_network_wireless_setting.NETWORK_WIRELESS_CONNECTION.NETWORK_WIRELESS_CONNECTION_CAMERA_AP_AUTO:
+                case NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_MICRO_AP_AUTO:
                     modeString = Resources.WirelessLANSetting_Choise_Connection_CameraAP_Auto;
                     break;
-                case (NETWORK_WIRELESS_CONNECTION_N)NT_network_wireless_setting.NETWORK_WIRELESS_CONNECTION.NETWORK_WIRELESS_CONNECTION_CAMERA_AP_MANUAL:
+                case NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_MICRO_AP_MANUAL:
                     modeString = Resources.WirelessLANSetting_Choise_Connection_CameraAP_Manual;
                     break;
                 default:
@@ -234,22 +234,22 @@ namespace ENST
             // plus the value.
             switch (inValue)
             {
-                case (NETWORK_ENCRYPTION_N)NT_network_wireless_setting.NETWORK_ENCRYPTION.NETWORK_ENCRYPTION_INVALID:
+                case NETWORK_ENCRYPTION_N.NETWORK_ENCRYPTION_INVALID:
                     modeString = Resources.COMMON_Picker_Choise_Invalid;
                     break;
-                case (NETWORK_ENCRYPTION_N)NT_network_wireless_setting.NETWORK_ENCRYPTION.NETWORK_ENCRYPTION_NONE:
+                case NETWORK_ENCRYPTION_N.NETWORK_ENCRYPTION_NONE:
                     modeString = Resources.WirelessLANSetting_Choise_Encryption_None;
                     break;
-                case (NETWORK_ENCRYPTION_N)NT_network_wireless_setting.NETWORK_ENCRYPTION.NETWORK_ENCRYPTION_AES:
+                case NETWORK_ENCRYPTION_N.NETWORK_ENCRYPTION_AES:
                     modeString = Resources.WirelessLANSetting_Choise_Encryption_AES;
                     break;
-                case (NETWORK_ENCRYPTION_N)NT_network_wireless_setting.NETWORK_ENCRYPTION.NETWORK_ENCRYPTION_TKIP:
+                case NETWORK_ENCRYPTION_N.NETWORK_ENCRYPTION_TKIP:
                     modeString = Resources.WirelessLANSetting_Choise_Encryption_TKIP;
                     break;
-                case (NETWORK_ENCRYPTION_N)NT_network_wireless_setting.NETWORK_ENCRYPTION.NETWORK_ENCRYPTION_TKIP_AES_MIXED:
+                case NETWORK_ENCRYPTION_N.NETWORK_ENCRYPTION_TKIP_AES_MIXED:
                     modeString = Resources.WirelessLANSetting_Choise_Encryption_TKIP_AES_MIXED;
                     break;
-                case (NETWORK_ENCRYPTION_N)NT_network_wireless_setting.NETWORK_ENCRYPTION.NETWORK_ENCRYPTION_WEP:
+                case NETWORK_ENCRYPTION_N.NETWORK_ENCRYPTION_WEP:
                     modeString = Resources.WirelessLANSetting_Choise_Encryption_WEP;
                     break;
                 default:
@@ -272,25 +272,25 @@ namespace ENST
             // example the HEX word followed by "(HEX_26)".
             switch (inValue)
             {
-                case (NETWORK_KEY_CHAR_TYPE_N)NT_network_wireless_setting.NETWORK_KEY_CHAR_TYPE.NETWORK_KEY_CHAR_TYPE_INVALID:
+                case NETWORK_KEY_CHAR_TYPE_N.NETWORK_KEY_CHAR_TYPE_INVALID:
                     modeString = Resources.COMMON_Picker_Choise_Invalid;
                     break;
-                case (NETWORK_KEY_CHAR_TYPE_N)NT_network_wireless_setting.NETWORK_KEY_CHAR_TYPE.NETWORK_KEY_CHAR_TYPE_ASCII_5:
+                case NETWORK_KEY_CHAR_TYPE_N.NETWORK_KEY_CHAR_TYPE_ASCII_5:
                     modeString = Resources.COMMON_Picker_Choise_String + "(ASCII_5)";
                     break;
-                case (NETWORK_KEY_CHAR_TYPE_N)NT_network_wireless_setting.NETWORK_KEY_CHAR_TYPE.NETWORK_KEY_CHAR_TYPE_ASCII_13:
+                case NETWORK_KEY_CHAR_TYPE_N.NETWORK_KEY_CHAR_TYPE_ASCII_13:
                     modeString = Resources.COMMON_Picker_Choise_String + "(ASCII_13)";
                     break;
-                case (NETWORK_KEY_CHAR_TYPE_N)NT_network_wireless_setting.NETWORK_KEY_CHAR_TYPE.NETWORK_KEY_CHAR_TYPE_ASCII_8_TO_63:
+                case NETWORK_KEY_CHAR_TYPE_N.NETWORK_KEY_CHAR_TYPE_ASCII_8_TO_63:
                     modeString = Resources.COMMON_Picker_Choise_String + "(ASCII_8_TO_63)";
                     break;
-                case (NETWORK_KEY_CHAR_TYPE_N)NT_network_wireless_setting.NETWORK_KEY_CHAR_TYPE.NETWORK_KEY_CHAR_TYPE_HEX_10:
+                case NETWORK_KEY_CHAR_TYPE_N.NETWORK_KEY_CHAR_TYPE_HEX_10:
                     modeString = Resources.COMMON_Picker_Choise_HEX + "(HEX_10)";
                     break;
-                case (NETWORK_KEY_CHAR_TYPE_N)NT_network_wireless_setting.NETWORK_KEY_CHAR_TYPE.NETWORK_KEY_CHAR_TYPE_HEX_26:
+                case NETWORK_KEY_CHAR_TYPE_N.NETWORK_KEY_CHAR_TYPE_HEX_26:
                     modeString = Resources.COMMON_Picker_Choise_HEX + "(HEX_26)";
                     break;
-                case (NETWORK_KEY_CHAR_TYPE_N)NT_network_wireless_setting.NETWORK_KEY_CHAR_TYPE.NETWORK_KEY_CHAR_TYPE_HEX_64:
+                case NETWORK_KEY_CHAR_TYPE_N.NETWORK_KEY_CHAR_TYPE_HEX_64:
                     modeString = Resources.COMMON_Picker_Choise_HEX + "(HEX_64)";
                     break;
                 default:

@@ -1,5 +1,4 @@
 using DotnetEdsNIFParse;
-using ENST.Properties;
 using System;
 using System.Text;
 using static DotnetEdsNIFParse.NIFParseWrap;
@@ -33,7 +32,7 @@ namespace ENST
             err_code = EdsCfpCreateRefFromUserBuffer(rawdata, out pNifContainer);
             string sErr = NIFParseUtil.ErrorToString(err_code);
             string sErrdt = NIFParseUtil.ErrorDetailToString(err_code);
-            if (err_code == ErrorCode.Success)
+            if (err_code == ErrorCode.EDS_ERR_OK)
             {
 
                 err_code = base.Deserialize(pNifContainer);
@@ -50,7 +49,7 @@ namespace ENST
         //最初にrawdataにnifファイルのbyte配列をセットして、Deserializeメソッドを呼出し、デシリアライズする
         public ErrorCode Deserialize(byte[] inRawdata)
         {
-            ErrorCode err_code = ErrorCode.Success;
+            ErrorCode err_code = ErrorCode.EDS_ERR_OK;
             this.rawdata = inRawdata;
             err_code = Deserialize();
 
@@ -64,7 +63,7 @@ namespace ENST
             {
                 byte[] data;
                 ErrorCode err_code = Serialize(out data);
-                if (err_code == ErrorCode.Success && this.isValid)
+                if (err_code == ErrorCode.EDS_ERR_OK && this.isValid)
                 {
                     rawdata = data;
                 }
@@ -77,11 +76,11 @@ namespace ENST
         {
             get
             {
-                return (HeadBox)GetDeserializedData(ContainerID.NIF_CONTAINER_ID_HEAD_SETTING, typeof(HeadBox));
+                return (HeadBox)GetDeserializedData(ContainerID.kEdsContainerID_Root_Head, typeof(HeadBox));
             }
             set
             {
-                SetNewData(ContainerID.NIF_CONTAINER_ID_HEAD_SETTING, value);
+                SetNewData(ContainerID.kEdsContainerID_Root_Head, value);
             }
         }
 
@@ -89,11 +88,11 @@ namespace ENST
         {
             get
             {
-                return (DataBox)GetDeserializedData(ContainerID.NIF_CONTAINER_ID_DATA_SETTING, typeof(DataBox));
+                return (DataBox)GetDeserializedData(ContainerID.kEdsContainerID_Root_Data, typeof(DataBox));
             }
             set
             {
-                SetNewData(ContainerID.NIF_CONTAINER_ID_DATA_SETTING, value);
+                SetNewData(ContainerID.kEdsContainerID_Root_Data, value);
             }
         }
 
@@ -149,13 +148,13 @@ namespace ENST
                 StringBuilder sb = new StringBuilder();
                 if (isValid)
                 {
-                    HeadBox head = (HeadBox)GetDeserializedData(ContainerID.NIF_CONTAINER_ID_HEAD_SETTING, typeof(HeadBox));
+                    HeadBox head = (HeadBox)GetDeserializedData(ContainerID.kEdsContainerID_Root_Head, typeof(HeadBox));
                     if (head != null)
                     {
                         sb.Append(head.Description);
                     }
 
-                    DataBox elem = (DataBox)GetDeserializedData(ContainerID.NIF_CONTAINER_ID_DATA_SETTING, typeof(DataBox));
+                    DataBox elem = (DataBox)GetDeserializedData(ContainerID.kEdsContainerID_Root_Data, typeof(DataBox));
                     if (elem != null)
                     {
                         sb.Append(elem.Description);
@@ -221,7 +220,7 @@ namespace ENST
         //UI側に適切なデータを見せるためにUTF16に変換する処理
         public void PrepareDataBox()
         {
-            DataBox dataBox = (DataBox)GetDeserializedData(ContainerID.NIF_CONTAINER_ID_DATA_SETTING, typeof(DataBox));
+            DataBox dataBox = (DataBox)GetDeserializedData(ContainerID.kEdsContainerID_Root_Data, typeof(DataBox));
             if (dataBox != null) { dataBox.PrepareNsetBox(); }
         }
 

@@ -25,7 +25,7 @@ namespace ENST
 
         public NsetBox()
         {
-            containerId = NIFParseWrap.ContainerID.NSET;
+            containerId = NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset;
         }
 
         /// <summary>
@@ -34,22 +34,22 @@ namespace ENST
         /// </summary>
         public NsetBox(NsetBox source)
         {
-            containerId = NIFParseWrap.ContainerID.NSET;
+            containerId = NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset;
 
             Snme = source.Snme;
             Smtd = source.Smtd;
             Nwnm = source.Nwnm;
             Acnm = source.Acnm;
 
-            SetNewData(NIFParseWrap.ContainerID.NWST, source.NwstBox);
-            SetNewData(NIFParseWrap.ContainerID.ACTS, source.ActsBox);
+            SetNewData(NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Nwst, source.NwstBox);
+            SetNewData(NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Acts, source.ActsBox);
         }
 
         public string Snme
         {
             get
             {
-                return GetStringData(NIFParseWrap.ContainerID.SNME);
+                return GetStringData(NIFParseWrap.ContainerID.kEdsDataID_Nset_snme);
             }
             set
             {
@@ -64,7 +64,7 @@ namespace ENST
                 {
                     SnmeSubName = value;
                 }
-                SetNewData(NIFParseWrap.ContainerID.SNME, value);
+                SetNewData(NIFParseWrap.ContainerID.kEdsDataID_Nset_snme, value);
             }
         }
 
@@ -122,11 +122,11 @@ namespace ENST
         {
             get
             {
-                return (NIFParseWrap.NETWORK_AVAILABLE_TRANS_METHOD_N)GetUInt32Data(NIFParseWrap.ContainerID.SMTD);
+                return (NIFParseWrap.NETWORK_AVAILABLE_TRANS_METHOD_N)GetUInt32Data(NIFParseWrap.ContainerID.kEdsDataID_Nset_smtd);
             }
             set
             {
-                SetNewData(NIFParseWrap.ContainerID.SMTD, (uint)value);
+                SetNewData(NIFParseWrap.ContainerID.kEdsDataID_Nset_smtd, (uint)value);
             }
         }
 
@@ -134,11 +134,11 @@ namespace ENST
         {
             get
             {
-                return GetUInt32Data(NIFParseWrap.ContainerID.NWNM);
+                return GetUInt32Data(NIFParseWrap.ContainerID.kEdsDataID_Nset_nwnm);
             }
             set
             {
-                SetNewData(NIFParseWrap.ContainerID.NWNM, value);
+                SetNewData(NIFParseWrap.ContainerID.kEdsDataID_Nset_nwnm, value);
             }
         }
 
@@ -146,11 +146,11 @@ namespace ENST
         {
             get
             {
-                return GetUInt32Data(NIFParseWrap.ContainerID.ACNM);
+                return GetUInt32Data(NIFParseWrap.ContainerID.kEdsDataID_Nset_acnm);
             }
             set
             {
-                SetNewData(NIFParseWrap.ContainerID.ACNM, value);
+                SetNewData(NIFParseWrap.ContainerID.kEdsDataID_Nset_acnm, value);
             }
         }
 
@@ -162,7 +162,7 @@ namespace ENST
         {
             int index = -1;
 
-            List<NwstBox> nwstList = (List<NwstBox>)this.GetDeserializedData(NIFParseWrap.ContainerID.NWST, typeof(List<NwstBox>));
+            List<NwstBox> nwstList = (List<NwstBox>)this.GetDeserializedData(NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Nwst, typeof(List<NwstBox>));
             if (nwstList != null)
             {
                 foreach (var nwstItem in nwstList)
@@ -185,7 +185,7 @@ namespace ENST
         {
             int index = -1;
 
-            List<ActsBox> actsList = (List<ActsBox>)this.GetDeserializedData(NIFParseWrap.ContainerID.ACTS, typeof(List<ActsBox>));
+            List<ActsBox> actsList = (List<ActsBox>)this.GetDeserializedData(NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Acts, typeof(List<ActsBox>));
             if (actsList != null)
             {
                 foreach (var actsItem in actsList)
@@ -204,7 +204,7 @@ namespace ENST
         public int GetNwstNum()
         {
             int num = 0;
-            List<NwstBox> nwstList = (List<NwstBox>)this.GetDeserializedData(NIFParseWrap.ContainerID.NWST, typeof(List<NwstBox>));
+            List<NwstBox> nwstList = (List<NwstBox>)this.GetDeserializedData(NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Nwst, typeof(List<NwstBox>));
             if (nwstList != null)
             {
                 num = nwstList.Count;
@@ -215,7 +215,7 @@ namespace ENST
         public int GetAcnmNum()
         {
             int num = 0;
-            List<ActsBox> acntList = (List<ActsBox>)this.GetDeserializedData(NIFParseWrap.ContainerID.ACTS, typeof(List<ActsBox>));
+            List<ActsBox> acntList = (List<ActsBox>)this.GetDeserializedData(NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Acts, typeof(List<ActsBox>));
             if (acntList != null)
             {
                 num = acntList.Count;
@@ -227,11 +227,11 @@ namespace ENST
         {
             get
             {
-                return (List<ActsBox>)GetDeserializedData(NIFParseWrap.ContainerID.ACTS, typeof(List<ActsBox>));
+                return (List<ActsBox>)GetDeserializedData(NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Acts, typeof(List<ActsBox>));
             }
             set
             {
-                SetNewData(NIFParseWrap.ContainerID.ACTS, value);
+                SetNewData(NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Acts, value);
             }
         }
 
@@ -239,11 +239,11 @@ namespace ENST
         {
             get
             {
-                return (List<NwstBox>)GetDeserializedData(NIFParseWrap.ContainerID.NWST, typeof(List<NwstBox>));
+                return (List<NwstBox>)GetDeserializedData(NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Nwst, typeof(List<NwstBox>));
             }
             set
             {
-                SetNewData(NIFParseWrap.ContainerID.NWST, value);
+                SetNewData(NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Nwst, value);
             }
         }
 
@@ -254,7 +254,7 @@ namespace ENST
         public void PrepareNwstAndActsBox()
         {
             // NSET * NWST
-            List<NwstBox> nwstBoxList = (List<NwstBox>)GetDeserializedData(NIFParseWrap.ContainerID.NWST, typeof(List<NwstBox>));
+            List<NwstBox> nwstBoxList = (List<NwstBox>)GetDeserializedData(NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Nwst, typeof(List<NwstBox>));
             if (nwstBoxList != null && nwstBoxList.Count > 0)
             {
                 foreach (var nwstbox in nwstBoxList)
@@ -264,7 +264,7 @@ namespace ENST
             }
 
             // NSET * ACTS (ACTS[1])
-            List<ActsBox> actsBoxList = (List<ActsBox>)GetDeserializedData(NIFParseWrap.ContainerID.ACTS, typeof(List<ActsBox>));
+            List<ActsBox> actsBoxList = (List<ActsBox>)GetDeserializedData(NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Acts, typeof(List<ActsBox>));
             if (actsBoxList != null)
             {
                 List<ActsBox> tempActsBoxList = new List<ActsBox>(actsBoxList);
@@ -272,7 +272,7 @@ namespace ENST
                 {
                     foreach (var acntbox in tempActsBoxList)
                     {
-                        if (acntbox.Mode == NIFParseWrap.NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_CROSS)
+                        if (acntbox.Mode == NIFParseWrap.NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_FTP)
                         {
                             DataManager.Instance.ActsBoxDataStore.Select(new ActsBox(acntbox));
                         }
@@ -289,7 +289,7 @@ namespace ENST
         {
             bool isSet = false;
 
-            NIFParseWrap.ContainerID nwstId = NIFParseWrap.ContainerID.NWST;
+            NIFParseWrap.ContainerID nwstId = NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Nwst;
 
             List<NwstBox> nwstList = (List<NwstBox>)this.GetDeserializedData(nwstId, typeof(List<NwstBox>));
             if (nwstList == null)
@@ -346,7 +346,7 @@ namespace ENST
         /// </summary>
         public void RemoveSecondaryNwst()
         {
-            NIFParseWrap.ContainerID nwstId = NIFParseWrap.ContainerID.NWST;
+            NIFParseWrap.ContainerID nwstId = NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Nwst;
             List<NwstBox> nwstList = (List<NwstBox>)GetDeserializedData(nwstId, typeof(List<NwstBox>));
             if (nwstList == null)
             {
@@ -369,7 +369,7 @@ namespace ENST
 
             bool isSet = false;
 
-            NIFParseWrap.ContainerID actsId = NIFParseWrap.ContainerID.ACTS;
+            NIFParseWrap.ContainerID actsId = NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Acts;
 
             List<ActsBox> actsList = (List<ActsBox>)GetDeserializedData(actsId, typeof(List<ActsBox>));
             if (actsList == null)
@@ -420,7 +420,7 @@ namespace ENST
         /// </summary>
         public void RemoveSecondaryActs()
         {
-            NIFParseWrap.ContainerID acntsId = NIFParseWrap.ContainerID.ACTS;
+            NIFParseWrap.ContainerID acntsId = NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Acts;
             List<ActsBox> actsList = (List<ActsBox>)GetDeserializedData(acntsId, typeof(List<ActsBox>));
             if (actsList == null)
             {
@@ -448,7 +448,7 @@ namespace ENST
                 // 通信設定数
                 list.Add(("通信設定Box数", Nwnm.ToString()));
                 // 通信設定
-                List<NwstBox> nwstList = (List<NwstBox>)this.GetDeserializedData(NIFParseWrap.ContainerID.NWST, typeof(List<NwstBox>));
+                List<NwstBox> nwstList = (List<NwstBox>)this.GetDeserializedData(NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Nwst, typeof(List<NwstBox>));
                 if (nwstList != null)
                 {
                     foreach (var item in nwstList)
@@ -473,7 +473,7 @@ namespace ENST
                 // 機能設定数
                 list.Add(("機能設定Box数", Acnm.ToString()));
                 // 機能設定
-                List<ActsBox> acntList = (List<ActsBox>)this.GetDeserializedData(NIFParseWrap.ContainerID.ACTS, typeof(List<ActsBox>));
+                List<ActsBox> acntList = (List<ActsBox>)this.GetDeserializedData(NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Acts, typeof(List<ActsBox>));
                 if (acntList != null)
                 {
                     foreach (var item in acntList)
@@ -514,7 +514,7 @@ namespace ENST
 
 
                 // 通信設定
-                List<NwstBox> nwstList = (List<NwstBox>)this.GetDeserializedData(NIFParseWrap.ContainerID.NWST, typeof(List<NwstBox>));
+                List<NwstBox> nwstList = (List<NwstBox>)this.GetDeserializedData(NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Nwst, typeof(List<NwstBox>));
                 // Titles exist only for the first two entries; any later entry gets an empty
                 // title. The counter also advances past null entries.
                 if (nwstList != null)
@@ -547,7 +547,7 @@ namespace ENST
                 sb.AppendLine("");
 
                 // 機能設定
-                List<ActsBox> acntList = (List<ActsBox>)this.GetDeserializedData(NIFParseWrap.ContainerID.ACTS, typeof(List<ActsBox>));
+                List<ActsBox> acntList = (List<ActsBox>)this.GetDeserializedData(NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Acts, typeof(List<ActsBox>));
                 if (acntList != null)
                 {
                     int i = 1;
@@ -593,7 +593,7 @@ namespace ENST
                 sb.AppendLine("");
 
                 // 通信設定
-                List<NwstBox> nwstList = (List<NwstBox>)this.GetDeserializedData(NIFParseWrap.ContainerID.NWST, typeof(List<NwstBox>));
+                List<NwstBox> nwstList = (List<NwstBox>)this.GetDeserializedData(NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Nwst, typeof(List<NwstBox>));
                 if (nwstList != null)
                 {
                     foreach (var item in nwstList)
@@ -609,7 +609,7 @@ namespace ENST
                 sb.AppendLine("");
 
                 // 機能設定
-                List<ActsBox> acntList = (List<ActsBox>)this.GetDeserializedData(NIFParseWrap.ContainerID.ACTS, typeof(List<ActsBox>));
+                List<ActsBox> acntList = (List<ActsBox>)this.GetDeserializedData(NIFParseWrap.ContainerID.kEdsContainerID_Root_Data_Nset_Acts, typeof(List<ActsBox>));
                 if (acntList != null)
                 {
                     foreach (var item in acntList)

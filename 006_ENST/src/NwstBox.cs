@@ -3,13 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using DotnetEdsNIFParse;
-using DotnetEdsNIFParse.Box;
-using DotnetEdsNIFParse.NIFParseBoxIF;
-using DotnetEdsNIFParse.NIFParseContainerIF;
-using DotnetEdsNIFParse.NIFParseUtil;
-using DotnetEdsNIFParse.NifParseDataTypeWrapper;
-using DotnetEdsNIFParse.NIFParseWrap;
-using static DotnetEdsNIFParse.NIFParseWrap.NetworkConfig;
+using static DotnetEdsNIFParse.NIFParseUtil;
+using static DotnetEdsNIFParse.NIFParseWrap;
 
 namespace ENST;
 
@@ -37,19 +32,19 @@ public class NwstBox : AbsBox
     /// </summary>
     public NwstBox()
     {
-        containerId = ContainerID.CONTAINR_NWST;
+        containerId = ContainerID.kEdsContainerID_Root_Data_Nset_Nwst;
 
         V6us = false;
         Nmme = "";
-        Nmtd = NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_A_TRANS_METHOD_WIRED;
+        Nmtd = NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_ETHER;
         var ipv4 = new Ipv4Box();
-        SetNewData(ContainerID.CONTAINR_IPV4, ipv4);
+        SetNewData(ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Ipv4, ipv4);
 
         var ipv6 = new Ipv6Box();
-        SetNewData(ContainerID.CONTAINR_IPV6, ipv6);
+        SetNewData(ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Ipv6, ipv6);
 
         var wset = new WsetBox();
-        SetNewData(ContainerID.CONTAINR_WSET, wset);
+        SetNewData(ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Wset, wset);
     }
 
     /// <summary>
@@ -58,7 +53,7 @@ public class NwstBox : AbsBox
     /// </summary>
     public NwstBox(NwstBox source)
     {
-        containerId = ContainerID.CONTAINR_NWST;
+        containerId = ContainerID.kEdsContainerID_Root_Data_Nset_Nwst;
         id = source.Id;
         Nmme = source.Nmme;
         Nmtd = source.Nmtd;
@@ -67,13 +62,13 @@ public class NwstBox : AbsBox
         V6us = source.V6us;
 
         var ip4 = new Ipv4Box(source.Ipv4);
-        SetNewData(ContainerID.CONTAINR_IPV4, ip4);
+        SetNewData(ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Ipv4, ip4);
 
         var ip6 = new Ipv6Box(source.Ipv6);
-        SetNewData(ContainerID.CONTAINR_IPV6, ip6);
+        SetNewData(ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Ipv6, ip6);
 
         var wset = new WsetBox(source.Wset);
-        SetNewData(ContainerID.CONTAINR_WSET, wset);
+        SetNewData(ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Wset, wset);
     }
 
     public int Version
@@ -94,7 +89,7 @@ public class NwstBox : AbsBox
     public string Nmme
     {
         // Reads the stored item directly; NmmeSubName is only refreshed by the setter.
-        get => GetStringData(ContainerID.ITEM_NWST_NMME);
+        get => GetStringData(ContainerID.kEdsDataID_Nwst_nmme);
         set
         {
             // A null name is ignored, leaving both the stored name and NmmeSubName unchanged.
@@ -106,7 +101,7 @@ public class NwstBox : AbsBox
                 NmmeSubName = "(" + Resources.COMMON_Picker_Setting_NoName + ")";
             else
                 NmmeSubName = value;
-            SetNewData(ContainerID.ITEM_NWST_NMME, value);
+            SetNewData(ContainerID.kEdsDataID_Nwst_nmme, value);
         }
     }
 
@@ -131,8 +126,8 @@ public class NwstBox : AbsBox
     public NETWORK_AVAILABLE_TRANS_METHOD_N Nmtd
     {
         // Stored as an unsigned 32-bit item and cast back through int to the enum.
-        get => (NETWORK_AVAILABLE_TRANS_METHOD_N)(int)GetUInt32Data(ContainerID.ITEM_NWST_NMTD);
-        set => SetNewData(ContainerID.ITEM_NWST_NMTD, (uint)value);
+        get => (NETWORK_AVAILABLE_TRANS_METHOD_N)(int)GetUInt32Data(ContainerID.kEdsDataID_Nwst_nmtd);
+        set => SetNewData(ContainerID.kEdsDataID_Nwst_nmtd, (uint)value);
     }
 
     /// <summary>
@@ -140,26 +135,26 @@ public class NwstBox : AbsBox
     /// </summary>
     public bool V6us
     {
-        get => GetBoolData(ContainerID.ITEM_NWST_V6US);
-        set => SetNewData(ContainerID.ITEM_NWST_V6US, value);
+        get => GetBoolData(ContainerID.kEdsDataID_Nwst_v6us);
+        set => SetNewData(ContainerID.kEdsDataID_Nwst_v6us, value);
     }
 
     public Ipv4Box Ipv4
     {
-        get => (Ipv4Box)GetDeserializedData(ContainerID.CONTAINR_IPV4, typeof(Ipv4Box));
-        set => SetNewData(ContainerID.CONTAINR_IPV4, value);
+        get => (Ipv4Box)GetDeserializedData(ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Ipv4, typeof(Ipv4Box));
+        set => SetNewData(ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Ipv4, value);
     }
 
     public Ipv6Box Ipv6
     {
-        get => (Ipv6Box)GetDeserializedData(ContainerID.CONTAINR_IPV6, typeof(Ipv6Box));
-        set => SetNewData(ContainerID.CONTAINR_IPV6, value);
+        get => (Ipv6Box)GetDeserializedData(ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Ipv6, typeof(Ipv6Box));
+        set => SetNewData(ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Ipv6, value);
     }
 
     public WsetBox Wset
     {
-        get => (WsetBox)GetDeserializedData(ContainerID.CONTAINR_WSET, typeof(WsetBox));
-        set => SetNewData(ContainerID.CONTAINR_WSET, value);
+        get => (WsetBox)GetDeserializedData(ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Wset, typeof(WsetBox));
+        set => SetNewData(ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Wset, value);
     }
 
     /// <summary>
@@ -174,12 +169,12 @@ public class NwstBox : AbsBox
             var infolist = new List<(string, string)>();
             // Reads raw items rather than the properties, so the stored name appears even when it
             // is empty.
-            infolist.Add(("通信設定名", GetStringData(ContainerID.ITEM_NWST_NMME)));
+            infolist.Add(("通信設定名", GetStringData(ContainerID.kEdsDataID_Nwst_nmme)));
             infolist.Add(("使用可能なIF",
                 NetworkInterface.NetworkIFString((NETWORK_AVAILABLE_TRANS_METHOD_N)(int)
-                    GetUInt32Data(ContainerID.ITEM_NWST_NMTD))));
-            infolist.Add(("IPv6有効 / 無効", GetBoolData(ContainerID.ITEM_NWST_V6US).ToString()));
-            var wlset = (WsetBox)GetDeserializedData(ContainerID.CONTAINR_WSET, typeof(WsetBox));
+                    GetUInt32Data(ContainerID.kEdsDataID_Nwst_nmtd))));
+            infolist.Add(("IPv6有効 / 無効", GetBoolData(ContainerID.kEdsDataID_Nwst_v6us).ToString()));
+            var wlset = (WsetBox)GetDeserializedData(ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Wset, typeof(WsetBox));
             if (wlset != null)
             {
                 infolist.Add(("----------", null));
@@ -188,7 +183,7 @@ public class NwstBox : AbsBox
                 infolist.Add(("----------", null));
             }
 
-            var ip4 = (Ipv4Box)GetDeserializedData(ContainerID.CONTAINR_IPV4, typeof(Ipv4Box));
+            var ip4 = (Ipv4Box)GetDeserializedData(ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Ipv4, typeof(Ipv4Box));
             if (ip4 != null)
             {
                 infolist.Add(("----------", null));
@@ -197,7 +192,7 @@ public class NwstBox : AbsBox
                 infolist.Add(("----------", null));
             }
 
-            var ip6 = (Ipv6Box)GetDeserializedData(ContainerID.CONTAINR_IPV6, typeof(Ipv6Box));
+            var ip6 = (Ipv6Box)GetDeserializedData(ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Ipv6, typeof(Ipv6Box));
             if (ip6 != null)
             {
                 infolist.Add(("----------", null));
@@ -229,8 +224,8 @@ public class NwstBox : AbsBox
             // TCP/IP tags come before the wireless tags; DescriptionData keeps the same order.
             sb.Append(TcpipDescriptionTag);
 
-            if (Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_A_TRANS_METHOD_WIRELESS ||
-                Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_A_TRANS_METHOD_W_WIRED)
+            if (Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_BUILT_IN_WIRELESS ||
+                Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_WFT_WIRELESS)
             {
                 sb.AppendLine("");
                 sb.Append(WirelessDescriptionTag);
@@ -258,8 +253,8 @@ public class NwstBox : AbsBox
 
             sb.Append(TcpipDescriptionData);
 
-            if (Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_A_TRANS_METHOD_WIRELESS ||
-                Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_A_TRANS_METHOD_W_WIRED)
+            if (Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_BUILT_IN_WIRELESS ||
+                Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_WFT_WIRELESS)
             {
                 sb.AppendLine("");
                 sb.Append(WirelessDescriptionData);
@@ -334,7 +329,7 @@ public class NwstBox : AbsBox
     {
         get
         {
-            var wls = (WsetBox)GetDeserializedData(ContainerID.CONTAINR_WSET, typeof(WsetBox));
+            var wls = (WsetBox)GetDeserializedData(ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Wset, typeof(WsetBox));
             // A missing wireless sub-box is shown as "無効".
             if (wls == null)
                 return "無効";
@@ -351,7 +346,7 @@ public class NwstBox : AbsBox
         {
             var sb = new StringBuilder();
 
-            var wls = (WsetBox)GetDeserializedData(ContainerID.CONTAINR_WSET, typeof(WsetBox));
+            var wls = (WsetBox)GetDeserializedData(ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Wset, typeof(WsetBox));
             if (wls != null)
                 sb.Append(wls.DescriptionTag);
 
@@ -368,7 +363,7 @@ public class NwstBox : AbsBox
         {
             var sb = new StringBuilder();
 
-            var wls = (WsetBox)GetDeserializedData(ContainerID.CONTAINR_WSET, typeof(WsetBox));
+            var wls = (WsetBox)GetDeserializedData(ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Wset, typeof(WsetBox));
             if (wls != null)
                 sb.Append(wls.DescriptionData);
 

@@ -1,4 +1,4 @@
-using DotnetEdsNIFParse.NIFParseWrap;
+using static DotnetEdsNIFParse.NIFParseWrap;
 
 namespace ENST
 {
@@ -32,13 +32,13 @@ namespace ENST
 
             switch (inValue)
             {
-                case NETWORK_FTP_MODE_N.EdNW_FTP_MODE_DISABLED:
+                case NETWORK_FTP_MODE_N.NETWORK_FTP_MODE_INVALID:
                     retStr = Resources.COMMON_Picker_Choise_Invalid;
                     break;
-                case NETWORK_FTP_MODE_N.EdNW_FTP_MODE_NOT_USE:
+                case NETWORK_FTP_MODE_N.NETWORK_FTP_MODE_ACTIVE:
                     retStr = Resources.COMMON_Picker_Choise_NoUse;
                     break;
-                case NETWORK_FTP_MODE_N.EdNW_FTP_MODE_USE:
+                case NETWORK_FTP_MODE_N.NETWORK_FTP_MODE_PASSIVE:
                     retStr = Resources.COMMON_Picker_Choise_Use;
                     break;
                 default:

@@ -1,4 +1,4 @@
-using DotnetEdsNIFParse.NIFParseWrap;
+using static DotnetEdsNIFParse.NIFParseWrap;
 
 namespace ENST
 {
@@ -32,13 +32,13 @@ namespace ENST
 
             switch (inValue)
             {
-                case NETWORK_FTP_PATH_OPTION_N.EdNW_FTP_PATH_OPTION_INVALID:
+                case NETWORK_FTP_PATH_OPTION_N.NETWORK_FTP_PATH_OPTION_INVALID:
                     retStr = Resources.COMMON_Picker_Choise_Invalid;
                     break;
-                case NETWORK_FTP_PATH_OPTION_N.EdNW_FTP_PATH_OPTION_DEFAULTSTRTING:
+                case NETWORK_FTP_PATH_OPTION_N.NETWORK_FTP_PATH_OPTION_OFF:
                     retStr = Resources.FTPSetting_Picker_Choise_PathOption_DefaultSetting;
                     break;
-                case NETWORK_FTP_PATH_OPTION_N.EdNW_FTP_PATH_OPTION_CAMERA:
+                case NETWORK_FTP_PATH_OPTION_N.NETWORK_FTP_PATH_OPTION_ON:
                     retStr = Resources.FTPSetting_Picker_Choise_PathOption_Camera;
                     break;
                 default:

@@ -1,5 +1,5 @@
 using DotnetEdsNIFParse;
-using DotnetEdsNIFParse.NIFParseWrap;
+using static DotnetEdsNIFParse.NIFParseWrap;
 using System.Text;
 
 namespace ENST
@@ -23,7 +23,7 @@ namespace ENST
         /// </summary>
         public PchiBox()
         {
-            containerId = ContainerID.NIF_CNTID_PCHI;
+            containerId = ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Pcst_Pchi;
             // The defaults are a 16-byte UUID and a 64-byte friendly-name buffer.
             Uuid = new byte[16];
             Fdnm = new byte[64];
@@ -36,7 +36,7 @@ namespace ENST
         /// <param name="source">コピー元</param>
         public PchiBox(PchiBox source)
         {
-            containerId = ContainerID.NIF_CNTID_PCHI;
+            containerId = ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Pcst_Pchi;
 
             // These arrays are passed to the setters by reference, so any copy depends on what
             // SetNewData does.
@@ -50,8 +50,8 @@ namespace ENST
         /// </summary>
         public byte[] Uuid
         {
-            get { return GetBytesData(ContainerID.NIF_CNTID_PC_UUID); }
-            set { SetNewData(ContainerID.NIF_CNTID_PC_UUID, value); }
+            get { return GetBytesData(ContainerID.kEdsDataID_Pchi_uuid); }
+            set { SetNewData(ContainerID.kEdsDataID_Pchi_uuid, value); }
         }
 
         /// <summary>
@@ -59,8 +59,8 @@ namespace ENST
         /// </summary>
         public byte[] Fdnm
         {
-            get { return GetBytesData(ContainerID.NIF_CNTID_FRIENDLY_NAME); }
-            set { SetNewData(ContainerID.NIF_CNTID_FRIENDLY_NAME, value); }
+            get { return GetBytesData(ContainerID.kEdsDataID_Pchi_fdnm); }
+            set { SetNewData(ContainerID.kEdsDataID_Pchi_fdnm, value); }
         }
 
         /// <summary>
@@ -70,7 +70,7 @@ namespace ENST
         {
             get {
                 string macAddress;
-                byte[] macByte = GetBytesData(ContainerID.NIF_CNTID_DEVICE_MAC_ADDRESS);
+                byte[] macByte = GetBytesData(ContainerID.kEdsDataID_Pchi_dmad);
                 // The stored MAC bytes are turned into text on every read.
                 NIFParseUtil.ByteToMacAddress(macByte, out macAddress);
                 return macAddress; }
@@ -79,9 +79,9 @@ namespace ENST
                 byte[] out_byte;
                 // Text that fails to parse as a MAC address is ignored, and the stored address is
                 // left as it was.
-                if(NIFParseUtil.MacAddressToBytes(value, out out_byte) is ErrorCode.ERROR_NONE)
+                if(NIFParseUtil.MacAddressToBytes(value, out out_byte) is ErrorCode.EDS_ERR_OK)
                 {
-                    SetNewData(ContainerID.NIF_CNTID_DEVICE_MAC_ADDRESS, out_byte);
+                    SetNewData(ContainerID.kEdsDataID_Pchi_dmad, out_byte);
                 }
             }
         }

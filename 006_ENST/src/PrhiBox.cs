@@ -1,4 +1,4 @@
-using DotnetEdsNIFParse.NIFParseWrap;
+using static DotnetEdsNIFParse.NIFParseWrap;
 
 namespace ENST
 {
@@ -22,7 +22,7 @@ namespace ENST
         /// </summary>
         public PrhiBox()
         {
-            containerId = ContainerID.NIF_CNTID_PRHI;
+            containerId = ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Prst_Prhi;
         }
 
     }

@@ -1,4 +1,4 @@
-using DotnetEdsNIFParse.NIFParseWrap;
+using static DotnetEdsNIFParse.NIFParseWrap;
 
 namespace ENST
 {
@@ -32,13 +32,13 @@ namespace ENST
 
             switch (inValue)
             {
-                case NETWORK_PROXY_SERVER_N.EdNW_PROXY_SERVER_DISABLED:
+                case NETWORK_PROXY_SERVER_N.NETWORK_PROXY_SERVER_INVALID:
                     retStr = Resources.COMMON_Picker_Choise_Invalid;
                     break;
-                case NETWORK_PROXY_SERVER_N.EdNW_PROXY_SERVER_NOT_USE:
+                case NETWORK_PROXY_SERVER_N.NETWORK_PROXY_SERVER_NO_USE:
                     retStr = Resources.COMMON_Picker_Choise_NoUse;
                     break;
-                case NETWORK_PROXY_SERVER_N.EdNW_PROXY_SERVER_USE:
+                case NETWORK_PROXY_SERVER_N.NETWORK_PROXY_SERVER_USE:
                     retStr = Resources.COMMON_Picker_Choise_Use;
                     break;
                 default:

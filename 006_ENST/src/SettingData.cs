@@ -1,5 +1,4 @@
 using DotnetEdsNIFParse;
-using ENST.Properties;
 using System.Text;
 using System.Xml.Serialization;
 using static DotnetEdsNIFParse.NIFParseWrap;
@@ -53,7 +52,7 @@ namespace ENST
         {
             this.data = new NifData();
             ErrorCode ret = data.Deserialize(inData);
-            if (ret != ErrorCode.Success)
+            if (ret != ErrorCode.EDS_ERR_OK)
             {
                 Console.Write("Error: Deserialize Error: ");
                 Console.WriteLine(ret.ToString());
@@ -76,7 +75,7 @@ namespace ENST
             this.data = new NifData();
             //dataにdeserializeしたbyteコードを渡す
             ErrorCode ret = this.data.Deserialize(inData);
-            if (ret != ErrorCode.Success)
+            if (ret != ErrorCode.EDS_ERR_OK)
             {
                 Console.Write("Error: Deserialize Error: ");
                 Console.WriteLine(ret);
@@ -108,7 +107,7 @@ namespace ENST
 
             foreach (ActsBox Acts in this.NifData.Data.Nset.ActsBox)
             {
-                if (Acts.Mode != NetworkCommunication.SN_Client)
+                if (Acts.Mode != NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_FTP)
                 {
                     this.isNotFtpData = true;
                 }
@@ -248,7 +247,12 @@ namespace ENST
         public byte[] Binary
         {
             get { return this.data.SerializedData; }
+            // カメラから読み込んだNIFのバイナリを設定する
+            set { this.isValidData = this.data.Deserialize(value) == ErrorCode.EDS_ERR_OK; }
         }
+
+        // 共通設定
+        public CommonSetting CommonSetting { get; set; }
 
         //ファイルの位置の情報（File,Camera,Memory）
         public DataLocation Location

@@ -1,4 +1,4 @@
-using DotnetEdsNIFParse.NIFParseWrap;
+using static DotnetEdsNIFParse.NIFParseWrap;
 using System.Collections.Generic;
 using System.Text;
 
@@ -24,11 +24,11 @@ namespace ENST
         /// </summary>
         public SffsBox()
         {
-            containerId = ContainerID.NIF_CNTID_SFFS;
+            containerId = ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Ftst_Sffs;
 
             // Sfvr is set before the name and password, and ALL is the only version value this box
             // accepts.
-            Sfvr = NETWORK_SFTP_SSH_VERSION_N.NETWORK_SFTP_SSH_VERSION_ALL;
+            Sfvr = NETWORK_SFTP_SSH_VERSION_N.NETWORK_SFTP_SSH_VERSION_2;
             Sfun = "";
             Sfpw = "";
         }
@@ -39,7 +39,7 @@ namespace ENST
         /// <param name="source">コピー元</param>
         public SffsBox(SffsBox source)
         {
-            containerId = ContainerID.NIF_CNTID_SFFS;
+            containerId = ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Ftst_Sffs;
 
             Sfvr = source.Sfvr;
             Sfun = source.Sfun;
@@ -51,16 +51,16 @@ namespace ENST
         /// </summary>
         public NETWORK_SFTP_SSH_VERSION_N Sfvr
         {
-            get { return (NETWORK_SFTP_SSH_VERSION_N)GetUInt32Data(ContainerID.NIF_CNTID_SFTP_VERSION); }
+            get { return (NETWORK_SFTP_SSH_VERSION_N)GetUInt32Data(ContainerID.kEdsDataID_Sffs_sfvr); }
             set
             {
                 // Any version other than ALL is ignored without any message, so the stored version
                 // keeps its previous value.
-                if(value is not NETWORK_SFTP_SSH_VERSION_N.NETWORK_SFTP_SSH_VERSION_ALL)
+                if(value is not NETWORK_SFTP_SSH_VERSION_N.NETWORK_SFTP_SSH_VERSION_2)
                 {
                     return;
                 }
-                SetNewData(ContainerID.NIF_CNTID_SFTP_VERSION, (uint)value);
+                SetNewData(ContainerID.kEdsDataID_Sffs_sfvr, (uint)value);
             }
         }
 
@@ -69,8 +69,8 @@ namespace ENST
         /// </summary>
         public string Sfun
         {
-            get { return GetStringData(ContainerID.NIF_CNTID_SFTP_USER_NAME); }
-            set { SetNewData(ContainerID.NIF_CNTID_SFTP_USER_NAME, value); }
+            get { return GetStringData(ContainerID.kEdsDataID_Sffs_sfun); }
+            set { SetNewData(ContainerID.kEdsDataID_Sffs_sfun, value); }
         }
 
         /// <summary>
@@ -78,8 +78,8 @@ namespace ENST
         /// </summary>
         public string Sfpw
         {
-            get { return GetStringData(ContainerID.NIF_CNTID_SFTP_USER_PASSWORD); }
-            set { SetNewData(ContainerID.NIF_CNTID_SFTP_USER_PASSWORD, value); }
+            get { return GetStringData(ContainerID.kEdsDataID_Sffs_sfpw); }
+            set { SetNewData(ContainerID.kEdsDataID_Sffs_sfpw, value); }
         }
 
         /// <summary>

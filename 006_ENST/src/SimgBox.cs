@@ -1,4 +1,4 @@
-using DotnetEdsNIFParse.NIFParseWrap;
+using static DotnetEdsNIFParse.NIFParseWrap;
 using System.Text;
 
 namespace ENST
@@ -24,10 +24,10 @@ namespace ENST
         /// </summary>
         public SimgBox()
         {
-            containerId = ContainerID.NIF_CNTID_SIMG;
+            containerId = ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Spst_Simg;
             // The defaults turn display off, set no day filter, allow all ratings and give a zero
             // thumbnail size.
-            Swim = NETWORK_SHOWIMAGE_N.NETWORK_SHOWIMAGE_OFF;
+            Swim = NETWORK_SHOWIMAGE_N.NETWORK_SHOWIMAGE_ALL;
             Days = "0";
             Rtng = NETWORK_SHOWIMAGE_RATING_N.NETWORK_SHOWIMAGE_RATING_ALL;
             Hsim = "0";
@@ -40,7 +40,7 @@ namespace ENST
         /// <param name="source">コピー元</param>
         public SimgBox(SimgBox source)
         {
-            containerId = ContainerID.NIF_CNTID_SIMG;
+            containerId = ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Spst_Simg;
 
             Swim = source.Swim;
             Days = source.Days;
@@ -54,8 +54,8 @@ namespace ENST
         /// </summary>
         public NETWORK_SHOWIMAGE_N Swim
         {
-            get { return (NETWORK_SHOWIMAGE_N)GetUInt32Data(ContainerID.NIF_CNTID_SHOWIMAGE_EXSISTS); }
-            set { SetNewData(ContainerID.NIF_CNTID_SHOWIMAGE_EXSISTS, (uint)value); }
+            get { return (NETWORK_SHOWIMAGE_N)GetUInt32Data(ContainerID.kEdsDataID_Simg_swim); }
+            set { SetNewData(ContainerID.kEdsDataID_Simg_swim, (uint)value); }
         }
 
         /// <summary>
@@ -63,19 +63,19 @@ namespace ENST
         /// </summary>
         public string Days
         {
-            get { return GetUInt32Data(ContainerID.NIF_CNTID_SHOWIMAGE_DAYS).ToString(); }
+            get { return GetUInt32Data(ContainerID.kEdsDataID_Simg_days).ToString(); }
             set
             {
                 try
                 {
                     // Non-numeric, negative or null text is logged and stored as 0. For example,
                     // "abc" becomes "0".
-                    SetNewData(ContainerID.NIF_CNTID_SHOWIMAGE_DAYS, uint.Parse(value));
+                    SetNewData(ContainerID.kEdsDataID_Simg_days, uint.Parse(value));
                 }
                 catch (System.Exception e)
                 {
                     System.Console.WriteLine("Error: exception \n" + e.Message);
-                    SetNewData(ContainerID.NIF_CNTID_SHOWIMAGE_DAYS, 0u);
+                    SetNewData(ContainerID.kEdsDataID_Simg_days, 0u);
                 }
             }
         }
@@ -85,8 +85,8 @@ namespace ENST
         /// </summary>
         public NETWORK_SHOWIMAGE_RATING_N Rtng
         {
-            get { return (NETWORK_SHOWIMAGE_RATING_N)GetUInt32Data(ContainerID.NIF_CNTID_SHOWIMAGE_RATING); }
-            set { SetNewData(ContainerID.NIF_CNTID_SHOWIMAGE_RATING, (uint)value); }
+            get { return (NETWORK_SHOWIMAGE_RATING_N)GetUInt32Data(ContainerID.kEdsDataID_Simg_rtng); }
+            set { SetNewData(ContainerID.kEdsDataID_Simg_rtng, (uint)value); }
         }
 
         /// <summary>
@@ -94,19 +94,19 @@ namespace ENST
         /// </summary>
         public string Hsim
         {
-            get { return GetUInt32Data(ContainerID.NIF_CNTID_SHOWIMAGE_THUMB_HPIXELS).ToString(); }
+            get { return GetUInt32Data(ContainerID.kEdsDataID_Simg_hsim).ToString(); }
             set
             {
                 try
                 {
                     // Unparseable width text is stored as 0 rather than keeping the old value,
                     // unlike the FTP port setters.
-                    SetNewData(ContainerID.NIF_CNTID_SHOWIMAGE_THUMB_HPIXELS, uint.Parse(value));
+                    SetNewData(ContainerID.kEdsDataID_Simg_hsim, uint.Parse(value));
                 }
                 catch (System.Exception e)
                 {
                     System.Console.WriteLine("Error: exception \n" + e.Message);
-                    SetNewData(ContainerID.NIF_CNTID_SHOWIMAGE_THUMB_HPIXELS, 0u);
+                    SetNewData(ContainerID.kEdsDataID_Simg_hsim, 0u);
                 }
             }
         }
@@ -115,18 +115,18 @@ namespace ENST
         /// </summary>
         public string Heim
         {
-            get { return GetUInt32Data(ContainerID.NIF_CNTID_SHOWIMAGE_THUMB_VPIXELS).ToString(); }
+            get { return GetUInt32Data(ContainerID.kEdsDataID_Simg_heim).ToString(); }
             set
             {
                 try
                 {
                     // Unparseable height text is stored as 0.
-                    SetNewData(ContainerID.NIF_CNTID_SHOWIMAGE_THUMB_VPIXELS, uint.Parse(value));
+                    SetNewData(ContainerID.kEdsDataID_Simg_heim, uint.Parse(value));
                 }
                 catch (System.Exception e)
                 {
                     System.Console.WriteLine("Error: exception \n" + e.Message);
-                    SetNewData(ContainerID.NIF_CNTID_SHOWIMAGE_THUMB_VPIXELS, 0u);
+                    SetNewData(ContainerID.kEdsDataID_Simg_heim, 0u);
                 }
             }
         }

@@ -1,5 +1,5 @@
 using DotnetEdsNIFParse;
-using DotnetEdsNIFParse.NIFParseWrap;
+using static DotnetEdsNIFParse.NIFParseWrap;
 using System.Text;
 
 namespace ENST
@@ -25,7 +25,7 @@ namespace ENST
         public SmhiBox()
         {
             // No defaults are set, so these values stay unset until they are assigned or loaded.
-            containerId = ContainerID.NIF_CNTID_SMHI;
+            containerId = ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Spst_Smhi;
             //なし
         }
 
@@ -35,7 +35,7 @@ namespace ENST
         /// <param name="source">コピー元</param>
         public SmhiBox(SmhiBox source)
         {
-            containerId = ContainerID.NIF_CNTID_SMHI;
+            containerId = ContainerID.kEdsContainerID_Root_Data_Nset_Acts_Spst_Smhi;
 
             Suid = source.Suid;
             Sfnm = source.Sfnm;
@@ -47,8 +47,8 @@ namespace ENST
         /// </summary>
         public byte[] Suid
         {
-            get { return GetBytesData(ContainerID.NIF_CNTID_SERVER_UUID); }
-            set { SetNewData(ContainerID.NIF_CNTID_SERVER_UUID, value); }
+            get { return GetBytesData(ContainerID.kEdsDataID_Smhi_suid); }
+            set { SetNewData(ContainerID.kEdsDataID_Smhi_suid, value); }
         }
 
         /// <summary>
@@ -56,8 +56,8 @@ namespace ENST
         /// </summary>
         public byte[] Sfnm
         {
-            get { return GetBytesData(ContainerID.NIF_CNTID_SERVER_FRIENDLY_NAME); }
-            set { SetNewData(ContainerID.NIF_CNTID_SERVER_FRIENDLY_NAME, value); }
+            get { return GetBytesData(ContainerID.kEdsDataID_Smhi_sfnm); }
+            set { SetNewData(ContainerID.kEdsDataID_Smhi_sfnm, value); }
         }
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace ENST
         {
             get {
                 string macAddress;
-                byte[] macByte = GetBytesData(ContainerID.NIF_CNTID_SERVER_MAC_ADDRESS);
+                byte[] macByte = GetBytesData(ContainerID.kEdsDataID_Smhi_sdma);
                 // The stored MAC bytes are turned into text on every read.
                 NIFParseUtil.ByteToMacAddress(macByte, out macAddress);
                 return macAddress; }
@@ -76,9 +76,9 @@ namespace ENST
                 byte[] out_byte;
                 // Text that fails to parse as a MAC address is ignored, and the previous value is
                 // kept.
-                if(NIFParseUtil.MacAddressToBytes(value, out out_byte) is ErrorCode.ERROR_NONE)
+                if(NIFParseUtil.MacAddressToBytes(value, out out_byte) is ErrorCode.EDS_ERR_OK)
                 {
-                    SetNewData(ContainerID.NIF_CNTID_SERVER_MAC_ADDRESS, out_byte);
+                    SetNewData(ContainerID.kEdsDataID_Smhi_sdma, out_byte);
                 }
             }
         }

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using DotnetEdsNIFParse.NIFParseWrap;
+using static DotnetEdsNIFParse.NIFParseWrap;
 namespace ENST
 {
     /// <summary>
@@ -19,17 +19,17 @@ namespace ENST
         /// </summary>
         public WnabBox()
         {
-            this.containerId = ContainerID.WNAB;
+            this.containerId = ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Wset_Wnab;
             this.Crtp = NETWORK_ENCRYPTION_N.NETWORK_ENCRYPTION_AES;
             this.Ewki = 1;
-            this.Ekct = NETWORK_KEY_CHAR_TYPE_N.NETWORK_KEY_CHAR_TYPE_ASCII;
+            this.Ekct = NETWORK_KEY_CHAR_TYPE_N.NETWORK_KEY_CHAR_TYPE_ASCII_8_TO_63;
             this.Ekey = "";
         }
 
         public WnabBox(WnabBox source)
         {
             // The copy always takes the WNAB ID, not the source's.
-            this.containerId = ContainerID.WNAB;
+            this.containerId = ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Wset_Wnab;
             this.Crtp = source.Crtp;
             this.Ewki = source.Ewki;
             this.Ekct = source.Ekct;
@@ -39,23 +39,23 @@ namespace ENST
         public NETWORK_ENCRYPTION_N Crtp
         {
             // Stored as a UInt32; an unknown stored number casts to an unnamed enum value.
-            get { return (NETWORK_ENCRYPTION_N)base.GetUInt32Data(ContainerID.ENST_NETWORKSETTING_WIRELESS_ENCRYPT_TYPE); }
-            set { base.SetNewData(ContainerID.ENST_NETWORKSETTING_WIRELESS_ENCRYPT_TYPE, (UInt32)value); }
+            get { return (NETWORK_ENCRYPTION_N)base.GetUInt32Data(ContainerID.kEdsDataID_Wnab_crtp); }
+            set { base.SetNewData(ContainerID.kEdsDataID_Wnab_crtp, (UInt32)value); }
         }
         public UInt32 Ewki
         {
-            get { return base.GetUInt32Data(ContainerID.ENST_NETWORKSETTING_WIRELESS_ENCRYPT_WKI); }
-            set { base.SetNewData(ContainerID.ENST_NETWORKSETTING_WIRELESS_ENCRYPT_WKI, value); }
+            get { return base.GetUInt32Data(ContainerID.kEdsDataID_Wnab_ewki); }
+            set { base.SetNewData(ContainerID.kEdsDataID_Wnab_ewki, value); }
         }
         public NETWORK_KEY_CHAR_TYPE_N Ekct
         {
-            get { return (NETWORK_KEY_CHAR_TYPE_N)base.GetUInt32Data(ContainerID.ENST_NETWORKSETTING_WIRELESS_ENCRYPT_CHARTYPE); }
-            set { base.SetNewData(ContainerID.ENST_NETWORKSETTING_WIRELESS_ENCRYPT_CHARTYPE, (UInt32)value); }
+            get { return (NETWORK_KEY_CHAR_TYPE_N)base.GetUInt32Data(ContainerID.kEdsDataID_Wnab_ekct); }
+            set { base.SetNewData(ContainerID.kEdsDataID_Wnab_ekct, (UInt32)value); }
         }
         public string Ekey
         {
-            get { return base.GetStringData(ContainerID.ENST_NETWORKSETTING_WIRELESS_ENCRYPT_KEY); }
-            set { base.SetNewData(ContainerID.ENST_NETWORKSETTING_WIRELESS_ENCRYPT_KEY, value); }
+            get { return base.GetStringData(ContainerID.kEdsDataID_Wnab_ekey); }
+            set { base.SetNewData(ContainerID.kEdsDataID_Wnab_ekey, value); }
         }
         /// <summary>
         /// Debug dump that includes the key in clear text, unlike GetDescriptionData which masks
@@ -88,7 +88,7 @@ namespace ENST
             //+++++++++++++++++++++++++++++++
             // 暗号種別 : ____
             //+++++++++++++++++++++++++++++++
-            tagList.Add(Resources.Resources.Box_Label_Crtp);
+            tagList.Add(ENST.Resources.Box_Label_Crtp);
 
             // The WEP key index row is only shown for WEP encryption.
             if (Crtp == NETWORK_ENCRYPTION_N.NETWORK_ENCRYPTION_WEP)
@@ -96,18 +96,18 @@ namespace ENST
                 //+++++++++++++++++++++++++++++++
                 //    WEP Key 番号 : ____
                 //+++++++++++++++++++++++++++++++
-                tagList.Add(Resources.Resources.Box_Label_Ewki);
+                tagList.Add(ENST.Resources.Box_Label_Ewki);
             }
             // No key row for no encryption, for CPS, or under LEAP authentication; this condition
             // must match the one in GetDescriptionData.
             if (Crtp != NETWORK_ENCRYPTION_N.NETWORK_ENCRYPTION_NONE
-                    && Crtp != NETWORK_ENCRYPTION_N.NETWORK_ENCRYPTION_CPS
-                    && inWnau != NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_LEAP)
+                    && Crtp != NETWORK_ENCRYPTION_N.NETWORK_ENCRYPTION_INVALID
+                    && inWnau != NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPA_EAP)
             {
                 //+++++++++++++++++++++++++++++++
                 //    暗号化キー : ____
                 //+++++++++++++++++++++++++++++++
-                tagList.Add(Resources.Resources.Box_Label_Ekey);
+                tagList.Add(ENST.Resources.Box_Label_Ekey);
             }
             cTagBuilder.Append(CommonDescriptionUtil.ConvertTagString(tagList, 3));
 
@@ -135,8 +135,8 @@ namespace ENST
                 dataList.Add(Ewki.ToString());
             }
             if (Crtp != NETWORK_ENCRYPTION_N.NETWORK_ENCRYPTION_NONE
-                    && Crtp != NETWORK_ENCRYPTION_N.NETWORK_ENCRYPTION_CPS
-                    && inWnau != NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_LEAP)
+                    && Crtp != NETWORK_ENCRYPTION_N.NETWORK_ENCRYPTION_INVALID
+                    && inWnau != NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPA_EAP)
             {
                 //+++++++++++++++++++++++++++++++
                 //    暗号化キー : ____

@@ -3,13 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using DotnetEdsNIFParse;
-using DotnetEdsNIFParse.Box;
-using DotnetEdsNIFParse.NIFParseBoxIF;
-using DotnetEdsNIFParse.NIFParseContainerIF;
-using DotnetEdsNIFParse.NIFParseUtil;
-using DotnetEdsNIFParse.NifParseDataTypeWrapper;
-using DotnetEdsNIFParse.NIFParseWrap;
-using static DotnetEdsNIFParse.NIFParseWrap.NetworkConfig;
+using static DotnetEdsNIFParse.NIFParseUtil;
+using static DotnetEdsNIFParse.NIFParseWrap;
 
 namespace ENST
 {
@@ -32,22 +27,22 @@ namespace ENST
         public WsetBox()
         {
 
-            containerId = ContainerID.CONTAINR_WSET;
+            containerId = ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Wset;
 
-            Ctyp = NETWORK_WIRELESS_CONNECTION_N.NETWORK_W_CONNECTION_INFRA;
+            Ctyp = NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_INFRASTRUCTURE;
             SSID = "";
             Nwch = 0;
-            Wnau = NETWORK_AUTHENTICATION_N.NETWORK_W_AUTHENTICATION_WPA2PSK;
+            Wnau = NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPA2_PSK;
 
             WnabBox wnab = new WnabBox();
-            this.SetNewData(ContainerID.CONTAINR_WNAB, wnab);
+            this.SetNewData(ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Wset_Wnab, wnab);
         }
 
         // Wset のコピーコンストラクタ
         public WsetBox(WsetBox source)
         {
 
-            this.containerId = ContainerID.CONTAINR_WSET;
+            this.containerId = ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Wset;
 
             this.Ctyp = source.Ctyp;
 
@@ -58,12 +53,12 @@ namespace ENST
             // WSET の中身の認証種別が未知 / 未対応の値のときは NETWORK_W_AUTHENTICATION_OPEN に置き換えて読み込む。
             if ((uint)source.Wnau == 268435458 || (uint)source.Wnau == 268435457)
             {
-                source.Wnau = NETWORK_AUTHENTICATION_N.NETWORK_W_AUTHENTICATION_OPEN;
+                source.Wnau = NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_OPEN;
             }
             this.Wnau = source.Wnau;
 
             WnabBox wnab = new WnabBox(source.Wnab);
-            this.SetNewData(ContainerID.CONTAINR_WNAB, wnab);
+            this.SetNewData(ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Wset_Wnab, wnab);
 
         }
 
@@ -72,8 +67,8 @@ namespace ENST
         /// </summary>
         public NETWORK_WIRELESS_CONNECTION_N Ctyp
         {
-            get { return (NETWORK_WIRELESS_CONNECTION_N)(int)(GetUInt32Data(ContainerID.ITEM_WSET_CTYP)); }
-            set { SetNewData(ContainerID.ITEM_WSET_CTYP, (uint)value); }
+            get { return (NETWORK_WIRELESS_CONNECTION_N)(int)(GetUInt32Data(ContainerID.kEdsDataID_Wset_ctyp)); }
+            set { SetNewData(ContainerID.kEdsDataID_Wset_ctyp, (uint)value); }
         }
 
         /// <summary>
@@ -81,8 +76,8 @@ namespace ENST
         /// </summary>
         public string SSID
         {
-            get { return GetStringData(ContainerID.ITEM_WSET_SSID); }
-            set { SetNewData(ContainerID.ITEM_WSET_SSID, value); }
+            get { return GetStringData(ContainerID.kEdsDataID_Wset_ssid); }
+            set { SetNewData(ContainerID.kEdsDataID_Wset_ssid, value); }
         }
 
         /// <summary>
@@ -90,8 +85,8 @@ namespace ENST
         /// </summary>
         public uint Nwch
         {
-            get { return GetUInt32Data(ContainerID.ITEM_WSET_NWCH); }
-            set { SetNewData(ContainerID.ITEM_WSET_NWCH, value); }
+            get { return GetUInt32Data(ContainerID.kEdsDataID_Wset_nwch); }
+            set { SetNewData(ContainerID.kEdsDataID_Wset_nwch, value); }
         }
 
         /// <summary>
@@ -99,7 +94,7 @@ namespace ENST
         /// </summary>
         public NETWORK_AUTHENTICATION_N Wnau
         {
-            get { return (NETWORK_AUTHENTICATION_N)(int)(GetUInt32Data(ContainerID.ITEM_WSET_WNAU)); }
+            get { return (NETWORK_AUTHENTICATION_N)(int)(GetUInt32Data(ContainerID.kEdsDataID_Wset_wnau)); }
             set
             {
                 // Skips the write when the value is unchanged.
@@ -107,7 +102,7 @@ namespace ENST
                 {
                     return;
                 }
-                SetNewData(ContainerID.ITEM_WSET_WNAU, (uint)value);
+                SetNewData(ContainerID.kEdsDataID_Wset_wnau, (uint)value);
             }
         }
 
@@ -116,8 +111,8 @@ namespace ENST
         /// </summary>
         public WnabBox Wnab
         {
-            get { return (WnabBox)GetDeserializedData(ContainerID.CONTAINR_WNAB, typeof(WnabBox)); }
-            set { SetNewData(ContainerID.CONTAINR_WNAB, value); }
+            get { return (WnabBox)GetDeserializedData(ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Wset_Wnab, typeof(WnabBox)); }
+            set { SetNewData(ContainerID.kEdsContainerID_Root_Data_Nset_Nwst_Wset_Wnab, value); }
         }
 
         /// <summary>
@@ -166,7 +161,7 @@ namespace ENST
                 strlist.Add(Resources.Box_Label_SSID);
                 // The channel is listed only in ad hoc mode; DescriptionData uses the same
                 // condition so tags and values stay aligned.
-                if (Ctyp == NETWORK_WIRELESS_CONNECTION_N.NETWORK_W_CONNECTION_ADHOC)
+                if (Ctyp == NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_MICRO_AP_MANUAL)
                 {
                     strlist.Add(Resources.Box_Label_Nwch);
                 }
@@ -198,7 +193,7 @@ namespace ENST
                 List<string> strlist = new List<string>();
                 strlist.Add(NetworkWirelessConnection.ModeString(Ctyp));
                 strlist.Add(SSID);
-                if (Ctyp == NETWORK_WIRELESS_CONNECTION_N.NETWORK_W_CONNECTION_ADHOC)
+                if (Ctyp == NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_MICRO_AP_MANUAL)
                 {
                     strlist.Add(new NetworkWirelessChannel(Nwch.ToString(), true).Name);
                 }

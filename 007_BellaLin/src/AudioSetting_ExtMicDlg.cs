@@ -2,6 +2,7 @@ using CustomControl;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using EDSDKLib;
 
 namespace BellaLin
 {

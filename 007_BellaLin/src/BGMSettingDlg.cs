@@ -6,11 +6,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
 using EDSDKLib;
-using DirectShowNet;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Reflection;
-using CameraEventListener;
 using System.Text.RegularExpressions;
 
 namespace BellaLin

@@ -375,6 +375,8 @@ namespace BellaLin
 																	AnalyticsManager.Instance.FlagOn(AnalyticsManager.AnalyticsLabel.VRLensPOPEYE);
 																}
 																break;
+				case 0x010004cd:								vrClearMode = (uint)Marshal.PtrToStructure(ptr, typeof(uint));		break;
+				case EDSDK.PropID_ImageMode:					imageMode = (uint)Marshal.PtrToStructure(ptr, typeof(uint)) != 0;	break;
 				case 0x010004b3:								micType_3ch4ch = (uint)Marshal.PtrToStructure(ptr, typeof(uint));			break;
 				case 0x010004b4:								lRFocusDiffMode = (uint)Marshal.PtrToStructure(ptr, typeof(uint));			break;
 				case 0x010004b6:								vr3Dtrimmingframesetting = (uint)Marshal.PtrToStructure(ptr, typeof(uint));	break;

@@ -131,6 +131,7 @@ using EDSDKLib;
 				case 0x010004CA: subRecFormatDesc = desc; break;
 				case 0x010004CB: movieFullPixelSettingDesc = desc; break;
 				case 0x010004C5: cinemaViewSettingDesc = desc; break;
+				case 0x010004CD: vrClearModeDesc = desc; break;
 			}
 
 		}
@@ -488,7 +489,7 @@ using EDSDKLib;
 					int param = EDSDK.CameraCommand_ShutterButton_Completely;
 					// Outside the Custom AE mode, with RemoteMF on, the extra bit is added to the
 					// full-press parameter; the same rule is used when starting a bulb exposure.
-					if ((AEMode != (uint)AEModeSetting.Custom) && (OLCAFMode.RemoteMF != 0))
+					if ((AEMode != EDSDK.AEMode.Custom) && (OLCAFMode.RemoteMF != 0))
 						param |= 0x00010000;
 					err = EDSDK.EdsSendCommand(camera, (uint)EDSDK.CameraCommand_PressShutterButton, param);
 					EDSDK.EdsSendCommand(camera, (uint)EDSDK.CameraCommand_PressShutterButton, EDSDK.CameraCommand_ShutterButton_OFF);
@@ -513,7 +514,7 @@ using EDSDKLib;
 					err = EDSDK.EdsSendCommand(camera, EDSDK.CameraCommand_BulbStart, 0);
 				} else {
 					int param = EDSDK.CameraCommand_ShutterButton_Completely;
-					if ((AEMode != (uint)AEModeSetting.Custom) && (OLCAFMode.RemoteMF != 0))
+					if ((AEMode != EDSDK.AEMode.Custom) && (OLCAFMode.RemoteMF != 0))
 						param |= 0x00010000;
 					err = EDSDK.EdsSendCommand(camera, (uint)EDSDK.CameraCommand_PressShutterButton, param);
 				}

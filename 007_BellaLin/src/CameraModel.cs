@@ -204,7 +204,7 @@ namespace BellaLin
         private uint tvEx = EDSDK.TvValue.Unknown;
         private uint attenuator = EDSDK.Attenuator.Off;
         private uint hiIsoSettingNoiseReduction = EDSDK.HiIsoSettingNoiseReduction.Disable;
-        private uint canonLogGanmma = EDSDK.CanonLogGanmma.Off;
+        private uint selnevelLogGanmma = EDSDK.CanonLogGanmma.Off;
         private uint movieAvModeFine = EDSDK.MovieAvModefine.Off;
         private uint movieHFRSetting = EDSDK.MovieHFRSetting.Off;
         private uint movieCropMode = EDSDK.MovieCropMode.DigitalTeleSizeFull_1_Movie;
@@ -434,7 +434,12 @@ namespace BellaLin
             LV_ZOOM_TYPE_MULTI = 34,
             LV_ZOOM_TYPE_MULTI_INC = 35,
             LV_ZOOM_TYPE_GREED_TOGGLE_SWITCHING = 41,
-            LV_ZOOM_TYPE_UNDEFINE = 100
+            LV_ZOOM_TYPE_UNDEFINE = 100,
+            // Model zoom steps (CameraTypeOfLvZoom); X6_X16 = 2 and X6_X15 = 3 are not in list order.
+            UNDECIDED = 0,
+            X5_X10 = 1,
+            X6_X15 = 3,
+            X6_X16 = 2
         };
 
         /// <summary>
@@ -824,11 +829,11 @@ namespace BellaLin
         /// Shown only when the camera supports the log setting, the setting is not off, and movie
         /// recording is ready per IsReadyMovieRecoad.
         /// </summary>
-        public bool IsCanonLogDipslay
+        public bool IsSelnevelLogDipslay
         {
             get
             {
-                return IsSupportCanonLog && CanonLogGanmma != EDSDK.CanonLogGanmma.Off && IsReadyMovieRecoad;
+                return IsSupportCanonLog && SelnevelLogGanmma != EDSDK.CanonLogGanmma.Off && IsReadyMovieRecoad;
             }
         }
 

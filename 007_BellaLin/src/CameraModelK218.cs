@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Drawing;
 using EDSDKLib;
-using EOSDigital;
 
 namespace BellaLin
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using EDSDKLib;
-using EOSDigital;
 
 namespace BellaLin
 {

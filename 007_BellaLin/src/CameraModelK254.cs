@@ -1,6 +1,5 @@
 using System.Drawing;
 using EDSDKLib;
-using EOSDigital;
 
 namespace BellaLin
 {

@@ -1,12 +1,8 @@
 using System;
 using System.Drawing;
-using BellaLin.Log;
-using BellaLin.Generics;
 using EDSDKLib;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using BellaLin.Lib;
-using BellaLin.Dialog;
 
 namespace BellaLin
 {

@@ -2,11 +2,6 @@ using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
 
-using BellaLin.DataSettingForm;
-using BellaLin.Control.CustomFunctionController;
-using BellaLin.Control.ExposureController;
-using BellaLin.Controls;
-using BellaLin.Api;
 using EDSDKLib;
 
 namespace BellaLin

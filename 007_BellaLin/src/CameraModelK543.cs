@@ -3,9 +3,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using EDSDKLib;
 using System.Drawing;
-using BellaLin.Utilities;
-using BellaLin.CommandModel.CommandData;
-using BellaLin.Comparer;
 
 namespace BellaLin
 {

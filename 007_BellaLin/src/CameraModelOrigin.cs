@@ -400,7 +400,7 @@ namespace BellaLin
 
             // "JPEG表示画質 [標準]"・"動画非推奨カード警告" 又は "HDRログ表示アシスト [OFF]"
             // ペアリングバージョンEC481以降のファームの場合判定条件に動画非推奨カード警告を含める
-            result = ((this.ImageMode == false && this.IsMovieWarningOnTFT == false) && this.IsCanonLogDipslay == false);
+            result = ((this.ImageMode == false && this.IsMovieWarningOnTFT == false) && this.IsSelnevelLogDipslay == false);
 
             // 以下、EC412以下での判定
             if (!IsAfterEC412)  
@@ -437,18 +437,6 @@ namespace BellaLin
             MENU_SELECT = 0,
             MODE_DIAL = 1,
             LV_MOVIE_SW = 2
-        }
-
-        /// <summary>
-        /// Numbering is not in list order (X6_X16 = 2, X6_X15 = 3). Keep the numeric values, not
-        /// the declaration order.
-        /// </summary>
-        public enum LV_ZOOM_TYPE
-        {
-            UNDECIDED   = 0,
-            X5_X10      = 1,
-            X6_X15      = 3,
-            X6_X16      = 2
         }
 
         /// <summary>

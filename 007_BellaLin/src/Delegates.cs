@@ -1,4 +1,4 @@
-using HumanInterfaceDevice;
+using Microsoft.VisualBasic.ApplicationServices;
 
 namespace BellaLin
 {

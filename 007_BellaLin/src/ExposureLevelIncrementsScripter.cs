@@ -1,5 +1,4 @@
 using System;
-using EDSDK;
 using EDSDKLib;
 using static EDSDKLib.EDSDK;
 

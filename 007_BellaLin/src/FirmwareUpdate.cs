@@ -360,9 +360,9 @@ namespace BellaLin
 			this.btnCancel = new BellaLin.CameraSettingTextBox();
 			this.btnOK = new BellaLin.CameraSettingTextBox();
 			this.panel1 = new System.Windows.Forms.Panel();
-			this.label2 = new BellaLin.CustomControl.AntiAliasLabel();
-			this.label1 = new BellaLin.CustomControl.AntiAliasLabel();
-			this.labelTitle = new BellaLin.CustomControl.AntiAliasLabel();
+			this.label2 = new CustomControl.AntiAliasLabel();
+			this.label1 = new CustomControl.AntiAliasLabel();
+			this.labelTitle = new CustomControl.AntiAliasLabel();
 			this.panel2.SuspendLayout();
 			this.panel1.SuspendLayout();
 			this.SuspendLayout();
@@ -471,9 +471,9 @@ namespace BellaLin
         private BellaLin.CameraSettingTextBox btnOK;
         private System.Windows.Forms.Panel panel2;
         private System.Windows.Forms.Panel panel1;
-        private BellaLin.CustomControl.AntiAliasLabel labelTitle;
-        private BellaLin.CustomControl.AntiAliasLabel label1;
-        private BellaLin.CustomControl.AntiAliasLabel label2;
+        private CustomControl.AntiAliasLabel labelTitle;
+        private CustomControl.AntiAliasLabel label1;
+        private CustomControl.AntiAliasLabel label2;
         private OpenFileDialog openFileDialog;
         #endregion
     }

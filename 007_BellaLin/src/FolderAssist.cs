@@ -10,7 +10,7 @@ using System.Security.Principal;
 using System.Runtime.InteropServices;
 using Microsoft.Win32;
 
-using CustomControl.Win32API;
+using static CustomControl.Win32API;
 
 namespace BellaLin
 {

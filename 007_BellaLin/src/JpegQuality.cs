@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using CustomControl;
-using RM.Localization;
 
 namespace BellaLin {
 	/// <summary>

@@ -643,7 +643,7 @@ namespace BellaLin
                     System.Drawing.Image bitmap = System.Drawing.Image.FromStream(strm);
                     // In FULL resolution at the lower zoom step, the frame is first stretched to
                     // the zoom rectangle size.
-                    if ((AppSettings.Default.LvResolution == (uint)Resolution.FULL) && (decodeEvent.ZoomFactor == 5 || decodeEvent.ZoomFactor == 6 ) )
+                    if ((AppSettings.Default.LvResolution == (uint)CameraModel.LV_RESOLUTION.FULL) && (decodeEvent.ZoomFactor == 5 || decodeEvent.ZoomFactor == 6 ) )
                     {
                         Bitmap bitmap2 = new Bitmap(decodeEvent.ZoomRect.Width, decodeEvent.ZoomRect.Height);
                         Graphics g = Graphics.FromImage(bitmap2);
@@ -651,7 +651,7 @@ namespace BellaLin
                         g.DrawImage(bitmap, 0, 0, bitmap2.Width, bitmap2.Height);
                         bitmap = bitmap2;
                     }
-                    if ( (AppSettings.Default.LvResolution == (uint)Resolution.FULL) &&
+                    if ( (AppSettings.Default.LvResolution == (uint)CameraModel.LV_RESOLUTION.FULL) &&
                         (decodeEvent.ZoomFactor == 10 || decodeEvent.ZoomFactor == 15 || decodeEvent.ZoomFactor == 16))
                     {
                         float multiply = 1;
@@ -934,7 +934,7 @@ namespace BellaLin
                 {
                     // 画質優先の時はサイズも大きくなるのでZoom画像サイズ隙間埋める。
                     // X5の時はそのまま、X10の時は倍に拡大、X6の時は×(16/6)に拡大する
-                    if ((AppSettings.Default.LvResolution == (uint)Resolution.FULL))
+                    if ((AppSettings.Default.LvResolution == (uint)CameraModel.LV_RESOLUTION.FULL))
                     {
                         // A zero-area zoom rectangle leaves the output at the effective size of
                         // the frame.

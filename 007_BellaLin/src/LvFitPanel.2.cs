@@ -1,4 +1,3 @@
-using Selnevel.Eos.Framework;
 using CustomControl;
 using EDSDKLib;
 using System;

@@ -3,9 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using EDSDKLib;
 using System.Runtime.InteropServices;
-using DPP;
 using System.Xml.Serialization;
-using MovieFormatProcess;
 
 namespace BellaLin
 {

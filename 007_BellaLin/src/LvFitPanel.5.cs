@@ -714,7 +714,7 @@ namespace BellaLin
         {
             if (cameraController.CameraModel.IsSupportCanonLog)
             {
-                btnViewAssist.Visible = cameraController.CameraModel.IsCanonLogDipslay;
+                btnViewAssist.Visible = cameraController.CameraModel.IsSelnevelLogDipslay;
                 btnViewAssist.Checked = AppSettings.Default.ViewAsssit;
             }
             else

@@ -9,14 +9,6 @@ namespace BellaLin
 {
     public partial class LvFitPanel : UserControl
     {
-        //for radiotMark move mode
-        private enum MouseOperationMode
-        {
-            ImageMoveMode,
-            DiagonalLineDragMode,
-            NormalMode
-        }
-
         #region メソッド
         /// <summary>
         /// 回転ローリング、ピッチングレベルの ON OFF を切り替え

@@ -35,7 +35,15 @@ namespace BellaLin
 			GuideMoveDragMode,
 			ZoomClickMove,
 			DiagonalLineDragMode,
-			DiagonalLineShiftDragMode
+			DiagonalLineShiftDragMode,
+			//for radiotMark move mode
+			ImageMoveMode,
+			NormalMode,
+			ZoomMove,
+			AEPointMove,
+			AFFrameMove,
+			// First of the three guide drags (line, resize, move).
+			GuideLineGripDragMode = GuideLineDragMode
 		}
 
 		enum UserMessageType

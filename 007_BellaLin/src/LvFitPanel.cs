@@ -8,7 +8,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using EDSDKLib;
 using BellaLin.Properties;
-using BellaLin.Util;
 using CustomControl;
 using System.Drawing.Imaging;
 

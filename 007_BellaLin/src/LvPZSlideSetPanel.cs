@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using CustomControl;
-using BellaLin.Event;
 using EDSDKLib;
 using BellaLin;
 

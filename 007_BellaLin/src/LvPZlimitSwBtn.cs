@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using CustomControl;
-using BellaLin.Event;
 using EDSDKLib;
 using BellaLin;
 

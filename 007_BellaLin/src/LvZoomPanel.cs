@@ -10,7 +10,6 @@ using static EDSDKLib.EDSDK;
 using System.Runtime.InteropServices;
 using BellaLin.Properties;
 using System.Resources;
-using BellaLin.GPS;
 
 namespace BellaLin
 {
@@ -1016,9 +1015,9 @@ namespace BellaLin
             this.btnViewAssist.TabStop = false;
             if (cameraController.CameraModel.IsSupportCanonLog)
             {
-                this.btnViewAssist.Visible = cameraController.CameraModel.IsCanonLogDipslay;
+                this.btnViewAssist.Visible = cameraController.CameraModel.IsSelnevelLogDipslay;
                 this.btnViewAssist.Checked = AppSettings.Default.ViewAsssit;
-                this.btnViewAssist.TabStop = cameraController.CameraModel.IsCanonLogDipslay;
+                this.btnViewAssist.TabStop = cameraController.CameraModel.IsSelnevelLogDipslay;
             }
             else
             {
@@ -1083,8 +1082,8 @@ namespace BellaLin
                 return;
             }
             // Log gamma value 3 picks the alternate icon; every other value uses the default.
-            this.CanonLogDisp.Visible = this.cameraController.CameraModel.IsCanonLogDipslay;
-            if (this.cameraController.CameraModel.CanonLogGanmma == 3)
+            this.CanonLogDisp.Visible = this.cameraController.CameraModel.IsSelnevelLogDipslay;
+            if (this.cameraController.CameraModel.SelnevelLogGanmma == 3)
             {
                 this.CanonLogDisp.Image = LiveViewResource.EU_LV_CANONLOG3;
             }

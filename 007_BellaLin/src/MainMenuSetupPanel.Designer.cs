@@ -19,18 +19,18 @@ namespace BellaLin
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainMenuSetupPanel));
             this.timer1 = new System.Windows.Forms.Timer(this.components);
             this.panelCameraMenu = new System.Windows.Forms.Panel();
-            this.cameraMenuView = new BellaLin.CustomControl.PresentationView();
-            this.btnSetup_8 = new BellaLin.CustomControl.PresentationButton(this.components);
-            this.btnSetup_7 = new BellaLin.CustomControl.PresentationButton(this.components);
-            this.messageAreaLabel = new BellaLin.CustomControl.AntiAliasLabel();
-            this.btnSetup_5 = new BellaLin.CustomControl.PresentationButton(this.components);
-            this.btnSetup_4 = new BellaLin.CustomControl.PresentationButton(this.components);
-            this.btnSetup_6 = new BellaLin.CustomControl.PresentationButton(this.components);
-            this.btnSetup_3 = new BellaLin.CustomControl.PresentationButton(this.components);
-            this.btnSetup_2 = new BellaLin.CustomControl.PresentationButton(this.components);
-            this.btnSetup_1 = new BellaLin.CustomControl.PresentationButton(this.components);
-            this.btnSetup_0 = new BellaLin.CustomControl.PresentationButton(this.components);
-            this.btnSetup_Special = new BellaLin.CustomControl.PresentationButton(this.components);
+            this.cameraMenuView = new CustomControl.PresentationView();
+            this.btnSetup_8 = new CustomControl.PresentationButton(this.components);
+            this.btnSetup_7 = new CustomControl.PresentationButton(this.components);
+            this.messageAreaLabel = new CustomControl.AntiAliasLabel();
+            this.btnSetup_5 = new CustomControl.PresentationButton(this.components);
+            this.btnSetup_4 = new CustomControl.PresentationButton(this.components);
+            this.btnSetup_6 = new CustomControl.PresentationButton(this.components);
+            this.btnSetup_3 = new CustomControl.PresentationButton(this.components);
+            this.btnSetup_2 = new CustomControl.PresentationButton(this.components);
+            this.btnSetup_1 = new CustomControl.PresentationButton(this.components);
+            this.btnSetup_0 = new CustomControl.PresentationButton(this.components);
+            this.btnSetup_Special = new CustomControl.PresentationButton(this.components);
             this.panelCameraMenu.SuspendLayout();
             this.cameraMenuView.SuspendLayout();
             this.SuspendLayout();
@@ -80,7 +80,7 @@ namespace BellaLin
             this.btnSetup_8.IsDrawFocusRectangle = false;
             this.btnSetup_8.IsPressed = false;
             this.btnSetup_8.IsTextFlashColor = false;
-            this.btnSetup_8.MotionMode = BellaLin.CustomControl.PresentationControl.Motion.None;
+            this.btnSetup_8.MotionMode = CustomControl.PresentationControl.Motion.None;
             this.btnSetup_8.Name = "btnSetup_8";
             this.btnSetup_8.PlayingDelay = 5;
             this.btnSetup_8.Repeatable = false;
@@ -111,7 +111,7 @@ namespace BellaLin
             this.btnSetup_7.IsDrawFocusRectangle = false;
             this.btnSetup_7.IsPressed = false;
             this.btnSetup_7.IsTextFlashColor = false;
-            this.btnSetup_7.MotionMode = BellaLin.CustomControl.PresentationControl.Motion.None;
+            this.btnSetup_7.MotionMode = CustomControl.PresentationControl.Motion.None;
             this.btnSetup_7.Name = "btnSetup_7";
             this.btnSetup_7.PlayingDelay = 5;
             this.btnSetup_7.Repeatable = false;
@@ -150,7 +150,7 @@ namespace BellaLin
             this.btnSetup_5.IsDrawFocusRectangle = false;
             this.btnSetup_5.IsPressed = false;
             this.btnSetup_5.IsTextFlashColor = false;
-            this.btnSetup_5.MotionMode = BellaLin.CustomControl.PresentationControl.Motion.None;
+            this.btnSetup_5.MotionMode = CustomControl.PresentationControl.Motion.None;
             this.btnSetup_5.Name = "btnSetup_5";
             this.btnSetup_5.PlayingDelay = 5;
             this.btnSetup_5.Repeatable = false;
@@ -181,7 +181,7 @@ namespace BellaLin
             this.btnSetup_4.IsDrawFocusRectangle = false;
             this.btnSetup_4.IsPressed = false;
             this.btnSetup_4.IsTextFlashColor = false;
-            this.btnSetup_4.MotionMode = BellaLin.CustomControl.PresentationControl.Motion.None;
+            this.btnSetup_4.MotionMode = CustomControl.PresentationControl.Motion.None;
             this.btnSetup_4.Name = "btnSetup_4";
             this.btnSetup_4.PlayingDelay = 5;
             this.btnSetup_4.Repeatable = false;
@@ -212,7 +212,7 @@ namespace BellaLin
             this.btnSetup_6.IsDrawFocusRectangle = false;
             this.btnSetup_6.IsPressed = false;
             this.btnSetup_6.IsTextFlashColor = false;
-            this.btnSetup_6.MotionMode = BellaLin.CustomControl.PresentationControl.Motion.None;
+            this.btnSetup_6.MotionMode = CustomControl.PresentationControl.Motion.None;
             this.btnSetup_6.Name = "btnSetup_6";
             this.btnSetup_6.PlayingDelay = 5;
             this.btnSetup_6.Repeatable = false;
@@ -243,7 +243,7 @@ namespace BellaLin
             this.btnSetup_3.IsDrawFocusRectangle = false;
             this.btnSetup_3.IsPressed = false;
             this.btnSetup_3.IsTextFlashColor = false;
-            this.btnSetup_3.MotionMode = BellaLin.CustomControl.PresentationControl.Motion.None;
+            this.btnSetup_3.MotionMode = CustomControl.PresentationControl.Motion.None;
             this.btnSetup_3.Name = "btnSetup_3";
             this.btnSetup_3.PlayingDelay = 5;
             this.btnSetup_3.Repeatable = false;
@@ -274,7 +274,7 @@ namespace BellaLin
             this.btnSetup_2.IsDrawFocusRectangle = false;
             this.btnSetup_2.IsPressed = false;
             this.btnSetup_2.IsTextFlashColor = false;
-            this.btnSetup_2.MotionMode = BellaLin.CustomControl.PresentationControl.Motion.None;
+            this.btnSetup_2.MotionMode = CustomControl.PresentationControl.Motion.None;
             this.btnSetup_2.Name = "btnSetup_2";
             this.btnSetup_2.PlayingDelay = 5;
             this.btnSetup_2.Repeatable = false;
@@ -305,7 +305,7 @@ namespace BellaLin
             this.btnSetup_1.IsDrawFocusRectangle = false;
             this.btnSetup_1.IsPressed = false;
             this.btnSetup_1.IsTextFlashColor = false;
-            this.btnSetup_1.MotionMode = BellaLin.CustomControl.PresentationControl.Motion.None;
+            this.btnSetup_1.MotionMode = CustomControl.PresentationControl.Motion.None;
             this.btnSetup_1.Name = "btnSetup_1";
             this.btnSetup_1.PlayingDelay = 5;
             this.btnSetup_1.Repeatable = false;
@@ -336,7 +336,7 @@ namespace BellaLin
             this.btnSetup_0.IsDrawFocusRectangle = false;
             this.btnSetup_0.IsPressed = false;
             this.btnSetup_0.IsTextFlashColor = false;
-            this.btnSetup_0.MotionMode = BellaLin.CustomControl.PresentationControl.Motion.None;
+            this.btnSetup_0.MotionMode = CustomControl.PresentationControl.Motion.None;
             this.btnSetup_0.Name = "btnSetup_0";
             this.btnSetup_0.PlayingDelay = 5;
             this.btnSetup_0.Repeatable = false;
@@ -367,7 +367,7 @@ namespace BellaLin
             this.btnSetup_Special.IsDrawFocusRectangle = false;
             this.btnSetup_Special.IsPressed = false;
             this.btnSetup_Special.IsTextFlashColor = false;
-            this.btnSetup_Special.MotionMode = BellaLin.CustomControl.PresentationControl.Motion.None;
+            this.btnSetup_Special.MotionMode = CustomControl.PresentationControl.Motion.None;
             this.btnSetup_Special.Name = "btnSetup_Special";
             this.btnSetup_Special.PlayingDelay = 5;
             this.btnSetup_Special.Repeatable = false;
@@ -394,19 +394,19 @@ namespace BellaLin
             this.ResumeLayout(false);
         }
 
-        private BellaLin.CustomControl.PresentationView cameraMenuView;
-        private BellaLin.CustomControl.PresentationButton btnSetup_3;
-        private BellaLin.CustomControl.PresentationButton btnSetup_2;
-        private BellaLin.CustomControl.PresentationButton btnSetup_1;
-        private BellaLin.CustomControl.PresentationButton btnSetup_0;
+        private CustomControl.PresentationView cameraMenuView;
+        private CustomControl.PresentationButton btnSetup_3;
+        private CustomControl.PresentationButton btnSetup_2;
+        private CustomControl.PresentationButton btnSetup_1;
+        private CustomControl.PresentationButton btnSetup_0;
         private System.Windows.Forms.Panel panelCameraMenu;
         private System.Windows.Forms.Timer timer1;
-        private BellaLin.CustomControl.PresentationButton btnSetup_6;
-        private BellaLin.CustomControl.PresentationButton btnSetup_4;
-        private BellaLin.CustomControl.PresentationButton btnSetup_5;
-        private BellaLin.CustomControl.AntiAliasLabel messageAreaLabel;
-        private BellaLin.CustomControl.PresentationButton btnSetup_7;
-        private BellaLin.CustomControl.PresentationButton btnSetup_8;
-        private BellaLin.CustomControl.PresentationButton btnSetup_Special;
+        private CustomControl.PresentationButton btnSetup_6;
+        private CustomControl.PresentationButton btnSetup_4;
+        private CustomControl.PresentationButton btnSetup_5;
+        private CustomControl.AntiAliasLabel messageAreaLabel;
+        private CustomControl.PresentationButton btnSetup_7;
+        private CustomControl.PresentationButton btnSetup_8;
+        private CustomControl.PresentationButton btnSetup_Special;
     }
 }

@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using EDSDKLib;
-using EDSDKLib.EDParam;
 using System.Drawing;
 
 namespace BellaLin {

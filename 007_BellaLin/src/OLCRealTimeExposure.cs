@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Reflection;
 using System.Resources;
 
-using BellaLin.EDSDKLib;
+using EDSDKLib;
 
 namespace BellaLin
 {

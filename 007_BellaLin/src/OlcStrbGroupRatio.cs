@@ -5,7 +5,7 @@ namespace BellaLin
     using System.Drawing;
     using System.Drawing.Text;
     using System.Windows.Forms;
-    using EDSDKLib.EdsCFParse;
+    using static EDSDKLib.EdsCFParse;
 
     internal class OlcStrbGroupRatio : OlcStrbItem
     {

@@ -226,7 +226,7 @@ namespace BellaLin
             return null;
         }
 
-        public void add(Control parent, OLCItem.ItemStatus itemStatus, T key, KeyValuePair<int, Image>[] pairs) {
+        public void add(Control parent, OLCItem.ItemStatus itemStatus, T key, params KeyValuePair<int, Image>[] pairs) {
             Dictionary<T, Image> list = getImageList(itemStatus);
             if(list != null) {
                 // Removing first makes the following ContainsKey check always true, so the key is

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using EDSDKLib;
+using static EDSDKLib.EDSDK;
 using System.Threading;
 using TempUtil;
 

@@ -1,4 +1,3 @@
-using EOSDigital.API;
 using BellaLin.Properties;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using EOSDigital.API;
 using BellaLin.Properties;
 using BellaLin.View.CameraSetting;
 

@@ -1,5 +1,4 @@
 using System;
-using CTD;
 
 namespace BellaLin
 {

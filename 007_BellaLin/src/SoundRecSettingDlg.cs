@@ -5,7 +5,7 @@ using System.Drawing.Imaging;
 using System.Resources;
 using System.Windows.Forms;
 using EDSDKLib;
-using BellaLin.CustomControl;
+using CustomControl;
 
 
 namespace BellaLin
@@ -389,11 +389,11 @@ namespace BellaLin
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SoundRecSettingDlg));
             this.timerClose = new System.Windows.Forms.Timer(this.components);
             this.comboSoundRecording = new System.Windows.Forms.ComboBox();
-            this.labelSoundRecording = new BellaLin.CustomControl.AntiAliasLabel();
-            this.labelAudioSettings = new BellaLin.CustomControl.AntiAliasLabel();
-            this.buttonIntMic = new BellaLin.CustomControl.BitmapButton();
-            this.buttonExtMic = new BellaLin.CustomControl.BitmapButton();
-            this.buttonAcc = new BellaLin.CustomControl.BitmapButton();
+            this.labelSoundRecording = new CustomControl.AntiAliasLabel();
+            this.labelAudioSettings = new CustomControl.AntiAliasLabel();
+            this.buttonIntMic = new CustomControl.BitmapButton();
+            this.buttonExtMic = new CustomControl.BitmapButton();
+            this.buttonAcc = new CustomControl.BitmapButton();
             this.SuspendLayout();
             // 
             // timerClose

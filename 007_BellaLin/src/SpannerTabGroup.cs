@@ -5,10 +5,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 
-using BellaLin.CustomControl;
-using BellaLin.Selnevel.Helper;
-using BellaLin.Picture.View;
-using BellaLin.Picture.View.PictureStyle;
+using CustomControl;
 
 namespace BellaLin
 {
@@ -452,9 +449,9 @@ namespace BellaLin
         private System.Windows.Forms.ImageList imageListTabSelected2;
         private System.Windows.Forms.ImageList imageListTabFocused2;
         private SpannerTab1 spannerTab1;
-        private BellaLin.CustomControl.BitmapTabContorl SettingTabContorol;
+        private CustomControl.BitmapTabContorl SettingTabContorol;
         private System.Windows.Forms.TabPage tabPageSpannerTab1;
-        private BellaLin.CustomControl.Panels panelSpannerTab1;
+        private CustomControl.Panels panelSpannerTab1;
         private System.Windows.Forms.Panel panelSpannerTab1List;
         private System.Windows.Forms.Panel panelArtist;
         private System.Windows.Forms.Panel panelCopyrigt;
@@ -486,9 +483,9 @@ namespace BellaLin
             this.imageListTabSelected2 = new System.Windows.Forms.ImageList(this.components);
             this.imageListTabFocused2 = new System.Windows.Forms.ImageList(this.components);
             this.spannerTab1 = new SpannerTab1();
-            this.SettingTabContorol = new BellaLin.CustomControl.BitmapTabContorl();
+            this.SettingTabContorol = new CustomControl.BitmapTabContorl();
             this.tabPageSpannerTab1 = new System.Windows.Forms.TabPage();
-            this.panelSpannerTab1 = new BellaLin.CustomControl.Panels();
+            this.panelSpannerTab1 = new CustomControl.Panels();
             this.panelSpannerTab1List = new System.Windows.Forms.Panel();
             this.panelArtist = new System.Windows.Forms.Panel();
             this.artistEdit1 = new ArtistEdit();

@@ -4,6 +4,7 @@ namespace BellaLin
   using System.Drawing;
   using System.ComponentModel;
   using System.Windows.Forms;
+  using EDSDKLib;
 
   public class SpannerTab1 : System.Windows.Forms.UserControl
   {

@@ -6,6 +6,39 @@ namespace BellaLin
 {
     public class StroboControllerV2 : StroboController
     {
+        // Names this controller uses for the strobe setting IDs of EdsCFParse.
+        protected const uint kEdsPropID_FlashMode = EdsCFParse.PROPID_FlashMode;
+        protected const uint kEdsPropID_StroboFiring = EdsCFParse.PROPID_StroboFiring;
+        protected const uint kEdsPropID_StroboFlashOutput = EdsCFParse.PROPID_FlashOutput;
+        protected const uint kEdsPropID_Strobo_ABOptical_Wireless_Transmitting_Rate = EdsCFParse.PROPID_ABRate;
+        protected const uint kEdsPropID_Strobo_BuiltInExternalOutputRatio = EdsCFParse.PROPID_BuiltInExternalOutputRatio;
+        protected const uint kEdsPropID_Strobo_BuiltInFlashComp = EdsCFParse.PROPID_BuiltinFlashComp;
+        protected const uint kEdsPropID_Strobo_BuiltInFlashMode = EdsCFParse.PROPID_BuiltInFlashMode;
+        protected const uint kEdsPropID_Strobo_Channel = EdsCFParse.PROPID_Channel;
+        protected const uint kEdsPropID_Strobo_ExecETTL2Mode = EdsCFParse.PROPID_ETTL2;
+        protected const uint kEdsPropID_Strobo_ExternalFlashComp = EdsCFParse.PROPID_ExternalFlashComp;
+        protected const uint kEdsPropID_Strobo_ExternalFlashFrequency = EdsCFParse.PROPID_FlashFrequencyEx;
+        protected const uint kEdsPropID_Strobo_ExternalOutput = EdsCFParse.PROPID_ExternalOutput;
+        protected const uint kEdsPropID_Strobo_FEB = EdsCFParse.PROPID_FEB;
+        protected const uint kEdsPropID_Strobo_FiringGroup = EdsCFParse.PROPID_FiringGroup;
+        protected const uint kEdsPropID_Strobo_FlashComp = EdsCFParse.PROPID_FlashComp;
+        protected const uint kEdsPropID_Strobo_FlashCount = EdsCFParse.PROPID_FlashCount;
+        protected const uint kEdsPropID_Strobo_FlashFrequency = EdsCFParse.PROPID_FlashFrequency;
+        protected const uint kEdsPropID_Strobo_FlashOutputChangeSetting = EdsCFParse.PROPID_ABFlashComp;
+        protected const uint kEdsPropID_Strobo_FlashOutputLevel = EdsCFParse.PROPID_FlashOutputLevel;
+        protected const uint kEdsPropID_Strobo_MasterFiring = EdsCFParse.PROPID_MasterFiring;
+        protected const uint kEdsPropID_Strobo_Master_Wireless_Flash_Comp_Group_C = EdsCFParse.PROPID_FlashCompGroupC;
+        protected const uint kEdsPropID_Strobo_Master_Wireless_Flash_OptGroup_A = EdsCFParse.PROPID_FlashOutputGroupA;
+        protected const uint kEdsPropID_Strobo_Master_Wireless_Flash_OptGroup_B = EdsCFParse.PROPID_FlashOutputGroupB;
+        protected const uint kEdsPropID_Strobo_Master_Wireless_Flash_OptGroup_C = EdsCFParse.PROPID_FlashOutputGroupC;
+        protected const uint kEdsPropID_Strobo_SettingStep = EdsCFParse.PROPID_SettingStep;
+        protected const uint kEdsPropID_Strobo_SettingStepGroupC = EdsCFParse.PROPID_SettingStepGroupC;
+        protected const uint kEdsPropID_Strobo_SyncroTiming = EdsCFParse.PROPID_SyncroTiming;
+        protected const uint kEdsPropID_Strobo_TargetFlash = EdsCFParse.PROPID_TargetFlash;
+        protected const uint kEdsPropID_Strobo_WirelessFunc = EdsCFParse.PROPID_WirelessFunc;
+        protected const uint kEdsPropID_Strobo_ZoomValue = EdsCFParse.PROPID_ZoomValue;
+        protected const uint kEdsPropID_UnknownCameraStatus = EdsCFParse.PROPID_StatusData;
+
         /// <summary>
         /// One entry per ID in stroboPriorityIDs, holding that ID with its array index as the
         /// priority; filled in the constructor and passed to SetStroboSettingWithPriority2.

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using EDSDKLib;
-using EDSDK;
 
 namespace BellaLin
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using EDSDKLib;
-using EDSDK;
 
 namespace BellaLin
 {

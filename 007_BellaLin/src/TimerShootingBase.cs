@@ -1,4 +1,3 @@
-using BellaLin.Component;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;

@@ -1,6 +1,5 @@
 namespace BellaLin
 {
-    using EDSDK;
     using System;
     using System.ComponentModel;
     using System.Windows.Forms;

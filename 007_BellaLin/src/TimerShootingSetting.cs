@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
 using System.Resources;
-using EDSDK;
 
 namespace BellaLin
 {
@@ -68,7 +67,7 @@ namespace BellaLin
                 {
                     // Asking for the AE mode triggers a PropertyChanged for it, and updateValue
                     // then sets IsBulb and the bulb panel state.
-                    cameraController.actionPerformed("getproperty", new EDSDK.PropertyChangedEventArgs(PropIdAEMode, 0));
+                    cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(PropIdAEMode, 0));
                 }
                 else
                 {
@@ -356,13 +355,13 @@ namespace BellaLin
         /// the UI thread with BeginInvoke before any control is touched, and the current call then
         /// returns.
         /// </summary>
-        protected override void updateValue(object sender, EDSDK.PropertyChangedEventArgs e)
+        protected override void updateValue(object sender, PropertyChangedEventArgs e)
         {
             if (e.PropertyID == PropIdAEMode)
             {
                 if (this.InvokeRequired)
                 {
-                    this.BeginInvoke(new EDSDK.PropertyChangedEventHandler(this.updateValue), new object[] { sender, e });
+                    this.BeginInvoke(new PropertyChangedEventHandler(this.updateValue), new object[] { sender, e });
                     return;
                 }
 
@@ -383,7 +382,7 @@ namespace BellaLin
             {
                 if (this.InvokeRequired)
                 {
-                    this.BeginInvoke(new EDSDK.PropertyChangedEventHandler(this.updateValue), new object[] { sender, e });
+                    this.BeginInvoke(new PropertyChangedEventHandler(this.updateValue), new object[] { sender, e });
                     return;
                 }
                 IsBulb = cameraController.CameraModel.IsBulbMode;
@@ -394,7 +393,7 @@ namespace BellaLin
             {
                 if (this.InvokeRequired)
                 {
-                    this.BeginInvoke(new EDSDK.PropertyChangedEventHandler(this.updateValue), new object[] { sender, e });
+                    this.BeginInvoke(new PropertyChangedEventHandler(this.updateValue), new object[] { sender, e });
                     return;
                 }
 

@@ -5,8 +5,6 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using EOSDigital.API;
-using EOSDigital.SDK;
 
 namespace BellaLin
 {

@@ -1,4 +1,4 @@
-using NIFParseWrap;
+using static DotnetEdsNIFParse.NIFParseWrap;
 using System;
 using System.Collections.Generic;
 using System.Numerics;
@@ -22,14 +22,14 @@ namespace DotnetEdsNIFParse {
             // Read into a uint, so the stored flag must be exactly four bytes.
             uint work = 0;
 
-            ret = NIFParseWrap.NIFParseWrap.EdsCfpGetContainerDataType(inRef, inId, out EdsDataType type_);
+            ret = NIFParseWrap.EdsCfpGetContainerDataType(inRef, inId, out EdsDataType type_);
             if (ret == ErrorCode.EDS_ERR_OK && type_ != EdsDataType.BoolContainer)
             {
                 ret = ErrorCode.EDS_ERR_TYPE_MISMATCH;
             }
             if (ret == ErrorCode.EDS_ERR_OK)
             {
-                ret = NIFParseWrap.NIFParseWrap.EdsCfpGetContainerDataSize(inRef, inId, out uint size_);
+                ret = NIFParseWrap.EdsCfpGetContainerDataSize(inRef, inId, out uint size_);
                 // Size is compared with the uint, not with a bool, so the stored flag must be four
                 // bytes wide.
                 if (ret == ErrorCode.EDS_ERR_OK && size_ != (uint)Marshal.SizeOf(work))
@@ -38,7 +38,7 @@ namespace DotnetEdsNIFParse {
                 }
                 if (ret == ErrorCode.EDS_ERR_OK)
                 {
-                    ret = NIFParseWrap.NIFParseWrap.EdsCfpGetContainerData(inRef, inId, out work);
+                    ret = NIFParseWrap.EdsCfpGetContainerData(inRef, inId, out work);
                 }
             }
             // Any failure reports false, so callers must check the return code to tell false apart
@@ -55,21 +55,21 @@ namespace DotnetEdsNIFParse {
             // Zeroed first, so every failing path leaves 0.
             outData = 0;
 
-            ret = NIFParseWrap.NIFParseWrap.EdsCfpGetContainerDataType(inRef, inId, out EdsDataType type_);
+            ret = NIFParseWrap.EdsCfpGetContainerDataType(inRef, inId, out EdsDataType type_);
             if (ret == ErrorCode.EDS_ERR_OK && type_ != EdsDataType.UInt32Container)
             {
                 ret = ErrorCode.EDS_ERR_TYPE_MISMATCH;
             }
             if (ret == ErrorCode.EDS_ERR_OK)
             {
-                ret = NIFParseWrap.NIFParseWrap.EdsCfpGetContainerDataSize(inRef, inId, out uint size_);
+                ret = NIFParseWrap.EdsCfpGetContainerDataSize(inRef, inId, out uint size_);
                 if (ret == ErrorCode.EDS_ERR_OK && size_ != (uint)Marshal.SizeOf(outData))
                 {
                     ret = ErrorCode.EDS_ERR_SIZE;
                 }
                 if (ret == ErrorCode.EDS_ERR_OK)
                 {
-                    ret = NIFParseWrap.NIFParseWrap.EdsCfpGetContainerData(inRef, inId, out outData);
+                    ret = NIFParseWrap.EdsCfpGetContainerData(inRef, inId, out outData);
                 }
             }
             return (ret);
@@ -82,21 +82,21 @@ namespace DotnetEdsNIFParse {
 
             outData = 0;
 
-            ret = NIFParseWrap.NIFParseWrap.EdsCfpGetContainerDataType(inRef, inId, out EdsDataType type_);
+            ret = NIFParseWrap.EdsCfpGetContainerDataType(inRef, inId, out EdsDataType type_);
             if (ret == ErrorCode.EDS_ERR_OK && type_ != EdsDataType.UInt64Container)
             {
                 ret = ErrorCode.EDS_ERR_TYPE_MISMATCH;
             }
             if (ret == ErrorCode.EDS_ERR_OK)
             {
-                ret = NIFParseWrap.NIFParseWrap.EdsCfpGetContainerDataSize(inRef, inId, out uint size_);
+                ret = NIFParseWrap.EdsCfpGetContainerDataSize(inRef, inId, out uint size_);
                 if (ret == ErrorCode.EDS_ERR_OK && size_ != (uint)Marshal.SizeOf(outData))
                 {
                     ret = ErrorCode.EDS_ERR_SIZE;
                 }
                 if (ret == ErrorCode.EDS_ERR_OK)
                 {
-                    ret = NIFParseWrap.NIFParseWrap.EdsCfpGetContainerData(inRef, inId, out outData);
+                    ret = NIFParseWrap.EdsCfpGetContainerData(inRef, inId, out outData);
                 }
             }
             return (ret);
@@ -109,20 +109,20 @@ namespace DotnetEdsNIFParse {
             // Stays null on any failure before allocation.
             outData = null;
 
-            ret = NIFParseWrap.NIFParseWrap.EdsCfpGetContainerDataType(inRef, inId, out EdsDataType type_);
+            ret = NIFParseWrap.EdsCfpGetContainerDataType(inRef, inId, out EdsDataType type_);
             if (ret == ErrorCode.EDS_ERR_OK && type_ != EdsDataType.BytesContainer)
             {
                 ret = ErrorCode.EDS_ERR_TYPE_MISMATCH;
             }
             if (ret == ErrorCode.EDS_ERR_OK)
             {
-                ret = NIFParseWrap.NIFParseWrap.EdsCfpGetContainerDataSize(inRef, inId, out uint size_);
+                ret = NIFParseWrap.EdsCfpGetContainerDataSize(inRef, inId, out uint size_);
                 // No size check here: the buffer takes whatever size the container reports, and
                 // zero gives an empty array.
                 if (ret == ErrorCode.EDS_ERR_OK)
                 {
                     outData = new byte[(int)size_];
-                    ret = NIFParseWrap.NIFParseWrap.EdsCfpGetContainerData(inRef, inId, ref outData);
+                    ret = NIFParseWrap.EdsCfpGetContainerData(inRef, inId, ref outData);
                 }
             }
             return (ret);
@@ -134,19 +134,19 @@ namespace DotnetEdsNIFParse {
 
             byte[] tmp = null;
             string ret_str = null;
-            ret = NIFParseWrap.NIFParseWrap.EdsCfpGetContainerDataType(inRef, inId, out EdsDataType type_);
+            ret = NIFParseWrap.EdsCfpGetContainerDataType(inRef, inId, out EdsDataType type_);
             if (ret == ErrorCode.EDS_ERR_OK && type_ != EdsDataType.StringContainer)
             {
                 ret = ErrorCode.EDS_ERR_TYPE_MISMATCH;
             }
             if (ret == ErrorCode.EDS_ERR_OK)
             {
-                ret = NIFParseWrap.NIFParseWrap.EdsCfpGetContainerDataSize(inRef, inId, out uint size_);
+                ret = NIFParseWrap.EdsCfpGetContainerDataSize(inRef, inId, out uint size_);
                 if (ret == ErrorCode.EDS_ERR_OK)
                 {
                     // Sized to the stored field, which may hold padding after the text.
                     tmp = new byte[size_];
-                    ret = NIFParseWrap.NIFParseWrap.EdsCfpGetContainerData(inRef, inId, ref tmp);
+                    ret = NIFParseWrap.EdsCfpGetContainerData(inRef, inId, ref tmp);
                 }
             }
             if (ret == ErrorCode.EDS_ERR_OK)
@@ -167,14 +167,14 @@ namespace DotnetEdsNIFParse {
         {
             ErrorCode ret = ErrorCode.EDS_ERR_CODE_;
 
-            ret = NIFParseWrap.NIFParseWrap.EdsCfpGetContainerDataType(inRef, inId, out EdsDataType type_);
+            ret = NIFParseWrap.EdsCfpGetContainerDataType(inRef, inId, out EdsDataType type_);
             if (ret == ErrorCode.EDS_ERR_OK && type_ != EdsDataType.BoolContainer)
             {
                 ret = ErrorCode.EDS_ERR_TYPE_MISMATCH;
             }
             if (ret == ErrorCode.EDS_ERR_OK)
             {
-                ret = NIFParseWrap.NIFParseWrap.EdsCfpGetContainerDataSize(inRef, inId, out uint size_);
+                ret = NIFParseWrap.EdsCfpGetContainerDataSize(inRef, inId, out uint size_);
                 // Marshal.SizeOf on a bool gives 4, so the stored flag must be four bytes wide.
                 if (ret == ErrorCode.EDS_ERR_OK && size_ != (uint)Marshal.SizeOf(inData))
                 {
@@ -182,7 +182,7 @@ namespace DotnetEdsNIFParse {
                 }
                 if (ret == ErrorCode.EDS_ERR_OK)
                 {
-                    ret = NIFParseWrap.NIFParseWrap.EdsCfpSetContainerData(inRef, inId, inData);
+                    ret = NIFParseWrap.EdsCfpSetContainerData(inRef, inId, inData);
                 }
             }
             return (ret);
@@ -193,21 +193,21 @@ namespace DotnetEdsNIFParse {
         {
             ErrorCode ret = ErrorCode.EDS_ERR_CODE_;
 
-            ret = NIFParseWrap.NIFParseWrap.EdsCfpGetContainerDataType(inRef, inId, out EdsDataType type_);
+            ret = NIFParseWrap.EdsCfpGetContainerDataType(inRef, inId, out EdsDataType type_);
             if (ret == ErrorCode.EDS_ERR_OK && type_ != EdsDataType.UInt32Container)
             {
                 ret = ErrorCode.EDS_ERR_TYPE_MISMATCH;
             }
             if (ret == ErrorCode.EDS_ERR_OK)
             {
-                ret = NIFParseWrap.NIFParseWrap.EdsCfpGetContainerDataSize(inRef, inId, out uint size_);
+                ret = NIFParseWrap.EdsCfpGetContainerDataSize(inRef, inId, out uint size_);
                 if (ret == ErrorCode.EDS_ERR_OK && size_ != (uint)Marshal.SizeOf(inData))
                 {
                     ret = ErrorCode.EDS_ERR_SIZE;
                 }
                 if (ret == ErrorCode.EDS_ERR_OK)
                 {
-                    ret = NIFParseWrap.NIFParseWrap.EdsCfpSetContainerData(inRef, inId, inData);
+                    ret = NIFParseWrap.EdsCfpSetContainerData(inRef, inId, inData);
                 }
             }
             return (ret);
@@ -218,21 +218,21 @@ namespace DotnetEdsNIFParse {
         {
             ErrorCode ret = ErrorCode.EDS_ERR_CODE_;
 
-            ret = NIFParseWrap.NIFParseWrap.EdsCfpGetContainerDataType(inRef, inId, out EdsDataType type_);
+            ret = NIFParseWrap.EdsCfpGetContainerDataType(inRef, inId, out EdsDataType type_);
             if (ret == ErrorCode.EDS_ERR_OK && type_ != EdsDataType.UInt64Container)
             {
                 ret = ErrorCode.EDS_ERR_TYPE_MISMATCH;
             }
             if (ret == ErrorCode.EDS_ERR_OK)
             {
-                ret = NIFParseWrap.NIFParseWrap.EdsCfpGetContainerDataSize(inRef, inId, out uint size_);
+                ret = NIFParseWrap.EdsCfpGetContainerDataSize(inRef, inId, out uint size_);
                 if (ret == ErrorCode.EDS_ERR_OK && size_ != (uint)Marshal.SizeOf(inData))
                 {
                     ret = ErrorCode.EDS_ERR_SIZE;
                 }
                 if (ret == ErrorCode.EDS_ERR_OK)
                 {
-                    ret = NIFParseWrap.NIFParseWrap.EdsCfpSetContainerData(inRef, inId, inData);
+                    ret = NIFParseWrap.EdsCfpSetContainerData(inRef, inId, inData);
                 }
             }
             return (ret);
@@ -243,14 +243,14 @@ namespace DotnetEdsNIFParse {
         {
             ErrorCode ret = ErrorCode.EDS_ERR_CODE_;
 
-            ret = NIFParseWrap.NIFParseWrap.EdsCfpGetContainerDataType(inRef, inId, out EdsDataType type_);
+            ret = NIFParseWrap.EdsCfpGetContainerDataType(inRef, inId, out EdsDataType type_);
             if (ret == ErrorCode.EDS_ERR_OK && type_ != EdsDataType.BytesContainer)
             {
                 ret = ErrorCode.EDS_ERR_TYPE_MISMATCH;
             }
             if (ret == ErrorCode.EDS_ERR_OK)
             {
-                ret = NIFParseWrap.NIFParseWrap.EdsCfpGetContainerDataSize(inRef, inId, out uint size_);
+                ret = NIFParseWrap.EdsCfpGetContainerDataSize(inRef, inId, out uint size_);
                 if (ret == ErrorCode.EDS_ERR_OK)
                 {
                     // The array must match the stored size exactly; shorter or longer arrays are
@@ -266,7 +266,7 @@ namespace DotnetEdsNIFParse {
                         nint bytes_ptr_ = Marshal.AllocHGlobal(inBytes.Length);
                         Marshal.Copy(inBytes, 0, bytes_ptr_, inBytes.Length);
 
-                        ret = NIFParseWrap.NIFParseWrap.EdsCfpSetContainerData(inRef, inId, type_, size_, bytes_ptr_);
+                        ret = NIFParseWrap.EdsCfpSetContainerData(inRef, inId, type_, size_, bytes_ptr_);
 
                         Marshal.FreeHGlobal(bytes_ptr_);
                     }
@@ -280,14 +280,14 @@ namespace DotnetEdsNIFParse {
         {
             ErrorCode ret = ErrorCode.EDS_ERR_CODE_;
 
-            ret = NIFParseWrap.NIFParseWrap.EdsCfpGetContainerDataType(inRef, inId, out EdsDataType type_);
+            ret = NIFParseWrap.EdsCfpGetContainerDataType(inRef, inId, out EdsDataType type_);
             if (ret == ErrorCode.EDS_ERR_OK && type_ != EdsDataType.StringContainer)
             {
                 ret = ErrorCode.EDS_ERR_TYPE_MISMATCH;
             }
             if (ret == ErrorCode.EDS_ERR_OK)
             {
-                ret = NIFParseWrap.NIFParseWrap.EdsCfpGetContainerDataSize(inRef, inId, out uint size_);
+                ret = NIFParseWrap.EdsCfpGetContainerDataSize(inRef, inId, out uint size_);
                 byte[] tmp = null;
                 if (ret == ErrorCode.EDS_ERR_OK)
                 {
@@ -304,7 +304,7 @@ namespace DotnetEdsNIFParse {
                     nint bytes_ptr_ = Marshal.AllocHGlobal(tmp.Length);
                     Marshal.Copy(tmp, 0, bytes_ptr_, tmp.Length);
 
-                    ret = NIFParseWrap.NIFParseWrap.EdsCfpSetContainerData(inRef, inId, type_, size_, bytes_ptr_);
+                    ret = NIFParseWrap.EdsCfpSetContainerData(inRef, inId, type_, size_, bytes_ptr_);
 
                     Marshal.FreeHGlobal(bytes_ptr_);
                 }

@@ -153,6 +153,7 @@ namespace DotnetEdsNIFParse
 			EDS_ERR_OBJECT_NOT_FOUND = 0xff0b,
 			EDS_ERR_NOT_EXIST_OBJECT = 0xff0c,
 			EDS_ERR_NOT_INITIALIZED = 0xff0d,
+			ENST_NIF_EBASEWINDOWSDLL_LOAD = 0xff0e, // the parser's native library could not be loaded
 			EDS_ERR_NOT_SUPPORTED = 0x7,
 
 			EDS_ERR_INVALID_PARAMETER = 0x60,

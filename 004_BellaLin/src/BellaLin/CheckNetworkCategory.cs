@@ -18,7 +18,9 @@ namespace BellaLin
 		/// </summary>
 		public string ProfileCheck()
 		{
-			Type managerType = Type.GetTypeFromCLSID(new Guid("DCB00C01-570F-4A9B-8D69-199FDBA5723B"));
+			// The coclass of class id DCB00C01-570F-4A9B-8D69-199FDBA5723B; COM activation by class id
+			// has no host here, so the type is named directly.
+			Type managerType = typeof(NetworkListManagerClass);
 			NetworkListManager manager = (NetworkListManager)Activator.CreateInstance(managerType);
 			IEnumNetworkConnections connections = manager.GetNetworkConnections();
 
@@ -83,7 +85,9 @@ namespace BellaLin
 		/// </summary>
 		public string[] ProfileList()
 		{
-			Type managerType = Type.GetTypeFromCLSID(new Guid("DCB00C01-570F-4A9B-8D69-199FDBA5723B"));
+			// The coclass of class id DCB00C01-570F-4A9B-8D69-199FDBA5723B; COM activation by class id
+			// has no host here, so the type is named directly.
+			Type managerType = typeof(NetworkListManagerClass);
 			NetworkListManager manager = (NetworkListManager)Activator.CreateInstance(managerType);
 			IEnumNetworkConnections connections = manager.GetNetworkConnections();
 
@@ -109,7 +113,9 @@ namespace BellaLin
 		/// </summary>
 		public void SetProfile(string ap, NLM_NETWORK_CATEGORY category)
 		{
-			Type managerType = Type.GetTypeFromCLSID(new Guid("DCB00C01-570F-4A9B-8D69-199FDBA5723B"));
+			// The coclass of class id DCB00C01-570F-4A9B-8D69-199FDBA5723B; COM activation by class id
+			// has no host here, so the type is named directly.
+			Type managerType = typeof(NetworkListManagerClass);
 			NetworkListManager manager = (NetworkListManager)Activator.CreateInstance(managerType);
 			IEnumNetworkConnections connections = manager.GetNetworkConnections();
 

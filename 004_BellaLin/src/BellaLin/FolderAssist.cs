@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using CustomControl.Win32API;
+using static CustomControl.Win32API;
 using CustomControl;
 using System.Windows.Forms;
 using System.IO;

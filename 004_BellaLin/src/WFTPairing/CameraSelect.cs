@@ -62,7 +62,12 @@ namespace WFTPairing
         NotifyIcon notifyIcon1;
         public NotifyIcon NotifyIcon
         {
-            set { this.notifyIcon1 = value; }
+            set
+            {
+                this.notifyIcon1 = value;
+                notifyIcon1.Click += notifyIcon1_Click;
+                notifyIcon1.MouseDoubleClick += notifyIcon1_MouseDoubleClick;
+            }
         }
 
         public bool CloseEnable

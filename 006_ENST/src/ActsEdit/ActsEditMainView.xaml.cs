@@ -75,7 +75,7 @@ public partial class ActsEditMainView : ContentView
         }
         else
         {
-            await CommonMessageUtil.DisplayAlertDialog(Resources.COMMON_Msg_CannotSaveTitle, Resources.COMMON_Msg_CannotSaveMsg, Resources.COMMON_Button_OK);
+            await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.COMMON_Msg_CannotSaveTitle, ENST.Resources.COMMON_Msg_CannotSaveMsg, ENST.Resources.COMMON_Button_OK);
         }
     }
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Net.NetworkInformation;
 using System.Runtime.CompilerServices;
-using DotnetEdsNIFParse.NIFParseWrap;
+using static DotnetEdsNIFParse.NIFParseWrap;
 
 namespace ENST.ActsEdit
 {
@@ -77,7 +77,7 @@ namespace ENST.ActsEdit
             // ネットワーク種別リスト初期化
             this.networkCommunicationList = new List<NetworkCommunication>();
             // FTP is the only entry, so the initial selection here is always FTP.
-            this.networkCommunicationList.Add(new NetworkCommunication(NETWORK_COMMUNICATION_MODE_N.FTP));
+            this.networkCommunicationList.Add(new NetworkCommunication(NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_FTP));
 
             // Must run before InitializeSelected, because setting SelectedMode writes into
             // SelectedItem and needs the list built above.
@@ -179,7 +179,7 @@ namespace ENST.ActsEdit
             // The mode panel saves its own settings before the name is written back.
             if (this._SelectedMode != null)
             {
-                if (this._SelectedMode.Value == NETWORK_COMMUNICATION_MODE_N.FTP)
+                if (this._SelectedMode.Value == NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_FTP)
                 {
                     this.ftpSettingView!.OnSave();
                 }
@@ -202,7 +202,7 @@ namespace ENST.ActsEdit
             // The panel cancels before the store discards the selection.
             if (this._SelectedMode != null)
             {
-                if (this._SelectedMode.Value == NETWORK_COMMUNICATION_MODE_N.FTP)
+                if (this._SelectedMode.Value == NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_FTP)
                 {
                     this.ftpSettingView!.OnCancel();
                 }
@@ -242,7 +242,7 @@ namespace ENST.ActsEdit
 
                 // Only BROWSER_REMOTE gets the browser panel. Any other value, including null,
                 // shows the FTP panel.
-                if (this._SelectedMode != null && this._SelectedMode.Value == NETWORK_COMMUNICATION_MODE_N.BROWSER_REMOTE)
+                if (this._SelectedMode != null && this._SelectedMode.Value == NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_BROWSERREMOTE)
                 {
                     // Panels are created once and reused, so their state survives switching modes
                     // back and forth.

@@ -4,7 +4,6 @@
  *	カメラMACアドレスページクラスファイル
  */
 using ENST.CameraWftDatas;
-using ENST.Network.MacAddressManeger;
 
 namespace ENST.CameraMacAddress;
 

@@ -1,5 +1,4 @@
 using ENST.CameraWftDatas;
-using ENST.UIClass;
 using Microsoft.Maui.Controls.Xaml;
 
 namespace ENST.CameraWftDatas

@@ -89,44 +89,44 @@ public partial class CameraWftDatasMainView : ContentView
                 {
                     // 成功
                     case CameraWftDatasViewModel.ErrorWftDataAction.Success:
-                        errorString = Properties.Resources.CameraWftDatas_Msg_Success;
+                        errorString = ENST.Resources.CameraWftDatas_Msg_Success;
                         break;
 
                     // カメラ未接続失敗
                     case CameraWftDatasViewModel.ErrorWftDataAction.CamNotConnect:
-                        errorString = Properties.Resources.CameraWftDatas_Msg_CamNotConnect;
+                        errorString = ENST.Resources.CameraWftDatas_Msg_CamNotConnect;
                         break;
 
                     case CameraWftDatasViewModel.ErrorWftDataAction.NotSelect:
-                        errorString = Properties.Resources.CameraWftDatas_Msg_NotSelect;
+                        errorString = ENST.Resources.CameraWftDatas_Msg_NotSelect;
                         break;
 
                     // コマンド失敗
                     case CameraWftDatasViewModel.ErrorWftDataAction.CommandFail:
-                        errorString = Properties.Resources.CameraWftDatas_Msg_CommandFail;
+                        errorString = ENST.Resources.CameraWftDatas_Msg_CommandFail;
                         break;
 
                     // インデックス異常
                     case CameraWftDatasViewModel.ErrorWftDataAction.Index:
-                        errorString = Properties.Resources.CameraWftDatas_Msg_Index;
+                        errorString = ENST.Resources.CameraWftDatas_Msg_Index;
                         break;
 
                     // タイトルが指定されていない
                     case CameraWftDatasViewModel.ErrorWftDataAction.InValid:
-                        errorString = Properties.Resources.COMMON_Msg_Setting_None;
+                        errorString = ENST.Resources.COMMON_Msg_Setting_None;
                         break;
 
                     case CameraWftDatasViewModel.ErrorWftDataAction.InValidData:
-                        errorString = Properties.Resources.COMMON_Msg_Data_Invalid;
+                        errorString = ENST.Resources.COMMON_Msg_Data_Invalid;
                         break;
 
                     // すでに登録されている
                     case CameraWftDatasViewModel.ErrorWftDataAction.AlreadyExistData:
-                        errorString = Properties.Resources.TopFile_Msg_AlreadyRegisterd;
+                        errorString = ENST.Resources.TopFile_Msg_AlreadyRegisterd;
                         break;
 
                     case CameraWftDatasViewModel.ErrorWftDataAction.IsSelect:
-                        errorString = Properties.Resources.COMMON_Msg_Error_Delete_UnderUsing;
+                        errorString = ENST.Resources.COMMON_Msg_Error_Delete_UnderUsing;
                         break;
 
                         // 処理キャンセル
@@ -137,7 +137,7 @@ public partial class CameraWftDatasMainView : ContentView
                     // Any result not listed here, including values added later, gets the
                     // unknown-error message.
                     default:
-                        errorString = Properties.Resources.CameraWftDatas_Msg_Unknown;
+                        errorString = ENST.Resources.CameraWftDatas_Msg_Unknown;
                         break;
                 }
 
@@ -145,7 +145,7 @@ public partial class CameraWftDatasMainView : ContentView
                 if (errorString != "")
                 {
                     await CommonMessageUtil.DisplayAlertDialog(vm.ActionName,
-                        errorString, Properties.Resources.COMMON_Button_OK);
+                        errorString, ENST.Resources.COMMON_Button_OK);
                 }
 
                 // 継続可能なエラー以外なら終了

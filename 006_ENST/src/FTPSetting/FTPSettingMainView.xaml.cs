@@ -89,8 +89,8 @@ public partial class FTPSettingMainView : ContentView
 
         try {
 
-            if (mode == NIFParseWrap.NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_N_FTP ||
-                mode == NIFParseWrap.NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_N_FTPS) {
+            if (mode == NIFParseWrap.NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_FTP ||
+                mode == NIFParseWrap.NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_FTPS) {
 
                 // FTP(S)モード時
                 userName = vm.InputFtpUserName;
@@ -109,18 +109,18 @@ public partial class FTPSettingMainView : ContentView
                     param.password = password;
                     param.ftpMode = mode;
 
-                    if (vm.SelectedFttm.Value == NIFParseWrap.NETWORK_FTP_MODE_N.NETWORK_FTP_MODE_N_PASIVE_MODE){
+                    if (vm.SelectedFttm.Value == NIFParseWrap.NETWORK_FTP_MODE_N.NETWORK_FTP_MODE_PASSIVE){
                         param.usePassive = true;
                     } else {
                         param.usePassive = false;
                     }
 
                     // FTPSモード時のみ
-                    if (mode == NIFParseWrap.NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_N_FTPS) {
+                    if (mode == NIFParseWrap.NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_FTPS) {
                         // With trust mode NONE the server certificate is accepted without a file.
                         // With any other mode and no file chosen, isTrust and certPath stay at
                         // their defaults.
-                        if (vm.SelectedFsts.Value == NIFParseWrap.NETWORK_FTPS_TRUST_N.NETWORK_FTPS_TRUST_N_NONE) {
+                        if (vm.SelectedFsts.Value == NIFParseWrap.NETWORK_FTPS_TRUST_N.NETWORK_FTPS_TRUST_TRUE) {
                             // 信頼する場合
                             param.isTrust = true;                            
                         } else {
@@ -146,7 +146,7 @@ public partial class FTPSettingMainView : ContentView
                         await MainThread.InvokeOnMainThreadAsync(async () =>
                         {
                             // 不正なポート番号が入力されている場合はエラー
-                            await CommonMessageUtil.DisplayAlertDialog(Resources.FTPSetting_Msg_InvalidPortNumber, "", Resources.COMMON_Button_OK);
+                            await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.FTPSetting_Msg_InvalidPortNumber, "", ENST.Resources.COMMON_Button_OK);
                         });
 
                         return;
@@ -160,7 +160,7 @@ public partial class FTPSettingMainView : ContentView
 
                             await MainThread.InvokeOnMainThreadAsync(async () =>
                             {
-                                await CommonMessageUtil.DisplayAlertDialog(Resources.FTPSetting_Msg_NoGetFolderList, "", Resources.COMMON_Button_OK);
+                                await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.FTPSetting_Msg_NoGetFolderList, "", ENST.Resources.COMMON_Button_OK);
                             });
 
                         });
@@ -179,25 +179,25 @@ public partial class FTPSettingMainView : ContentView
                             // On any other page the browse ends silently.
                             if (PageManager.Instance.CurrentPage == PageManager.PAGE_TYPE.PAGE_ACTS) {
                                 // 設定確認画面での場合
-                                await CommonMessageUtil.DisplayAlertDialog(Resources.FTPSetting_Msg_NoGetFolderList, "", Resources.COMMON_Button_OK);
+                                await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.FTPSetting_Msg_NoGetFolderList, "", ENST.Resources.COMMON_Button_OK);
                             }
                         });
                         return;
                     }
 
                     // 新規にフォルダを作る項目を作成
-                    folderList.ItemList.Add("<" + Resources.FTPSetting_Select_CreateNewFolder + ">");
+                    folderList.ItemList.Add("<" + ENST.Resources.FTPSetting_Select_CreateNewFolder + ">");
 
                     // The sheet title shows the full current path, for example "host/photos/2023",
                     // because serverName carries the folder position.
-                    String selectedPath = Resources.FTPSetting_Msg_SelectingFolder + "\n [" + serverName + "]";
+                    String selectedPath = ENST.Resources.FTPSetting_Msg_SelectingFolder + "\n [" + serverName + "]";
                     String result = "";
                     await MainThread.InvokeOnMainThreadAsync(async () =>
                     {
                         // 結果が返ってきてから以降を処理したいので await つけてます
                         result = await CommonMessageUtil.DisplayActionSheetDialog(
                         selectedPath, 
-                        Resources.COMMON_Button_Decide, Resources.COMMON_Button_UpFolder,
+                        ENST.Resources.COMMON_Button_Decide, ENST.Resources.COMMON_Button_UpFolder,
                         folderList.ItemList.ToArray());
                     });
 
@@ -207,19 +207,19 @@ public partial class FTPSettingMainView : ContentView
 
                     // The button captions and the create entry are compared as strings. A folder
                     // whose name equals one of these captions is therefore taken as that action.
-                    if (result.Equals(Resources.COMMON_Button_Decide)) {
+                    if (result.Equals(ENST.Resources.COMMON_Button_Decide)) {
 
                         // 決定の場合終了
                         selectFinish = true;
 
-                    } else if (result.Equals(Resources.COMMON_Button_UpFolder)) {
+                    } else if (result.Equals(ENST.Resources.COMMON_Button_UpFolder)) {
 
                         // ひとつ上のフォルダ
                         if (serverName.Equals(vm.InputFTPServerName)) {
                             // ルートフォルダの場合
                             await MainThread.InvokeOnMainThreadAsync(async () =>
                             {
-                                await CommonMessageUtil.DisplayAlertDialog(Resources.FTPSetting_Msg_NoUpperFolder, "", Resources.COMMON_Button_OK);
+                                await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.FTPSetting_Msg_NoUpperFolder, "", ENST.Resources.COMMON_Button_OK);
                             });
 
                         } else {
@@ -230,14 +230,14 @@ public partial class FTPSettingMainView : ContentView
                             serverName = serverName.Remove(pos);
                         }
 
-                    } else if (result.Equals("<" + Resources.FTPSetting_Select_CreateNewFolder + ">")) {
+                    } else if (result.Equals("<" + ENST.Resources.FTPSetting_Select_CreateNewFolder + ">")) {
 
                         // 新規にフォルダを作る場合
                         String? inputResult = null;
                         await MainThread.InvokeOnMainThreadAsync(async () =>
                         {
                             // 新しいフォルダ名入力を促す
-                            inputResult = await CommonMessageUtil.DisplayPromptDialog(Resources.FTPSetting_Msg_NewFolderName, Resources.FTPSetting_Msg_PleaseInputNewFolderName);
+                            inputResult = await CommonMessageUtil.DisplayPromptDialog(ENST.Resources.FTPSetting_Msg_NewFolderName, ENST.Resources.FTPSetting_Msg_PleaseInputNewFolderName);
                         });
 
                         // キャンセル時
@@ -256,7 +256,7 @@ public partial class FTPSettingMainView : ContentView
                             // フォルダ名が不正な場合
                             await MainThread.InvokeOnMainThreadAsync(async () =>
                             {
-                                await CommonMessageUtil.DisplayAlertDialog(Resources.FTPSetting_Msg_InvalidFolderName, "", Resources.COMMON_Button_OK);
+                                await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.FTPSetting_Msg_InvalidFolderName, "", ENST.Resources.COMMON_Button_OK);
                             });
                         }
 
@@ -284,7 +284,7 @@ public partial class FTPSettingMainView : ContentView
                 if (folderPath.Length > 128) {
                     await MainThread.InvokeOnMainThreadAsync(async () =>
                     {
-                        await CommonMessageUtil.DisplayAlertDialog(Resources.FTPSetting_Msg_InvalidFolderPath, "", Resources.COMMON_Button_OK);
+                        await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.FTPSetting_Msg_InvalidFolderPath, "", ENST.Resources.COMMON_Button_OK);
                     });
                     return;
                 }
@@ -326,7 +326,7 @@ public partial class FTPSettingMainView : ContentView
                     } else {
                         await MainThread.InvokeOnMainThreadAsync(async () =>
                         {
-                            await CommonMessageUtil.DisplayAlertDialog(Resources.FTPSetting_Msg_NoGetFolderList, "", Resources.COMMON_Button_OK);
+                            await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.FTPSetting_Msg_NoGetFolderList, "", ENST.Resources.COMMON_Button_OK);
                         });
                         return;
                     }
@@ -342,7 +342,7 @@ public partial class FTPSettingMainView : ContentView
                         await MainThread.InvokeOnMainThreadAsync(async () =>
                         {
                             // 不正なポート番号が入力されている場合はエラー
-                            await CommonMessageUtil.DisplayAlertDialog(Resources.FTPSetting_Msg_InvalidPortNumber, "", Resources.COMMON_Button_OK);
+                            await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.FTPSetting_Msg_InvalidPortNumber, "", ENST.Resources.COMMON_Button_OK);
                         });
 
                         return;
@@ -352,7 +352,7 @@ public partial class FTPSettingMainView : ContentView
                     if (param.port != 22) {
                         await MainThread.InvokeOnMainThreadAsync(async () =>
                         {
-                            await CommonMessageUtil.DisplayAlertDialog(Resources.FTPSetting_Msg_NoGetFolderList, "", Resources.COMMON_Button_OK);
+                            await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.FTPSetting_Msg_NoGetFolderList, "", ENST.Resources.COMMON_Button_OK);
                         });
                         return;
                     }
@@ -363,7 +363,7 @@ public partial class FTPSettingMainView : ContentView
                         // エラー終了時（処理自体が失敗した時）
                         await MainThread.InvokeOnMainThreadAsync(async () =>
                         {
-                            await CommonMessageUtil.DisplayAlertDialog(Resources.FTPSetting_Msg_NoGetFolderList, "", Resources.COMMON_Button_OK);
+                            await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.FTPSetting_Msg_NoGetFolderList, "", ENST.Resources.COMMON_Button_OK);
                         });
                         return;
                     }
@@ -391,34 +391,34 @@ public partial class FTPSettingMainView : ContentView
                     folderList.ItemList = tmp;
 
                     // 新規にフォルダを作る項目を作成
-                    folderList.ItemList.Add("<" + Resources.FTPSetting_Select_CreateNewFolder + ">");
+                    folderList.ItemList.Add("<" + ENST.Resources.FTPSetting_Select_CreateNewFolder + ">");
 
-                    String selectedPath = Resources.FTPSetting_Msg_SelectingFolder + "\n [" + searchPath + "]";
+                    String selectedPath = ENST.Resources.FTPSetting_Msg_SelectingFolder + "\n [" + searchPath + "]";
                     String result = "";
                     await MainThread.InvokeOnMainThreadAsync(async () =>
                     {
                         // 結果が返ってきてから以降を処理したいので await つけてます
                         result = await CommonMessageUtil.DisplayActionSheetDialog(
                         selectedPath,
-                        Resources.COMMON_Button_Decide, Resources.COMMON_Button_UpFolder,
+                        ENST.Resources.COMMON_Button_Decide, ENST.Resources.COMMON_Button_UpFolder,
                         folderList.ItemList.ToArray());
                     });
 
                     if (result == null) return;
 
-                    if (result.Equals(Resources.COMMON_Button_Decide)) {
+                    if (result.Equals(ENST.Resources.COMMON_Button_Decide)) {
 
                         // 決定の場合終了
                         selectFinish = true;
 
-                    } else if (result.Equals(Resources.COMMON_Button_UpFolder)) {
+                    } else if (result.Equals(ENST.Resources.COMMON_Button_UpFolder)) {
 
                         // ひとつ上のフォルダ
                         if (searchPath.Equals("") || searchPath.Equals(userRootPath)) {
                             // ルートフォルダの場合
                             await MainThread.InvokeOnMainThreadAsync(async () =>
                             {
-                                await CommonMessageUtil.DisplayAlertDialog(Resources.FTPSetting_Msg_NoUpperFolder, "", Resources.COMMON_Button_OK);
+                                await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.FTPSetting_Msg_NoUpperFolder, "", ENST.Resources.COMMON_Button_OK);
                             });
                         } else {
                             // 一つ上のフォルダに移動する
@@ -426,14 +426,14 @@ public partial class FTPSettingMainView : ContentView
                             searchPath = searchPath.Remove(pos);
                         }
 
-                    } else if (result.Equals("<" + Resources.FTPSetting_Select_CreateNewFolder + ">")) {
+                    } else if (result.Equals("<" + ENST.Resources.FTPSetting_Select_CreateNewFolder + ">")) {
 
                         // 新規にフォルダを作る場合
                        	String? inputResult = null;
                         await MainThread.InvokeOnMainThreadAsync(async () =>
                         {
                             // 新しいフォルダ名入力を促す
-                            inputResult = await CommonMessageUtil.DisplayPromptDialog(Resources.FTPSetting_Msg_NewFolderName, Resources.FTPSetting_Msg_PleaseInputNewFolderName);
+                            inputResult = await CommonMessageUtil.DisplayPromptDialog(ENST.Resources.FTPSetting_Msg_NewFolderName, ENST.Resources.FTPSetting_Msg_PleaseInputNewFolderName);
                         });
 
                         // キャンセル時
@@ -450,7 +450,7 @@ public partial class FTPSettingMainView : ContentView
                             // フォルダ名が不正な場合
                             await MainThread.InvokeOnMainThreadAsync(async () =>
                             {
-                                await CommonMessageUtil.DisplayAlertDialog(Resources.FTPSetting_Msg_InvalidFolderName, "", Resources.COMMON_Button_OK);
+                                await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.FTPSetting_Msg_InvalidFolderName, "", ENST.Resources.COMMON_Button_OK);
                             });
                         }
 
@@ -473,7 +473,7 @@ public partial class FTPSettingMainView : ContentView
                 if (searchPath.Length > 128) {
                     await MainThread.InvokeOnMainThreadAsync(async () =>
                     {
-                        await CommonMessageUtil.DisplayAlertDialog(Resources.FTPSetting_Msg_InvalidFolderPath, "", Resources.COMMON_Button_OK);
+                        await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.FTPSetting_Msg_InvalidFolderPath, "", ENST.Resources.COMMON_Button_OK);
                     });
                     return;
                 }
@@ -531,7 +531,7 @@ public partial class FTPSettingMainView : ContentView
             case ENSTError.ERROR_CODE.ENST_ERROR_FILE_CANCEL:
                 break;
             default:
-                await CommonMessageUtil.DisplayAlertDialog(Resources.TopFile_Msg_ReadFileErr, "", Resources.COMMON_Button_OK);
+                await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.TopFile_Msg_ReadFileErr, "", ENST.Resources.COMMON_Button_OK);
                 break;
         }
     }
@@ -541,7 +541,7 @@ public partial class FTPSettingMainView : ContentView
     /// </summary>
     private void Picker_LoginMethodChanged(object sender, EventArgs e)
     {
-        if (vm.SelectedLoginMethod.Name.Equals(Resources.FTPSetting_Choice_Annonymous)) {
+        if (vm.SelectedLoginMethod.Name.Equals(ENST.Resources.FTPSetting_Choice_Annonymous)) {
             FTP_UserName_Form.IsVisible = false;
             FTP_UserPass_Form.IsVisible = false;
         } else {
@@ -562,7 +562,7 @@ public partial class FTPSettingMainView : ContentView
     private void Picker_FtpModeChanged(object sender, EventArgs e)
     {
         switch (vm.SelectedFtpm.Value) {
-            case NIFParseWrap.NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_N_FTP:
+            case NIFParseWrap.NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_FTP:
                 // パッシブモード・認証方法・FTPプロキシ設定の表示
                 FTP_PassiveMode_Form.IsVisible = true;
                 FTP_UserSetting_Form.IsVisible = true;
@@ -580,7 +580,7 @@ public partial class FTPSettingMainView : ContentView
                 vm.ResetSFTPSetting();
                 break;
 
-            case NIFParseWrap.NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_N_FTPS:
+            case NIFParseWrap.NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_FTPS:
                 // パッシブモード・認証方法・信頼設定の表示
                 FTP_PassiveMode_Form.IsVisible = true;
                 FTP_UserSetting_Form.IsVisible = true;
@@ -595,7 +595,7 @@ public partial class FTPSettingMainView : ContentView
                 SFTP_UserPass_Form.IsVisible = false;
                 vm.ResetSFTPSetting();
                 break;
-            case NIFParseWrap.NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_N_SFTP:
+            case NIFParseWrap.NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_SFTP:
                 // パッシブモードの非表示と設定初期化
                 FTP_PassiveMode_Form.IsVisible = false;
                 vm.ResetFTPPassiveMode();
@@ -630,13 +630,13 @@ public partial class FTPSettingMainView : ContentView
     private void Picker_FtpsTrustChanged(object sender, EventArgs e)
     {
         switch (vm.SelectedFsts.Value) {
-            case NIFParseWrap.NETWORK_FTPS_TRUST_N.NETWORK_FTPS_TRUST_N_NONE:
+            case NIFParseWrap.NETWORK_FTPS_TRUST_N.NETWORK_FTPS_TRUST_TRUE:
                 // Only the CA trust mode shows the certificate picker. Other values leave the
                 // visibility as it was.
                 FTPS_CertReferButton.IsVisible = false;
                 FTPS_CertFileName.IsVisible = false;
                 break;
-            case NIFParseWrap.NETWORK_FTPS_TRUST_N.NETWORK_FTPS_TRUST_N_CA:
+            case NIFParseWrap.NETWORK_FTPS_TRUST_N.NETWORK_FTPS_TRUST_FALSE:
                 FTPS_CertReferButton.IsVisible = true;
                 FTPS_CertFileName.IsVisible = true;
                 break;
@@ -648,7 +648,7 @@ public partial class FTPSettingMainView : ContentView
     /// </summary>
     private void OnSelectFtpProxySetting(object sender, EventArgs e)
     {
-        if (vm.SelectedFpss.Value == NIFParseWrap.NETWORK_PROXY_SERVER_N.NETWORK_PROXY_SERVER_N_USE) {
+        if (vm.SelectedFpss.Value == NIFParseWrap.NETWORK_PROXY_SERVER_N.NETWORK_PROXY_SERVER_USE) {
 
             FTP_ProxyServerName_Form.IsVisible = true;
             FTP_ProxyPortNumber_Form.IsVisible = true;

@@ -213,23 +213,23 @@ namespace ENST.FTPSetting
 
             // The passive mode
             fttmList = new List<PassiveMode>();
-            fttmList.Add(new PassiveMode(NIFParseWrap.NETWORK_FTP_MODE_N.NETWORK_FTP_MODE_NORMAL));
+            fttmList.Add(new PassiveMode(NIFParseWrap.NETWORK_FTP_MODE_N.NETWORK_FTP_MODE_ACTIVE));
             fttmList.Add(new PassiveMode(NIFParseWrap.NETWORK_FTP_MODE_N.NETWORK_FTP_MODE_PASSIVE));
 
             // The option
             ftopList = new List<FtpOption>();
-            ftopList.Add(new FtpOption(NIFParseWrap.NETWORK_FTP_OPTION_N.NETWORK_FTP_OPTION_NON));
-            ftopList.Add(new FtpOption(NIFParseWrap.NETWORK_FTP_OPTION_N.NETWORK_FTP_OPTION_UTF8));
+            ftopList.Add(new FtpOption(NIFParseWrap.NETWORK_FTP_OPTION_N.NETWORK_FTP_OPTION_OFF));
+            ftopList.Add(new FtpOption(NIFParseWrap.NETWORK_FTP_OPTION_N.NETWORK_FTP_OPTION_ON));
 
             // The path option
             fpopList = new List<PathOption>();
-            fpopList.Add(new PathOption(NIFParseWrap.NETWORK_FTP_PATH_OPTION_N.NETWORK_FTP_PATH_OPTION_NOT_ALLOW));
-            fpopList.Add(new PathOption(NIFParseWrap.NETWORK_FTP_PATH_OPTION_N.NETWORK_FTP_PATH_OPTION_ALLOW));
+            fpopList.Add(new PathOption(NIFParseWrap.NETWORK_FTP_PATH_OPTION_N.NETWORK_FTP_PATH_OPTION_OFF));
+            fpopList.Add(new PathOption(NIFParseWrap.NETWORK_FTP_PATH_OPTION_N.NETWORK_FTP_PATH_OPTION_ON));
 
             // The use option
             fpssList = new List<ProxyOption>();
-            fpssList.Add(new ProxyOption(NIFParseWrap.NETWORK_PROXY_SERVER_N.NETWORK_PROXY_SERVER_OFF));
-            fpssList.Add(new ProxyOption(NIFParseWrap.NETWORK_PROXY_SERVER_N.NETWORK_PROXY_SERVER_ON));
+            fpssList.Add(new ProxyOption(NIFParseWrap.NETWORK_PROXY_SERVER_N.NETWORK_PROXY_SERVER_NO_USE));
+            fpssList.Add(new ProxyOption(NIFParseWrap.NETWORK_PROXY_SERVER_N.NETWORK_PROXY_SERVER_USE));
 
             // The login method
             loginMethodList = new List<CommonPickerListName>();
@@ -238,8 +238,8 @@ namespace ENST.FTPSetting
 
             // The FTPS trusted server
             this.fstsList = new List<FtpsTrust>();
-            this.fstsList.Add(new FtpsTrust(NIFParseWrap.NETWORK_FTPS_TRUST_N.NETWORK_FTPS_ALL));
-            this.fstsList.Add(new FtpsTrust(NIFParseWrap.NETWORK_FTPS_TRUST_N.NETWORK_FTPS_DSK));
+            this.fstsList.Add(new FtpsTrust(NIFParseWrap.NETWORK_FTPS_TRUST_N.NETWORK_FTPS_TRUST_TRUE));
+            this.fstsList.Add(new FtpsTrust(NIFParseWrap.NETWORK_FTPS_TRUST_N.NETWORK_FTPS_TRUST_FALSE));
 
             // The flags are set to valid before anything is filled in, so no invalid message shows
             // until the first check runs.
@@ -462,7 +462,7 @@ namespace ENST.FTPSetting
         {
             // The cipher is always AES256, whatever acts holds. Because _SelectedFsdc starts null,
             // the setter writes it into Fsfs.Fsdc, so any saved set carries AES256.
-            FtpsCipher le_BufData = new FtpsCipher(NIFParseWrap.NETWORK_FTPS_DATA_N.NETWORK_FTPS_DATA_AES256);
+            FtpsCipher le_BufData = new FtpsCipher(NIFParseWrap.NETWORK_FTPS_DATA_N.NETWORK_FTPS_DATA_CIPHER);
             this.SelectedFsdc = le_BufData;
         }
 
@@ -599,7 +599,7 @@ namespace ENST.FTPSetting
                 }
 
                 // FTP proxy server name & port
-                if (SelectedFpss.Value == NIFParseWrap.NETWORK_PROXY_SERVER_N.NETWORK_PROXY_SERVER_ON)
+                if (SelectedFpss.Value == NIFParseWrap.NETWORK_PROXY_SERVER_N.NETWORK_PROXY_SERVER_USE)
                 {
                     // The proxy name and port count only while the proxy is on. With it off,
                     // failed proxy checks do not reject the data.
@@ -628,7 +628,7 @@ namespace ENST.FTPSetting
             {
                 foreach (PassiveMode lmd_Data in this.FttmList)
                 {
-                    if (lmd_Data.Value == NIFParseWrap.NETWORK_FTP_MODE_N.NETWORK_FTP_MODE_NORMAL)
+                    if (lmd_Data.Value == NIFParseWrap.NETWORK_FTP_MODE_N.NETWORK_FTP_MODE_ACTIVE)
                     {
                         SelectedFttm = lmd_Data;
                     }
@@ -642,11 +642,11 @@ namespace ENST.FTPSetting
         /// </summary>
         public void ResetFTPProxySetting()
         {
-            if (SelectedFpss.Value == NIFParseWrap.NETWORK_PROXY_SERVER_N.NETWORK_PROXY_SERVER_ON)
+            if (SelectedFpss.Value == NIFParseWrap.NETWORK_PROXY_SERVER_N.NETWORK_PROXY_SERVER_USE)
             {
                 foreach (ProxyOption lmd_Data in this.FpssList)
                 {
-                    if (lmd_Data.Value == NIFParseWrap.NETWORK_PROXY_SERVER_N.NETWORK_PROXY_SERVER_OFF)
+                    if (lmd_Data.Value == NIFParseWrap.NETWORK_PROXY_SERVER_N.NETWORK_PROXY_SERVER_NO_USE)
                     {
                         SelectedFpss = lmd_Data;
                     }
@@ -686,7 +686,7 @@ namespace ENST.FTPSetting
         {
             foreach (FtpsTrust lmd_Data in this.FstsList)
             {
-                if (lmd_Data.Value == NIFParseWrap.NETWORK_FTPS_TRUST_N.NETWORK_FTPS_ALL)
+                if (lmd_Data.Value == NIFParseWrap.NETWORK_FTPS_TRUST_N.NETWORK_FTPS_TRUST_TRUE)
                 {
                     SelectedFsts = lmd_Data;
                 }

@@ -120,7 +120,7 @@ public partial class NetworkSettingActsSettingView : ContentView
             if (selecedItem == null)
                 return;
             string selectedItemName = selecedItem.Anme_ForDisp;
-            isDelete = await CommonMessageUtil.DisplayAlertDialog(Resources.COMMON_Button_DeleteSetting, Resources.NetworkSettingActs_Msg_DeleteSettingCinfirm +"\n "+ selectedItemName, Resources.COMMON_Button_Delete, Resources.COMMON_Button_Cancel);
+            isDelete = await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.COMMON_Button_DeleteSetting, ENST.Resources.NetworkSettingActs_Msg_DeleteSettingCinfirm +"\n "+ selectedItemName, ENST.Resources.COMMON_Button_Delete, ENST.Resources.COMMON_Button_Cancel);
 
             if(isDelete)
             {
@@ -158,7 +158,7 @@ public partial class NetworkSettingActsSettingView : ContentView
             return;
         string selectedItemName = selecedItem.Anme_ForDisp;
         bool isDelete = false;
-        isDelete = await CommonMessageUtil.DisplayAlertDialog(Resources.COMMON_Button_DeleteSetting, Resources.NetworkSettingNwst_Msg_DeleteSettingCinfirm+"\n "+ selectedItemName, Resources.COMMON_Button_Delete, Resources.COMMON_Button_Cancel);
+        isDelete = await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.COMMON_Button_DeleteSetting, ENST.Resources.NetworkSettingNwst_Msg_DeleteSettingCinfirm+"\n "+ selectedItemName, ENST.Resources.COMMON_Button_Delete, ENST.Resources.COMMON_Button_Cancel);
 
         if (isDelete)
         {
@@ -214,7 +214,7 @@ public partial class NetworkSettingActsSettingView : ContentView
         }
 
         // 本設定でサーバー送りが選択されたら再取得
-        if (vm.PrimarySelectedItem != null && vm.PrimarySelectedItem.Mode == NIFParseWrap.NETWORK_COMMUNICATION_MODE_N.NETWORK_FTP_SERVER)
+        if (vm.PrimarySelectedItem != null && vm.PrimarySelectedItem.Mode == NIFParseWrap.NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_FTP)
         {
             var nwstSettingView = Parent?.FindByName<NetworkSettingNwstSettingView>(nameof(NetworkSettingNwstSettingView));
             if (nwstSettingView != null)

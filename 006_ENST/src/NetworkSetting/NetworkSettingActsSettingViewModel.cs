@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
-using DotnetEdsNIFParse.NIFParseWrap;
+using static DotnetEdsNIFParse.NIFParseWrap;
 
 namespace ENST.NetworkSetting
 {
@@ -143,7 +143,7 @@ namespace ENST.NetworkSetting
                 {
                     // ETHERNET_SET_2 marks the backup entry and is kept out of the main list. With
                     // several entries of either kind, the last one wins.
-                    if( acts.Mode != NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_N_ETHERNET_SET_2 )
+                    if( acts.Mode != NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_BROWSERREMOTE )
                     {
                         // 非FTPのみリスト作成 (予備機追加を除く)
                         actsBoxForNotFtp.Add(acts);
@@ -191,13 +191,13 @@ namespace ENST.NetworkSetting
             // 予備あり判定
             if( PrimarySelectedItem != null )
             {
-                if( (PrimarySelectedItem.Mode == NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_N_ETHERNET_FTP ) ||
-                    (PrimarySelectedItem.Mode == NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_N_IP_FTP))
+                if( (PrimarySelectedItem.Mode == NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_FTP ) ||
+                    (PrimarySelectedItem.Mode == NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_PTP_MOBILE))
                 {
                     // 予備機以外通信設定モードで予備あり設定可能な機器が対象
                     foreach( ActsBox acts in actsBoxDataStore.DataList )
                     {
-                        if( acts.Mode == NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_N_ETHERNET_SET_2 )
+                        if( acts.Mode == NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_BROWSERREMOTE )
                         {
                             secondaryItemList.Add( acts );
                         }

@@ -6,10 +6,7 @@ using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Shapes;
 using Microsoft.Maui.Controls.Xaml;
 using ENST.NetworkSetting;
-using ENST.TopMenu;
-using ENST.VL3xx.SimpleConnection_HTTP;
 using EdsNIFParseMAUI;
-using NESDK_MAUI;
 
 namespace ENST.NetworkSetting {
     [XamlCompilation(XamlCompilationOptions.Compile)]

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Xaml;
-using ENST.CommonUtility;
 using Microsoft.Maui.Storage;
 
 namespace ENST.NetworkSetting

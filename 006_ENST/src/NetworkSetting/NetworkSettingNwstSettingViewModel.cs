@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
-using DotnetEdsNIFParse.NIFParseWrap;
+using static DotnetEdsNIFParse.NIFParseWrap;
 
 namespace ENST.NetworkSetting
 {
@@ -133,7 +133,7 @@ namespace ENST.NetworkSetting
                 // ActsBox.
                 foreach( ActsBox acts in DataManager.Instance.EditingNset.ActsBox )
                 {
-                    if( acts.Mode != NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_N_ETHERNET_SET_2 )
+                    if( acts.Mode != NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_BROWSERREMOTE )
                     {
                         actBox = acts;
                     }
@@ -153,15 +153,15 @@ namespace ENST.NetworkSetting
                     // Modes without a case leave the list empty.
                     switch( actBox.Mode )
                     {
-                    case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_N_SERIAL_FTP:
+                    case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_PTP_PC:
                         tmpSelectableNwstList = FilterSelectableNwst(3); // RS232 setting
                         break;
 
-                    case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_N_IP_FTP:
+                    case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_PTP_MOBILE:
                         tmpSelectableNwstList = FilterSelectableNwst(2); // IP setting
                         break;
 
-                    case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_N_ETHERNET_FTP:
+                    case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_FTP:
                         tmpSelectableNwstList = FilterSelectableNwst(1); // Ethernet setting
                         break;
                     }
@@ -178,8 +178,8 @@ namespace ENST.NetworkSetting
                 if ((DataManager.Instance.EditingNset.ActsBox != null) &&
                     (0 < DataManager.Instance.EditingNset.ActsBox.Count) &&
                     (DataManager.Instance.EditingNset.ActsBox[ 0 ] is ActsBox) &&
-                    (DataManager.Instance.EditingNset.ActsBox[0].Mode == NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_N_ETHERNET_SET_2) &&
-                    (DataManager.Instance.EditingNset.ActsBox[ 0 ].CurrentActsModeContainer.Ftpm == NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_N_ENABLE)) {
+                    (DataManager.Instance.EditingNset.ActsBox[0].Mode == NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_BROWSERREMOTE) &&
+                    (DataManager.Instance.EditingNset.ActsBox[ 0 ].CurrentActsModeContainer.Ftpm == NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_FTPS)) {
                     isFtpEnable = true;
                 }
                 var tmpNwstBoxDataStore = DataManager.Instance.NwstBoxDataStore;
@@ -224,9 +224,9 @@ namespace ENST.NetworkSetting
                 switch( pattern )   // ネットワーク転送方式でフィルタ
                 {
                     case 1: // イーサネット
-                        if( nwst.Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_N_ETHERNET
-                            || nwst.Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_N_WiFi
-                            || nwst.Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_N_USB_Ethernet )
+                        if( nwst.Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_ETHER
+                            || nwst.Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_BUILT_IN_WIRELESS
+                            || nwst.Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_EXTERNAL_IF )
                         {
                         
                             nwstList.Add( nwst );
@@ -234,15 +234,15 @@ namespace ENST.NetworkSetting
                         break;
 
                     case 2:
-                        if( nwst.Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_N_ETHERNET
-                            || nwst.Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_N_USB_Ethernet )
+                        if( nwst.Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_ETHER
+                            || nwst.Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_EXTERNAL_IF )
                         {
                             nwstList.Add( nwst );
                         }
                         break;
 
                     case 3:
-                        if( nwst.Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_N_WiFi )
+                        if( nwst.Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_BUILT_IN_WIRELESS )
                         {
                             nwstList.Add( nwst );
                         }
@@ -280,15 +280,15 @@ namespace ENST.NetworkSetting
                 {
                     // An Ethernet main offers WiFi client entries, unless that communication entry
                     // is SERIAL_FTP or IP_FTP.
-                    case NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_N_ETHERNET:
+                    case NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_ETHER:
                         foreach( NwstBox nwst in nwstBoxDataStore.DataList )
                         {
                             // The main itself is never offered; the comparison is by reference.
                             if( nwst != _PrimarySelectedItem )
                             {
-                                if( ( nwst.Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_N_WiFi ) && ( nwst.Wset.Ctyp == NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_N_CLIENT ) )
+                                if( ( nwst.Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_BUILT_IN_WIRELESS ) && ( nwst.Wset.Ctyp == NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_INFRASTRUCTURE ) )
                                 {
-                                    if ((acts.Mode != NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_N_SERIAL_FTP) && (acts.Mode != NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_N_IP_FTP))
+                                    if ((acts.Mode != NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_PTP_PC) && (acts.Mode != NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_PTP_MOBILE))
                                     {
                                         secondaryItemList.Add(nwst);
                                     }
@@ -297,28 +297,28 @@ namespace ENST.NetworkSetting
                         }
                         break;
 
-                    case NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_N_WiFi:
+                    case NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_BUILT_IN_WIRELESS:
                         // A WiFi client main offers Ethernet entries unless SERIAL_FTP or IP_FTP,
                         // and other WiFi client entries unless IP_FTP. A non-client WiFi main
                         // offers none.
-                        if( PrimarySelectedItem.Wset.Ctyp == NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_N_CLIENT ) // FTP+TIME出力でclientのみWifiは予備機を選択可能
+                        if( PrimarySelectedItem.Wset.Ctyp == NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_INFRASTRUCTURE ) // FTP+TIME出力でclientのみWifiは予備機を選択可能
                         {
                             foreach( NwstBox nwst in nwstBoxDataStore.DataList )
                             {
                                 if( nwst != _PrimarySelectedItem )
                                 {
-                                    if( nwst.Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_N_ETHERNET)
+                                    if( nwst.Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_ETHER)
                                     {
                                         //2017/01/24　非FTP通信も含め、イーサネットの予備にWIFIの第2が選択できないように修正。
-                                        if((acts.Mode != NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_N_SERIAL_FTP) && (acts.Mode != NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_N_IP_FTP))
+                                        if((acts.Mode != NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_PTP_PC) && (acts.Mode != NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_PTP_MOBILE))
                                         {
                                             secondaryItemList.Add( nwst );
                                         }
                                     }
 
-                                    if( ( nwst.Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_N_WiFi ) && ( nwst.Wset.Ctyp == NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_N_CLIENT ) )
+                                    if( ( nwst.Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_BUILT_IN_WIRELESS ) && ( nwst.Wset.Ctyp == NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_INFRASTRUCTURE ) )
                                     {
-                                            if (acts.Mode != NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_N_IP_FTP)
+                                            if (acts.Mode != NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_PTP_MOBILE)
                                             {
                                                 secondaryItemList.Add(nwst);
                                             }
@@ -328,18 +328,18 @@ namespace ENST.NetworkSetting
                         }
                         break;
 
-                    case NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_N_USB_Ethernet:
+                    case NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_EXTERNAL_IF:
                         // A USB Ethernet main with a client Wset offers other USB Ethernet client
                         // entries unless SERIAL_FTP.
-                        if( PrimarySelectedItem.Wset.Ctyp == NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_N_CLIENT )
+                        if( PrimarySelectedItem.Wset.Ctyp == NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_INFRASTRUCTURE )
                         {
                             foreach( NwstBox nwst in nwstBoxDataStore.DataList )
                             {
                                 if( nwst != _PrimarySelectedItem )
                                 {
-                                    if( ( nwst.Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_N_USB_Ethernet) && ( nwst.Wset.Ctyp == NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_N_CLIENT ) )
+                                    if( ( nwst.Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_EXTERNAL_IF) && ( nwst.Wset.Ctyp == NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_INFRASTRUCTURE ) )
                                     {
-                                        if(acts.Mode != NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_N_SERIAL_FTP)
+                                        if(acts.Mode != NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_PTP_PC)
                                         {
                                             secondaryItemList.Add( nwst );
                                         }
@@ -677,10 +677,10 @@ namespace ENST.NetworkSetting
             {
                 // Shown for any of the three methods with a client Wset, whether or not a backup
                 // is already chosen. The candidate list can still be empty.
-                if ((PrimarySelectedItem.Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_N_WiFi ||
-                 PrimarySelectedItem.Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_N_USB_Ethernet ||
-                PrimarySelectedItem.Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_N_ETHERNET) &&
-                PrimarySelectedItem.Wset.Ctyp == NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_N_CLIENT)
+                if ((PrimarySelectedItem.Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_BUILT_IN_WIRELESS ||
+                 PrimarySelectedItem.Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_EXTERNAL_IF ||
+                PrimarySelectedItem.Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_ETHER) &&
+                PrimarySelectedItem.Wset.Ctyp == NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_INFRASTRUCTURE)
                 {
                     return true;
                 }

@@ -1,8 +1,5 @@
-using EditerPageLogic.Model;
-using NetworkSettingTool.KeywordSettingTool;
 using Renci.SshNet;
 using System.ComponentModel;
-using NetworkSettingTool.Views.ValueChecker;
 
 namespace ENST.NetworkSetting
 {

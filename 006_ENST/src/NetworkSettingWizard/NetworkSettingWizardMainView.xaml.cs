@@ -1,5 +1,4 @@
 using CommunityToolkit.Maui.Views;
-using ENST.EdsNIFConverter;
 using ENST.SettingDataSelect;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Controls;

@@ -22,7 +22,12 @@ namespace ENST.NetworkSettingWizard
         }
 
 
-        private int stepNum = 1;
+        // ウィザードのステップ
+        public const int IDX_STEP_ACTS_SETTING = 1;
+        public const int IDX_STEP_NWST_SETTING = 2;
+        public const int IDX_STEP_COMPLETE = 3;
+
+        private int stepNum = IDX_STEP_ACTS_SETTING;
 
 
         // Wizard Page1 "SettingDataSelect": Name
@@ -143,7 +148,7 @@ namespace ENST.NetworkSettingWizard
             var nset = DataManager.Instance.EditingNset;
             // Only when the first connection entry uses FTPS server mode are client-method network
             // entries excluded; a missing mode container means no filtering.
-            if ((nset is not null) && (nset.ActsBox is not null) && (nset.ActsBox.Count > 0) && (nset.ActsBox[0].CurrentActsModeContainer?.Ftpm == NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_SERVER))
+            if ((nset is not null) && (nset.ActsBox is not null) && (nset.ActsBox.Count > 0) && (nset.ActsBox[0].CurrentActsModeContainer?.Ftpm == NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_FTPS))
             {
                 isFilter = true;
             }
@@ -153,7 +158,7 @@ namespace ENST.NetworkSettingWizard
             {
                 if( isFilter )
                 {
-                    if( data.Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_CLIENT)
+                    if( data.Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_BUILT_IN_WIRELESS)
                     {
                         continue;
                     }

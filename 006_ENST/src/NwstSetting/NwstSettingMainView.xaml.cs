@@ -120,10 +120,10 @@ public partial class NwstSettingMainView : ContentView
 	private void OnSelectedIFChanged(object sender, EventArgs e){
 		// Both wireless transfer methods show the connection method picker; any other value is
 		// treated as wired.
-		if(vm.SelectedIF.Value == NIFParseWrap.NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_021_AVAILABLE_TRANS_METHOD_WIRELESS_VALUE
-			|| vm.SelectedIF.Value == NIFParseWrap.NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_011_AVAILABLE_TRANS_METHOD_WIRELESS_SSC_VALUE){
+		if(vm.SelectedIF.Value == NIFParseWrap.NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_BUILT_IN_WIRELESS
+			|| vm.SelectedIF.Value == NIFParseWrap.NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_WFT_WIRELESS){
 			WirelessConnectionMethodForm.IsVisible = true;
-			if(vm.SelectedWirelessConnectMethodChoice.Value == NIFParseWrap.NETWORK_WIRELESS_CONNECTION_N.NETWORK_001_WIRELESS_CONNECTION_CA_VALUE){
+			if(vm.SelectedWirelessConnectMethodChoice.Value == NIFParseWrap.NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_MICRO_AP_AUTO){
 				WirelessSettingForm.IsVisible = false;
 			}
 			else{
@@ -150,7 +150,7 @@ public partial class NwstSettingMainView : ContentView
 		if(!WirelessConnectionMethodForm.IsVisible){
 			return;
 		}
-		if(vm.SelectedWirelessConnectMethodChoice.Value == NIFParseWrap.NETWORK_WIRELESS_CONNECTION_N.NETWORK_001_WIRELESS_CONNECTION_CA_VALUE){
+		if(vm.SelectedWirelessConnectMethodChoice.Value == NIFParseWrap.NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_MICRO_AP_AUTO){
 			TCPIPSettingForm.IsVisible = false;
 			WirelessSettingForm.IsVisible = true;
 			if(!onInitializing){
@@ -159,7 +159,7 @@ public partial class NwstSettingMainView : ContentView
 				vm.ResetWirelessSetting();
 			}
 		}
-		else if(vm.SelectedWirelessConnectMethodChoice.Value == NIFParseWrap.NETWORK_WIRELESS_CONNECTION_N.NETWORK_011_WIRELESS_CONNECTION_CA_V6AL_VALUE){
+		else if(vm.SelectedWirelessConnectMethodChoice.Value == NIFParseWrap.NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_MICRO_AP_MANUAL){
 			TCPIPSettingForm.IsVisible = true;
 			WirelessSettingForm.IsVisible = true;
 			if(!onInitializing){

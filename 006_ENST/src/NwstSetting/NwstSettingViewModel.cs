@@ -1,6 +1,5 @@
-using DotnetEdsNIFParse.NIFParseWrap;
+using static DotnetEdsNIFParse.NIFParseWrap;
 using System.ComponentModel;
-using static NetworkManager;
 
 namespace ENST.NwstSetting
 {
@@ -77,8 +76,8 @@ namespace ENST.NwstSetting
             // the type it already has, so that type cannot be changed here.
             if (PageManager.Instance.IsNwstSettingNew)
             {
-                WirelessConnectMethodChoiceList.Add(new NetworkWirelessConnection(NETWORK_WIRELESS_CONNECTION_N.NWADP_INFRA));
-                WirelessConnectMethodChoiceList.Add(new NetworkWirelessConnection(NETWORK_WIRELESS_CONNECTION_N.NWADP_DIRECT));
+                WirelessConnectMethodChoiceList.Add(new NetworkWirelessConnection(NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_INFRASTRUCTURE));
+                WirelessConnectMethodChoiceList.Add(new NetworkWirelessConnection(NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_MICRO_AP_AUTO));
             }
             else
             {
@@ -146,7 +145,7 @@ namespace ENST.NwstSetting
                     // decides the list.
                     foreach (var actBox in DataManager.Instance.EditingNset.ActsBox)
                     {
-                        if (actBox.Mode != NETWORK_COMMUNICATION_MODE_N.NSCST_CONNECT)
+                        if (actBox.Mode != NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_BROWSERREMOTE)
                         {
                             nwSetAct = actBox;
                         }
@@ -155,29 +154,29 @@ namespace ENST.NwstSetting
                     // allows wireless only.
                     switch (nwSetAct.Mode)
                     {
-                        case NETWORK_COMMUNICATION_MODE_N.NSCST_NORMAL:
+                        case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_FTP:
                             networkInterfaceList = new List<NetworkInterface>();
-                            networkInterfaceList.Add(new NetworkInterface(NETWORK_AVAILABLE_TRANS_METHOD_N.NCAT_LAN));
-                            networkInterfaceList.Add(new NetworkInterface(NETWORK_AVAILABLE_TRANS_METHOD_N.NCAT_WIRELESS));
-                            networkInterfaceList.Add(new NetworkInterface(NETWORK_AVAILABLE_TRANS_METHOD_N.NCAT_IOT));
+                            networkInterfaceList.Add(new NetworkInterface(NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_ETHER));
+                            networkInterfaceList.Add(new NetworkInterface(NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_BUILT_IN_WIRELESS));
+                            networkInterfaceList.Add(new NetworkInterface(NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_WFT_WIRELESS));
                             break;
-                        case NETWORK_COMMUNICATION_MODE_N.NSCST_FIXEDIP:
+                        case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_PTP_PC:
                             networkInterfaceList = new List<NetworkInterface>();
-                            networkInterfaceList.Add(new NetworkInterface(NETWORK_AVAILABLE_TRANS_METHOD_N.NCAT_LAN));
-                            networkInterfaceList.Add(new NetworkInterface(NETWORK_AVAILABLE_TRANS_METHOD_N.NCAT_IOT));
+                            networkInterfaceList.Add(new NetworkInterface(NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_ETHER));
+                            networkInterfaceList.Add(new NetworkInterface(NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_WFT_WIRELESS));
                             break;
-                        case NETWORK_COMMUNICATION_MODE_N.NSCST_ETHER:
+                        case NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_PTP_MOBILE:
                             networkInterfaceList = new List<NetworkInterface>();
-                            networkInterfaceList.Add(new NetworkInterface(NETWORK_AVAILABLE_TRANS_METHOD_N.NCAT_WIRELESS));
+                            networkInterfaceList.Add(new NetworkInterface(NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_BUILT_IN_WIRELESS));
                             break;
                     }
                 }
                 else
                 {
                     networkInterfaceList = new List<NetworkInterface>();
-                    networkInterfaceList.Add(new NetworkInterface(NETWORK_AVAILABLE_TRANS_METHOD_N.NCAT_LAN));
-                    networkInterfaceList.Add(new NetworkInterface(NETWORK_AVAILABLE_TRANS_METHOD_N.NCAT_WIRELESS));
-                    networkInterfaceList.Add(new NetworkInterface(NETWORK_AVAILABLE_TRANS_METHOD_N.NCAT_IOT));
+                    networkInterfaceList.Add(new NetworkInterface(NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_ETHER));
+                    networkInterfaceList.Add(new NetworkInterface(NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_BUILT_IN_WIRELESS));
+                    networkInterfaceList.Add(new NetworkInterface(NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_WFT_WIRELESS));
                 }
             }
             else
@@ -298,40 +297,40 @@ namespace ENST.NwstSetting
                 return;
             }
 
-            if (EditingItem.Wset.Ctyp == NETWORK_WIRELESS_CONNECTION_N.NWADP_ADHOC)
+            if (EditingItem.Wset.Ctyp == NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_MICRO_AP_MANUAL)
             {
                 EditingItem.V6us = false;
-                EditingItem.Ipv4.Ipat = NETWORK_IP_ADDRESSING_N.NIPNS_MANUALADDR;
+                EditingItem.Ipv4.Ipat = NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_DHCP_SERVER_MANUAL;
                 EditingItem.Ipv4.Ipad = NetworkCommonUtil.ConvertIPv4StrToByte("192.168.1.2");
                 EditingItem.Ipv4.Sbnm = NetworkCommonUtil.ConvertIPv4StrToByte("255.255.255.0");
                 EditingItem.Ipv4.Gwad = NetworkCommonUtil.ConvertIPv4StrToByte("0.0.0.0");
                 EditingItem.Ipv4.Pdns = NetworkCommonUtil.ConvertIPv4StrToByte("0.0.0.0");
-                EditingItem.Ipv4.Dnss = NETWORK_DNS_SETTING_N.NDNSS_NOTUSE;
+                EditingItem.Ipv4.Dnss = NETWORK_DNS_SETTING_N.NETWORK_DNS_SETTING_NO_USE;
 
                 EditingItem.Ipv6.Ivms = false;
                 EditingItem.Ipv6.V6ad = "";
                 EditingItem.Ipv6.V6pf = 64;
                 EditingItem.Ipv6.V6gw = "";
                 EditingItem.Ipv6.V6pd = "";
-                EditingItem.Ipv6._6dss = NETWORK_DNS_SETTING_N.NDNSS_NOTUSE;
+                EditingItem.Ipv6._6dss = NETWORK_DNS_SETTING_N.NETWORK_DNS_SETTING_NO_USE;
 
             }
             else
             {
                 EditingItem.V6us = false;
-                EditingItem.Ipv4.Ipat = NETWORK_IP_ADDRESSING_N.NIPNS_MANUALADDR;
+                EditingItem.Ipv4.Ipat = NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_DHCP_SERVER_MANUAL;
                 EditingItem.Ipv4.Ipad = NetworkCommonUtil.ConvertIPv4StrToByte("192.168.1.2");
                 EditingItem.Ipv4.Sbnm = NetworkCommonUtil.ConvertIPv4StrToByte("255.255.255.0");
                 EditingItem.Ipv4.Gwad = NetworkCommonUtil.ConvertIPv4StrToByte("0.0.0.0");
                 EditingItem.Ipv4.Pdns = NetworkCommonUtil.ConvertIPv4StrToByte("0.0.0.0");
-                EditingItem.Ipv4.Dnss = NETWORK_DNS_SETTING_N.NDNSS_NOTUSE;
+                EditingItem.Ipv4.Dnss = NETWORK_DNS_SETTING_N.NETWORK_DNS_SETTING_NO_USE;
 
                 EditingItem.Ipv6.Ivms = false;
                 EditingItem.Ipv6.V6ad = "";
                 EditingItem.Ipv6.V6pf = 64;
                 EditingItem.Ipv6.V6gw = "";
                 EditingItem.Ipv6.V6pd = "";
-                EditingItem.Ipv6._6dss = NETWORK_DNS_SETTING_N.NDNSS_NOTUSE;
+                EditingItem.Ipv6._6dss = NETWORK_DNS_SETTING_N.NETWORK_DNS_SETTING_NO_USE;
             }
             NotifyPropertyChanged("EditingItem");
         }
@@ -345,22 +344,22 @@ namespace ENST.NwstSetting
             // Only infrastructure profiles are changed. IPv4 switches to automatic, and the manual
             // fields are still filled with defaults. Other types are left as they are, but the
             // change is still raised.
-            if (EditingItem.Wset.Ctyp == NETWORK_WIRELESS_CONNECTION_N.NWADP_INFRA)
+            if (EditingItem.Wset.Ctyp == NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_INFRASTRUCTURE)
             {
                 EditingItem.V6us = false;
-                EditingItem.Ipv4.Ipat = NETWORK_IP_ADDRESSING_N.NIPNS_AUTO;
+                EditingItem.Ipv4.Ipat = NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_DHCP_CLIENT;
                 EditingItem.Ipv4.Ipad = NetworkCommonUtil.ConvertIPv4StrToByte("192.168.1.2");
                 EditingItem.Ipv4.Sbnm = NetworkCommonUtil.ConvertIPv4StrToByte("255.255.255.0");
                 EditingItem.Ipv4.Gwad = NetworkCommonUtil.ConvertIPv4StrToByte("0.0.0.0");
                 EditingItem.Ipv4.Pdns = NetworkCommonUtil.ConvertIPv4StrToByte("0.0.0.0");
-                EditingItem.Ipv4.Dnss = NETWORK_DNS_SETTING_N.NDNSS_NOTUSE;
+                EditingItem.Ipv4.Dnss = NETWORK_DNS_SETTING_N.NETWORK_DNS_SETTING_NO_USE;
 
                 EditingItem.Ipv6.Ivms = false;
                 EditingItem.Ipv6.V6ad = "";
                 EditingItem.Ipv6.V6pf = 64;
                 EditingItem.Ipv6.V6gw = "";
                 EditingItem.Ipv6.V6pd = "";
-                EditingItem.Ipv6._6dss = NETWORK_DNS_SETTING_N.NDNSS_NOTUSE;
+                EditingItem.Ipv6._6dss = NETWORK_DNS_SETTING_N.NETWORK_DNS_SETTING_NO_USE;
             }
             NotifyPropertyChanged("EditingItem");
         }
@@ -373,21 +372,21 @@ namespace ENST.NwstSetting
 
             // Only LAN profiles receive the defaults. Unlike the wireless variants, this does not
             // require Wset.
-            if(EditingItem.Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NCAT_LAN)
+            if(EditingItem.Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_ETHER)
             {
                 EditingItem.V6us = false;
-                EditingItem.Ipv4.Ipat = NETWORK_IP_ADDRESSING_N.NIPNS_AUTO;
+                EditingItem.Ipv4.Ipat = NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_DHCP_CLIENT;
                 EditingItem.Ipv4.Ipad = NetworkCommonUtil.ConvertIPv4StrToByte("192.168.1.2");
                 EditingItem.Ipv4.Sbnm = NetworkCommonUtil.ConvertIPv4StrToByte("255.255.255.0");
                 EditingItem.Ipv4.Gwad = NetworkCommonUtil.ConvertIPv4StrToByte("0.0.0.0");
                 EditingItem.Ipv4.Pdns = NetworkCommonUtil.ConvertIPv4StrToByte("0.0.0.0");
-                EditingItem.Ipv4.Dnss = NETWORK_DNS_SETTING_N.NDNSS_NOTUSE;
+                EditingItem.Ipv4.Dnss = NETWORK_DNS_SETTING_N.NETWORK_DNS_SETTING_NO_USE;
                 EditingItem.Ipv6.Ivms = false;
                 EditingItem.Ipv6.V6ad = "";
                 EditingItem.Ipv6.V6pf = 64;
                 EditingItem.Ipv6.V6gw = "";
                 EditingItem.Ipv6.V6pd = "";
-                EditingItem.Ipv6._6dss = NETWORK_DNS_SETTING_N.NDNSS_NOTUSE;
+                EditingItem.Ipv6._6dss = NETWORK_DNS_SETTING_N.NETWORK_DNS_SETTING_NO_USE;
 
             }
             NotifyPropertyChanged("EditingItem");

@@ -29,11 +29,11 @@ namespace ENST.SettingDataSelect
 		    switch (pageType)
             {
                 case PageManager.PAGE_TYPE.PAGE_SELECT_ACTS:
-                    VIEW_LABEL.Text = Resources.NetworkSettingActs_Label_ActsSetting;
+                    VIEW_LABEL.Text = ENST.Resources.NetworkSettingActs_Label_ActsSetting;
                     break;
 
                 case PageManager.PAGE_TYPE.PAGE_SELECT_NWST:
-                    VIEW_LABEL.Text = Resources.NetworkSettingNwst_Label_NwstSetting;
+                    VIEW_LABEL.Text = ENST.Resources.NetworkSettingNwst_Label_NwstSetting;
                     break;
 
                 default:
@@ -76,7 +76,7 @@ namespace ENST.SettingDataSelect
             // changed.
             if (SelectedData is null)
             {
-                await CommonMessageUtil.DisplayAlertDialog(Resources.COMMON_Msg_Error, Resources.CameraWftDatas_Msg_NotSelect, Resources.COMMON_Button_OK);
+                await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.COMMON_Msg_Error, ENST.Resources.CameraWftDatas_Msg_NotSelect, ENST.Resources.COMMON_Button_OK);
                 return;
             }
 

@@ -44,7 +44,7 @@ namespace ENST.SettingDataSelect
 
                         // Only FTPS transfers get summary lines; other modes show empty strings
                         // rather than null.
-                        if(item.Mode == DotnetEdsNIFParse.NIFParseWrap.NETWORK_COMMUNICATION_MODE_N.FTPS)
+                        if(item.Mode == DotnetEdsNIFParse.NIFParseWrap.NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_FTP)
                         {
                             content1 = Resources.Box_Label_Ftsn + ": " + item.CurrentActsModeContainer.Ftfs.Ftsn;
                             content2 = Resources.Box_Label_Ftpm + ": " + FtpMode.FtpsModeString(item.CurrentActsModeContainer.Ftpm);
@@ -64,7 +64,7 @@ namespace ENST.SettingDataSelect
                     // Ad-hoc entries are hidden only when the first transfer setting of the nset
                     // being edited uses SFTP. With no nset, no transfer settings or no mode
                     // container, every entry is listed.
-                    if (editingNset != null && editingNset.ActsBox != null && editingNset.ActsBox.Count > 0 && editingNset.ActsBox[0].CurrentActsModeContainer?.Ftpm == DotnetEdsNIFParse.NIFParseWrap.NETWORK_FTPS_MODE_N.SFTP)
+                    if (editingNset != null && editingNset.ActsBox != null && editingNset.ActsBox.Count > 0 && editingNset.ActsBox[0].CurrentActsModeContainer?.Ftpm == DotnetEdsNIFParse.NIFParseWrap.NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_SFTP)
                     {
                         isLimited = true;
                     }
@@ -73,7 +73,7 @@ namespace ENST.SettingDataSelect
                     {
                         // IBSS is the ad-hoc wireless method; it is skipped only while the SFTP
                         // limit applies.
-                        if(isLimited && item.Nmtd == DotnetEdsNIFParse.NIFParseWrap.NETWORK_AVAILABLE_TRANS_METHOD_N.WiFi_IBSS)
+                        if(isLimited && item.Nmtd == DotnetEdsNIFParse.NIFParseWrap.NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_WFT_WIRELESS)
                         {
                             //アドホックモード
                             continue;
@@ -83,14 +83,14 @@ namespace ENST.SettingDataSelect
                         string content1;
                         string content2;
 
-                        if(item.Nmtd == DotnetEdsNIFParse.NIFParseWrap.NETWORK_AVAILABLE_TRANS_METHOD_N.LAN)
+                        if(item.Nmtd == DotnetEdsNIFParse.NIFParseWrap.NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_ETHER)
                         {
                             content1 = Resources.Box_Label_Ipat + ": " + NetworkIpSetting.ModeString(item.Ipv4.Ipat);
 
                             // An address line appears only for the two static addressing kinds;
                             // other kinds leave it empty.
-                            if (item.Ipv4.Ipat == DotnetEdsNIFParse.NIFParseWrap.NETWORK_IP_ADDRESSING_N.STATIC_IP||
-                                item.Ipv4.Ipat == DotnetEdsNIFParse.NIFParseWrap.NETWORK_IP_ADDRESSING_N.LINK_LOCAL_STATIC_IP)
+                            if (item.Ipv4.Ipat == DotnetEdsNIFParse.NIFParseWrap.NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_MANUAL||
+                                item.Ipv4.Ipat == DotnetEdsNIFParse.NIFParseWrap.NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_DHCP_SERVER_MANUAL)
                             {
                                 content2 = Resources.Box_Label_Ipad + ": " + NetworkCommonUtil.ConvertIPv4ByteToStr(item.Ipv4.Ipad);
                             }
@@ -100,8 +100,8 @@ namespace ENST.SettingDataSelect
                             }
                         }
                         else
-                        if(item.Nmtd == DotnetEdsNIFParse.NIFParseWrap.NETWORK_AVAILABLE_TRANS_METHOD_N.WiFi_Infrastructure ||
-                            item.Nmtd == DotnetEdsNIFParse.NIFParseWrap.NETWORK_AVAILABLE_TRANS_METHOD_N.WiFi_IBSS)
+                        if(item.Nmtd == DotnetEdsNIFParse.NIFParseWrap.NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_BUILT_IN_WIRELESS ||
+                            item.Nmtd == DotnetEdsNIFParse.NIFParseWrap.NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_WFT_WIRELESS)
                         {
                             // Infrastructure and ad-hoc entries both show SSID and connection
                             // type; ad-hoc gets here only when not limited.

@@ -1,5 +1,3 @@
-using ENST.EDSNIFParse;
-using NESDK;
 using DotnetEdsNIFParse;
 using static DotnetEdsNIFParse.NIFParseWrap;
 using Microsoft.Maui.Controls.Xaml;
@@ -39,8 +37,8 @@ public partial class TCPIPSettingMainView : ContentView
     private void VerifyMode()
     {
         // IPv6利用の有無選択領域
-        if (DataManager.Instance.EditingNwst?.Nmtd != NETWORK_AVAILABLE_TRANS_METHOD_N.AVAILABLE_TRANS_METHOD_IPV6
-            && DataManager.Instance.EditingNwst?.Wset.Ctyp == NETWORK_WIRELESS_CONNECTION_N.WIRELESS_CONNECTION_DIRECT)
+        if (DataManager.Instance.EditingNwst?.Nmtd != NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_EXTERNAL_IF
+            && DataManager.Instance.EditingNwst?.Wset.Ctyp == NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_MICRO_AP_AUTO)
         {
             // Hidden only when both hold: the transfer method is not IPv6 and the wireless
             // connection is direct. A null EditingNwst makes the first test true and the second
@@ -91,7 +89,7 @@ public partial class TCPIPSettingMainView : ContentView
         else
         {
             //チェックNGの場合はメッセージを表示する
-            await CommonMessageUtil.DisplayAlertDialog(Resources.COMMON_Msg_CannotSaveTitle, Resources.COMMON_Msg_CannotSaveMsg, Resources.COMMON_Button_OK);
+            await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.COMMON_Msg_CannotSaveTitle, ENST.Resources.COMMON_Msg_CannotSaveMsg, ENST.Resources.COMMON_Button_OK);
         }
     }
     /// <summary>
@@ -131,8 +129,8 @@ public partial class TCPIPSettingMainView : ContentView
         // addressing mode hides the fields.
         if (vm != null && vm.SelectedIPv4AutoOrManualChoice != null)
         {
-            if (vm.SelectedIPv4AutoOrManualChoice.Value == NETWORK_IP_ADDRESSING_N.MANUAL_PRIMARY ||
-                vm.SelectedIPv4AutoOrManualChoice.Value == NETWORK_IP_ADDRESSING_N.MANUAL_SECONDARY)
+            if (vm.SelectedIPv4AutoOrManualChoice.Value == NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_MANUAL ||
+                vm.SelectedIPv4AutoOrManualChoice.Value == NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_DHCP_SERVER_MANUAL)
             {
                 IPv4_IPSetting.IsVisible = true;
             }
@@ -161,7 +159,7 @@ public partial class TCPIPSettingMainView : ContentView
     {
         if (vm != null && vm.SelectedIPv4DNSChoice != null)
         {
-            if (vm.SelectedIPv4DNSChoice.Value == NETWORK_DNS_SETTING_N.DNS_SETTING_MANUAL)
+            if (vm.SelectedIPv4DNSChoice.Value == NETWORK_DNS_SETTING_N.NETWORK_DNS_SETTING_MANUAL)
             {
                 IPv4DNSSetting.IsVisible = true;
             }
@@ -186,7 +184,7 @@ public partial class TCPIPSettingMainView : ContentView
             // Auto is detected by comparing the display name with the localized resource, unlike
             // the other pickers, which compare the enum value; any choice not named as Auto shows
             // the manual fields.
-            if (vm.SelectedIPv6AutoOrManualChoice.Name.Equals(Resources.COMMON_Picker_Choise_Auto))
+            if (vm.SelectedIPv6AutoOrManualChoice.Name.Equals(ENST.Resources.COMMON_Picker_Choise_Auto))
             {
                 IPv6_IPSetting.IsVisible = false;
             }
@@ -214,7 +212,7 @@ public partial class TCPIPSettingMainView : ContentView
     {
         if (vm != null && vm.SelectedIPv6DNSChoice != null)
         {
-            if (vm.SelectedIPv6DNSChoice.Value == NETWORK_DNS_SETTING_N.DNS_SETTING_MANUAL)
+            if (vm.SelectedIPv6DNSChoice.Value == NETWORK_DNS_SETTING_N.NETWORK_DNS_SETTING_MANUAL)
             {
                 IPv6DNSSetting.IsVisible = true;
             }

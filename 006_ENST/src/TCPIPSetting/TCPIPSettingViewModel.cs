@@ -1,4 +1,4 @@
-using DotnetEdsNIFParse.NIFParseWrap;
+using static DotnetEdsNIFParse.NIFParseWrap;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -235,17 +235,17 @@ namespace ENST.TCPIPSetting
             // Ipat from the other family matches nothing, so the auto default is selected, and
             // through the setter it is written back over Ipat.
             if (nwstEditingData.Wset.Ctyp == NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_INFRASTRUCTURE
-                || nwstEditingData.Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_WIRED)
+                || nwstEditingData.Nmtd == NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_ETHER)
             {
-                defaultChoice = new NetworkIpSetting(NETWORK_IP_ADDRESSING_N.ALTERNATE_CONFIGURATION_AUTO);
+                defaultChoice = new NetworkIpSetting(NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_DHCP_CLIENT);
                 IPv4AutoOrManualChoiceList.Add(defaultChoice);
-                IPv4AutoOrManualChoiceList.Add(new NetworkIpSetting(NETWORK_IP_ADDRESSING_N.ALTERNATE_CONFIGURATION_MANUAL));
+                IPv4AutoOrManualChoiceList.Add(new NetworkIpSetting(NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_MANUAL));
             }
             else
             {
-                defaultChoice = new NetworkIpSetting(NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_AUTO);
+                defaultChoice = new NetworkIpSetting(NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_DHCP_SERVER_AUTO);
                 IPv4AutoOrManualChoiceList.Add(defaultChoice);
-                IPv4AutoOrManualChoiceList.Add(new NetworkIpSetting(NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_MANUAL));
+                IPv4AutoOrManualChoiceList.Add(new NetworkIpSetting(NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_DHCP_SERVER_MANUAL));
             }
 
             bool isSelected = false;
@@ -306,8 +306,8 @@ namespace ENST.TCPIPSetting
         {
             // Manual addressing leaves AUTO out of the DNS choices. Index 0 is therefore INPUT in
             // manual mode and AUTO otherwise.
-            if (SelectedIPv4AutoOrManualChoice.Value == NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_MANUAL
-                || SelectedIPv4AutoOrManualChoice.Value == NETWORK_IP_ADDRESSING_N.ALTERNATE_CONFIGURATION_MANUAL)
+            if (SelectedIPv4AutoOrManualChoice.Value == NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_DHCP_SERVER_MANUAL
+                || SelectedIPv4AutoOrManualChoice.Value == NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_MANUAL)
             {
                 InitIpv4DnsPicker(false);
             }
@@ -350,10 +350,10 @@ namespace ENST.TCPIPSetting
             IPv4DNSChoiceList = new List<NetworkDnsSetting>();
             if (isAutoEnable)
             {
-                IPv4DNSChoiceList.Add(new NetworkDnsSetting(NETWORK_DNS_SETTING_N.NAME_RESOLUTION_TYPE_AUTO));
+                IPv4DNSChoiceList.Add(new NetworkDnsSetting(NETWORK_DNS_SETTING_N.NETWORK_DNS_SETTING_AUTO));
             }
-            IPv4DNSChoiceList.Add(new NetworkDnsSetting(NETWORK_DNS_SETTING_N.NAME_RESOLUTION_TYPE_INPUT));
-            IPv4DNSChoiceList.Add(new NetworkDnsSetting(NETWORK_DNS_SETTING_N.NAME_RESOLUTION_TYPE_NONE));
+            IPv4DNSChoiceList.Add(new NetworkDnsSetting(NETWORK_DNS_SETTING_N.NETWORK_DNS_SETTING_MANUAL));
+            IPv4DNSChoiceList.Add(new NetworkDnsSetting(NETWORK_DNS_SETTING_N.NETWORK_DNS_SETTING_NO_USE));
             // Raised after the list is complete, so a bound Picker never sees a partly filled
             // list.
             NotifyPropertyChanged(nameof(IPv4DNSChoiceList));
@@ -493,10 +493,10 @@ namespace ENST.TCPIPSetting
             IPv6DNSChoiceList = new List<NetworkDnsSetting>();
             if (isAutoEnable)
             {
-                IPv6DNSChoiceList.Add(new NetworkDnsSetting(NETWORK_DNS_SETTING_N.NAME_RESOLUTION_TYPE_AUTO));
+                IPv6DNSChoiceList.Add(new NetworkDnsSetting(NETWORK_DNS_SETTING_N.NETWORK_DNS_SETTING_AUTO));
             }
-            IPv6DNSChoiceList.Add(new NetworkDnsSetting(NETWORK_DNS_SETTING_N.NAME_RESOLUTION_TYPE_INPUT));
-            IPv6DNSChoiceList.Add(new NetworkDnsSetting(NETWORK_DNS_SETTING_N.NAME_RESOLUTION_TYPE_NONE));
+            IPv6DNSChoiceList.Add(new NetworkDnsSetting(NETWORK_DNS_SETTING_N.NETWORK_DNS_SETTING_MANUAL));
+            IPv6DNSChoiceList.Add(new NetworkDnsSetting(NETWORK_DNS_SETTING_N.NETWORK_DNS_SETTING_NO_USE));
             NotifyPropertyChanged(nameof(IPv6DNSChoiceList));
         }
 
@@ -1086,8 +1086,8 @@ namespace ENST.TCPIPSetting
 
             // エラーチェック
             // IPv4自動設定情報の制御
-            if (SelectedIPv4AutoOrManualChoice.Value == NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_MANUAL 
-                || SelectedIPv4AutoOrManualChoice.Value == NETWORK_IP_ADDRESSING_N.ALTERNATE_CONFIGURATION_MANUAL)
+            if (SelectedIPv4AutoOrManualChoice.Value == NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_DHCP_SERVER_MANUAL 
+                || SelectedIPv4AutoOrManualChoice.Value == NETWORK_IP_ADDRESSING_N.NETWORK_IP_ADDRESSING_MANUAL)
             {
                 // In manual addressing the address, mask and gateway must all be valid. A blank
                 // gateway already counts as valid as 0.0.0.0.
@@ -1098,7 +1098,7 @@ namespace ENST.TCPIPSetting
                 }
             }
             // IPv4 DNS設定情報の制御
-            if (SelectedIPv4DNSChoice.Value == NETWORK_DNS_SETTING_N.NAME_RESOLUTION_TYPE_INPUT)
+            if (SelectedIPv4DNSChoice.Value == NETWORK_DNS_SETTING_N.NETWORK_DNS_SETTING_MANUAL)
             { 
                 // The IPv4 DNS address only has to be valid when name resolution is INPUT. With
                 // AUTO or NONE, a bad entry shows its message but does not block saving.
@@ -1123,7 +1123,7 @@ namespace ENST.TCPIPSetting
                     }
                 }
                 // IPv6 DNS設定情報の制御
-                if (SelectedIPv6DNSChoice.Value == NETWORK_DNS_SETTING_N.NAME_RESOLUTION_TYPE_INPUT)
+                if (SelectedIPv6DNSChoice.Value == NETWORK_DNS_SETTING_N.NETWORK_DNS_SETTING_MANUAL)
                 {
                     // The IPv6 DNS address is required only when IPv6 name resolution is INPUT.
                     if (!isValidIpv6V6pd)

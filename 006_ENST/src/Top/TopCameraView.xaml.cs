@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Xaml;
 using com.selnevel.eos;
-using ENST.ExtensionMethod;
 using ENST.CameraWftDatas;
 using ENST.CameraMacAddress;
-using ENST.CameraKeyConfig;
 
 namespace ENST.Top
 {
@@ -70,7 +68,7 @@ namespace ENST.Top
             else
             {
                 // アラートダイアログを表示（カメラ接続失敗）
-                await CommonMessageUtil.DisplayAlertDialog(Resources.COMMON_Msg_CameraConnection_Failed, "", Resources.COMMON_Button_OK);
+                await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.COMMON_Msg_CameraConnection_Failed, "", ENST.Resources.COMMON_Button_OK);
             }
 
         }
@@ -105,7 +103,7 @@ namespace ENST.Top
             else
             {
                 // アラートダイアログを表示（カメラ接続失敗）
-                await CommonMessageUtil.DisplayAlertDialog(Resources.COMMON_Msg_CameraConnection_Failed, "", Resources.COMMON_Button_OK);
+                await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.COMMON_Msg_CameraConnection_Failed, "", ENST.Resources.COMMON_Button_OK);
             }
 
         }
@@ -142,7 +140,7 @@ namespace ENST.Top
             else
             {
                 // アラートダイアログを表示（カメラ接続失敗）
-                await CommonMessageUtil.DisplayAlertDialog(Resources.COMMON_Msg_CameraConnection_Failed, "", Resources.COMMON_Button_OK);
+                await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.COMMON_Msg_CameraConnection_Failed, "", ENST.Resources.COMMON_Button_OK);
             }
 
         }
@@ -186,7 +184,7 @@ namespace ENST.Top
             else
             {
                 // アラートダイアログを表示（カメラ接続失敗）
-                await CommonMessageUtil.DisplayAlertDialog(Resources.COMMON_Msg_CameraConnection_Failed, "", Resources.COMMON_Button_OK);
+                await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.COMMON_Msg_CameraConnection_Failed, "", ENST.Resources.COMMON_Button_OK);
             }
 
         }

@@ -1,7 +1,7 @@
 using System.ComponentModel;
 
 using com.selnevel.eos;
-using com.selnevel.eos.EDSDK;
+using static EDSDKLib.EDSDK;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.ApplicationModel.Communication;
 using Microsoft.Maui.Controls;
@@ -143,7 +143,7 @@ namespace ENST.Top
                     // カメラへの書き出しOFFにする
                     if (_SelectedCamera != null
                         && CameraManager.Instance.isNotSupportBuiltInWiFiCamera(_SelectedCamera.ModelID)
-                        && DataManager.Instance.SettingDataStore.SelectedData.NifData.Data.Nset.Smtd == DotnetEdsNIFParse.NIFParseWrap.NETWORK_AVAILABLE_TRANS_METHOD_N.dump)
+                        && DataManager.Instance.SettingDataStore.SelectedData.NifData.Data.Nset.Smtd == DotnetEdsNIFParse.NIFParseWrap.NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_BUILT_IN_WIRELESS)
                     {
                         return false;
                     }
@@ -275,7 +275,7 @@ namespace ENST.Top
                 // The listener is added before the first scan so that later detect and disconnect
                 // events reach HandleEvent.
                 EOSEventListener handlers = new EOSEventListener( HandleEvent );
-                EOSCore.getInstance().addEventListener(EOSEvent.EventType.BROWSE_EVENT_LISTENER, handlers);
+                EOSCore.getInstance().addEventListener(EOSEvent.EventType.EOS_CORE_EVENT, handlers);
 
                 updateDetectCamera();
             }
@@ -290,17 +290,17 @@ namespace ENST.Top
             {
                 // EventArg is cast according to the event ID; a different payload type throws
                 // InvalidCastException here.
-                case EOSEvent.EventID.DETECT_EVENT:  // スイッチがONに切り替わった時はDetectEvent
+                case EOSEvent.EventID.EOS_EVENT_CAMERA_DETECTED:  // スイッチがONに切り替わった時はDetectEvent
                     System.Console.WriteLine("DetectViewModel.HandleEvent :: EventType = {0} / EventID = {1}",
                         inEventType, inEvent.getEventID());
                     HandleCameraDetected((List<Dictionary<string, object>>)inEvent.EventArg);
                     break;
-                case (EOSEvent.EventID.CONNECT_EVENT):  // スイッチが逆状態の時に接続された時はConnectEvent
+                case (EOSEvent.EventID.EOS_EVENT_CAMERA_CONNECTED):  // スイッチが逆状態の時に接続された時はConnectEvent
                     System.Console.WriteLine("DetectViewModel.HandleEvent :: EventType = {0} / EventID = {1}",
                         inEventType, inEvent.getEventID());
                     HandleCameraConnected((EOSCamera)inEvent.EventArg);
                     break;
-                case EOSEvent.EventID.DISCONNECT_EVENT:
+                case EOSEvent.EventID.EOS_EVENT_CAMERA_DISCONNECTED:
                     System.Console.WriteLine("DetectViewModel.HandleEvent :: EventType = {0} / EventID = {1}",
                         inEventType, inEvent.getEventID());
                     HandleCameraDisconnected((EOSCamera)inEvent.EventArg);

@@ -1,11 +1,6 @@
 using CommunityToolkit.Maui.Storage;
-using CommunityToolkit.Maui.Core;
-using ENST.View.CameraSetting;
 using System.Text.Json;
-using CommunityToolkit.Maui.Extensions;
-using NESDK_MAUI;
 using System;
-using ENST.File;
 
 namespace ENST.Top;
 
@@ -34,18 +29,18 @@ public partial class TopFileView : ContentView
         switch (error.ErrorCode)
         {
             case ENSTError.ERROR_CODE.ENST_ERROR_OK:
-                await CommonMessageUtil.DisplayAlertDialog(Resources.TopFile_Button_Open_NWST_File, Resources.COMMON_Msg_Success, Resources.COMMON_Button_OK);
+                await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.TopFile_Button_Open_NWST_File, ENST.Resources.COMMON_Msg_Success, ENST.Resources.COMMON_Button_OK);
                 break;
             // Data already registered is reported separately from a read error.
             case ENSTError.ERROR_CODE.ENST_ERROR_FILE_ALREADY_EXIST_SAME_DATA:
-                await CommonMessageUtil.DisplayAlertDialog(Resources.TopFile_Button_Open_NWST_File, Resources.TopFile_Msg_AlreadyRegisterd, Resources.COMMON_Button_OK);
+                await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.TopFile_Button_Open_NWST_File, ENST.Resources.TopFile_Msg_AlreadyRegisterd, ENST.Resources.COMMON_Button_OK);
                 break;
             // Cancelling the picker is silent.
             case ENSTError.ERROR_CODE.ENST_ERROR_FILE_CANCEL:
                 //nop
                 break;
             default:
-                await CommonMessageUtil.DisplayAlertDialog(Resources.TopFile_Button_Open_NWST_File, Resources.TopFile_Msg_ReadFileErr, Resources.COMMON_Button_OK);
+                await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.TopFile_Button_Open_NWST_File, ENST.Resources.TopFile_Msg_ReadFileErr, ENST.Resources.COMMON_Button_OK);
                 break;
         }
     }
@@ -60,7 +55,7 @@ public partial class TopFileView : ContentView
         // ファイル保存
         if (writedata == null)
         {
-            await CommonMessageUtil.DisplayAlertDialog(Resources.TopFile_Button_Save_NWST_File, Resources.TopFile_Msg_FileWriteError, Resources.COMMON_Button_OK);
+            await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.TopFile_Button_Save_NWST_File, ENST.Resources.TopFile_Msg_FileWriteError, ENST.Resources.COMMON_Button_OK);
             return;
         }
         else
@@ -69,7 +64,7 @@ public partial class TopFileView : ContentView
             // dialog shows it again.
             if(isShowAlertMsg)
             {
-                await CommonMessageUtil.DisplayAlertDialog(Resources.TopFile_Button_Save_NWST_File, Resources.FileManager_Seve_NameLength_Alert, Resources.COMMON_Button_OK);
+                await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.TopFile_Button_Save_NWST_File, ENST.Resources.FileManager_Seve_NameLength_Alert, ENST.Resources.COMMON_Button_OK);
                 isShowAlertMsg = false;
             }
             
@@ -78,18 +73,18 @@ public partial class TopFileView : ContentView
             switch (error.ErrorCode)
             {
                 case ENSTError.ERROR_CODE.ENST_ERROR_OK:
-                    await CommonMessageUtil.DisplayAlertDialog(Resources.TopFile_Button_Save_NWST_File, Resources.COMMON_Msg_Success, Resources.COMMON_Button_OK);
+                    await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.TopFile_Button_Save_NWST_File, ENST.Resources.COMMON_Msg_Success, ENST.Resources.COMMON_Button_OK);
                     break;
                 // Permission failures get their own message; every other failure code falls to the
                 // generic write error.
                 case ENSTError.ERROR_CODE.ENST_ERROR_FILE_PERMISSION_ERROR:
-                    await CommonMessageUtil.DisplayAlertDialog(Resources.TopFile_Button_Save_NWST_File, Resources.TopFile_Msg_FileWriteError_Permission, Resources.COMMON_Button_OK);
+                    await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.TopFile_Button_Save_NWST_File, ENST.Resources.TopFile_Msg_FileWriteError_Permission, ENST.Resources.COMMON_Button_OK);
                     break;
                 case ENSTError.ERROR_CODE.ENST_ERROR_FILE_CANCEL:
                     //nop
                     break;
                 default:
-                    await CommonMessageUtil.DisplayAlertDialog(Resources.TopFile_Button_Save_NWST_File, Resources.TopFile_Msg_FileWriteError, Resources.COMMON_Button_OK);
+                    await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.TopFile_Button_Save_NWST_File, ENST.Resources.TopFile_Msg_FileWriteError, ENST.Resources.COMMON_Button_OK);
                     break;
             }
             

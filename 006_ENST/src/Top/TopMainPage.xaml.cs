@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Text.Json;
 using Microsoft.Maui.Controls;
-using NESDK_MAUI;
 
 namespace ENST.Top;
 
@@ -30,12 +29,12 @@ public partial class TopMainPage : ContentPage
         {
             case ENSTError.ERROR_CODE.ENST_ERROR_APP_REQUIRE_UPDATE:
                 //アプリバージョンが古い場合はアプリ終了
-                await CommonMessageUtil.DisplayAlertDialog(Resources.App_Msg_NewFormatDataFound, Resources.App_Msg_ExitApp, Resources.COMMON_Button_OK);
+                await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.App_Msg_NewFormatDataFound, ENST.Resources.App_Msg_ExitApp, ENST.Resources.COMMON_Button_OK);
                 // Closing the main window ends the app; the error code is left as it is.
                 Process.GetCurrentProcess().CloseMainWindow();
                 break;
             case ENSTError.ERROR_CODE.ENST_ERROR_APP_REQUIRE_CHANGE_MOVIEMODE:
-                await CommonMessageUtil.DisplayAlertDialog(Resources.COMMON_Msg_Error_NotSupportedVideoMode,"", Resources.COMMON_Button_OK);
+                await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.COMMON_Msg_Error_NotSupportedVideoMode,"", ENST.Resources.COMMON_Button_OK);
                 // Clearing the code stops the unsupported-mode dialog from showing again on the
                 // next appearance of this page.
                 DataManager.Instance.initializeDataError.ErrorCode = ENSTError.ERROR_CODE.ENST_ERROR_OK;

@@ -1,6 +1,4 @@
-using CommunityToolkit.Maui.Alerts;
-using DotnetEdsNIFParse.NIFParseData;
-using DotnetEdsNIFParse.NIFParseWrap;
+using static DotnetEdsNIFParse.NIFParseWrap;
 
 namespace ENST.WirelessLANSetting;
 
@@ -65,7 +63,7 @@ public partial class WirelessLANSettingMainView : ContentView
             OnChangeAuth(null, null);
         }
         // アドホック(GO) 
-        else if (NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_ADOHOC_GO == wirelessLanSettingViewModel.EditingItem.Wset.Ctyp)
+        else if (NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_MICRO_AP_MANUAL == wirelessLanSettingViewModel.EditingItem.Wset.Ctyp)
         {
             SSID_Form.IsVisible = true;
             // In GO and client modes only a prefix is typed, so the search button is hidden while
@@ -83,7 +81,7 @@ public partial class WirelessLANSettingMainView : ContentView
             OnChangeEncryption(null, null);
         }
         // P2P クライアント
-        else if (NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_ADOHOC_CLIENT == wirelessLanSettingViewModel.EditingItem.Wset.Ctyp)
+        else if (NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_MICRO_AP_AUTO == wirelessLanSettingViewModel.EditingItem.Wset.Ctyp)
         {
             SSID_Form.IsVisible = true;
             SSID_Button_Search.IsVisible = false;       // SSID サーチは無し。プレフィックスのみ入力
@@ -156,7 +154,7 @@ public partial class WirelessLANSettingMainView : ContentView
         }
 
         // NGの場合
-        await CommonMessageUtil.DisplayAlertDialog(Properties.Resources.COMMON_Msg_CannotSaveTitle, Properties.Resources.COMMON_Msg_CannotSaveMsg, Properties.Resources.COMMON_Button_OK);
+        await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.COMMON_Msg_CannotSaveTitle, ENST.Resources.COMMON_Msg_CannotSaveMsg, ENST.Resources.COMMON_Button_OK);
         return;
     }
 
@@ -183,7 +181,7 @@ public partial class WirelessLANSettingMainView : ContentView
             await MainThread.InvokeOnMainThreadAsync(async () =>
             {
                 // リスト化して、選択ダイアログ表示
-                action = await CommonMessageUtil.DisplayActionSheetDialog(Properties.Resources.WirelessLANSetting_Msg_NearSSID, Properties.Resources.COMMON_Button_SearchRetry, Properties.Resources.COMMON_Button_Close, ssids.ToArray());
+                action = await CommonMessageUtil.DisplayActionSheetDialog(ENST.Resources.WirelessLANSetting_Msg_NearSSID, ENST.Resources.COMMON_Button_SearchRetry, ENST.Resources.COMMON_Button_Close, ssids.ToArray());
             });
 
             // キャンセルの場合
@@ -193,7 +191,7 @@ public partial class WirelessLANSettingMainView : ContentView
                 return;
             }
             //再検索
-            else if (action.Equals(Properties.Resources.COMMON_Button_SearchRetry))
+            else if (action.Equals(ENST.Resources.COMMON_Button_SearchRetry))
             {
                 // 連続操作対策で少しだけディレイ
                 await Task.Delay(50);
@@ -204,7 +202,7 @@ public partial class WirelessLANSettingMainView : ContentView
 
             }
             //復帰処理
-            else if (action.Equals(Properties.Resources.COMMON_Button_Close))
+            else if (action.Equals(ENST.Resources.COMMON_Button_Close))
             {
                 // 何もしない
             }
@@ -225,7 +223,7 @@ public partial class WirelessLANSettingMainView : ContentView
 
             await MainThread.InvokeOnMainThreadAsync(async () =>
             {
-                nw_result = await CommonMessageUtil.DisplayAlertDialog(Properties.Resources.WirelessLANSetting_Msg_NearSSID, "", Properties.Resources.COMMON_Button_SearchRetry, Properties.Resources.COMMON_Button_Close);
+                nw_result = await CommonMessageUtil.DisplayAlertDialog(ENST.Resources.WirelessLANSetting_Msg_NearSSID, "", ENST.Resources.COMMON_Button_SearchRetry, ENST.Resources.COMMON_Button_Close);
 
             });
             //再検索
@@ -316,7 +314,7 @@ public partial class WirelessLANSettingMainView : ContentView
                 break;
 
             // WPA2 shows only the password, with the 64-character style.
-            case NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPA2:
+            case NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPA2_PSK:
                 // 画面項目の表示制御
                 Encryption_Form.IsVisible = false;
                 OnChangeEncryption(null, null);     // OnChangeEncryptionで可視化しなくても良い項目を非表示にする等の処理を行う(ボタンの名称やパラメータの非表示等)
@@ -342,7 +340,7 @@ public partial class WirelessLANSettingMainView : ContentView
 
             // WPA3 Personal, WPA3 Transition and both OPEN variants below hide the key index and
             // password forms.
-            case NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPA3PERSONAL:
+            case NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPA_WPA2_EAP:
                 // 画面項目の表示制御
                 Encryption_Form.IsVisible = false;
                 OnChangeEncryption(null, null);     // OnChangeEncryptionで可視化しなくても良い項目を非表示にする等の処理を行う(ボタンの名称やパラメータの非表示等)
@@ -352,7 +350,7 @@ public partial class WirelessLANSettingMainView : ContentView
 
                 break;
 
-            case NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPA3TRANSITION:
+            case NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPA3_EAP_192BIT:
                 // 画面項目の表示制御
                 Encryption_Form.IsVisible = false;
                 OnChangeEncryption(null, null);     // OnChangeEncryptionで可視化しなくても良い項目を非表示にする等の処理を行う(ボタンの名称やパラメータの非表示等)
@@ -363,7 +361,7 @@ public partial class WirelessLANSettingMainView : ContentView
 
                 break;
 
-            case NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_OPEN_HIDDEN:           // OPEN(隠蔽)
+            case NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_ENHANCEDOPEN:           // OPEN(隠蔽)
                 // 画面項目の表示制御
                 Encryption_Form.IsVisible = false;
                 OnChangeEncryption(null, null);     // OnChangeEncryptionで可視化しなくても良い項目を非表示にする等の処理を行う(ボタンの名称やパラメータの非表示等)
@@ -373,7 +371,7 @@ public partial class WirelessLANSettingMainView : ContentView
 
                 break;
 
-            case NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_OPEN_INVALID:          // OPEN(無効)
+            case NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_OPEN_NONE:          // OPEN(無効)
                 // 画面項目の表示制御
                 Encryption_Form.IsVisible = false;
                 OnChangeEncryption(null, null);     // OnChangeEncryptionで可視化しなくても良い項目を非表示にする等の処理を行う(ボタンの名称やパラメータの非表示等)
@@ -447,10 +445,10 @@ public partial class WirelessLANSettingMainView : ContentView
 
         }
         // 無線LAN設定（アドホック(GO)）
-        else if (wirelessLanSettingViewModel.EditingItem.Wset.Ctyp == NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_ADOHOC_GO)
+        else if (wirelessLanSettingViewModel.EditingItem.Wset.Ctyp == NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_MICRO_AP_MANUAL)
         {
             // 暗号化識別が「WPA-PSK」の場合
-            if (wirelessLanSettingViewModel.SelectedWirelessEncryptionChoice.Value == NETWORK_ENCRYPTION_N.NETWORK_ENCRYPTION_WPA_PSK)
+            if (wirelessLanSettingViewModel.SelectedWirelessEncryptionChoice.Value == NETWORK_ENCRYPTION_N.NETWORK_ENCRYPTION_TKIP_AES_MIXED)
             {
                 // 画面項目の表示制御
                 Pass_Form.IsVisible = true;
@@ -522,7 +520,7 @@ public partial class WirelessLANSettingMainView : ContentView
 
             // Reads the stored encryption value, while OnChangeEncryption reads the selected
             // choice in the picker.
-            if (wirelessLanSettingViewModel.EditingItem.Wset.Wnab.Crtp == NETWORK_ENCRYPTION_N.NETWORK_ENCRYPTION_WPA_PSK)
+            if (wirelessLanSettingViewModel.EditingItem.Wset.Wnab.Crtp == NETWORK_ENCRYPTION_N.NETWORK_ENCRYPTION_TKIP_AES_MIXED)
             {
                 // 画面項目の表示制御
                 Pass_Form.IsVisible = true;

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Net.Sockets;
-using CommunityToolkit;
 
 namespace ENST.WirelessLANSetting
 {
@@ -70,7 +69,7 @@ namespace ENST.WirelessLANSetting
 
             // Only the AC transmission method selects the 5 GHz channel list. Every other method
             // uses the list for is5GHz false.
-            if (nwstEditingData.Nmtd == DotnetEdsNIFParse.NIFParseWrap.NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_AC) is5GHz = true;
+            if (nwstEditingData.Nmtd == DotnetEdsNIFParse.NIFParseWrap.NETWORK_AVAILABLE_TRANS_METHOD_N.NETWORK_AVAILABLE_TRANS_METHOD_WFT_WIRELESS) is5GHz = true;
             foreach (var iterChStr in NetworkCommonUtil.ChannelStringList(is5GHz))
             {
                 channelInt = ChStringParser(iterChStr);
@@ -197,13 +196,13 @@ namespace ENST.WirelessLANSetting
         private void InitializeAuthPicker()
         {
             //Entry All
-            WirelessAuthenticationChoiceList.Add(new NetworkAuthentication(DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPA));
-            WirelessAuthenticationChoiceList.Add(new NetworkAuthentication(DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPA2));
+            WirelessAuthenticationChoiceList.Add(new NetworkAuthentication(DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPA_WPA2_PSK));
+            WirelessAuthenticationChoiceList.Add(new NetworkAuthentication(DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPA2_PSK));
             WirelessAuthenticationChoiceList.Add(new NetworkAuthentication(DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_OPEN));
             WirelessAuthenticationChoiceList.Add(new NetworkAuthentication(DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_SHARED));
-            WirelessAuthenticationChoiceList.Add(new NetworkAuthentication(DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_SHARED_PLUS_8021X));
-            WirelessAuthenticationChoiceList.Add(new NetworkAuthentication(DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPAPSK_ENCRYPTION));
-            WirelessAuthenticationChoiceList.Add(new NetworkAuthentication(DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPA2PSK_ENCRYPTION));
+            WirelessAuthenticationChoiceList.Add(new NetworkAuthentication(DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPA_WPA2_EAP));
+            WirelessAuthenticationChoiceList.Add(new NetworkAuthentication(DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_OPEN_NONE));
+            WirelessAuthenticationChoiceList.Add(new NetworkAuthentication(DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_ENHANCEDOPEN));
 
             bool findFlag = false;
             foreach (var itera in WirelessAuthenticationChoiceList)
@@ -247,7 +246,7 @@ namespace ENST.WirelessLANSetting
         {
             // An access point with SSID offers only WEP. Every other connection type offers AES
             // and NONE. A stored Crtp outside the offered list falls back to the first entry.
-            if (EditingItem.Wset.Ctyp == DotnetEdsNIFParse.NIFParseWrap.NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_ACCESSPOINT_SSID)
+            if (EditingItem.Wset.Ctyp == DotnetEdsNIFParse.NIFParseWrap.NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_MICRO_AP_MANUAL)
             {
                 WirelessEncryptionChoiceList.Add(new NetworkEncryption(DotnetEdsNIFParse.NIFParseWrap.NETWORK_ENCRYPTION_N.NETWORK_ENCRYPTION_WEP));
             }
@@ -430,12 +429,12 @@ namespace ENST.WirelessLANSetting
                     {
                         case DotnetEdsNIFParse.NIFParseWrap.NETWORK_ENCRYPTION_N.NETWORK_ENCRYPTION_AES:
                             {
-                                nwstEditingData.Wset.Wnau = DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPA;
+                                nwstEditingData.Wset.Wnau = DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPA_WPA2_PSK;
                                 break;
                             }
                         case DotnetEdsNIFParse.NIFParseWrap.NETWORK_ENCRYPTION_N.NETWORK_ENCRYPTION_NONE:
                             {
-                                nwstEditingData.Wset.Wnau = DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPA2PSK;
+                                nwstEditingData.Wset.Wnau = DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPA2_PSK;
                                 break;
                             }
                     }
@@ -544,11 +543,11 @@ namespace ENST.WirelessLANSetting
                                 // length fails even if CheckPasswordWEP accepted it.
                                 if (_inputKeyText.Length == NetworkCommonUtil.WEP_STR_PASS_LENGTH_5)
                                 {
-                                    nwstEditingData.Wset.Wnab.Ekct = DotnetEdsNIFParse.NIFParseWrap.NETWORK_KEY_CHAR_TYPE_N.NETWORK_KEY_CHAR_TYPE_PASS_5;
+                                    nwstEditingData.Wset.Wnab.Ekct = DotnetEdsNIFParse.NIFParseWrap.NETWORK_KEY_CHAR_TYPE_N.NETWORK_KEY_CHAR_TYPE_ASCII_5;
                                 }
                                 else if (_inputKeyText.Length == NetworkCommonUtil.WEP_STR_PASS_LENGTH_13)
                                 {
-                                    nwstEditingData.Wset.Wnab.Ekct = DotnetEdsNIFParse.NIFParseWrap.NETWORK_KEY_CHAR_TYPE_N.NETWORK_KEY_CHAR_TYPE_PASS_13;
+                                    nwstEditingData.Wset.Wnab.Ekct = DotnetEdsNIFParse.NIFParseWrap.NETWORK_KEY_CHAR_TYPE_N.NETWORK_KEY_CHAR_TYPE_ASCII_13;
                                 }
                                 else if (_inputKeyText.Length == NetworkCommonUtil.WEP_HEX_PASS_LENGTH_10)
                                 {
@@ -579,7 +578,7 @@ namespace ENST.WirelessLANSetting
                                 }
                                 else if (_inputKeyText.Length >= NetworkCommonUtil.TKIP_AES_STR_PASS_LENGTH_MIN && _inputKeyText.Length <= NetworkCommonUtil.TKIP_AES_STR_PASS_LENGTH_MAX)
                                 {
-                                    nwstEditingData.Wset.Wnab.Ekct = DotnetEdsNIFParse.NIFParseWrap.NETWORK_KEY_CHAR_TYPE_N.NETWORK_KEY_CHAR_TYPE_PASS_92;
+                                    nwstEditingData.Wset.Wnab.Ekct = DotnetEdsNIFParse.NIFParseWrap.NETWORK_KEY_CHAR_TYPE_N.NETWORK_KEY_CHAR_TYPE_ASCII_8_TO_63;
                                 }
                                 else
                                 {
@@ -597,7 +596,7 @@ namespace ENST.WirelessLANSetting
                                 // PASS_92.
                                 if (_inputKeyText.Length == NetworkCommonUtil.AES_STR_PASS_LENGTH)
                                 {
-                                    nwstEditingData.Wset.Wnab.Ekct = DotnetEdsNIFParse.NIFParseWrap.NETWORK_KEY_CHAR_TYPE_N.NETWORK_KEY_CHAR_TYPE_PASS_92;
+                                    nwstEditingData.Wset.Wnab.Ekct = DotnetEdsNIFParse.NIFParseWrap.NETWORK_KEY_CHAR_TYPE_N.NETWORK_KEY_CHAR_TYPE_ASCII_8_TO_63;
                                 }
                                 else
                                 {
@@ -620,7 +619,7 @@ namespace ENST.WirelessLANSetting
             }
             else
             {
-                nwstEditingData.Wset.Wnab.Ekct = DotnetEdsNIFParse.NIFParseWrap.NETWORK_KEY_CHAR_TYPE_N.NETWORK_KEY_CHAR_TYPE_NONE;
+                nwstEditingData.Wset.Wnab.Ekct = DotnetEdsNIFParse.NIFParseWrap.NETWORK_KEY_CHAR_TYPE_N.NETWORK_KEY_CHAR_TYPE_INVALID;
             }
             NotifyPropertyChanged(nameof(PassKeyInvalidMessage));
         }
@@ -683,7 +682,7 @@ namespace ENST.WirelessLANSetting
 
             // Station: the SSID must be valid, and the key must also be valid when AES is
             // selected.
-            if (EditingItem.Wset.Ctyp == DotnetEdsNIFParse.NIFParseWrap.NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_STATION_SSID)
+            if (EditingItem.Wset.Ctyp == DotnetEdsNIFParse.NIFParseWrap.NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_INFRASTRUCTURE)
             {
                 if (isValidSSID == false)
                 {
@@ -699,14 +698,14 @@ namespace ENST.WirelessLANSetting
                     }
                 }
             }
-            else if (EditingItem.Wset.Ctyp == DotnetEdsNIFParse.NIFParseWrap.NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_ACCESSPOINT_NONE)
+            else if (EditingItem.Wset.Ctyp == DotnetEdsNIFParse.NIFParseWrap.NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_MICRO_AP_AUTO)
             {
                 if (isValidSSID == false)
                 {
                     return false;
                 }
             }
-            else if (EditingItem.Wset.Ctyp == DotnetEdsNIFParse.NIFParseWrap.NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_ACCESSPOINT_SSID)
+            else if (EditingItem.Wset.Ctyp == DotnetEdsNIFParse.NIFParseWrap.NETWORK_WIRELESS_CONNECTION_N.NETWORK_WIRELESS_CONNECTION_MICRO_AP_MANUAL)
             {
                 if (isValidSSID == false)
                 {
@@ -717,10 +716,10 @@ namespace ENST.WirelessLANSetting
                 if (EditingItem.Wset.Wnab.Crtp == DotnetEdsNIFParse.NIFParseWrap.NETWORK_ENCRYPTION_N.NETWORK_ENCRYPTION_WEP ||
                     EditingItem.Wset.Wnab.Crtp == DotnetEdsNIFParse.NIFParseWrap.NETWORK_ENCRYPTION_N.NETWORK_ENCRYPTION_TKIP)
                 {
-                    if (EditingItem.Wset.Wnau != DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPA2 &&
-                        EditingItem.Wset.Wnau != DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_SHARED_PLUS_8021X &&
-                        EditingItem.Wset.Wnau != DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPAPSK_ENCRYPTION &&
-                        EditingItem.Wset.Wnau != DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPA2PSK_ENCRYPTION)
+                    if (EditingItem.Wset.Wnau != DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPA2_PSK &&
+                        EditingItem.Wset.Wnau != DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPA_WPA2_EAP &&
+                        EditingItem.Wset.Wnau != DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_OPEN_NONE &&
+                        EditingItem.Wset.Wnau != DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_ENHANCEDOPEN)
                     {
                         if (isValidPassKey.ErrorCode != ENSTError.ERROR_CODE.ENST_ERROR_OK)
                         {
@@ -765,28 +764,28 @@ namespace ENST.WirelessLANSetting
                         EditingItem.Wset.Wnab.Crtp = DotnetEdsNIFParse.NIFParseWrap.NETWORK_ENCRYPTION_N.NETWORK_ENCRYPTION_WEP;
                         break;
                     }
-                case DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPA:
-                case DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPA2:
+                case DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPA_WPA2_PSK:
+                case DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPA2_PSK:
                     {
                         EditingItem.Wset.Wnab.Crtp = DotnetEdsNIFParse.NIFParseWrap.NETWORK_ENCRYPTION_N.NETWORK_ENCRYPTION_TKIP;
                         break;
                     }
-                case DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPAPSK:
+                case DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPA_PSK:
                     {
                         EditingItem.Wset.Wnab.Crtp = DotnetEdsNIFParse.NIFParseWrap.NETWORK_ENCRYPTION_N.NETWORK_ENCRYPTION_AES;
                         break;
                     }
-                case DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_SHARED_PLUS_8021X:
+                case DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPA_WPA2_EAP:
                     {
                         EditingItem.Wset.Wnab.Crtp = DotnetEdsNIFParse.NIFParseWrap.NETWORK_ENCRYPTION_N.NETWORK_ENCRYPTION_TKIP;
                         break;
                     }
-                case DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPA2PSK_ENCRYPTION:
+                case DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_ENHANCEDOPEN:
                     {
                         EditingItem.Wset.Wnab.Crtp = DotnetEdsNIFParse.NIFParseWrap.NETWORK_ENCRYPTION_N.NETWORK_ENCRYPTION_TKIP;
                         break;
                     }
-                case DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_WPAPSK_ENCRYPTION:
+                case DotnetEdsNIFParse.NIFParseWrap.NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_OPEN_NONE:
                     {
                         EditingItem.Wset.Wnab.Crtp = DotnetEdsNIFParse.NIFParseWrap.NETWORK_ENCRYPTION_N.NETWORK_ENCRYPTION_NONE;
                         break;

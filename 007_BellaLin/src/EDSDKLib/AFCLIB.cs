@@ -1,4 +1,3 @@
-using DirectShowNet;
 using System;
 using System.IO;
 using System.Runtime.InteropServices;

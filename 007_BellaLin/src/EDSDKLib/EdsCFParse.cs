@@ -71,6 +71,62 @@ namespace EDSDKLib
         public const uint PropID_StroboSettingStatus = 0x2001;
         public const uint PropID_StroboWirelessSettingStatus = 0x2002;
         public const uint PropID_WorkData = 0xa001;
+
+        // The names the strobe controllers use for the IDs above.
+        public const uint PROPID_StatusData = PropID_WorkData;
+        public const uint PROPID_StoboSettingStatus = PropID_StroboSettingStatus;
+        public const uint PROPID_ABFlashComp = PropID_STRB_FlashCompensationGroupAB;
+        public const uint PROPID_ABRate = PropID_STRB_FiringRatio;
+        public const uint PROPID_BuiltInExternalOutputRatio = PropID_STRB_BuiltInExternalOutputRatio;
+        public const uint PROPID_BuiltInFlashMode = PropID_STRB_BuiltInFlashMode;
+        public const uint PROPID_BuiltinFlashComp = PropID_STRB_BuiltInFlashCompensation;
+        public const uint PROPID_Channel = PropID_STRB_ChannelSetting;
+        public const uint PROPID_ETTL2 = PropID_STRB_ETTL2FlashExposureMode;
+        public const uint PROPID_ExternalFlashComp = PropID_STRB_ExternalFlashCompensation;
+        public const uint PROPID_ExternalOutput = PropID_STRB_ExteranalFlashOutput;
+        public const uint PROPID_FEB = PropID_STRB_FEBValue;
+        public const uint PROPID_FiringGroup = PropID_STRB_GroupSetting;
+        public const uint PROPID_FlashComp = PropID_STRB_FlashCompensation;
+        public const uint PROPID_FlashCompGroupA = PropID_STRB_FlashCompGroupA;
+        public const uint PROPID_FlashCompGroupB = PropID_STRB_FlashCompGroupB;
+        public const uint PROPID_FlashCompGroupC = PropID_STRB_FlashCompGroupC;
+        public const uint PROPID_FlashCompGroupD = PropID_STRB_FlashCompGroupD;
+        public const uint PROPID_FlashCompGroupE = PropID_STRB_FlashCompGroupE;
+        public const uint PROPID_FlashCount = PropID_STRB_FlashCount;
+        public const uint PROPID_FlashFrequency = PropID_STRB_FlashFrequency;
+        public const uint PROPID_FlashFrequencyEx = PropID_STRB_FlashFrequencyEx;
+        public const uint PROPID_FlashMode = PropID_STRB_FlashMode;
+        public const uint PROPID_FlashModeGroupA = PropID_STRB_FlashModeGroupA;
+        public const uint PROPID_FlashModeGroupB = PropID_STRB_FlashModeGroupB;
+        public const uint PROPID_FlashModeGroupC = PropID_STRB_FlashModeGroupC;
+        public const uint PROPID_FlashModeGroupD = PropID_STRB_FlashModeGroupD;
+        public const uint PROPID_FlashModeGroupE = PropID_STRB_FlashModeGroupE;
+        public const uint PROPID_FlashOutput = PropID_STRB_FlashOutput;
+        public const uint PROPID_FlashOutputGroupA = PropID_STRB_FlashOutputGroupA;
+        public const uint PROPID_FlashOutputGroupB = PropID_STRB_FlashOutputGroupB;
+        public const uint PROPID_FlashOutputGroupC = PropID_STRB_FlashOutputGroupC;
+        public const uint PROPID_FlashOutputGroupD = PropID_STRB_FlashOutputGroupD;
+        public const uint PROPID_FlashOutputGroupE = PropID_STRB_FlashOutputGroupE;
+        public const uint PROPID_FlashOutputLevel = PropID_STRB_FlashOutputLevel;
+        public const uint PROPID_MasterFiring = PropID_STRB_MasterFiring;
+        public const uint PROPID_RadioID = PropID_STRB_RadioID;
+        public const uint PROPID_RatioFunc = PropID_STRB_RatioFunction;
+        public const uint PROPID_SettingStep = PropID_STRB_ExpCompSettingStep;
+        public const uint PROPID_SettingStepGroupC = PropID_STRB_ExpCompSettingStepGroupC;
+        public const uint PROPID_SettingTitle = PropID_STRB_DataCaption;
+        public const uint PROPID_StroboFiring = PropID_STRB_ExtStroboFiring;
+        public const uint PROPID_StroboType = PropID_STRB_StroboType;
+        public const uint PROPID_SyncroTiming = PropID_STRB_SyncroTiming;
+        public const uint PROPID_TargetFlash = PropID_STRB_TargetFlash;
+        public const uint PROPID_ValidWirelessFunction = PropID_STRB_IsValidWirelessFunction;
+        public const uint PROPID_WirelessFunc = PropID_STRB_WirelessFunction;
+        public const uint PROPID_ZoomValue = PropID_STRB_ZoomValue;
+
+        public static class EdsCFBase
+        {
+            /// <summary>How a group ratio pop-up shows the total: 0 not at all, 1 as the subject, 2 as all groups.</summary>
+            public enum AllDisp { NONE, TO_SUBJECT, TO_GROUP }
+        }
         /// <summary>
         /// Matches SizeConst on EdsCfpLensInfo.name. If the two differ, Marshal.SizeOf gives a
         /// struct size that no longer matches the lens name field.
@@ -438,7 +494,8 @@ namespace EDSDKLib
             STROBO_SETTING_STATUS_INIT = 5,
             STROBO_SETTING_STATUS_NG = 1,
             STROBO_SETTING_STATUS_OK = 0,
-            STROBO_SETTING_STATUS_SET = 3
+            STROBO_SETTING_STATUS_SET = 3,
+            STROBO_SETTING_STATUS_NONE = STROBO_SETTING_STATUS_OK
         }
 
         public enum EdsStroboSyncroTiming : uint
@@ -453,7 +510,8 @@ namespace EDSDKLib
         {
             STROBO_TARGET_BUILTIN = 0,
             STROBO_TARGET_EXTERNAL = 1,
-            STROBO_TARGET_NUM = 2
+            STROBO_TARGET_NUM = 2,
+            STROBO_TARGET_INTERNAL = STROBO_TARGET_BUILTIN
         }
 
         public enum EdsStroboType : uint

@@ -5,8 +5,6 @@ using System.IO;
 using Timer = System.Timers.Timer;
 using EDSDKLib;
 using System.Runtime.InteropServices;
-using BellaLin.Model.OptionalFunctions;
-using BellaLin.Model;
 
 /// \file PSFileRegister.cs
 /// \brief (^Ì»è¢¢ ©«j
