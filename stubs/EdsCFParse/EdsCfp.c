@@ -38,6 +38,8 @@
 #define T_ARRAY 104u
 #define T_CHOICE 199u /* schema only: a container slot holding one of several kinds */
 #define DESC_PARAM 0x7fff0000
+/* a bool item (105) holds 4 bytes and is read and written as a UInt32 (108) too */
+#define SAME_TYPE(item, t) ((item) == (t) || ((item) == 105u && (t) == 108u))
 static const char MAGIC[8] = {'E', 'D', 'S', 'C', 'F', 'P', '0', '1'};
 
 typedef struct Node Node;
@@ -441,7 +443,7 @@ EXPORT uint32_t EdsCfpGetContainerData(Node *r, uint32_t id, uint32_t type, uint
     Item *it;
     uint32_t e = data_item(r, id, &it);
     if (e) return e;
-    if (it->type != type && type != 107) return ERR_TYPE; /* any item reads as bytes */
+    if (!SAME_TYPE(it->type, type) && type != 107) return ERR_TYPE; /* any item reads as bytes */
     if (it->size != size || !out) return ERR_SIZE;
     memcpy(out, it->data, size);
     return OK;
@@ -451,7 +453,7 @@ EXPORT uint32_t EdsCfpSetContainerData(Node *r, uint32_t id, uint32_t type, uint
     Item *it;
     uint32_t e = data_item(r, id, &it);
     if (e) return e;
-    if (it->type != type) return ERR_TYPE;
+    if (!SAME_TYPE(it->type, type)) return ERR_TYPE;
     if (it->size != size || !in) return ERR_SIZE;
     memcpy(it->data, in, size);
     return OK;
