@@ -1,0 +1,129 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
+using BellaLin;
+using BellaLin.Properties;
+using Microsoft.Win32;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace WFTPairing.Tests
+{
+    public class PairingTests
+    {
+        const string OldKey = "SOFTWARE\\Selnevel\\EOS Utility\\WFTPairing";
+        const string NewKey = "SOFTWARE\\Selnevel_Inc_IC\\EOS Utility\\WFTPairing";
+        static readonly string Folder = AppDomain.CurrentDomain.BaseDirectory;
+
+        public PairingTests()
+        {
+            Registry.LocalMachine.DeleteSubKey(OldKey, false);
+            Registry.LocalMachine.DeleteSubKey(NewKey, false);
+            Settings.Default.PairingUUID = string.Empty;
+        }
+
+        [Fact]
+        public void SelectedCameraIsPairedToThePairingId()
+        {
+            new Regist().Make();
+            string paired = Path.Combine(Folder, "EOSUPNPSV.paired");
+            File.Delete(paired);
+            string mac = null;
+            DateTime end = DateTime.Now.AddSeconds(30);
+
+            CameraSelect form = Program.Open();
+            ListView list = (ListView)form.Controls["listView1"];
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                if (mac == null && list.Items.Count > 0)
+                {
+                    mac = list.Items[0].SubItems[1].Text;
+                    list.Items[0].Selected = true;
+                    ((Button)form.Controls["button1"]).PerformClick();
+                }
+                if (File.Exists(paired) || DateTime.Now > end)
+                {
+                    timer.Stop();
+                    form.CloseEnable = true;
+                    form.Close();
+                }
+            };
+            timer.Start();
+            Application.Run(form);
+
+            Assert.Contains(mac + "," + Settings.Default.PairingUUID, File.ReadAllLines(paired));
+        }
+
+        [Fact]
+        public void PairingIdIsMadeOnceAndKept()
+        {
+            new Regist().Make();
+            string id = Settings.Default.PairingUUID;
+            new Regist().Make();
+
+            Assert.Matches("^\\{[0-9A-F-]{36}\\}$", id);
+            Assert.Equal(id, Settings.Default.PairingUUID);
+        }
+
+        [Fact]
+        public void OldKeyMovesAndItsTargetIdBecomesThePairingId()
+        {
+            using (RegistryKey old = Registry.LocalMachine.CreateSubKey(OldKey))
+            {
+                old.SetValue("SearchType", "UPNP");
+                old.SetValue("PinInterval", 5, RegistryValueKind.DWord);
+                old.SetValue("SearchInterval", 30, RegistryValueKind.DWord);
+                old.SetValue("CALTargetID", new[] { "{OLD-TARGET}" }, RegistryValueKind.MultiString);
+            }
+            Regist regist = new Regist();
+            regist.Move();
+            regist.Make();
+
+            Assert.Null(Registry.LocalMachine.OpenSubKey(OldKey));
+            Assert.Equal(30, Registry.LocalMachine.OpenSubKey(NewKey).GetValue("SearchInterval"));
+            Assert.Equal("{OLD-TARGET}", Settings.Default.PairingUUID);
+        }
+
+        [Fact]
+        public void StartAllowsTheDetectorAndMakesPublicNetworksPrivate()
+        {
+            string state = Path.Combine(Folder, "networkfirewall-standin.txt");
+            string network = "network\tCafe\tNLM_NETWORK_CATEGORY_PRIVATE\t1\t" + Guid.NewGuid();
+            File.WriteAllLines(state, new[] { "firewall\t1", "service\tUPnP\t0\t0", network.Replace("PRIVATE", "PUBLIC") });
+            ProcessStartInfo start = new ProcessStartInfo(Path.Combine(Folder, "WFTPairing.exe")) { UseShellExecute = false, WorkingDirectory = Folder };
+            start.EnvironmentVariables["NETWORK_STANDIN_STATE"] = state;
+            string[] lines;
+            using (Process program = Process.Start(start))
+            {
+                DateTime end = DateTime.Now.AddSeconds(30);
+                do
+                {
+                    Thread.Sleep(200);
+                    lines = File.ReadAllLines(state);
+                } while (!lines.Contains(network) && DateTime.Now < end);
+                program.Kill();
+            }
+            // the detector it started ends once the window's mailslot is gone
+            Thread.Sleep(2000);
+
+            Assert.Contains(lines, l => l.StartsWith("app\tEOSUPNPSV\t" + Path.Combine(Folder, "EOSUPNPSV.exe") + "\t1"));
+            Assert.Contains(network, lines);
+        }
+
+        [Fact]
+        public void LaterSwitchDecidesTheLaunchButEarlierSaveFolderStays()
+        {
+            CommandLineParser parser = new CommandLineParser();
+            parser.ParseCmdLine(new[] { "/AutoStartUp", "/DPP4", "/PATH", "pics" });
+
+            Assert.Equal(CommandLineParser.LaunchFrom.AutoStartUp, parser.From);
+            Assert.Equal("pics", parser.SaveFolder);
+        }
+    }
+}
