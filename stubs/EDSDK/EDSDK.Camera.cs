@@ -7,6 +7,18 @@
 //   EDSDK_STANDIN_STATE  folder of the camera's state: properties written to it survive in camera.txt there;
 //                        default ~/.edsdk-standin.
 //   EDSDK_STANDIN_CARD   folder that is the card; default <state>/card.
+// Files in the state folder:
+//   camera.txt      written properties ("id param hex-bytes" a line), "capacity=<free clusters>,<bytes per sector>,<reset>"
+//                   (the PC's free space last sent by EdsSetCapacity) and "extended=<time>" (the shutdown timer
+//                   last extended after a "warn").
+//   downloaded.txt  card files whose Archive bit is cleared (already downloaded), one path a line; every other
+//                   card file is Archive.
+//   action          what happens on the camera side, one word a line; the camera reads and deletes it every 0.2 s:
+//                   "transfer"  in direct transfer mode: asks for each Archive image (0x209), then once with no item;
+//                   "warn"      will shut down in 30 s (StateEvent_WillSoonShutDown) unless the app extends the timer;
+//                               then it goes off as with "remove";
+//                   "remove"    cable pulled: StateEvent_Shutdown, the camera leaves the camera list;
+//                   "attach"    the camera is in the camera list again.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -15,6 +27,7 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
@@ -244,6 +257,9 @@ namespace EDSDKLib
             public int FocusStep;          // lens position driven by DriveLensEvf; 0 is in focus
             public EdsFramePoint FramePoint = new EdsFramePoint { x = 3000, y = 2000 };
             public int Shots;
+            public bool DirectTransfer, Attached = true;
+            public DateTime? ShutdownAt;   // set by "warn", cleared by the app extending the timer
+            public readonly HashSet<string> Downloaded = new HashSet<string>();
         }
 
         static Camera cam;
@@ -300,6 +316,7 @@ namespace EDSDKLib
                 c.Handle = NewRef(c);
                 c.Flash = NewRef(new FlashRef { Cam = c });
                 c.Volume = NewRef(new VolumeRef { Cam = c });
+                new Thread(() => { for (; ; Thread.Sleep(200)) Poll(c); }) { IsBackground = true, Name = "EDSDK stand-in actions" }.Start();
                 return cam = c;
             }
         }
@@ -338,7 +355,7 @@ namespace EDSDKLib
             Set(PropID_ImageQuality, 0x0013FF0Fu, Codes(0x0064FF0F, 0x00640013, 0x00640010, 0x0013FF0F, 0x0010FF0F, 0x0113FF0F, 0x0213FF0F));
             Set(PropID_WhiteBalance, (uint)WhiteBalance_Auto, Codes(WhiteBalance_Auto, WhiteBalance_Daylight, WhiteBalance_Shade, WhiteBalance_Cloudy, WhiteBalance_Tangsten, WhiteBalance_Fluorescent, WhiteBalance_Strobe, WhiteBalance_WhitePaper, WhiteBalance_ColorTemp, WhiteBalance_PCSet1, WhiteBalance_PCSet2));
             Set(PropID_ColorTemperature, 5200u);
-            Set(PropID_PictureStyle, PictureStyle_Standard, Codes(1, 8, 7, 4, 3, 6, 2, 5, 9, 10, 11));
+            Set(PropID_PictureStyle, PictureStyle_Standard, Codes(0x87, 0x81, 0x82, 0x83, 0x88, 0x84, 0x85, 0x86, 0x21, 0x22, 0x23));
             foreach (uint ps in c.Descs[PropID_PictureStyle])
                 p.Set(PropID_PictureStyleDesc, (int)ps, new EdsPictureStyleDesc { sharpness = 3, sharpFineness = 2, sharpThreshold = 2 });
             Set(PropID_SaveTo, SaveTo.Camera, Codes(1, 2, 3));
@@ -363,9 +380,17 @@ namespace EDSDKLib
             // (width << 16 | height), icon file limit (UInt32).
             Set(97u, new byte[] { 1, 0, 10, 0, 10, 0 }.Concat(BitConverter.GetBytes(65536u)).Concat(BitConverter.GetBytes(0x00A00078u)).Concat(BitConverter.GetBytes(16384u)).ToArray(), ro: true);
             Set(101u, "standin-0001", ro: true);
+            // Web service list, empty: version, size 124, first record at 20, no records, icons at 124; device block of 104.
+            Set(98u, new[] { 0x10000u, 124u, 20u, 0u, 124u, 104u }.SelectMany(BitConverter.GetBytes).Concat(new byte[100]).ToArray());
+            // User sets, all empty: picture style files (User1..3), PC white balance 1..5, manual white balance.
+            for (int i = 0x21; i <= 0x23; i++) p.Set(0x01000203u, i, new EdsUsersetData());
+            for (int i = 1; i <= 5; i++) p.Set(0x01000201u, i, new EdsUsersetData());
+            p.Set(0x01000204u, 0, new EdsUsersetData());
             Set(PropID_DateTime, NowAsEdsTime(DateTime.Now));
             Set(PropID_AvailableShots, 0u, ro: true);
             Load(c);
+            var dl = Path.Combine(c.StateDir, "downloaded.txt");
+            if (File.Exists(dl)) c.Downloaded.UnionWith(File.ReadAllLines(dl));
             UpdateShots(c);
         }
 
@@ -384,13 +409,30 @@ namespace EDSDKLib
                 c.Props.Set(id, param, bytes);
             }
         }
-        static void Save(Camera c, uint id, int param)
+        static void Save(Camera c, uint id, int param) => SaveLine(c, id + " " + param + " ", BitConverter.ToString(c.Props.Get(id, param)).Replace("-", ""));
+        static void SaveLine(Camera c, string key, string value)
         {
-            var f = Path.Combine(c.StateDir, "camera.txt");
-            var lines = File.Exists(f) ? File.ReadAllLines(f).Where(l => !l.StartsWith(id + " " + param + " ")).ToList() : new List<string>();
-            lines.Add(id + " " + param + " " + BitConverter.ToString(c.Props.Get(id, param)).Replace("-", ""));
-            Directory.CreateDirectory(c.StateDir);
-            File.WriteAllLines(f, lines);
+            lock (c)
+            {
+                var f = Path.Combine(c.StateDir, "camera.txt");
+                var lines = File.Exists(f) ? File.ReadAllLines(f).Where(l => !l.StartsWith(key)).ToList() : new List<string>();
+                lines.Add(key + value);
+                Directory.CreateDirectory(c.StateDir);
+                File.WriteAllLines(f, lines);
+            }
+        }
+
+        // The Archive bit of card files: set until the app clears it (kept in downloaded.txt). Setting it on a
+        // folder sets it for everything in there.
+        static bool IsArchive(Camera c, string path) { lock (c) return !c.Downloaded.Contains(path); }
+        static void SetArchive(Camera c, string path, bool archive)
+        {
+            lock (c)
+            {
+                if ((archive ? c.Downloaded.RemoveWhere(p => p == path || p.StartsWith(path + Path.DirectorySeparatorChar)) : c.Downloaded.Add(path) ? 1 : 0) == 0) return;
+                Directory.CreateDirectory(c.StateDir);
+                File.WriteAllLines(Path.Combine(c.StateDir, "downloaded.txt"), c.Downloaded);
+            }
         }
 
         static void UpdateShots(Camera c)
@@ -408,11 +450,29 @@ namespace EDSDKLib
             catch (Exception) { return Tuple.Create(32L << 30, 16L << 30); }
         }
 
-        // On a session opening the camera reports every property and description it has.
+        // Display info items that show a property's value (EdsGetDispInfoData); state event 795 tells of a change.
+        const uint StateEvent_DispInfoChanged = 795;
+        static readonly Dictionary<uint, uint> DispInfoProps = new Dictionary<uint, uint>
+        {
+            { (uint)EdsDispInfoID.TV, PropID_Tv }, { (uint)EdsDispInfoID.AV, PropID_Av },
+            { (uint)EdsDispInfoID.ISO, PropID_ISOSpeed }, { (uint)EdsDispInfoID.MESCOMP, PropID_ExposureCompensation },
+        };
+        // Descriptions the app stores under ids it names by number only.
+        static readonly uint[] LiteralDescs = { 0x01000473, 0x01000474, 0x0000049F, 0x01000513, 0x010004CA, 0x010004CB, 0x010004C5, 0x010004CD };
+
+        // On a session opening the camera reports its descriptions (every property id it knows, the JPEG
+        // quality per image size, the extended ones with event 272), then its values and display info.
         static void AnnounceAll(Camera c)
         {
+            var named = typeof(EDSDK).GetFields(BindingFlags.Public | BindingFlags.Static)
+                .Where(f => f.IsLiteral && f.FieldType == typeof(uint) && (f.Name.StartsWith("PropID_") || f.Name.StartsWith("kEdsPropID_")))
+                .Select(f => (uint)f.GetRawConstantValue());
+            foreach (var id in named.Concat(LiteralDescs).Concat(c.Descs.Keys).Distinct().OrderBy(i => i)) RaiseProperty(c, PropertyEvent_PropertyDescChanged, id, 0);
+            foreach (int param in new[] { 1, 2, 5, 6, 0x0E, 0x0F }) RaiseProperty(c, PropertyEvent_PropertyDescChanged, PropID_JpegQuality, param);
+            RaiseProperty(c, 272, PropID_MovieParam_Ex, 0);
+            RaiseProperty(c, 272, PropID_MovieParam_Ex_2nd, 0);
             foreach (var k in c.Props.Keys().Where(k => k.Value == 0)) RaiseProperty(c, PropertyEvent_PropertyChanged, k.Key, 0);
-            foreach (var id in c.Descs.Keys) RaiseProperty(c, PropertyEvent_PropertyDescChanged, id, 0);
+            foreach (var d in DispInfoProps.Keys) RaiseState(c, StateEvent_DispInfoChanged, d);
         }
 
         static uint SetCameraProperty(Camera c, uint id, int param, int size, object data)
@@ -422,6 +482,7 @@ namespace EDSDKLib
             if (id == PropID_AEModeSelect) { c.Props.Set(PropID_AEMode, 0, c.Props.Value<uint>(id)); RaiseProperty(c, PropertyEvent_PropertyChanged, PropID_AEMode, 0); }
             if (id == 98u || id == 100u || id == PropID_OwnerName || id == PropID_Artist || id == PropID_Copyright || id == PropID_TransferCaption) Save(c, id, param);
             RaiseProperty(c, PropertyEvent_PropertyChanged, id, param);
+            foreach (var d in DispInfoProps.Where(d => d.Value == id)) RaiseState(c, StateEvent_DispInfoChanged, d.Key);
             return EDS_ERR_OK;
         }
 
@@ -429,6 +490,17 @@ namespace EDSDKLib
         static string[] Children(string dir) =>
             Directory.GetDirectories(dir).OrderBy(x => x, StringComparer.OrdinalIgnoreCase)
                 .Concat(Directory.GetFiles(dir).OrderBy(x => x, StringComparer.OrdinalIgnoreCase)).ToArray();
+
+        // Files of one shot (one base name) share a GroupID: ((folder number << 16) | shot index in the folder) << 4.
+        static uint GroupOf(string path)
+        {
+            string dir = Path.GetDirectoryName(path), name = Path.GetFileNameWithoutExtension(path);
+            var names = Directory.GetFiles(dir).Select(Path.GetFileNameWithoutExtension).Distinct(StringComparer.OrdinalIgnoreCase).OrderBy(n => n, StringComparer.OrdinalIgnoreCase).ToList();
+            int.TryParse(new string(Path.GetFileName(dir).TakeWhile(char.IsDigit).ToArray()), out int folder);
+            return (uint)((folder << 16) | (names.FindIndex(n => string.Equals(n, name, StringComparison.OrdinalIgnoreCase)) + 1)) << 4;
+        }
+
+        static IEnumerable<string> CardFiles(string dir) => Children(dir).SelectMany(p => Directory.Exists(p) ? CardFiles(p) : new[] { p });
 
         static EdsObjectFormat FormatOf(string path)
         {
@@ -508,6 +580,7 @@ namespace EDSDKLib
         static void TakePicture(Camera c)
         {
             string file = NewPictureName(c);
+            SetArchive(c, file, true);
             using (var b = Scene(c, new Rectangle(0, 0, 6000, 4000), 1800, 1200)) File.WriteAllBytes(file, Jpeg(b));
             c.Shots++;
             uint saveTo = c.Props.Value<uint>(PropID_SaveTo);
@@ -534,6 +607,7 @@ namespace EDSDKLib
                 RaiseProperty(c, PropertyEvent_PropertyChanged, PropID_Evf_WhiteBalance, 0);
             }
             else if (command == CameraCommand_BulbStart) RaiseState(c, StateEvent_BulbExposureTime, 0);
+            else if (command == CameraCommand_ExtendShutDownTimer && c.ShutdownAt != null) { c.ShutdownAt = null; SaveLine(c, "extended=", DateTime.Now.ToString("s")); }
             return EDS_ERR_OK;
         }
 
@@ -541,7 +615,7 @@ namespace EDSDKLib
         static uint LiveViewFrame(Camera c, EvfRef e)
         {
             if (!c.SessionOpen) return EDS_ERR_SESSION_NOT_OPEN;
-            if ((c.Props.Value<uint>(PropID_Evf_OutputDevice) & EvfOutputDevice_PC) == 0) return EDS_ERR_DEVICE_BUSY;
+            if ((c.Props.Value<uint>(PropID_Evf_OutputDevice) & (EvfOutputDevice_PC | EvfOutputDevice_HighTFT)) == 0) return EDS_ERR_DEVICE_BUSY;
             var s = Of<StreamRef>(e.Stream);
             if (s == null) return EDS_ERR_INVALID_HANDLE;
             uint zoom = Math.Max(1, c.Props.Value<uint>(PropID_Evf_Zoom));
@@ -574,6 +648,34 @@ namespace EDSDKLib
             fi.focusPoint[0] = new EdsFocusPoint { valid = 1, selected = 1, justFocus = c.FocusStep == 0 ? 1u : 0u, rect = new EdsRect { x = c.FramePoint.x - 250, y = c.FramePoint.y - 170, width = 500, height = 340 } };
             p.Set(kEdsPropID_Evf_FocusInfoEx, 0, fi);
             return EDS_ERR_OK;
+        }
+
+        // Camera-side happenings: the words in <state>/action (see the top of this file), and the power-off
+        // that follows a warning nobody answered.
+        static void Poll(Camera c)
+        {
+            var f = Path.Combine(c.StateDir, "action");
+            string[] words = new string[0];
+            try { if (File.Exists(f)) { words = File.ReadAllLines(f); File.Delete(f); } }
+            catch (IOException) { }
+            if (c.ShutdownAt is DateTime off && DateTime.Now >= off) words = words.Concat(new[] { "remove" }).ToArray();
+            foreach (var w in words.Select(w => w.Trim()))
+            {
+                if (w == "transfer" && c.DirectTransfer)
+                {
+                    foreach (var file in CardFiles(c.CardDir).Where(p => FormatOf(p) != 0 && IsArchive(c, p)).ToList())
+                        RaiseObject(c, ObjectEvent_DirItemRequestTransferDT, NewRef(new ItemRef { Cam = c, Path = file }));
+                    RaiseObject(c, ObjectEvent_DirItemRequestTransferDT, IntPtr.Zero);
+                }
+                else if (w == "warn") { c.ShutdownAt = DateTime.Now.AddSeconds(30); RaiseState(c, StateEvent_WillSoonShutDown, 30); }
+                else if (w == "remove" && c.Attached)
+                {
+                    c.Attached = c.SessionOpen = c.UILocked = c.DirectTransfer = false;
+                    c.ShutdownAt = null;
+                    RaiseState(c, StateEvent_Shutdown, 0);
+                }
+                else if (w == "attach") c.Attached = true;
+            }
         }
     }
 }

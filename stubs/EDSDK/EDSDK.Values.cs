@@ -81,26 +81,30 @@ namespace EDSDKLib
         public const uint CameraCommand_PressShutterButton = 0x9;
         public const uint CameraCommand_RequestRollingPitchingLevel = 0xA;
         public const int CameraCommand_ShutterButton_Completely = 0xB;
+        public const int CameraCommand_ShutterButton_Halfway = 0xE;
         public const int CameraCommand_ShutterButton_OFF = 0xC;
         public const uint CameraCommand_TakePicture = 0xD;
         public const uint CameraState_EnterDirectTransfer = 0x1;
         public const uint CameraState_ExitDirectTransfer = 0x2;
         public const uint CameraState_UILock = 0x3;
         public const uint CameraState_UIUnLock = 0x4;
-        public const uint DSLR_Record_Movie = 0x1;
+        public const uint DSLR_Record_Movie = 0x4;
         public const uint EDSDK_OK = 0x0;
-        public const uint EDS_ERR_DEVICE_BUSY = 0x1;
+        public const uint EDS_ERR_DEVICE_BUSY = 0x81;
         public const uint EDS_ERR_FILE_CREATE_ERROR = 0x2;
         public const uint EDS_ERR_FILE_NOT_FOUND = 0x3;
         public const uint EDS_ERR_FILE_OPEN_ERROR = 0x4;
+        public const uint EDS_ERR_GPS_TIME_OVER = 0xD;
         public const uint EDS_ERR_INTERNAL_ERROR = 0x5;
         public const uint EDS_ERR_INVALID_HANDLE = 0x6;
         public const uint EDS_ERR_INVALID_PARAMETER = 0x8;
         public const uint EDS_ERR_NOT_SUPPORTED = 0x7;
         public const uint EDS_ERR_OK = 0x0;
+        public const uint EDS_ERR_OPERATION_CANCELLED = 0xC;
         public const uint EDS_ERR_OTHERS = 0x9;
         public const uint EDS_ERR_SESSION_NOT_OPEN = 0xA;
         public const uint EDS_ERR_UNIMPLEMENTED = 0xB;
+        public const uint EDS_ERR_WRITE_PROTECTED = 0xE;
         public const uint EdsPropertyID_CFn = 0x1;
         public const uint EdsRecordStatus_Begin = 0x1;
         public const uint EvfLensDistStatus = 0x1;
@@ -111,11 +115,11 @@ namespace EDSDKLib
         public const int EvfLensDistUnit_Meter = 0x2;
         public const uint EvfMethod_LowLight = 0x1;
         public const uint EvfOutputDevice_BigTFT = 0x4;
-        public const uint EvfOutputDevice_FullHDTFT = 0x8;
+        public const uint EvfOutputDevice_FullHDTFT = 0x20;
         public const uint EvfOutputDevice_HDR = 0x10;
-        public const uint EvfOutputDevice_HighTFT = 0x20;
+        public const uint EvfOutputDevice_HighTFT = 0x8;
         public const uint EvfOutputDevice_Movie = 0x40;
-        public const uint EvfOutputDevice_NormalTFT = 0x80;
+        public const uint EvfOutputDevice_NormalTFT = 0x2;
         public const uint EvfOutputDevice_PC = 0x2;
         public const uint EvfOutputDevice_TFT = 0x1;
         public const int EvfZebra_NotUse = 0x1;
@@ -130,19 +134,19 @@ namespace EDSDKLib
         public const uint ObjectEvent_DirItemRequestTransfer = 0x208;
         public const uint ObjectEvent_DirItemRequestTransferDT = 0x209;
         public const uint ObjectEvent_VolumeInfoChanged = 0x201;
-        public const uint PictureStyle_Auto = 0x1;
-        public const uint PictureStyle_Faithful = 0x2;
-        public const uint PictureStyle_FineDetail = 0x3;
-        public const uint PictureStyle_Landscape = 0x4;
-        public const uint PictureStyle_Monochrome = 0x5;
-        public const uint PictureStyle_Neutral = 0x6;
-        public const uint PictureStyle_Portrait = 0x7;
-        public const uint PictureStyle_Standard = 0x8;
-        public const uint PictureStyle_User1 = 0x9;
-        public const uint PictureStyle_User2 = 0xA;
-        public const uint PictureStyle_User3 = 0xB;
+        public const uint PictureStyle_Auto = 0x87;
+        public const uint PictureStyle_Faithful = 0x85;
+        public const uint PictureStyle_FineDetail = 0x88;
+        public const uint PictureStyle_Landscape = 0x83;
+        public const uint PictureStyle_Monochrome = 0x86;
+        public const uint PictureStyle_Neutral = 0x84;
+        public const uint PictureStyle_Portrait = 0x82;
+        public const uint PictureStyle_Standard = 0x81;
+        public const uint PictureStyle_User1 = 0x21;
+        public const uint PictureStyle_User2 = 0x22;
+        public const uint PictureStyle_User3 = 0x23;
         public const uint PropID_AEBracket = 0x1F00001;
-        public const uint PropID_AEBracketMode = 0x1F00002;
+        public const uint PropID_AEBracketMode = 0x43C;
         public const uint PropID_AEMode = 0x400;
         public const uint PropID_AEModeCustom = 0x1F00003;
         public const uint PropID_AEModeMovie = 0x1000425;
@@ -161,7 +165,7 @@ namespace EDSDKLib
         public const uint PropID_Atten_Movie = 0x1F0000E;
         public const uint PropID_Av = 0x405;
         public const uint PropID_AvailableShots = 0x40A;
-        public const uint PropID_BatteryLevel = 0x1F0000F;
+        public const uint PropID_BatteryLevel = 0x8;
         public const uint PropID_BatteryQuality = 0x1F00010;
         public const uint PropID_BodyIDEx = 0x1F00011;
         public const uint PropID_BpMainStill_Format = 0x1F00012;
@@ -182,7 +186,7 @@ namespace EDSDKLib
         public const uint PropID_CPSharpnessLevel = 0x1F0001F;
         public const uint PropID_CardExtension = 0x1F00020;
         public const uint PropID_CinemaViewSetting = 0x1F00021;
-        public const uint PropID_ClaritySetting = 0x1F00022;
+        public const uint PropID_ClaritySetting = 0x100045A;
         public const uint PropID_ColorFilter = 0x47F;
         public const uint PropID_ColorSpace = 0x1F00023;
         public const uint PropID_ColorTemperature = 0x1F00024;
@@ -204,7 +208,7 @@ namespace EDSDKLib
         public const uint PropID_DateTime = 0x6;
         public const uint PropID_DigitalZoom = 0x1F0002D;
         public const uint PropID_Digital_Zoom = 0x1F0002D;
-        public const uint PropID_DriveMode = 0x1F0002E;
+        public const uint PropID_DriveMode = 0x401;
         public const uint PropID_EVF_Mode = 0x501;
         public const uint PropID_EVF_OutputDevice = 0x500;
         public const uint PropID_EVF_ViewType = 0x1F0002F;
@@ -222,6 +226,7 @@ namespace EDSDKLib
         public const uint PropID_Evf_Zoom = 0x1F00032;
         public const uint PropID_Evf_ZoomPosition = 0x1F00033;
         public const uint PropID_ExposureCompensation = 0x407;
+        public const uint PropID_ExposureSmoothing = 0x1F000A7;
         public const uint PropID_FacePriorityAE = 0x1F00034;
         public const uint PropID_FacePriorityAESetting = 0x1F00035;
         public const uint PropID_FineModeSetting_MovieAvMode = 0x1F00036;
@@ -230,6 +235,9 @@ namespace EDSDKLib
         public const uint PropID_FocalLength = 0x1F00038;
         public const uint PropID_FocusInfo = 0x1F00039;
         public const uint PropID_FocusShiftSetting = 0x1F0003A;
+        public const uint PropID_FocusShiftFunction = 0x1F000A8;
+        public const uint PropID_FocusStackingFunction = 0x1F000A9;
+        public const uint PropID_FocusStackingTrimming = 0x1F000AA;
         public const uint PropID_Form = 0x1F0003B;
         public const uint PropID_GPSLogCtrl = 0x1F0003C;
         public const uint PropID_HDR_CLog_ViewAssist = 0x1F0003D;
@@ -252,7 +260,7 @@ namespace EDSDKLib
         public const uint PropID_ManualWhiteBalance = 0x1F0004B;
         public const uint PropID_ManualWhiteBalanceData = 0x1F0004C;
         public const uint PropID_MeteringMode = 0x403;
-        public const uint PropID_MirrorUpSetting = 0x1F0004D;
+        public const uint PropID_MirrorUpSetting = 0x1000438;
         public const uint PropID_ModeDialPosition = 0x1F0004E;
         public const uint PropID_Movie4KHQMode = 0x1F0004F;
         public const uint PropID_MovieAudioRecord = 0x1F00050;
@@ -288,8 +296,8 @@ namespace EDSDKLib
         public const uint PropID_Movie_Servo_AF = 0x1F00064;
         public const uint PropID_MyMenu = 0x1F00065;
         public const uint PropID_OwnerName = 0x1F00066;
-        public const uint PropID_PictureStyle = 0x1F00067;
-        public const uint PropID_PictureStyleDesc = 0x1F00068;
+        public const uint PropID_PictureStyle = 0x114;
+        public const uint PropID_PictureStyleDesc = 0x115;
         public const uint PropID_PictureStyleUserDef_MonoF2_23 = 0x1F00069;
         public const uint PropID_PowerZoomSpeed = 0x1F0006A;
         public const uint PropID_PreRecSetting = 0x1000478;
@@ -300,11 +308,12 @@ namespace EDSDKLib
         public const uint PropID_RecLevel = 0x1F0006E;
         public const uint PropID_RecLevelDualSys = 0x1F0006F;
         public const uint PropID_Record = 0x510;
-        public const uint PropID_SaveTo = 0x1F00070;
+        public const uint PropID_SaveTo = 0xB;
         public const uint PropID_ShutterType = 0x1F00071;
         public const uint PropID_SilentShutterSetting = 0x1F00072;
         public const uint PropID_StillCurrentMedia = 0x1F00073;
         public const uint PropID_StillMovieDivideSetting = 0x1F00074;
+        public const uint PropID_StoroboWaitTime = 0x1F000AB;
         public const uint PropID_SubRecFormat = 0x1F00075;
         public const uint PropID_SummerTimeSetting = 0x1F00076;
         public const uint PropID_TempBarInfo = 0x1F00077;
@@ -312,6 +321,8 @@ namespace EDSDKLib
         public const uint PropID_TimeZone = 0x1F00079;
         public const uint PropID_TrackingSetting = 0x1F0007A;
         public const uint PropID_TransferCaption = 0x1F0007B;
+        public const uint PropID_UIShootingNumber = 0x1F000AC;
+        public const uint PropID_UIStepWidth = 0x1F000AD;
         public const uint PropID_Tv = 0x406;
         public const uint PropID_UTCTime = 0x1F0007C;
         public const uint PropID_Unknown = 0xFFFF;
@@ -359,7 +370,7 @@ namespace EDSDKLib
         public const uint kEdsPropID_ColorTemperature2SettingsB = 0x1F00083;
         public const uint kEdsPropID_ColorTemperature2SettingsC = 0x1F00084;
         public const uint kEdsPropID_ColorTemperatureSettingsA = 0x1F00085;
-        public const uint kEdsPropID_DriveMode = 0x1F0002E;
+        public const uint kEdsPropID_DriveMode = 0x401;
         public const uint kEdsPropID_Evf_AFMode = 0x50E;
         public const uint kEdsPropID_Evf_Audio = 0x1F00086;
         public const uint kEdsPropID_Evf_CameraPos = 0x1F00087;
@@ -397,14 +408,14 @@ namespace EDSDKLib
         public const uint kEdsPropID_MeteringMode = 0x403;
         public const uint kEdsPropID_MovieParam = 0x1F00056;
         public const uint kEdsPropID_MyMenu = 0x1F00065;
-        public const uint kEdsPropID_PictureStyle = 0x1F00067;
+        public const uint kEdsPropID_PictureStyle = 0x114;
         public const uint kEdsPropID_PictureStyleStandard = 0x1F000A1;
         public const uint kEdsPropID_PowerZoomCurrentDistance = 0x1F000A2;
         public const uint kEdsPropID_PowerZoomMax = 0x1F000A3;
         public const uint kEdsPropID_PowerZoomMin = 0x1F000A4;
         public const uint kEdsPropID_ProductName = 0x2;
         public const uint kEdsPropID_Record = 0x510;
-        public const uint kEdsPropID_SaveTo = 0x1F00070;
+        public const uint kEdsPropID_SaveTo = 0xB;
         public const uint kEdsPropID_StroboSetting = 0x2F01;
         public const uint kEdsPropID_StroboWirelessSetting = 0x2F02;
         public const uint kEdsPropID_Strobo_AbLevel = 0x2F03;
@@ -496,7 +507,7 @@ namespace EDSDKLib
         public static class EvfDepthOfFieldPreview { public const uint IsOff = 0x0; }
         public static class EvfExposureSimMode { public const uint ModeOff = 0x0; }
         public static class EvfMirrorDownStatus { public const uint MirrorDownNotComplete = 0x1; }
-        public static class EvfMode { public const uint Movie = 0x1; public const uint Off = 0x0; }
+        public static class EvfMode { public const uint Movie = 0x2; public const uint Off = 0x0; }
         public static class EvfMovieSize { public const uint FHD60p = 0x1; }
         public static class EvfOutputDevice { public const uint Off = 0x0; }
         public static class ExposureCompensation { public const uint Unknown = 0xFFFFFFFF; }
@@ -533,8 +544,8 @@ namespace EDSDKLib
         public static class PopeyeManipulationCommand { public const uint ToggleImageSide = 0x1; }
         public static class PowerZoomStatus { public const uint Unknown = 0xFFFFFFFF; }
         public static class ProgramShift { public const uint Unknown = 0xFFFFFFFF; }
-        public static class PropID { public const uint AEMode = 0x400; public const uint AFMode = 0x404; public const uint Evf_AFMode = 0x50E; public const uint Evf_ColorTemperature = 0x503; public const uint Evf_Mode = 0x501; public const uint Evf_ZoomPosition = 0x1F00033; public const uint LensStatus = 0x1F00045; public const uint SaveTo = 0x1F00070; public const uint ShutterCounter = 0x1F000A6; public const uint WhiteBalance = 0x106; }
-        public static class PsType { public const uint Auto = 0x1; public const uint Faithful = 0x2; public const uint Fine_Detail = 0x3; public const uint Landscape = 0x4; public const uint Monochrome = 0x5; public const uint Neutral = 0x6; public const uint Portrait = 0x7; public const uint Standard = 0x8; public const uint User1 = 0x9; public const uint User2 = 0xA; public const uint User3 = 0xB; }
+        public static class PropID { public const uint AEMode = 0x400; public const uint AFMode = 0x404; public const uint Evf_AFMode = 0x50E; public const uint Evf_ColorTemperature = 0x503; public const uint Evf_Mode = 0x501; public const uint Evf_ZoomPosition = 0x1F00033; public const uint LensStatus = 0x1F00045; public const uint SaveTo = 0xB; public const uint ShutterCounter = 0x1F000A6; public const uint WhiteBalance = 0x106; }
+        public static class PsType { public const uint Auto = 0x87; public const uint Faithful = 0x85; public const uint Fine_Detail = 0x88; public const uint Landscape = 0x83; public const uint Monochrome = 0x86; public const uint Neutral = 0x84; public const uint Portrait = 0x82; public const uint Standard = 0x81; public const uint User1 = 0x21; public const uint User2 = 0x22; public const uint User3 = 0x23; }
         public static class QuickReviewTime { public const uint TurnOff = 0x0; }
         public static class SDK_ERROR_CODE { public const uint EDS_ERR_OK = 0x0; }
         public static class SaveTo { public const uint Camera = 0x1; }
@@ -549,7 +560,7 @@ namespace EDSDKLib
         public static class TimeZone { public const uint NewYork = 0x1; }
         public static class TvValue { public const uint BULB = 0x1; public const uint Unknown = 0xFFFFFFFF; }
         public static class UsbSupplyState { public const uint Off = 0x0; }
-        public static class ViewType { public const uint Movie = 0x1; }
+        public static class ViewType { public const uint Movie = 0x2; }
         public static class WBModeKind { public const uint Motion = 0x1; }
         public static class WftStatus { public const uint NotSet = 0xFFFFFFFF; }
         public static class WindCut { public const uint Off = 0x0; }

@@ -70,7 +70,7 @@ namespace EDSDKLib
         public static uint EdsGetCameraList(out IntPtr outCameraListRef)
         {
             var list = new ListRef();
-            list.Items.Add(TheCamera().Handle);
+            if (TheCamera().Attached) list.Items.Add(cam.Handle);
             outCameraListRef = NewRef(list);
             return EDS_ERR_OK;
         }
@@ -141,8 +141,7 @@ namespace EDSDKLib
         {
             var c = Of<Camera>(inCameraRef);
             if (c == null) return EDS_ERR_INVALID_HANDLE;
-            c.SessionOpen = false;
-            c.UILocked = false;
+            c.SessionOpen = c.UILocked = c.DirectTransfer = false;
             return EDS_ERR_OK;
         }
 
@@ -166,6 +165,7 @@ namespace EDSDKLib
             if (!c.SessionOpen) return EDS_ERR_SESSION_NOT_OPEN;
             if (inStatusCommand == CameraState_UILock) { if (c.UILocked) return EDS_ERR_DEVICE_BUSY; c.UILocked = true; }
             else if (inStatusCommand == CameraState_UIUnLock) c.UILocked = false;
+            else if (inStatusCommand == CameraState_EnterDirectTransfer || inStatusCommand == CameraState_ExitDirectTransfer) c.DirectTransfer = inStatusCommand == CameraState_EnterDirectTransfer;
             return EDS_ERR_OK;
         }
 
@@ -287,6 +287,7 @@ namespace EDSDKLib
             if (v == null) return EDS_ERR_INVALID_HANDLE;
             foreach (var d in Directory.GetDirectories(v.Cam.CardDir)) Directory.Delete(d, true);
             foreach (var f in Directory.GetFiles(v.Cam.CardDir)) File.Delete(f);
+            SetArchive(v.Cam, v.Cam.CardDir, true);
             RaiseObject(v.Cam, ObjectEvent_VolumeInfoChanged, v.Cam.Volume);
             UpdateShots(v.Cam);
             return EDS_ERR_OK;
@@ -303,6 +304,7 @@ namespace EDSDKLib
             {
                 Size = i.Folder ? 0 : (ulong)fi.Length,
                 isFolder = i.Folder ? 1 : 0,
+                GroupID = i.Folder ? 0 : GroupOf(i.Path),
                 szFileName = Path.GetFileName(i.Path),
                 format = i.Folder ? 0 : FormatOf(i.Path),
                 dateTime = (uint)(fi.LastWriteTimeUtc - new DateTime(1970, 1, 1)).TotalSeconds,
@@ -315,6 +317,7 @@ namespace EDSDKLib
             var i = Of<ItemRef>(inDirItemRef);
             if (i == null) return EDS_ERR_INVALID_HANDLE;
             if (i.Folder) Directory.Delete(i.Path, true); else if (File.Exists(i.Path)) File.Delete(i.Path); else return EDS_ERR_FILE_NOT_FOUND;
+            SetArchive(i.Cam, i.Path, true);
             UpdateShots(i.Cam);
             return EDS_ERR_OK;
         }
@@ -325,7 +328,7 @@ namespace EDSDKLib
             var i = Of<ItemRef>(inDirItemRef);
             if (i == null) return EDS_ERR_INVALID_HANDLE;
             var a = File.GetAttributes(i.Path);
-            outFileAttribute = ((a & FileAttributes.ReadOnly) != 0 ? EdsFileAttribute.ReadOnly : 0) | ((a & FileAttributes.Archive) != 0 ? EdsFileAttribute.Archive : 0);
+            outFileAttribute = ((a & FileAttributes.ReadOnly) != 0 ? EdsFileAttribute.ReadOnly : 0) | (!i.Folder && IsArchive(i.Cam, i.Path) ? EdsFileAttribute.Archive : 0);
             return EDS_ERR_OK;
         }
 
@@ -333,10 +336,10 @@ namespace EDSDKLib
         {
             var i = Of<ItemRef>(inDirItemRef);
             if (i == null) return EDS_ERR_INVALID_HANDLE;
-            var a = File.GetAttributes(i.Path) & ~(FileAttributes.ReadOnly | FileAttributes.Archive);
+            var a = File.GetAttributes(i.Path) & ~FileAttributes.ReadOnly;
             if ((inFileAttribute & EdsFileAttribute.ReadOnly) != 0) a |= FileAttributes.ReadOnly;
-            if ((inFileAttribute & EdsFileAttribute.Archive) != 0) a |= FileAttributes.Archive;
             File.SetAttributes(i.Path, a);
+            SetArchive(i.Cam, i.Path, (inFileAttribute & EdsFileAttribute.Archive) != 0);
             return EDS_ERR_OK;
         }
 
@@ -543,6 +546,40 @@ namespace EDSDKLib
             return EDS_ERR_OK;
         }
 
+        // A point of a VR lens image, from the size (0x01000031) and lens data (0x01000038) set on the image:
+        // mode 1 takes a point of the equidistant view (the whole image spanning angleOfView degrees, 180 when 0)
+        // to the fisheye circle of the active side (0 left, else right); mode 2 goes back, (-1, -1) outside it.
+        public static uint EdsGetTranslatedPoint(IntPtr inStreamRef, int inMode, int inX, int inY, out int outX, out int outY)
+        {
+            outX = outY = inMode == 1 ? 0 : -1;
+            var i = Of<ImageRef>(inStreamRef);
+            if (i == null) return EDS_ERR_INVALID_HANDLE;
+            var size = i.Props.Value<EdsSize>(0x01000031u);
+            var lens = i.Props.Value<EdsVRLensData>(0x01000038u);
+            if (size.width <= 0 || size.height <= 0 || lens.imageCircleDiameter == 0) return EDS_ERR_INVALID_PARAMETER;
+            double half = (lens.angleOfView == 0 ? 180 : lens.angleOfView) * Math.PI / 360, radius = lens.imageCircleDiameter / 2.0;
+            var center = lens.activeImageSide == 0 ? lens.fisheyeLeftCenter : lens.fisheyeRightCenter;
+            if (inMode == 1)
+            {
+                double lon = (2.0 * inX / size.width - 1) * half, lat = (1 - 2.0 * inY / size.height) * half;
+                double dx = Math.Cos(lat) * Math.Sin(lon), dy = Math.Sin(lat), dz = Math.Cos(lat) * Math.Cos(lon);
+                double r = Math.Acos(Math.Max(-1, Math.Min(1, dz))) / half * radius, a = Math.Atan2(dy, dx);
+                outX = (int)Math.Round(center.x + r * Math.Cos(a));
+                outY = (int)Math.Round(center.y - r * Math.Sin(a));
+            }
+            else if (inMode == 2)
+            {
+                double fx = inX - center.x, fy = center.y - inY, r = Math.Sqrt(fx * fx + fy * fy);
+                if (r > radius) return EDS_ERR_OK;
+                double theta = r / radius * half, a = Math.Atan2(fy, fx);
+                double dx = Math.Sin(theta) * Math.Cos(a), dy = Math.Sin(theta) * Math.Sin(a), dz = Math.Cos(theta);
+                outX = (int)Math.Round((Math.Atan2(dx, dz) / half + 1) * size.width / 2);
+                outY = (int)Math.Round((1 - Math.Asin(dy) / half) * size.height / 2);
+            }
+            else return EDS_ERR_INVALID_PARAMETER;
+            return EDS_ERR_OK;
+        }
+
         public static uint EdsCacheImage(IntPtr inImageRef, bool inUseCache) => Of<ImageRef>(inImageRef) == null ? EDS_ERR_INVALID_HANDLE : EDS_ERR_OK;
         public static uint EdsReflectImageProperty(IntPtr inImageRef) => Of<ImageRef>(inImageRef) == null ? EDS_ERR_INVALID_HANDLE : EDS_ERR_OK;
 
@@ -575,6 +612,7 @@ namespace EDSDKLib
             var c = Of<Camera>(inCameraRef);
             if (c == null) return EDS_ERR_INVALID_HANDLE;
             c.Capacity = inCapacity;
+            SaveLine(c, "capacity=", inCapacity.NumberOfFreeClusters + "," + inCapacity.BytesPerSector + "," + inCapacity.Reset);
             return EDS_ERR_OK;
         }
 
@@ -605,13 +643,24 @@ namespace EDSDKLib
             outHandle1 = outHandle2 = IntPtr.Zero;
             return Of<Camera>(inCameraRef) == null ? EDS_ERR_INVALID_HANDLE : EDS_ERR_NOT_SUPPORTED;
         }
+        // Display info: STATE, AEB and ExposureStatus are a UInt32 (0 here), the rest an EdsDispInfo_Standard:
+        // Tv, Av, ISO and exposure compensation shown (kind 1) with their property's value, the others blank.
+        static bool DispInfoIsWord(uint id) => id == (uint)EdsDispInfoID.STATE || id == (uint)EdsDispInfoID.AEB || id == (uint)EdsDispInfoID.ExposureStatus;
         public static uint EdsGetDispInfoSize(IntPtr inCameraRef, uint inDispInfoID, out EdsDispInfoType outType, out int outSize)
         {
-            outType = EdsDispInfoType.Unknown; outSize = 0;
-            return Of<Camera>(inCameraRef) == null ? EDS_ERR_INVALID_HANDLE : EDS_ERR_NOT_SUPPORTED;
+            outType = EdsDispInfoType.Unknown;
+            outSize = DispInfoIsWord(inDispInfoID) ? 4 : 8;
+            return Of<Camera>(inCameraRef) == null ? EDS_ERR_INVALID_HANDLE : EDS_ERR_OK;
         }
         public static uint EdsGetDispInfoData(IntPtr inCameraRef, uint inDispInfoID, EdsDispInfoType inType, int inSize, IntPtr outData)
-            => Of<Camera>(inCameraRef) == null ? EDS_ERR_INVALID_HANDLE : EDS_ERR_NOT_SUPPORTED;
+        {
+            var c = Of<Camera>(inCameraRef);
+            if (c == null) return EDS_ERR_INVALID_HANDLE;
+            bool shown = DispInfoProps.TryGetValue(inDispInfoID, out uint prop);
+            var b = DispInfoIsWord(inDispInfoID) ? new byte[4] : ToBytes(new EdsDispInfo_Standard(shown ? 1u : 0u, shown ? c.Props.Value<uint>(prop) : 0), 0);
+            Marshal.Copy(b, 0, outData, Math.Min(b.Length, inSize));
+            return EDS_ERR_OK;
+        }
         public static uint EdsSetLvPcFlavoreditMode(IntPtr inCameraRef, uint inParam, uint inMode) => Of<Camera>(inCameraRef) == null ? EDS_ERR_INVALID_HANDLE : EDS_ERR_OK;
         public static uint EdsSetLvPcFlavoreditParam(IntPtr inCameraRef, int inParam, object inData, uint inDataSize)
             => EdsSetPropertyData(inCameraRef, 0x01000600u, inParam, (int)inDataSize, inData);
