@@ -360,7 +360,7 @@ namespace BellaLin {
 
 			// フォルダ名用・区切り文字の選択肢の初期化
 			comboFolderSeparator.Items.Clear();
-			comboFolderSeparator.Items.Add(new myComboBoxItem((uint)SeparatorType.UNDER_BAR,	RenameResouce.SeparatorUnderBar));
+			comboFolderSeparator.Items.Add(new myComboBoxItem((uint)SeparatorType.UNDERBAR,	RenameResouce.SeparatorUnderBar));
 			comboFolderSeparator.Items.Add(new myComboBoxItem((uint)SeparatorType.HYPHEN,		RenameResouce.SeparatorHyphen));
 			comboFolderSeparator.Items.Add(new myComboBoxItem((uint)SeparatorType.NONE,			RenameResouce.SeparatorNone));
 			// 保存されていた値を選択状態にする
@@ -407,7 +407,7 @@ namespace BellaLin {
 
 			// ファイル名用・区切り文字の選択肢の初期化
 			comboFileSeparator.Items.Clear();
-			comboFileSeparator.Items.Add(new myComboBoxItem((uint)SeparatorType.UNDER_BAR,	RenameResouce.SeparatorUnderBar));
+			comboFileSeparator.Items.Add(new myComboBoxItem((uint)SeparatorType.UNDERBAR,	RenameResouce.SeparatorUnderBar));
 			comboFileSeparator.Items.Add(new myComboBoxItem((uint)SeparatorType.HYPHEN,		RenameResouce.SeparatorHyphen));
 			comboFileSeparator.Items.Add(new myComboBoxItem((uint)SeparatorType.NONE,		RenameResouce.SeparatorNone));
 			// 保存されていた値を選択状態にする
@@ -677,7 +677,7 @@ namespace BellaLin {
 			comboFileCustomizeToolTip.SetToolTip(comboFileCustomize, comboFileCustomize.Text);
 
 			// リンクソフトの選択状態
-			if ((false == NotifyZoomBrowserEX.ConnectFlag) && (false == NotifyDigitalPhotoProfessional.ConnectFlag)) {
+			if ((false == NotifyImageBrowserEX.ConnectFlag) && (false == NotifyDigitalPhotoProfessional.ConnectFlag)) {
 				comboLinkedApplication.Enabled = true;
 				btnOpenLinkedApp.Enabled = true;
 			}
@@ -1196,7 +1196,7 @@ namespace BellaLin {
 		}
 
 		private void btnZbSelectAction_Click(object sender, EventArgs e) {
-			NotifyZoomBrowserEX.ActionDialog(this.Handle);
+			NotifyImageBrowserEX.ActionDialog(this.Handle);
 		}
 
 		private void comboFolderCustomize_SelectedIndexChanged(object sender, EventArgs e) {

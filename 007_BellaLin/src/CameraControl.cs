@@ -1586,4 +1586,16 @@ namespace BellaLin
 			return (model.JobStatus & Define.JOB_STATUS_TAKEPICTURE) == 0;
 		}
 	}
+
+	/// <summary>Values the live view and command classes of this file compare with.</summary>
+	internal static class Define
+	{
+		/// <summary>AppSettings.LvResolution: the live view sizes a camera can send.</summary>
+		public const uint SELNEVEL_LV_RESOLUTION_ID_L = (uint)CameraModel.LV_RESOLUTION.SZ_720_1080;
+		public const uint SELNEVEL_LV_RESOLUTION_ID_FHD = (uint)CameraModel.LV_RESOLUTION.FULL;
+		/// <summary>JobStatus bit set while the camera takes a picture.</summary>
+		public const uint JOB_STATUS_TAKEPICTURE = 1;
+		/// <summary>Application warning (after 0x100C1..0x100C5): manual white balance refused while a VR lens shoots monochrome.</summary>
+		public const uint EDS_ERR_OLIVE_DURING_MONOCHROME_MODE = 0x100C6;
+	}
 }

@@ -871,6 +871,8 @@ namespace BellaLin
                     return this.Artist;
                 case (uint)EDSDK.PropID_Copyright:
                     return this.Copyright;
+                case (uint)EDSDK.PropID_TransferCaption:
+                    return (param >= 0 && param < transferCaption.Length) ? transferCaption[param] : null;
                 case (uint)EDSDK.PropID_ProductName:
                     return this.ProductName;
                 case (uint)EDSDK.PropID_LensName:

@@ -107,6 +107,8 @@ namespace BellaLin
 				case EDSDK.PropID_OwnerName:			OwnerName = Marshal.PtrToStringAnsi(ptr);									break;
 				case EDSDK.PropID_Artist:				Artist = Marshal.PtrToStringAnsi(ptr);										break;
 				case EDSDK.PropID_Copyright:			Copyright = Marshal.PtrToStringAnsi(ptr);									break;
+				// One caption per param 0..4.
+				case EDSDK.PropID_TransferCaption:		if (param >= 0 && param < transferCaption.Length) transferCaption[param] = Marshal.PtrToStringAnsi(ptr);	break;
 				case 0x01000022:						ShutterCounter = (uint)Marshal.PtrToStructure(ptr, typeof(uint));			break;
 				case 0x0000000f:						QuickReviewTime = (uint)Marshal.PtrToStructure(ptr, typeof(uint));			break;
 				case EDSDK.PropID_Evf_OutputDevice:  	EvfOutputDevice = (uint)Marshal.PtrToStructure(ptr, typeof(uint));			break;

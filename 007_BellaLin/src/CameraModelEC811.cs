@@ -625,7 +625,7 @@ namespace BellaLin
             {
                 // During live-view movie recording a lower upper ISO code is reported. This is
                 // evaluated on every read, so it tracks mode changes.
-                if (this.EvfMode == (uint)EvfMode.MovieRecord)
+                if (this.EvfMode == EDSDK.EvfMode.Movie)
                     return 136;
                 // This code applies in every mode other than movie recording.
                 return 144;

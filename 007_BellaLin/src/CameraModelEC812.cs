@@ -594,7 +594,7 @@ namespace BellaLin
             {
                 // While the live view is recording a movie, a lower upper ISO code is reported.
                 // This value is read again on every access, so it follows mode changes.
-                if (this.EvfMode == (uint)EvfMode.MovieRecord)
+                if (this.EvfMode == EDSDK.EvfMode.Movie)
                     return 136;
                 // This code applies in every mode other than movie recording.
                 return 144;

@@ -59,7 +59,7 @@ namespace BellaLin
                 {
                     IntPtr outValue = Marshal.AllocHGlobal( Marshal.SizeOf( typeof( uint ) ) );
                     IntPtr outWork = Marshal.AllocHGlobal( Marshal.SizeOf( typeof( int ) ) );
-                    if ( EDSDK.EdsGetCameraSupport( Camera, ( uint )EDSDK.EdsCameraSupport.CameraSupportID_IPTransfer, 0, 0, outValue, outWork ) == ( uint )Error.NONE )
+                    if ( EDSDK.EdsGetCameraSupport( Camera, ( uint )EDSDK.EdsCameraSupport.CameraSupportID_IPTransfer, 0, 0, outValue, outWork ) == EDSDK.EDS_ERR_OK )
                     {
                         int work = ( int )Marshal.PtrToStructure( outWork, typeof( int ) );
                         // Only a work value of exactly 1 marks the body as a Wi-Fi model.
@@ -374,15 +374,15 @@ namespace BellaLin
                     return downloadSpaeicalProperty( specialProperty, ( uint )PropID.CustomFunc, ( int )CFnEx.HIGHLIGHT_TONE_PRIORITY );
 
                 default:
-                    return ( uint )Error.NONE;
+                    return EDSDK.EDS_ERR_OK;
             }
 
         }
 
         private uint uploadSpaeicalProperty( string specialProperty, uint propertyID, int param, int size, object data )
         {
-            uint err = (uint)Error.NONE;
-            if ( err == ( uint )Error.NONE )
+            uint err = EDSDK.EDS_ERR_OK;
+            if ( err == EDSDK.EDS_ERR_OK )
             {
                 err = EDSDK.EdsSetPropertyData( Camera, propertyID, param, size, data );
             }
@@ -399,7 +399,7 @@ namespace BellaLin
             {
                 case "mirrorup":    return uploadSpaeicalProperty( specialProperty, ( uint )PropID.CustomFunc, ( int )CFnEx.MIRROR_LOCKUP, size, data );
                 default:
-                    return ( uint )Error.NONE;
+                    return EDSDK.EDS_ERR_OK;
             }
         }
 
@@ -410,18 +410,18 @@ namespace BellaLin
         /// </summary>
         private uint downloadSpaeicalProperty( string specialProperty, uint propertyID, int param )
         {
-            uint err = ( uint )Error.NONE;
+            uint err = EDSDK.EDS_ERR_OK;
             int size = 0;
             EDSDK.EdsDataType type = EDSDK.EdsDataType.Unknown;
-            if ( err == ( uint )Error.NONE )
+            if ( err == EDSDK.EDS_ERR_OK )
             {
                 err = EDSDK.EdsGetPropertySize( Camera, propertyID, param, out type, out size );
             }
-            if ( err == ( uint )Error.NONE )
+            if ( err == EDSDK.EDS_ERR_OK )
             {
                 IntPtr ptr = Marshal.AllocHGlobal( size );
                 err = EDSDK.EdsGetPropertyData( Camera, propertyID, param, size, ptr );
-                if ( err == ( uint )Error.NONE )
+                if ( err == EDSDK.EDS_ERR_OK )
                 {
                     setProperty( propertyID, param, ptr, size );
                 }
@@ -431,8 +431,8 @@ namespace BellaLin
         }
         private uint uploadSpecialProperty( string specialProperty, uint propertyID, int param, int size, object data )
         {
-            uint err = ( uint )Error.NONE;
-            if ( err == ( uint )Error.NONE )
+            uint err = EDSDK.EDS_ERR_OK;
+            if ( err == EDSDK.EDS_ERR_OK )
             {
                 err = EDSDK.EdsSetPropertyData( Camera, propertyID, param, size, data );
             }

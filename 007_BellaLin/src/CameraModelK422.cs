@@ -345,14 +345,14 @@ namespace BellaLin
             switch ( specialProperty )
             {
                 case "Live view exposure simulation":
-                    return downloadSpaeicalProperty( specialProperty, ( uint )PropID.CustomFunc, ( int )CFnEx.LIVEVIEW_EXPOSURE_SIMULATION );
+                    return downloadSpaeicalProperty( specialProperty, ( uint )PropID.CustomFunc, ( int )CFnEx.LIVE_VIEW_EXPOSURE_SIMULATION );
                 case "mirrorup":    
                     return downloadSpaeicalProperty( specialProperty, ( uint )PropID.CustomFunc,( int )CFnEx.MIRROR_LOCKUP );
                    
                 case "highlight tone priority":
                     return downloadSpaeicalProperty( specialProperty, ( uint )PropID.CustomFunc, ( int )CFnEx.HIGHLIGHT_TONE_PRIORITY );
                 default:
-                    return ( uint )Error.NONE;
+                    return EDSDK.EDS_ERR_OK;
             }
             
         }
@@ -365,18 +365,18 @@ namespace BellaLin
         /// </summary>
         private uint downloadSpaeicalProperty( string specialProperty, uint propertyID, int param)
         {
-            uint err = (uint)Error.NONE;
+            uint err = EDSDK.EDS_ERR_OK;
             int size = 0;
             EDSDK.EdsDataType type = EDSDK.EdsDataType.Unknown;
-            if ( err == ( uint )Error.NONE )
+            if ( err == EDSDK.EDS_ERR_OK )
             {
                 err = EDSDK.EdsGetPropertySize( Camera, propertyID, param, out type, out size );
             }
-            if ( err == ( uint )Error.NONE )
+            if ( err == EDSDK.EDS_ERR_OK )
             {
                 IntPtr ptr = Marshal.AllocHGlobal( size );
                 err = EDSDK.EdsGetPropertyData( Camera, propertyID, param, size, ptr );
-                if ( err == ( uint )Error.NONE )
+                if ( err == EDSDK.EDS_ERR_OK )
                 {
                     setProperty( propertyID, param, ptr, size );
                 }
@@ -388,8 +388,8 @@ namespace BellaLin
 
         private uint uploadSpaeicalProperty( string specialProperty, uint propertyID, int param,int size,object data )
         {
-            uint err = (uint)Error.NONE;
-            if ( err == ( uint )Error.NONE )
+            uint err = EDSDK.EDS_ERR_OK;
+            if ( err == EDSDK.EDS_ERR_OK )
             {
                 err = EDSDK.EdsSetPropertyData( Camera, propertyID, param, size, data );
             }
@@ -408,7 +408,7 @@ namespace BellaLin
             {
                 case "mirrorup": return uploadSpaeicalProperty( specialProperty, ( uint )PropID.CustomFunc, ( int )CFnEx.MIRROR_LOCKUP,size,data);
                 default:
-                    return ( uint )Error.NONE;
+                    return EDSDK.EDS_ERR_OK;
             }
         }
         #endregion プロパティー　その他

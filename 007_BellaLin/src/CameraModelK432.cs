@@ -279,7 +279,7 @@ namespace BellaLin
 			switch(specialProperty)
 			{
 				case	"Live view exposure simulation":
-					return(downloadSpaeicalProperty(specialProperty, (uint)PropID.Special, (int)CFnEx.EXPOSURE_SIMULATION_IN_LIVE_VIEW));
+					return(downloadSpaeicalProperty(specialProperty, (uint)PropID.Special, (int)CFnEx.LIVE_VIEW_EXPOSURE_SIMULATION));
 				case	"mirrorup":
 					return(downloadSpaeicalProperty(specialProperty, (uint)PropID.Special, (int)CFnEx.MIRROR_LOCKUP));
 				case	"highlight tone priority":

@@ -6,7 +6,7 @@ using EDSDKLib;
 
 namespace BellaLin
 {
-    class CameraModelK517 : CameraModel
+    class CameraModelK518 : CameraModel
     {
         // CameraModelのオーバライドプロパティ  
         public override int TypeOfSaveTo

@@ -436,7 +436,8 @@ namespace BellaLin
         {
             MENU_SELECT = 0,
             MODE_DIAL = 1,
-            LV_MOVIE_SW = 2
+            LV_MOVIE_SW = 2,
+            EC = LV_MOVIE_SW
         }
 
         /// <summary>

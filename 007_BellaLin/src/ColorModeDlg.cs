@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using EDSDKLib;
 using CustomControl;
 using System.Drawing;
 
@@ -262,7 +263,7 @@ namespace BellaLin
             // can try again.
             uint error = Convert.ToUInt32(ar.AsyncState);
 
-            if (error == (uint)EnumDef.EDSDKError.EDS_ERR_OK)
+            if (error == EDSDK.EDS_ERR_OK)
             {
                 this.Close();
             }
@@ -390,5 +391,8 @@ namespace BellaLin
                 this.cameraController.CameraModel.PropertyDescChanged -= new PropertyDescChangedEventHandler(updateList);
             }
         }
+    
+        /// <summary>Values of the colour mode property.</summary>
+        private enum ColorModeEnum : uint { PicotureStyle = 0, CustomPicture = 1, ColorFilter = 2 }
     }
 }

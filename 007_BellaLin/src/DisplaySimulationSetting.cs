@@ -607,5 +607,16 @@ namespace BellaLin {
 		}
 		#endregion
 
+	
+		/// <summary>Values of the live view exposure simulation property (EvfViewType).</summary>
+		public enum EvfViewSimType : uint { ExpSimDisable = 0, ExpSimEnable = 1, ExpSimSuperDisable = 2, ExpSimDispSimEnable = 3 }
+
+		/// <summary>Values of the live view shooting property (EvfMode): off, stills only, stills and movie.</summary>
+		public enum EvfMode : uint { Disable = 0, StillsOnly = 1, StillAndMovie = 2 }
+	
+		/// <summary>Record value while a movie records.</summary>
+		private enum PBRecord : uint { MovieRecord = 4 }
+
+		private enum MovieSwitch : uint { Off = CameraModel.kMovieSwStatus_Off }
 	}
 }

@@ -41,6 +41,13 @@ namespace BellaLin
 		DiskFull = 0x0200,							//ディスク満杯
 		CardFull = 0x0400,							//カードの空き容量なし。        
 		CardProtected = 0x0800,						//カードの書込みが禁止されている(?)      
+		// Settings that keep the timer shooting from starting (TimerSettingReadyCommand).
+		SELNEVEL_EDS_STATUS_POWER = 0x1000,
+		SELNEVEL_EDS_STATUS_SAVETO = 0x2000,
+		SELNEVEL_EDS_STATUS_ISO = 0x4000,
+		SELNEVEL_EDS_STATUS_TV = 0x8000,
+		SELNEVEL_EDS_STATUS_AV = 0x10000,
+		SELNEVEL_EDS_STATUS_Flash = 0x20000,
 	}
 
 	public enum RenameKeyID

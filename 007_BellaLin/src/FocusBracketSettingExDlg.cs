@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Linq;
+using EDSDKLib;
 
 namespace BellaLin
 {
@@ -970,6 +971,24 @@ namespace BellaLin
                 this.cameraController.CameraModel.PropertyDescChanged -= new PropertyDescChangedEventHandler(updateList);
                 this.cameraController.CameraModel.PropertyDescExChanged -= new PropertyDescExChangedEventHandler(updateListEx);
             }
+        }
+    
+        /// <summary>The camera properties this dialog sets, one per item of the focus bracketing setting.</summary>
+        private static class SDK
+        {
+            public static class PropertyID
+            {
+                public const uint PropID_Unknown = EDSDK.PropID_Unknown;
+                public const uint FocusShiftFunction = EDSDK.PropID_FocusShiftFunction;
+                public const uint UIShootingNumber = EDSDK.PropID_UIShootingNumber;
+                public const uint UIStepWidth = EDSDK.PropID_UIStepWidth;
+                public const uint ExposureSmoothing = EDSDK.PropID_ExposureSmoothing;
+                public const uint FocusStackingFunction = EDSDK.PropID_FocusStackingFunction;
+                public const uint FocusStackingTrimming = EDSDK.PropID_FocusStackingTrimming;
+                public const uint StoroboWaitTime = EDSDK.PropID_StoroboWaitTime;
+            }
+            /// <summary>Data of a PropID_Unknown change: every property changed.</summary>
+            public static class PropertyStatusUpdate { public const uint All = 0xFFFFFFFF; }
         }
     }
 }

@@ -512,5 +512,7 @@ namespace BellaLin
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}
+	
+		private static class ErrorModel { public const uint EU_ERR_CARD_PROTECTED = EDSDK.EDS_ERR_WRITE_PROTECTED; }
 	}
 }

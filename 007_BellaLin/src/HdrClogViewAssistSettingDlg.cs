@@ -163,5 +163,7 @@ namespace BellaLin
             }
         }
 
+    
+        private static class EdsDef { public static class EdsPropertyID { public const uint kEdsPropID_HDRCLOGViewAssist = 0x010004af; } }
     }
 }

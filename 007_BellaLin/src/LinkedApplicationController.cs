@@ -12,7 +12,7 @@ namespace BellaLin
         IntPtr handle;
 		INotifyLinkedApp linkedApp;
 		NotifyDigitalPhotoProfessional dppLink;
-        NotifyZoomBrowserEX zbLink = null;
+        NotifyImageBrowserEX zbLink = null;
 		bool dpp4Link = false;
 
         /// <summary>
@@ -35,7 +35,7 @@ namespace BellaLin
             handle = appHandle;
 
             dppLink = new NotifyDigitalPhotoProfessional(handle);
-            zbLink = new NotifyZoomBrowserEX();
+            zbLink = new NotifyImageBrowserEX();
 
             // A DPP setting is demoted to "none" when DPP is not installed, so the stored choice
             // always names a usable app.
@@ -99,11 +99,11 @@ namespace BellaLin
             if (this.dpp4Link) { return; }
 
             // The browser flag takes priority over the DPP flag and over the saved settings.
-            if (NotifyZoomBrowserEX.ConnectFlag) // visible zoom_browserEX
+            if (NotifyImageBrowserEX.ConnectFlag) // visible zoom_browserEX
             {
                 // An existing notifier is kept only if it is already the right type, so its
                 // pending state survives repeated calls.
-                if ((linkedApp != null) && (linkedApp.GetType() != typeof(NotifyZoomBrowserEX))) { linkedApp = null; }
+                if ((linkedApp != null) && (linkedApp.GetType() != typeof(NotifyImageBrowserEX))) { linkedApp = null; }
                 if (linkedApp == null)
                 {
                     linkedApp = zbLink;
@@ -199,7 +199,7 @@ namespace BellaLin
 			if (sender == dppLink)
 			{
 				if (NotifyDigitalPhotoProfessional.ConnectFlag)
-					NotifyZoomBrowserEX.ConnectFlag = false;
+					NotifyImageBrowserEX.ConnectFlag = false;
 			}
 		}
 

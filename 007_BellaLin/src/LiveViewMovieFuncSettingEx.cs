@@ -2099,7 +2099,7 @@ namespace BellaLin
                 {
                     // The size argument matches the value's width: 0x08 for the ulong
                     // MovieParamEx, 0x04 for the uint properties.
-                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_MovieParamEx, 0, (uint)0x08, MovieParamExValue));
+                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_MovieParamEx, 0, 0x08, MovieParamExValue));
                 }
                 return;
             }
@@ -2142,7 +2142,7 @@ namespace BellaLin
                 }
                 if (flag2)
                 {
-                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_MovieParam, 0, (uint)0x04, MovieParamValue));
+                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_MovieParam, 0, 0x04, MovieParamValue));
                 }
             }
         }
@@ -2193,7 +2193,7 @@ namespace BellaLin
                 }
                 if (flag2)
                 {
-                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_MovieParamEx2nd, 0, (uint)0x08, MovieParamEx2ndValue));
+                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_MovieParamEx2nd, 0, 0x08, MovieParamEx2ndValue));
                 }
                 return;
             }
@@ -2235,7 +2235,7 @@ namespace BellaLin
                 }
                 if (flag2)
                 {
-                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_Value_Movie2nd, 0, (uint)0x04, MovieParam2ndValue));
+                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_Value_Movie2nd, 0, 0x04, MovieParam2ndValue));
                 }
             }
         }
@@ -2260,7 +2260,7 @@ namespace BellaLin
                 movieCropModeValue = this.movieCropModeList.AvailableList[comboBox.SelectedIndex];
                 if (this.movieCropMode != this.movieCropModeValue)
                 {
-                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_MovieCropMode, 0, (uint)0x04, this.movieCropModeValue));
+                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_MovieCropMode, 0, 0x04, this.movieCropModeValue));
                 }
             }
         }
@@ -2274,7 +2274,7 @@ namespace BellaLin
                 movieHFRSettingValue = this.movieHFRSettingList.AvailableList[comboBox.SelectedIndex];
                 if (this.movieHFRSetting != this.movieHFRSettingValue)
                 {
-                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_MovieHFRSetting, 0, (uint)0x04, this.movieHFRSettingValue));
+                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_MovieHFRSetting, 0, 0x04, this.movieHFRSettingValue));
                 }
             }
         }
@@ -2288,7 +2288,7 @@ namespace BellaLin
                 movie4KHQModeValue = this.movie4KHQModeList.AvailableList[comboBox.SelectedIndex];
                 if (this.movie4KHQMode != this.movie4KHQModeValue)
                 {
-                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_Movie4KHQMode, 0, (uint)0x04, this.movie4KHQModeValue));
+                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_Movie4KHQMode, 0, 0x04, this.movie4KHQModeValue));
                 }
             }
         }
@@ -2304,7 +2304,7 @@ namespace BellaLin
                 mainRecFormatValue = this.mainRecFormatList.AvailableList[comboBox.SelectedIndex];
                 if (this.mainRecFormat != this.mainRecFormatValue)
                 {
-                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_MainRecFormat, 0, (uint)0x04, this.mainRecFormatValue));
+                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_MainRecFormat, 0, 0x04, this.mainRecFormatValue));
                 }
             }
         }
@@ -2571,7 +2571,7 @@ namespace BellaLin
                 List<ulong> list3 = new List<ulong>(); // ムービー記録サイズに含まれるMovieParamExの選択肢（記録容器が.mp4・.avi・.wmvしか含まない）
                 for (int i = 0; i < e.PropertyDesc.NumElements; i++)
                 {
-                    list.Add(e.PropertyDesc.PropDesc[i]);               
+                    list.Add((ulong)e.PropertyDesc.PropDesc[i]);               
                 }
                 // The three lists are created together on the first desc; every later desc
                 // replaces their contents.
@@ -2617,7 +2617,7 @@ namespace BellaLin
                 List<ulong> list3 = new List<ulong>(); // ムービー記録サイズに含まれるMovieParamExの選択肢（記録容器が.mp4・.avi・.wmvしか含まない）
                 for (int i = 0; i < e.PropertyDesc.NumElements; i++)
                 {
-                    list.Add(e.PropertyDesc.PropDesc[i]);
+                    list.Add((ulong)e.PropertyDesc.PropDesc[i]);
                 }
                 if (this.MovieParamEx2ndList == null)
                 {
@@ -2996,7 +2996,7 @@ namespace BellaLin
                 this.movieContainerValue = MovieContainer.MP4;
                 if (this.movieContainer != this.movieContainerValue)
                 {
-                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_MovieContainer, 0, (uint)0x04, this.movieContainerValue));
+                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_MovieContainer, 0, 0x04, this.movieContainerValue));
                 }
             }
 
@@ -3006,7 +3006,7 @@ namespace BellaLin
 
                 if (this.movieContainer != this.movieContainerValue)
                 {
-                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_MovieContainer, 0, (uint)0x04, this.movieContainerValue));
+                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_MovieContainer, 0, 0x04, this.movieContainerValue));
                 }
             }
 
@@ -3038,7 +3038,7 @@ namespace BellaLin
                 //LiveViewMovieSetting
                 if (this.cameraController.CameraModel.Record == EDSDK.DSLR_Record_Movie)
                 {//WarningEventArgs: 記録中は設定できないメッセージ
-                    cameraController.actionPerformed(CommandString.Warning, new WarningEventArgs(WarningEventArgs.SETTING_NG_RECORD_STATUS));
+                    cameraController.actionPerformed("Warning", new WarningEventArgs(WarningEventArgs.SETTING_NG_RECORD_STATUS));
                     return;
                 }
 
@@ -3047,17 +3047,17 @@ namespace BellaLin
                 // handlers send them immediately.
                 if (this.evfMode != this.evfModeValue)
                 {//液晶モニタの表示非表示 液晶ディスプレイの出力先を設定する場合に使用します。
-                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_EVF_Mode, 0, (uint)0x04, this.evfModeValue));
+                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_EVF_Mode, 0, 0x04, this.evfModeValue));
                     this.cameraController.CameraModel.EvfMode = this.evfModeValue; //連打対策 Valueを設定
                 }
                 if (this.evfViewType != this.evfViewTypeValue)
                 {//液晶モニタ描画情報選択 液晶ディスプレイの出力先を設定する場合に使用します。
-                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_EVF_ViewType, 0, (uint)0x04, this.evfViewTypeValue));
+                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_EVF_ViewType, 0, 0x04, this.evfViewTypeValue));
                 }
                 // ムービー撮影時AEモードが変更されたのでカメラに設定する
                 if (this.aeModeMovie != this.aeModeMovieValue)
                 {
-                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_AEModeMovie, 0, (uint)0x04, aeModeMovieValue));
+                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_AEModeMovie, 0, 0x04, aeModeMovieValue));
                 }
                 
                 return;
@@ -3086,6 +3086,53 @@ namespace BellaLin
         private void comboMainRecFormat_MouseWheel(object sender, MouseEventArgs e)
         {
             ((HandledMouseEventArgs)e).Handled = true;
+        }
+    
+        // Camera values the dialog compares with (models' type numbers and property values).
+        private static class TypeOfMovieControlVal
+        {
+            public const int Live = (int)CameraModel.MovieControlType.MENU_SELECT;
+            public const int Normal = (int)CameraModel.MovieControlType.MODE_DIAL;
+            public const int VideoSw = (int)CameraModel.MovieControlType.LV_MOVIE_SW;
+        }
+        private static class TypeOfViewTypeVal { public const int Disp = 4; }
+        private static class TypeOfMovieCropMode { public const int Enable = 1; }
+        private static class TypeOfMovie4KHQMode { public const int Enable = 1; }
+        private static class TypeOfMovieContainer { public const int Enable = 1; }
+        private static class TypeOfMainSubPCRec { public const int Disable = 0, MainRawSubMovie = 1, RawPlusProxy = 2; }
+        private static class DialPositionVal { public const uint MOVIE_HFR = 0xC9; }
+        private static class ShootingMode { public const uint MOVIE = EDSDK.AEMode.Movie; }
+        private static class MovieSwVal { public const uint STOP = 0, START = 1; }
+        private static class LiveViewMovieCategory
+        {
+            public const uint DISABLE = (uint)DisplaySimulationSetting.EvfMode.Disable;
+            public const uint STILL = (uint)DisplaySimulationSetting.EvfMode.StillsOnly;
+            public const uint IMAGE_MOIVE = (uint)DisplaySimulationSetting.EvfMode.StillAndMovie;
+        }
+        private static class ExpSimVal
+        {
+            public const uint DISABLE = (uint)DisplaySimulationSetting.EvfViewSimType.ExpSimDisable;
+            public const uint ENABLE = (uint)DisplaySimulationSetting.EvfViewSimType.ExpSimEnable;
+            public const uint RADIO_BUTTON_SUPER_DISABLE = (uint)DisplaySimulationSetting.EvfViewSimType.ExpSimSuperDisable;
+            public const uint ENABLE_DISP = (uint)DisplaySimulationSetting.EvfViewSimType.ExpSimDispSimEnable;
+        }
+        /// <summary>Container codes of the movie parameter (0 MOV, 1 MP4; the others are shown as MP4).</summary>
+        private static class LiveViewMovieContainer { public const uint MOVIE_FILE = 0, MP4FILE = 1, AVIFILE = 2, WMVFILE = 3, MLVFILE = 4; }
+        private static class MovieContainer { public const uint MP4 = 0, MLV = 1; }
+        private static class CMovieParamType { public const uint ShootingMode_Auto = 0, ShootingMode_Manual = 3; }
+        private static class MovieHFRSetting { public const uint Disable = 0, Enable = 1; }
+        private static class MovieCropMode { public const uint Disable = 0, Enable = 1; }
+        private static class Movie4KHQMode { public const uint Disable = 0, Enable = 1; }
+        private static class MainRecFormat { public const uint XF_HEVC_S_YCC422_10BIT = 0, XF_HEVC_S_YCC420_10BIT = 1, XF_AVC_S_YCC420_8BIT = 2, XF_AVC_S_YCC422_10BIT = 3, RAW = 4; }
+        private static class LiveViewMovieSize
+        {
+            public const uint SIZE_FULLHD = (uint)MovieParamFunc.MVI_CAPTURE_SIZE.MVI_1920x1080, SIZE_HD = (uint)MovieParamFunc.MVI_CAPTURE_SIZE.MVI_1280x720,
+                SIZE_640_480 = (uint)MovieParamFunc.MVI_CAPTURE_SIZE.MVI_640x480, SIZE_FULL4K = (uint)MovieParamFunc.MVI_CAPTURE_SIZE.MVI_4096x2160,
+                SIZE_8K = (uint)MovieParamFunc.MVI_CAPTURE_SIZE.MVI_4320x2880, SIZE_UHD = (uint)MovieParamFunc.MVI_CAPTURE_SIZE.MVI_3840x2160,
+                SIZE_MECHANICAL = (uint)MovieParamFunc.MVI_CAPTURE_SIZE.MVI_MECHALESS_INIT, SIZE_DCI_4K = (uint)MovieParamFunc.MVI_CAPTURE_SIZE.MVI_2048x1080,
+                SIZE_FF_8K = (uint)MovieParamFunc.MVI_CAPTURE_SIZE.MVI_8192x4320, SIZE_DCI_8K = (uint)MovieParamFunc.MVI_CAPTURE_SIZE.MVI_7680x4320,
+                SIZE_RAW = (uint)MovieParamFunc.MVI_CAPTURE_SIZE.MVI_RAW, SIZE_SRAW = (uint)MovieParamFunc.MVI_CAPTURE_SIZE.MVI_SRAW,
+                SIZE_OG_FF = 13, SIZE_OG_FF_RAW_MOVIE = 14, SIZE_OG_FF_SRAW_MOVIE = 15, SIZE_OG_FF_RAW_MOVIE_PROXY = 16;
         }
     }
 }

@@ -85,11 +85,11 @@ namespace BellaLin
                 this.cameraController.CameraModel.PropertyDescChanged += new PropertyDescChangedEventHandler(updateList);
                 // Request the current audio-related properties so the panel's state is filled in
                 // when the camera replies, rather than waiting for the camera to report a change.
-                this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(cameraController.CameraModel.PROPID.MovieAudioRecord, 0));
-                this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(cameraController.CameraModel.PROPID.MovieSoundRecord, 0));
-                this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(cameraController.CameraModel.PROPID.MovieSoundRecordChannel, 0));
-                this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(cameraController.CameraModel.PROPID.RecLevel, 0));
-                this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(cameraController.CameraModel.PROPID.RecLevelDualSys, 0));
+                this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs((uint)CameraModel.PROPID.MovieAudioRecord, 0));
+                this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs((uint)CameraModel.PROPID.MovieSoundRecord, 0));
+                this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs((uint)CameraModel.PROPID.MovieSoundRecordChannel, 0));
+                this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs((uint)CameraModel.PROPID.RecLevel, 0));
+                this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs((uint)CameraModel.PROPID.RecLevelDualSys, 0));
 
 
                 // Runs right after subscribing, so visibility and button state reflect the model's
@@ -240,7 +240,7 @@ namespace BellaLin
             }
             else
             {
-                if (e.PropertyID == (uint)cameraController.CameraModel.PROPID.Record)
+                if (e.PropertyID == (uint)CameraModel.PROPID.Record)
                 {
                     // Keeps the last Record value for updateButtonStatus; a value of 4 disables
                     // the settings button.
@@ -248,11 +248,11 @@ namespace BellaLin
                     updateButtonStatus();
                 }
                 // Only properties that updateVisible reads trigger a recheck of visibility.
-                if (e.PropertyID == (uint)cameraController.CameraModel.PROPID.EvfMode
-                    || e.PropertyID == (uint)cameraController.CameraModel.PROPID.ImageMode
-                    || e.PropertyID == (uint)cameraController.CameraModel.PROPID.CreativeFilter
-                    || e.PropertyID == (uint)cameraController.CameraModel.PROPID.MovieParam
-                    || e.PropertyID == (uint)cameraController.CameraModel.PROPID.MovieParamEx)
+                if (e.PropertyID == (uint)CameraModel.PROPID.EvfMode
+                    || e.PropertyID == (uint)CameraModel.PROPID.ImageMode
+                    || e.PropertyID == (uint)CameraModel.PROPID.CreativeFilter
+                    || e.PropertyID == (uint)CameraModel.PROPID.MovieParam
+                    || e.PropertyID == (uint)CameraModel.PROPID.MovieParamEx)
                 {
                     updateVisible();
                 }
@@ -268,7 +268,7 @@ namespace BellaLin
             {
                 // Only a change to the list of allowed MovieSoundRecord values can enable or
                 // disable the button.
-                if (e.PropertyID == (uint)cameraController.CameraModel.PROPID.MovieSoundRecord)
+                if (e.PropertyID == (uint)CameraModel.PROPID.MovieSoundRecord)
                 {
                     updateButtonStatus();
                 }

@@ -115,7 +115,7 @@ namespace BellaLin
             }
             else
             {
-                if (e.PropertyID == (uint)cameraController.CameraModel.PROPID.CreativeFilter)
+                if (e.PropertyID == (uint)CameraModel.PROPID.CreativeFilter)
                 {
                     updateImage();
                 }

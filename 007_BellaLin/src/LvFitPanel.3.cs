@@ -198,11 +198,11 @@ namespace BellaLin
 							{
 								if (AppSettings.Default.LvSelcetGridPattern == 5U)
 								{
-									LiveViewPaint.DrawCustomGrid(e.Graphics, this.getImageRectangle(), (int)AppSettings.Default.LvGridNumHrizon, (int)AppSettings.Default.LvGridNumVertical);
+									LiveViewPaint.DrawCustomGrid(e.Graphics, this.getImageRectangle(), AppSettings.Default.LvGridNumHrizon, AppSettings.Default.LvGridNumVertical);
 								}
 								else
 								{
-									LiveViewPaint.DrawGrid(e.Graphics, this.getImageRectangle(), (int)AppSettings.Default.LvSelcetGridPattern);
+									LiveViewPaint.DrawGrid(e.Graphics, this.getImageRectangle(), AppSettings.Default.LvSelcetGridPattern);
 								}
 							}
 							if (VRLensUtilty.IsPopeyeLens(this.cameraController.CameraModel) || VRLensUtilty.IsOliveLens(this.cameraController.CameraModel))

@@ -588,7 +588,7 @@ namespace BellaLin
             {
                 evfMode = (uint)e.Data;
 
-                updateCanonLogGannma();
+                updateSelnevelLogGannma();
                 checkCardOnMovieView();
                 btnAspectUpdate();
                 btnViewAssistUpdate();
@@ -625,7 +625,7 @@ namespace BellaLin
             if (e.PropertyID == 0x01000019u)
             {
                 btnViewAssistUpdate();
-                updateCanonLogGannma();
+                updateSelnevelLogGannma();
             }
             if (e.PropertyID == 0x0100050Fu)
             {

@@ -413,7 +413,7 @@ namespace BellaLin
             {
                 if (cameraController.CameraModel.MovieParamEx != ulong.MaxValue)
                 {
-                    LiveViewMovieFuncSetting settiong =
+                    var settiong =
                         LiveViewMovieFuncSettingEx.decodeMovieParamEx(cameraController.CameraModel.MovieParamEx);
 
                     if (settiong.size == 2u)
@@ -423,7 +423,7 @@ namespace BellaLin
                 }
                 else
                 {
-                    LiveViewMovieFuncSetting settiong =
+                    var settiong =
                         LiveViewMovieFuncSettingEx.decodeMovieParam(cameraController.CameraModel.MovieParam);
 
                     if (settiong.size == 2u)

@@ -2359,5 +2359,20 @@ namespace BellaLin
         }
 
         #endregion
+    
+        /// <summary>Live view AF modes (EvfAFMode values), in the order the mode list offers them.</summary>
+        private enum AF_MODE : int
+        {
+            QUICK_MODE, LIVE_MODE, LIVE_FACE, LIVE_MULTI, LIVE_ZONE, LIVE_SINGLE_EXPAND_CROSS, LIVE_SINGLE_EXPAND_SURROUND,
+            LIVE_ZONE_LARGE_H, LIVE_ZONE_LARGE_V, LIVE_SPOT, LIVE_ZONE_FLEXIBLE_12, LIVE_ZONE_FLEXIBLE_L, LIVE_ZONE_FLEXIBLE_S,
+            LIVE_WHOLE_AREA, LIVE_SPOT_iTROFF, LIVE_MODE_iTROFF, LIVE_SINGLE_EXPAND_CROSS_iTROFF, LIVE_SINGLE_EXPAND_SURROUND_iTROFF
+        }
+        private static class RELEASE_TYPE { public const int None = CameraModel.Type_of_Release.NOT_SELECTED; }
+        private static class TYPE_OF_AF_STRING { public const int TYPE_5D3 = 1, TYPE_5D4 = 2; }
+        private static class TYPE_OF_AFLIVE_STRING { public const int TYPE_1 = 1, TYPE_2 = 2; }
+        private static class TYPE_OF_AF_SELECT_FOCUS_AREA { public const int TYPE_SPECIAL = 1, TYPE_5DM4 = 2; }
+        private enum OUTPUT_DEVICE : uint { OUTPUTDEVICE_MOVIE = (uint)DisplaySimulationSetting.EvfMode.StillAndMovie }
+        /// <summary>VRSettingAFTransOP: the index of the VR setting's AF transfer choice.</summary>
+        private static class TRANS_AF_OP { public const int ENABLE_TRANS_AF = 1; }
     }
 }

@@ -134,12 +134,12 @@ namespace BellaLin
             this.btnColor.BackColor = System.Drawing.Color.Transparent;
             this.btnColor.FlatAppearance.BorderSize = 0;
             this.btnColor.ForeColor = System.Drawing.Color.Black;
-            this.btnColor.ImageClicked = global::LiveViewResource.LV_GRID_COLOR_SETTING_C;
-            this.btnColor.ImageDisabled = global::LiveViewResource.LV_GRID_COLOR_SETTING_D;
-            this.btnColor.ImageFocused = global::LiveViewResource.LV_GRID_COLOR_SETTING_FO;
+            this.btnColor.ImageClicked = global::BellaLin.LiveViewResource.LV_GRID_COLOR_SETTING_C;
+            this.btnColor.ImageDisabled = global::BellaLin.LiveViewResource.LV_GRID_COLOR_SETTING_D;
+            this.btnColor.ImageFocused = global::BellaLin.LiveViewResource.LV_GRID_COLOR_SETTING_FO;
             this.btnColor.ImageMask = null;
-            this.btnColor.ImageMouseOver = global::LiveViewResource.LV_GRID_COLOR_SETTING_R;
-            this.btnColor.ImageNormal = global::LiveViewResource.LV_GRID_COLOR_SETTING_N;
+            this.btnColor.ImageMouseOver = global::BellaLin.LiveViewResource.LV_GRID_COLOR_SETTING_R;
+            this.btnColor.ImageNormal = global::BellaLin.LiveViewResource.LV_GRID_COLOR_SETTING_N;
             this.btnColor.Name = "btnColor";
             this.btnColor.TextRendering = System.Drawing.Text.TextRenderingHint.AntiAlias;
             this.btnColor.TransparentColor = System.Drawing.Color.Empty;

@@ -556,5 +556,8 @@ namespace BellaLin
             }
         }
         #endregion
+    
+        private enum EdsEvfOutputDevice : uint { TFT = 1 }
+        private enum EdsMovie4KHQMode : uint { OFF = 0, ON = 1 }
     }
 }

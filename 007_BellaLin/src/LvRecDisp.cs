@@ -161,5 +161,8 @@ namespace BellaLin
                 this.Text = string.Format("{0:D2}:{1:D2}:{2:D2}", hour, min, sec);
             }
         }
+    
+        private enum EdsRecord : uint { Off = 0, Movie = 4 }
+        private enum EdsEvfMode : uint { Record = (uint)LiveViewController.DeviceEvfMode.LvMode_Movie }
     }
 }

@@ -2091,5 +2091,15 @@ namespace BellaLin
         }
         #endregion
 
+    
+        private static class CString
+        {
+            /// <summary>TypeOfMovieControl values: movie by live view mode, by the mode dial, by the movie switch.</summary>
+            public enum ModelType : uint
+            {
+                ModelA_Type = (uint)CameraModel.MovieControlType.MENU_SELECT, ModelB_Type = (uint)CameraModel.MovieControlType.MODE_DIAL,
+                ModelC_Type = (uint)CameraModel.MovieControlType.LV_MOVIE_SW
+            }
+        }
     }
 }

@@ -119,5 +119,12 @@ namespace BellaLin
             SCROP35 = 13,
             MOVIE4KHQ = 16//動画4K
         };
+    
+        /// <summary>Size codes of the movie parameter (13, 14 and 16 are the open gate sizes).</summary>
+        public enum MVI_CAPTURE_SIZE : uint
+        {
+            MVI_1920x1080 = 0, MVI_1280x720 = 1, MVI_640x480 = 2, MVI_4096x2160 = 3, MVI_4320x2880 = 4, MVI_3840x2160 = 5,
+            MVI_MECHALESS_INIT = 6, MVI_2048x1080 = 7, MVI_8192x4320 = 8, MVI_7680x4320 = 9, MVI_RAW = 10, MVI_SRAW = 11
+        }
     }
 }

@@ -2357,5 +2357,16 @@ namespace BellaLin {
 		/// </summary>
 		private System.ComponentModel.IContainer components = null;
 		#endregion
+	
+		/// <summary>Frame rate codes of the movie parameter, in the order of the rates.</summary>
+		private enum MOVIE_FRAMERATE : uint
+		{
+			MVQT_FRAMERATE_2000, MVQT_FRAMERATE_2200, MVQT_FRAMERATE_2398, MVQT_FRAMERATE_2400, MVQT_FRAMERATE_2500, MVQT_FRAMERATE_2997,
+			MVQT_FRAMERATE_5000, MVQT_FRAMERATE_5994, MVQT_FRAMERATE_10000, MVQT_FRAMERATE_11988, MVQT_FRAMERATE_15000, MVQT_FRAMERATE_17982,
+			MVQT_FRAMERATE_20000, MVQT_FRAMERATE_23976
+		}
+
+		/// <summary>speed_type of the slow and fast motion information (as MovieFuncSetting reads it).</summary>
+		private enum ENUM_MOVIE_SPEED_TYPE : uint { MSPT_SLOWRATE = 0, MSPT_FASTRATE = 1, MSPT_SAMERATE = 2 }
 	}
 }

@@ -41,7 +41,7 @@ namespace BellaLin
         /// </summary>
         public static bool ConnectFlag
         {
-            get { return TetherInterface.ConnectFlag; }
+            get { return DppInterface.ConnectFlag; }
         }
 
         /// <summary>
@@ -49,8 +49,8 @@ namespace BellaLin
         /// </summary>
         public static bool LaunchFromDpp
         {
-            get { return TetherInterface.LaunchFromDpp; }
-            set { TetherInterface.LaunchFromDpp = value; }
+            get { return DppInterface.LaunchFromDpp; }
+            set { DppInterface.LaunchFromDpp = value; }
         }
 
         /// <summary>
@@ -58,8 +58,8 @@ namespace BellaLin
         /// </summary>
         public static IntPtr DppHandle
         {
-            get { return TetherInterface.DppHandle; }
-            set { TetherInterface.DppHandle = value; }
+            get { return DppInterface.DppHandle; }
+            set { DppInterface.DppHandle = value; }
         }
 
 

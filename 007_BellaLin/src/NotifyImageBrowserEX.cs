@@ -295,6 +295,19 @@ namespace BellaLin
         }
 
         /// <summary>
+        /// Opens the linked browser (when installed), where the user chooses what it does with the
+        /// images it is sent.
+        /// </summary>
+        /// <param name="owner">Window that asked.</param>
+        public static void ActionDialog(IntPtr owner)
+        {
+            if (exePath != null)
+            {
+                Process.Start(exePath);
+            }
+        }
+
+        /// <summary>
         /// Whether the linked application is installed.
         /// </summary>
         /// <returns>true if installed.</returns>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using EDSDKLib;
 
 namespace BellaLin
 {
@@ -156,7 +157,7 @@ namespace BellaLin
             }
             // An AE mode change only updates enablement and visibility. It does not touch the
             // value.
-            if (e.PropertyID == (uint)CSCamera.EdsPropertyID.AEMode)
+            if (e.PropertyID == EDSDK.PropID_AEMode)
             {
                 if (InvokeRequired)
                 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using EDSDKLib;
 
 namespace BellaLin
 {
@@ -166,7 +167,7 @@ namespace BellaLin
             }
             // An AE mode change only shows or hides the control. It does not change the value or
             // the list.
-            if (e.PropertyID == (uint)CSCamera.EdsPropertyID.AEMode)
+            if (e.PropertyID == EDSDK.PropID_AEMode)
             {
                 if (InvokeRequired)
                 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using EDSDKLib;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.Reflection;
@@ -1146,19 +1147,19 @@ namespace BellaLin
                     Enabled &&
                     cameraController.CameraModel.EvfOutputDevice != 0 &&
                     !cameraController.CameraModel.ImageMode) ||
-                                  ((cameraController.CameraModel.AEMode != (uint)EOSStaticValue.AEMode.Manual) &&
-                                  (cameraController.CameraModel.AEMode != (uint)EOSStaticValue.AEMode.Bulb) &&
-                                  (cameraController.CameraModel.AEMode != (uint)EOSStaticValue.AEMode.Green) &&
-                                  (cameraController.CameraModel.AEMode != (uint)EOSStaticValue.AEMode.NightPortrait) &&
-                                  (cameraController.CameraModel.AEMode != (uint)EOSStaticValue.AEMode.Sports) &&
-                                  (cameraController.CameraModel.AEMode != (uint)EOSStaticValue.AEMode.Portrait) &&
-                                  (cameraController.CameraModel.AEMode != (uint)EOSStaticValue.AEMode.Landscape) &&
-                                  (cameraController.CameraModel.AEMode != (uint)EOSStaticValue.AEMode.Closeup) &&
-                                  (cameraController.CameraModel.AEMode != (uint)EOSStaticValue.AEMode.FlashOff) &&
-                                  (cameraController.CameraModel.AEMode != (uint)EOSStaticValue.AEMode.CreativeAuto) &&
-                                  (cameraController.CameraModel.AEMode != (uint)EOSStaticValue.AEMode.SceneIntelligentAuto) &&
-                                  (cameraController.CameraModel.AEMode != (uint)EOSStaticValue.AEMode.NightScenes) &&
-                                  (cameraController.CameraModel.AEMode != (uint)EOSStaticValue.AEMode.BacklitScenes));
+                                  ((cameraController.CameraModel.AEMode != (uint)EDSDK.AEMode.Manual) &&
+                                  (cameraController.CameraModel.AEMode != (uint)EDSDK.AEMode.Bulb) &&
+                                  (cameraController.CameraModel.AEMode != (uint)EDSDK.AEMode.Green) &&
+                                  (cameraController.CameraModel.AEMode != (uint)EDSDK.AEMode.NightPortrait) &&
+                                  (cameraController.CameraModel.AEMode != (uint)EDSDK.AEMode.Sports) &&
+                                  (cameraController.CameraModel.AEMode != (uint)EDSDK.AEMode.Portrait) &&
+                                  (cameraController.CameraModel.AEMode != (uint)EDSDK.AEMode.Landscape) &&
+                                  (cameraController.CameraModel.AEMode != (uint)EDSDK.AEMode.Closeup) &&
+                                  (cameraController.CameraModel.AEMode != (uint)EDSDK.AEMode.FlashOff) &&
+                                  (cameraController.CameraModel.AEMode != (uint)EDSDK.AEMode.CreativeAuto) &&
+                                  (cameraController.CameraModel.AEMode != (uint)EDSDK.AEMode.SceneIntelligentAuto) &&
+                                  (cameraController.CameraModel.AEMode != (uint)EDSDK.AEMode.HandheldNightScenes) &&
+                                  (cameraController.CameraModel.AEMode != (uint)EDSDK.AEMode.Hdr_BacklightControl));
                 else
                     Visible = cameraController.CameraModel.ExposureCompensationDesc.NumElements > 1 ||
                               isAebList();
@@ -2164,6 +2165,12 @@ namespace BellaLin
             return base.ProcessCmdKey(ref msg, keyData);
         }
         #endregion
+    
+        private static class EOSStaticValue
+        {
+            /// <summary>Live view exposure simulation value under which this item shows the exposure.</summary>
+            public enum EvfViewType : uint { EvfOLCExp = (uint)DisplaySimulationSetting.EvfViewSimType.ExpSimEnable }
+        }
     }
     
 }

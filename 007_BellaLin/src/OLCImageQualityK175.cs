@@ -309,5 +309,7 @@ namespace BellaLin {
             return base.ProcessCmdKey(ref msg, keyData);
         }
         #endregion
+    
+        private const int WM_KEYDOWN = 0x100;
     }
 }

@@ -123,7 +123,7 @@ namespace BellaLin
             // The value is refreshed on a status change only for older display-info models in the
             // normal display state. Other models rely on property events.
             if (cameraController != null && cameraController.CameraModel.IsSupportDispInfo && !cameraController.CameraModel.IsAfterEC412
-                && cameraController.CameraModel.DispState == DispState.Normal)
+                && cameraController.CameraModel.DispState == (uint)EDSDK.EdsDispInfoStatus.Normal)
             {
                 olc.CurrentValue = cameraController.CameraModel.Iso;
                 propertyList.CurrentValue = cameraController.CameraModel.Iso;

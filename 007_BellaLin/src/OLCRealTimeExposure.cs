@@ -276,7 +276,7 @@ namespace BellaLin
 				if(((aebValue != 0) && (cameraController.CameraModel.DispState == 3)) 
 					|| (cameraController.CameraModel.DispState == 1)) {
 					if(validBracketCount == 2) {
-						if(cameraController.CameraModel.AEBracketType == (uint)CameraModel.AEBracket.DOUBLE_OVER_TO_UNDER) {	 // +→0→-
+						if(cameraController.CameraModel.AEBracketType == (uint)AEBracketTypeValue.DOUBLE_OVER_TO_UNDER) {	 // +→0→-
 							dispDotList.Add(getBlacketValue(AEB_POS.JUST));
 							dispDotList.Add(getBlacketValue(AEB_POS.OVER_1));
 						} else {
@@ -303,15 +303,15 @@ namespace BellaLin
 					if(bracketing_sequence == 0) {			// 0からスタート
 
 						if(validBracketCount == 2) {
-							if(cameraController.CameraModel.AEBracketType == (uint)CameraModel.AEBracket.DOUBLE_OVER_TO_UNDER) {	 // +→0→-
+							if(cameraController.CameraModel.AEBracketType == (uint)AEBracketTypeValue.DOUBLE_OVER_TO_UNDER) {	 // +→0→-
 								BRACKET[0]	= getBlacketValue(AEB_POS.JUST);
 								BRACKET[1]	= getBlacketValue(AEB_POS.OVER_1);
-							} else if( cameraController.CameraModel.AEBracketType == (uint)CameraModel.AEBracket.DOUBLE_UNDER_TO_OVER )	// -→0→+
+							} else if( cameraController.CameraModel.AEBracketType == (uint)AEBracketTypeValue.DOUBLE_UNDER_TO_OVER )	// -→0→+
 							{
 								BRACKET[0]	= getBlacketValue(AEB_POS.JUST);
 								BRACKET[1]	= getBlacketValue(AEB_POS.UNDER1);
 							}
-							else if( cameraController.CameraModel.AEBracketType == (uint)CameraModel.AEBracket.SINGLE_SHOT )	// 1回露光　−　オーバー露光なので+←→−の捜査
+							else if( cameraController.CameraModel.AEBracketType == (uint)AEBracketTypeValue.SINGLE_SHOT )	// 1回露光　−　オーバー露光なので+←→−の捜査
 							{
 								BRACKET[0]	= getBlacketValue(AEB_POS.JUST);
 								BRACKET[1]	= getBlacketValue(AEB_POS.OVER_1);
@@ -344,14 +344,14 @@ namespace BellaLin
 					} else if(bracketing_sequence == 1) {	// -から始まる
 
 						if(validBracketCount == 2) {
-							if(cameraController.CameraModel.AEBracketType == (uint)CameraModel.AEBracket.DOUBLE_OVER_TO_UNDER) {	 // +→0→-
+							if(cameraController.CameraModel.AEBracketType == (uint)AEBracketTypeValue.DOUBLE_OVER_TO_UNDER) {	 // +→0→-
 								BRACKET[0]	= getBlacketValue(AEB_POS.JUST);
 								BRACKET[1]	= getBlacketValue(AEB_POS.OVER_1);
-							} else if(cameraController.CameraModel.AEBracketType == (uint)CameraModel.AEBracket.DOUBLE_UNDER_TO_OVER) {	// -→0→+
+							} else if(cameraController.CameraModel.AEBracketType == (uint)AEBracketTypeValue.DOUBLE_UNDER_TO_OVER) {	// -→0→+
 								BRACKET[0]	= getBlacketValue(AEB_POS.UNDER1);
 								BRACKET[1]	= getBlacketValue(AEB_POS.JUST);
 							}
-							else if( cameraController.CameraModel.AEBracketType == (uint)CameraModel.AEBracket.SINGLE_SHOT )	// 1回露光　−　オーバー露光なので+←→−の捜査
+							else if( cameraController.CameraModel.AEBracketType == (uint)AEBracketTypeValue.SINGLE_SHOT )	// 1回露光　−　オーバー露光なので+←→−の捜査
 							{
 								BRACKET[0]	= getBlacketValue(AEB_POS.UNDER1);
 								BRACKET[1]	= getBlacketValue(AEB_POS.JUST);
@@ -382,15 +382,15 @@ namespace BellaLin
 					} else if(bracketing_sequence == 2) {	// +から始まる
 
 						if(validBracketCount == 2) {
-							if(cameraController.CameraModel.AEBracketType == (uint)CameraModel.AEBracket.DOUBLE_OVER_TO_UNDER) {	 // +→0→-
+							if(cameraController.CameraModel.AEBracketType == (uint)AEBracketTypeValue.DOUBLE_OVER_TO_UNDER) {	 // +→0→-
 								BRACKET[0]	= getBlacketValue(AEB_POS.OVER_1);
 								BRACKET[1]	= getBlacketValue(AEB_POS.JUST);
-							} else if( cameraController.CameraModel.AEBracketType == (uint)CameraModel.AEBracket.DOUBLE_UNDER_TO_OVER )	// -→0→+
+							} else if( cameraController.CameraModel.AEBracketType == (uint)AEBracketTypeValue.DOUBLE_UNDER_TO_OVER )	// -→0→+
 							{
 								BRACKET[0]	= getBlacketValue(AEB_POS.JUST);
 								BRACKET[1]	= getBlacketValue(AEB_POS.UNDER1);
 							}
-							else if( cameraController.CameraModel.AEBracketType == (uint)CameraModel.AEBracket.SINGLE_SHOT )	// 1回露光　−　オーバー露光なので+←→−の捜査
+							else if( cameraController.CameraModel.AEBracketType == (uint)AEBracketTypeValue.SINGLE_SHOT )	// 1回露光　−　オーバー露光なので+←→−の捜査
 							{
 								BRACKET[0]	= getBlacketValue(AEB_POS.OVER_1);
 								BRACKET[1]	= getBlacketValue(AEB_POS.JUST);
@@ -914,5 +914,8 @@ namespace BellaLin
 		private void updateImageFromCurrentValEventHandler(object sender, EventArgs e)
 		{
 		}
+	
+		/// <summary>AEBracketType of a two-shot bracket: the side it takes (1 minus, 2 plus; the AEB pop-up sets them).</summary>
+		private enum AEBracketTypeValue : uint { DOUBLE_UNDER_TO_OVER = 1, DOUBLE_OVER_TO_UNDER = 2, SINGLE_SHOT = 3 }
 	}
 }

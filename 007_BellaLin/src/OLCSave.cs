@@ -5,6 +5,7 @@ namespace BellaLin
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
+    using static EDSDKLib.EDSDK;
 
     public class OLCSave : OLCItem
     {
@@ -215,7 +216,7 @@ namespace BellaLin
                 checkMediaStatus(cameraController.CameraModel);
                 update(saveValue);
             }
-            if (e.PropertyID == PropID.ImageQuality)
+            if (e.PropertyID == PropID_ImageQuality)
             {
                 checkMediaStatus(cameraController.CameraModel);
                 updateButton();

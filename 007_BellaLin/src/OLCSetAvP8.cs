@@ -262,7 +262,7 @@ namespace BellaLin
             uint av;
             if (cameraController.CameraModel.IsSupportDispInfo)
             {
-                av = cameraController.CameraModel.DispAv;
+                av = cameraController.CameraModel.DispAv.data;
             }
             else
             {

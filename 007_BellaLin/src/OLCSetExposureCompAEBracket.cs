@@ -1873,5 +1873,8 @@ namespace BellaLin
         #endregion
 
 
+    
+        /// <summary>Data size of the values this pop-up sends (a uint).</summary>
+        private static class ItemStatus { public const int Immediate = 4; }
     }
 }

@@ -335,7 +335,7 @@ namespace BellaLin
                         // ms after the last send.
                         setTimer.Stop();
                         setTimer.Start();
-                        cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDK.PropID_Tv, 0, EDSDK.EdsDataType.Int16, value), callback);
+                        cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDK.PropID_Tv, 0, 4, value), callback);
                         callback = null;
                         return;
                     }

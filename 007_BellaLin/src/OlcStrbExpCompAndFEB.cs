@@ -235,5 +235,7 @@ namespace BellaLin
                 }
             }
         }
+    
+        private static class PropertyCode { public const uint PROP_STROBO_FEB = EDSDKLib.EdsCFParse.PROPID_FEB; }
     }
 }

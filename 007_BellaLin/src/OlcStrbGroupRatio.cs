@@ -371,7 +371,7 @@ namespace BellaLin
             // the string drawn is empty.
             point.Y = (this.Height - (int)size.Height) / 2;
             e.Graphics.TextRenderingHint =
-                this.CurrentCulture.isNotAntiAlias() ?
+                CurrentCulture.isNotAntiAlias() ?
                 TextRenderingHint.SystemDefault : TextRenderingHint.AntiAlias;
             e.Graphics.DrawString(
                 text, this.textFont, new SolidBrush(textColor), point);
@@ -393,7 +393,7 @@ namespace BellaLin
                 dialog.CurrentValue = this.CurrentValue;
                 dialog.TextFont = this.textFont;
                 dialog.TextRendering =
-                    this.CurrentCulture.isNotAntiAlias() ?
+                    CurrentCulture.isNotAntiAlias() ?
                     TextRenderingHint.SystemDefault : TextRenderingHint.AntiAlias;
                 // Converts the control's position into screen coordinates through its Parent, so
                 // the dialog opens over the control. Parent must not be null here.

@@ -35,6 +35,12 @@ namespace BellaLin
         Assembly assembly;
         ResourceManager rm;
 
+        /// <summary>FontAutoSizeMode values.</summary>
+        public static class AutoSizeMode { public const int None = 0, AutoSizeWidth = 1; }
+
+        /// <summary>TypeOfMirrorUpSetting of the models that keep mirror lock-up in a custom function (read as a special property).</summary>
+        public static class TransactionType { public const int Special = 0; }
+
         /// <summary>
         /// Only 1 enables switching long captions to the smaller font; any other value keeps the
         /// default font.
@@ -118,19 +124,19 @@ namespace BellaLin
         /// <summary>
         /// Adding a key again replaces its earlier entry rather than throwing.
         /// </summary>
-        public void addNormal(T key, string[] res_strs) {
+        public void addNormal(T key, params string[] res_strs) {
             if(ResListNormal.ContainsKey(key)) ResListNormal.Remove(key);
             ResListNormal.Add(key, res_strs);
         }
-        public void addFocused(T key, string[] res_strs) {
+        public void addFocused(T key, params string[] res_strs) {
             if(ResListFocused.ContainsKey(key)) ResListFocused.Remove(key);
             ResListFocused.Add(key, res_strs);
         }
-        public void addMouseOver(T key, string[] res_strs) {
+        public void addMouseOver(T key, params string[] res_strs) {
             if(ResListMouseOver.ContainsKey(key)) ResListMouseOver.Remove(key);
             ResListMouseOver.Add(key, res_strs);
         }
-        public void addDisable(T key, string[] res_strs) {
+        public void addDisable(T key, params string[] res_strs) {
             if(ResListDisable.ContainsKey(key)) ResListDisable.Remove(key);
             ResListDisable.Add(key, res_strs);
         }

@@ -1702,5 +1702,12 @@ namespace BellaLin
             Close();
         }
 
+    
+        private static class EFUtil
+        {
+            public const uint AFMode_OneShot = (uint)EDSDK.EdsAFMode.One_Shot;
+            public const uint AFMode_AIServo = (uint)EDSDK.EdsAFMode.AI_Servo;
+            public const uint EvfAFMode_Quick = 0;
+        }
     }
 }

@@ -1,3 +1,4 @@
+using EdsError = EDSDKLib.EDSDK;
 namespace BellaLin
 {
 	/// <summary>

@@ -12,6 +12,14 @@ namespace BellaLin
         public delegate void ActionPerformedMonitorHandler(string action, EventArgs e);
         public event ActionPerformedMonitorHandler ActionPerformedMonitor;
 
+        // Action names of actionPerformed, for the callers that name them by constant.
+        public const string GETPROPERTY_COMMAND = "getproperty";
+        public const string SETPROPERTY_COMMAND = "setproperty";
+        public const string SENDEVFCOMMAND_COMMAND = "SendEvfCommand";
+        public const string SETFRAMEPOINT_COMMAND = "setFramePoint";
+        public const string WARNING_COMMAND = "Warning";
+        public const string UN_LOCK_INTERFACE_COMMAND = "UIUnLock";
+
         CameraModel model;
         Processor processor;
         System.Threading.ManualResetEvent completeEvent = null;

@@ -1,3 +1,4 @@
+using EdsError = EDSDKLib.EDSDK;
 using System.Diagnostics;
 
 namespace BellaLin

@@ -239,8 +239,6 @@ namespace BellaLin
       // The key match ignores case; the found index is cast to commandKeyIndex.
       for (i = 0; i < commandKey.Length; i++)
       {
-        // commandKey and commandKeyIndex are not in the same order, so a key's array index can
-        // name a different enum case. Example: "WB" is index 3, which casts to ISO.
         if (string.Compare(commandKey[i], arg[0], true) == 0) break;
       }
       if (i < commandKey.Length)
@@ -400,14 +398,14 @@ namespace BellaLin
 
     private static int typeOfMirrorUp = 0;
     /////////////////////////////////////////////////
-    protected static string[] commandKey = {"ShootingMode", "Tv", "Av", "WB", "ColorTemperature", "ISO",  "MeteringMode", "ImageQuality", "ExposureCompensation",
+    protected static string[] commandKey = {"ShootingMode", "Tv", "Av", "WB", "ColorTemperature", "ColorTemperature2", "ColorTemperature3", "ColorTemperature4", "ISO",  "MeteringMode", "ImageQuality", "ExposureCompensation",
                                   "AEBSetting", "FlashCompensation", "DriveMode", "AFMode", "PictureStyle", "PictureStyleDetailset",
                                    "WBShift",  "ShutterButton" , "Wait", "Comment", "MirrorUp", "JpegQuality",
                                    "ExposureLevelIncrements",
                                    "ISOSpeedSettingIncrements",
                                    "TimeZone", "DaylightSaveingTime", "FocusDrive"};
     /// <summary>
-    /// Ordered independently of commandKey; Command getters index commandKey with these values.
+    /// Positions in commandKey; Command getters index commandKey with these values.
     /// </summary>
     protected enum commandKeyIndex
     {
@@ -416,6 +414,12 @@ namespace BellaLin
       Wait, Comment, MirrorUp, JpegQuality,
       ExposureLevelIncrements, 
       IsoSpeedSettingIncrements, TimeZone, SummerTime, FocusDrive,
+    }
+    /// <summary>Positions of the set-up keywords in commandKey.</summary>
+    protected enum CMD_KEY
+    {
+      EXPOSURE_LEVEL_INCREMENTS = (int)commandKeyIndex.ExposureLevelIncrements, ISO_SPEED_SETTING_INCREMENTS = (int)commandKeyIndex.IsoSpeedSettingIncrements,
+      TIME_ZONE = (int)commandKeyIndex.TimeZone, SUMMER_TIME = (int)commandKeyIndex.SummerTime
     }
   }
 }

@@ -1251,7 +1251,7 @@ namespace BellaLin
 			// instead.
 			if((controller != null) && (controller.CameraModel.IsSupportMovie && (controller.CameraModel.Record == 4) && this.Visible))
 			{
-				controller.actionPerformed("Warning", new WarningEventArgs((uint)WarningMsgController.Warning.AbortSelectedDone));
+				controller.actionPerformed("Warning", new WarningEventArgs((uint)WarningEventArgs.Action.WARN_CAPTURE_DOING));
 				e.Cancel = true;
 			}
 			else

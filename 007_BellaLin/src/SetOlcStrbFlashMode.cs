@@ -460,5 +460,17 @@ namespace BellaLin
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
             this.ResumeLayout(false);
         }
+    
+        private static class PropertyValue
+        {
+            /// <summary>Flash modes (EdsCFParse.EdsStroboFlashMode; 7, the one gap there, is the slave mode).</summary>
+            public enum StrbFlashMode
+            {
+                ETTLII = (int)EDSDKLib.EdsCFParse.EdsStroboFlashMode.STROBO_MODE_ETTL2, MANUAL = (int)EDSDKLib.EdsCFParse.EdsStroboFlashMode.STROBO_MODE_MANUAL,
+                MULTI = (int)EDSDKLib.EdsCFParse.EdsStroboFlashMode.STROBO_MODE_MULTI, EXT_AUTO = (int)EDSDKLib.EdsCFParse.EdsStroboFlashMode.STROBO_MODE_AUTO_EXTERNAL_METERING,
+                EXT_M = (int)EDSDKLib.EdsCFParse.EdsStroboFlashMode.STROBO_MODE_MANUAL_EXTERNAL_METERING, CSP = (int)EDSDKLib.EdsCFParse.EdsStroboFlashMode.STROBO_MODE_CSP,
+                SLAVE = 7, GROUP = (int)EDSDKLib.EdsCFParse.EdsStroboFlashMode.STROBO_MODE_GROUP, NONE = (int)EDSDKLib.EdsCFParse.EdsStroboFlashMode.STROBO_MODE_NONE
+            }
+        }
     }
 }

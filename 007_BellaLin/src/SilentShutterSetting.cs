@@ -349,5 +349,7 @@ namespace BellaLin
             this.Load += new EventHandler(this.PictureStyleDlg_Load);
             this.ResumeLayout(false);
         }
+    
+        private enum SilentShutterValue : uint { Disable = CameraModel.kSilentShutterSettingDisable, Enable = CameraModel.kSilentShutterSettingEnable }
     }
 }

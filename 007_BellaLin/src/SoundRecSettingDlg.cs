@@ -324,7 +324,7 @@ namespace BellaLin
             if (this.movieSoundRecordValue != newComboValue)
             {
                 // The value is sent as Int16, using the Id of the chosen item.
-                this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(PropID_MovieSoundRecord, 0, EDSDK.EdsDataType.Int16, this.newComboValue), null);
+                this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(PropID_MovieSoundRecord, 0, 4, this.newComboValue), null);
             }
         }
 

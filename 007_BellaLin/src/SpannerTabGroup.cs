@@ -81,7 +81,7 @@ namespace BellaLin
 
         private void settingMenuChangedEventHandler(Object sender, SpannerTab1.SelectMenuChangedEventArgs e)
         {
-            if (e.SelectMenu == SpannerTab1.MenuList.Menu4)
+            if (e.SelectMenu == SpannerTab1.MenuList.LiveView)
             {
                 // Before switching pages, the live view panel is synced to the camera's current
                 // EVF mode so it opens showing the live state.

@@ -2843,6 +2843,54 @@ namespace BellaLin {
             }
         }
         
+        internal static string STR_FOCUS_BKT_SETTING_FOCUS_SHIFT_FUNCTION {
+            get {
+                return ResourceManager.GetString("STR_FOCUS_BKT_SETTING_FOCUS_SHIFT_FUNCTION", resourceCulture);
+            }
+        }
+        
+        internal static string STR_FOCUS_BKT_SETTING_UI_SHOOTING_NUMBER {
+            get {
+                return ResourceManager.GetString("STR_FOCUS_BKT_SETTING_UI_SHOOTING_NUMBER", resourceCulture);
+            }
+        }
+        
+        internal static string STR_FOCUS_BKT_SETTING_UI_STEP_WIDTH {
+            get {
+                return ResourceManager.GetString("STR_FOCUS_BKT_SETTING_UI_STEP_WIDTH", resourceCulture);
+            }
+        }
+        
+        internal static string STR_FOCUS_BKT_SETTING_EXPOSURE_SMOOTHING {
+            get {
+                return ResourceManager.GetString("STR_FOCUS_BKT_SETTING_EXPOSURE_SMOOTHING", resourceCulture);
+            }
+        }
+        
+        internal static string STR_FOCUS_BKT_SETTING_FOCUS_STACKING_FUNCTION {
+            get {
+                return ResourceManager.GetString("STR_FOCUS_BKT_SETTING_FOCUS_STACKING_FUNCTION", resourceCulture);
+            }
+        }
+        
+        internal static string STR_FOCUS_BKT_SETTING_FOCUS_STACKING_TRIMMING {
+            get {
+                return ResourceManager.GetString("STR_FOCUS_BKT_SETTING_FOCUS_STACKING_TRIMMING", resourceCulture);
+            }
+        }
+        
+        internal static string STR_FOCUS_BKT_SETTING_STOROBO_WAIT_TIME {
+            get {
+                return ResourceManager.GetString("STR_FOCUS_BKT_SETTING_STOROBO_WAIT_TIME", resourceCulture);
+            }
+        }
+        
+        internal static string STR_VR_CLEAR_MODE {
+            get {
+                return ResourceManager.GetString("STR_VR_CLEAR_MODE", resourceCulture);
+            }
+        }
+        
         internal static string STR_FOCUS_FAILED {
             get {
                 return ResourceManager.GetString("STR_FOCUS_FAILED", resourceCulture);

@@ -48,6 +48,9 @@ namespace BellaLin
             STROBO_SET          	= 0x00010002, // Strobo 設定シーケンスでの Set 中
             STROBO_EXIT         	= 0x00010003, // Strobo 設定シーケンスでの Exit 中
             STROBO_INIT         	= 0x00010004, // Strobo 設定シーケンスでの Init 中
+            STROBO_EXIT_ERR     	= 0x00010005, // Exit after a failed step
+            STROBO_GET          	= 0x00010006, // Settings read for a file load
+            UPDATE_FILE         	= STROBO_GET,
 
             /// <summary>
             /// Wireless 設定シーケンス
@@ -92,6 +95,9 @@ namespace BellaLin
         public const uint STROBO_ERR_CONNECT_EXTERNAL_FLASH = 0x00040002;
         public const uint STROBO_ERR_ACTIVATE_ERR  = 0x00040003;
         public const uint STROBO_ERR_DEVICE_BUSY = 0x00040101;
+        public const uint STROBO_ERR_REGISTARION_TO_PARSER_FAILURE = 0x00040004;
+        /// <summary>Phase of a finished setting sequence.</summary>
+        public const Phase STCTRL_PHASE_END = Phase.NONE;
 
         protected EdsCFParse.EdsStroboSettingStatus stroboSettingStatus;
         protected EdsCFParse.EdsStroboSettingStatus stroboWirelessSettingStatus;

@@ -111,7 +111,7 @@ namespace BellaLin
                                     StroboLastError = ChangeTargetFlash();
 
                                     // Relay from external flash setting processing to built-in flash setting processing
-                                    if (StroboLastError == STROBO_ERR_SUCCESS)
+                                    if (StroboLastError == STROBO_ERR_OK)
                                     {
                                         // Re-entering with the saved nextStroboSettingPhase keeps
                                         // the original plan, so after the switch the same set or
@@ -365,7 +365,7 @@ namespace BellaLin
                 uint modelID = cameraController.CameraModel.ModelID;
                 ret = parser.Create(EdsCFParse.TYPE.STB, (int)modelID);
 
-                if (ret == STROBO_ERR_SUCCESS)
+                if (ret == STROBO_ERR_OK)
                 {
                     ret = parser.SetProperty(kEdsPropID_UnknownCameraStatus, 0, lastStroboSetting);
                 }
@@ -373,7 +373,7 @@ namespace BellaLin
                 //Initialize PropertyDesc
                 stroboFiringDesc = new EDSDK.EdsPropertyDesc();
 
-                if (ret == STROBO_ERR_SUCCESS)
+                if (ret == STROBO_ERR_OK)
                 {
                     // The target read here goes into a local and is not stored, so this reload
                     // never changes targetFlash.
@@ -448,7 +448,7 @@ namespace BellaLin
             using (CustomFileParser parser = new CustomFileParser())
             {
                 uint modelID = cameraController.CameraModel.ModelID;
-                if (parser.Create(EdsCFParse.TYPE.STB, (int)modelID) == STROBO_ERR_SUCCESS)
+                if (parser.Create(EdsCFParse.TYPE.STB, (int)modelID) == STROBO_ERR_OK)
                 {
                     CurrentStroboSettingPhase = StroboController.Phase.STROBO_ENTER;
                     FireStoroboSettingAction(parser, kEdsPropID_UnknownCameraStatus, EdsCFParse.EdsStroboSettingStatus.STROBO_SETTING_STATUS_ENTER, nextPhase, null);
@@ -467,7 +467,7 @@ namespace BellaLin
 
                 // The camera's current block is loaded first so that properties not written below
                 // keep the camera's values.
-                if (parser.SetProperty(kEdsPropID_UnknownCameraStatus, 0, cameraController.CameraModel.StroboSetting) == STROBO_ERR_SUCCESS)
+                if (parser.SetProperty(kEdsPropID_UnknownCameraStatus, 0, cameraController.CameraModel.StroboSetting) == STROBO_ERR_OK)
                 {
                     parser.SetProperty(kEdsPropID_StroboFiring, 0, stroboFiring);
                     parser.SetProperty(kEdsPropID_Strobo_BuiltInFlashMode, 0, builtInFlashMode);
@@ -512,7 +512,7 @@ namespace BellaLin
                 uint modelID = cameraController.CameraModel.ModelID;
                 uint ret = parser.Create(EdsCFParse.TYPE.STB, (int)modelID);
 
-                if (ret == STROBO_ERR_SUCCESS)
+                if (ret == STROBO_ERR_OK)
                 {
                     CurrentStroboSettingPhase = StroboController.Phase.STROBO_EXIT;
                     FireStoroboSettingAction(parser, kEdsPropID_UnknownCameraStatus, EdsCFParse.EdsStroboSettingStatus.STROBO_SETTING_STATUS_EXIT, nextPhase, null);
@@ -534,12 +534,12 @@ namespace BellaLin
                 uint modelID = cameraController.CameraModel.ModelID;
 
                 ret = parser.Create(EdsCFParse.TYPE.STB, (int)modelID);
-                if (ret == STROBO_ERR_SUCCESS)
+                if (ret == STROBO_ERR_OK)
                 {
                     ret = parser.SetProperty(kEdsPropID_UnknownCameraStatus, 0, data);
                 }
 
-                if (ret == STROBO_ERR_SUCCESS)
+                if (ret == STROBO_ERR_OK)
                 {
                     byte t = 1;
                     GetProperty(parser, kEdsPropID_Strobo_TargetFlash, 0, ref t);
@@ -556,7 +556,7 @@ namespace BellaLin
         /// </summary>
         protected virtual uint ChangeTargetFlash()
         {
-            uint ret = STROBO_ERR_SUCCESS;
+            uint ret = STROBO_ERR_OK;
 
             if (operation == OPERATION.OP_ACTIVATE)
             {

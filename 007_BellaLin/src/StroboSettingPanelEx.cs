@@ -367,8 +367,8 @@ namespace BellaLin
                 {
                     cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(
                             8244,
-                            OLCItem.ValueType.DataChar,
-                            OLCItem.ControlType.ComboBox,
+                            0,
+                            4,
                             comboBoxBuiltInFlashMode.SelectedIndex)
                     , null);
                 }

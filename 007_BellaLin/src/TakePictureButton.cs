@@ -695,5 +695,7 @@ namespace BellaLin
             }
         }
 
+    
+        private static class WarningCode { public const uint W129_BUSY = 0x81; }
     }
 }

@@ -26,6 +26,13 @@ namespace BellaLin
         {
             this.inParam = inParam;
         }
+
+        /// <summary>The UILock parameter of a window that locks the camera's controls.</summary>
+        public enum UILockedType { Normal = 0, HDRWindow = 1 }
+
+        public UILockedEventArgs(UILockedType type) : this((int)type)
+        {
+        }
         #endregion
         #region Properties
         //lock succeed?

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
+using EDSDKLib;
 
 namespace BellaLin
 {
@@ -40,7 +41,7 @@ namespace BellaLin
             {
                 // Sends only the white balance command with a zero parameter; the click position
                 // is not passed on.
-                cameraController.actionPerformed("SendEvfCommand", new SendCommandEventArgs((uint)CCDB.CCDBCommand.CCDB_SET_WB, 0));
+                cameraController.actionPerformed("SendEvfCommand", new SendCommandEventArgs((uint)EDSDK.CameraCommand_DoClickWBEvf, 0));
             }
         }
 

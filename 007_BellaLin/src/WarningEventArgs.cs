@@ -7,6 +7,11 @@ namespace BellaLin
     /// </summary>
     public class WarningEventArgs:EventArgs
     {
+        /// <summary>A setting cannot change while the camera records a movie; shown as the busy warning.</summary>
+        public const uint SETTING_NG_RECORD_STATUS = 0x81;
+
+        public enum Action : uint { WARN_CAPTURE_DOING = SETTING_NG_RECORD_STATUS }
+
         #region fields
         uint warningCode;
         uint cause;

@@ -67,7 +67,7 @@ namespace BellaLin
 
         void updateValue(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyID == EDSDKLib.PropID_WhiteBalanceShift)
+            if (e.PropertyID == EDSDKLib.EDSDK.PropID_WhiteBalanceShift)
             {
                 // Camera events may arrive off the UI thread, so the handler re-queues itself on
                 // the UI thread and stops here.
@@ -116,7 +116,7 @@ namespace BellaLin
                     }
                 }
             }
-            if (e.PropertyID == EDSDKLib.PropID_Record)
+            if (e.PropertyID == EDSDKLib.EDSDK.PropID_Record)
             {
                 if (this.InvokeRequired)
                 {
@@ -139,7 +139,7 @@ namespace BellaLin
                 // The 8 passed below is the byte size of these two Int32 values, AB first.
                 Int32[] data = { ToABPoint(e.X), ToGMPoint(e.Y) };
                 AnalyticsManager.Instance.FlagOn(AnalyticsManager.AnalyticsLabel.RemoteWBShift);
-                cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDKLib.PropID_WhiteBalanceShift, 0,
+                cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_WhiteBalanceShift, 0,
                             8, data));
             }
         }
@@ -268,7 +268,7 @@ namespace BellaLin
                 labelAB.Refresh();
                 labelGM.Refresh();
                 Int32[] data = { u, t };
-                cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDKLib.PropID_WhiteBalanceShift, 0, 8, data));
+                cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_WhiteBalanceShift, 0, 8, data));
                 Thread.Sleep(10);
             }
             return true;

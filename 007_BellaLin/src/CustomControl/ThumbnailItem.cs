@@ -57,6 +57,7 @@ namespace CustomControl
 			MOVE = 0x00000008,
 			AEB = 0x00000010,
 			DOWNLOAD = 0x00000020,
+			NON_DOWNLOAD = DOWNLOAD,
 			WAV = 0x00000040,
 			sRAW = 0x00000080,
 			mRAW = 0x00000100,

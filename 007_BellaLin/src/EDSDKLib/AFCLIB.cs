@@ -1,4 +1,5 @@
 using System;
+using BellaLin;
 using System.IO;
 using System.Runtime.InteropServices;
 

@@ -169,6 +169,11 @@ namespace EDSDKLib
         /// </summary>
         [DllImport("EdsCFParse.dll")]
         public static extern uint EdsCfpSetPropertyData(IntPtr inRef, uint inPropertyID, int inParam, int inPropertySize, [In, MarshalAs(UnmanagedType.AsAny)] object inPropertyData);
+        // Arrays go through these: Mono cannot pass byte[] or int[] as an AsAny object.
+        [DllImport("EdsCFParse.dll")]
+        public static extern uint EdsCfpSetPropertyData(IntPtr inRef, uint inPropertyID, int inParam, int inPropertySize, byte[] inPropertyData);
+        [DllImport("EdsCFParse.dll")]
+        public static extern uint EdsCfpSetPropertyData(IntPtr inRef, uint inPropertyID, int inParam, int inPropertySize, int[] inPropertyData);
         [DllImport("EdsCFParse.dll")]
         public static extern uint EdsCfpTerminate();
 

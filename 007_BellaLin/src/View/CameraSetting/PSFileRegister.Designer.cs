@@ -72,12 +72,12 @@ namespace BellaLin.View.CameraSetting
             this.btnLoad.FlatAppearance.BorderSize = 0;
             resources.ApplyResources(this.btnLoad, "btnLoad");
             this.btnLoad.ForeColor = System.Drawing.SystemColors.Control;
-            this.btnLoad.ImageClicked = global::BellaLin.View.CameraSetting.CameraSettingResource.PSE_READ_C;
-            this.btnLoad.ImageDisabled = global::BellaLin.View.CameraSetting.CameraSettingResource.PSE_READ_D;
+            this.btnLoad.ImageClicked = global::BellaLin.CameraSettingResource.PSE_READ_C;
+            this.btnLoad.ImageDisabled = global::BellaLin.CameraSettingResource.PSE_READ_D;
             this.btnLoad.ImageFocused = null;
             this.btnLoad.ImageMask = null;
             this.btnLoad.ImageMouseOver = null;
-            this.btnLoad.ImageNormal = global::BellaLin.View.CameraSetting.CameraSettingResource.PSE_READ_N;
+            this.btnLoad.ImageNormal = global::BellaLin.CameraSettingResource.PSE_READ_N;
             this.btnLoad.Name = "btnLoad";
             this.btnLoad.TextRendering = System.Drawing.Text.TextRenderingHint.SystemDefault;
             this.btnLoad.TransparentColor = System.Drawing.Color.Fuchsia;

@@ -209,7 +209,7 @@ namespace BellaLin.View.CameraSetting
             {
                 // Every field is assigned, so the struct is definitely assigned before use. Styles
                 // not listed below keep these values.
-                EDSDK.EdsPictureStyleDesc temp;
+                EDSDK.EdsPictureStyleDesc temp = new EDSDK.EdsPictureStyleDesc();
                 temp.sharpness = 0;
                 temp.contrast = 0;
                 temp.saturation = 0;
