@@ -3,7 +3,8 @@
  * for BGMSettingDlg: EdsAfcCreateRef reads a PCM WAV file; properties 0x8000 (sampling rate),
  * 0x8001 (bits per sample: 8, 16, 24 or 32) and 0x8002 (channels) read the file's format and set
  * the format wanted; EdsAfcConvert writes the audio in that format as a new WAV file (linear
- * resampling, channels mixed down or repeated up).
+ * resampling, channels mixed down or repeated up). File names come as UTF-16, as the caller's
+ * wrappers pass them (Marshal.StringToHGlobalUni).
  */
 #include <stdint.h>
 #include <stdio.h>
@@ -55,10 +56,26 @@ EXPORT uint32_t EdsAfcRelease(Audio *a) {
     return 0;
 }
 
-EXPORT uint32_t EdsAfcCreateRef(const char *file, uint32_t disposition, uint32_t access, Audio **out) {
+/* a UTF-16 file name as UTF-8, for fopen */
+static FILE *open_utf16(const uint16_t *w, const char *mode) {
+    char name[4096];
+    size_t n = 0;
+    for (; w && *w && n + 4 < sizeof name; w++) {
+        uint32_t c = *w;
+        if (c >= 0xd800 && c < 0xdc00 && w[1] >= 0xdc00 && w[1] < 0xe000) c = 0x10000 + ((c - 0xd800) << 10) + (*++w - 0xdc00);
+        if (c < 0x80) name[n++] = (char)c;
+        else if (c < 0x800) name[n++] = (char)(0xc0 | c >> 6), name[n++] = (char)(0x80 | (c & 0x3f));
+        else if (c < 0x10000) name[n++] = (char)(0xe0 | c >> 12), name[n++] = (char)(0x80 | (c >> 6 & 0x3f)), name[n++] = (char)(0x80 | (c & 0x3f));
+        else name[n++] = (char)(0xf0 | c >> 18), name[n++] = (char)(0x80 | (c >> 12 & 0x3f)), name[n++] = (char)(0x80 | (c >> 6 & 0x3f)), name[n++] = (char)(0x80 | (c & 0x3f));
+    }
+    name[n] = 0;
+    return w ? fopen(name, mode) : NULL;
+}
+
+EXPORT uint32_t EdsAfcCreateRef(const uint16_t *file, uint32_t disposition, uint32_t access, Audio **out) {
     (void)disposition, (void)access;
     *out = NULL;
-    FILE *f = file ? fopen(file, "rb") : NULL;
+    FILE *f = open_utf16(file, "rb");
     if (!f) return ERR_FILE;
     uint8_t h[12], ch[8], fmt[16] = {0};
     uint8_t *data = NULL;
@@ -121,7 +138,7 @@ EXPORT uint32_t EdsAfcSetPropertyData(Audio *a, uint32_t id, int32_t param, int3
     return 0;
 }
 
-EXPORT uint32_t EdsAfcConvert(Audio *a, const char *file) {
+EXPORT uint32_t EdsAfcConvert(Audio *a, const uint16_t *file) {
     if (!a || !file) return ERR_PARAM;
     int rate = a->want[0], bps = a->want[1] / 8, chans = a->want[2], in_ch = a->fmt[2];
     uint32_t frames = (uint32_t)((uint64_t)a->frames * rate / a->fmt[0]);
@@ -142,7 +159,7 @@ EXPORT uint32_t EdsAfcConvert(Audio *a, const char *file) {
                       (uint32_t)rate, (uint32_t)(rate * chans * bps), (uint32_t)(chans * bps | bps * 8 << 16),
                       0x61746164, bytes};
     memcpy(buf, hdr, 44);
-    FILE *f = fopen(file, "wb");
+    FILE *f = open_utf16(file, "wb");
     size_t w = f ? fwrite(buf, 1, 44 + (size_t)bytes, f) : 0;
     if (f && fclose(f)) w = 0;
     free(buf);
