@@ -467,7 +467,7 @@ namespace EDSDKLib
         public static class ChargingStatus { public const uint Unknown = 0xFFFFFFFF; }
         public static class ContinuousAf { public const uint Invalid = 0xFFFFFFFF; }
         public static class CreativeFiltersKind { public const uint NaturalVivid = 0x1; }
-        public static class DriveMode { public const uint SelfTimer10sec = 0x1; public const uint SelfTimer2sec = 0x2; public const uint SelfTimerContinuous = 0x3; public const uint Unknown = 0xFFFFFFFF; }
+        public static class DriveMode { public const uint SelfTimer10sec = 0x10; public const uint SelfTimer2sec = 0x11; public const uint SelfTimerContinuous = 0x7; public const uint Unknown = 0xFFFFFFFF; }
         public static class EDSDK_ERRORID { public const uint EDS_ERR_OK = 0x0; }
         public static class EMode { public const uint Off = 0x0; }
         public static class EdVvcamMovieModeEx { public const uint MovieModeCrop = 0x1; }
