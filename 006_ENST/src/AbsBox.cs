@@ -399,6 +399,7 @@ namespace ENST
                                 }
                             } else {
                                 Console.WriteLine("Deserialize Data not contain key ( " + item.id + " )");
+                                retEc = NIFParseWrap.ErrorCode.EDS_ERR_OK;
                             }
                         }
                     }

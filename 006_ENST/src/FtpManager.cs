@@ -45,6 +45,16 @@ namespace ENST
 
         private FtpManager() { }
 
+        /// <summary>
+        /// The browse position travels in serverName as "host/dir/sub": the host, and the folder
+        /// under it (searchPath while at the top).
+        /// </summary>
+        private static (string host, string path) HostAndPath(FtpParam param)
+        {
+            int pos = param.serverName.IndexOf('/');
+            return pos < 0 ? (param.serverName, param.searchPath) : (param.serverName.Remove(pos), param.serverName.Substring(pos));
+        }
+
         public FtpServerResult GetFtpFolderList(FtpParam param)
         {
             FtpServerResult ret = null;
@@ -125,7 +135,8 @@ namespace ENST
                 client = !param.isUseProxy ? new FtpClient()
                     : new FtpClientHttp11Proxy(ftpProxyProfile);
 
-                client.Host = param.serverName;
+                var (host, path) = HostAndPath(param);
+                client.Host = host;
 
                 if (param.userName != "anonymous")
                     client.Credentials = new NetworkCredential(param.userName, param.password);
@@ -137,7 +148,7 @@ namespace ENST
 
                 client.Connect();
 
-                var simpleResult = client.GetListing(param.searchPath);
+                var simpleResult = client.GetListing(path);
 
                 foreach (var item in simpleResult)
                 {
@@ -241,7 +252,8 @@ namespace ENST
                     };
                 }
 
-                client.Host = param.serverName;
+                var (host, path) = HostAndPath(param);
+                client.Host = host;
 
                 if (param.userName != "anonymous")
                     client.Credentials = new NetworkCredential(param.userName, param.password);
@@ -279,7 +291,7 @@ namespace ENST
 
                 client.Connect();
 
-                var simpleResult = client.GetListing(param.searchPath);
+                var simpleResult = client.GetListing(path);
 
                 foreach (var item in simpleResult)
                 {
@@ -418,7 +430,8 @@ namespace ENST
                 client = !param.isUseProxy ? new FtpClient()
                     : new FtpClientHttp11Proxy(ftpProxyProfile);
 
-                client.Host = param.serverName;
+                var (host, path) = HostAndPath(param);
+                client.Host = host;
 
                 if (param.userName != "anonymous")
                     client.Credentials = new NetworkCredential(param.userName, param.password);
@@ -430,7 +443,7 @@ namespace ENST
 
                 client.Connect();
 
-                var pathToFolder = param.searchPath == "/" ? $"{param.searchPath}{folderName}" : $"{param.searchPath}/{folderName}";
+                var pathToFolder = path == "/" ? $"{path}{folderName}" : $"{path}/{folderName}";
 
                 var bRet = client.CreateDirectory(pathToFolder);
 

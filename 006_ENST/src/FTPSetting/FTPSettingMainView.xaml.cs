@@ -117,7 +117,7 @@ public partial class FTPSettingMainView : ContentView
 
                     // FTPSモード時のみ
                     if (mode == NIFParseWrap.NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_FTPS) {
-                        // With trust mode NONE the server certificate is accepted without a file.
+                        // With trust mode TRUE the server certificate is accepted without a file.
                         // With any other mode and no file chosen, isTrust and certPath stay at
                         // their defaults.
                         if (vm.SelectedFsts.Value == NIFParseWrap.NETWORK_FTPS_TRUST_N.NETWORK_FTPS_TRUST_TRUE) {
@@ -631,7 +631,7 @@ public partial class FTPSettingMainView : ContentView
     {
         switch (vm.SelectedFsts.Value) {
             case NIFParseWrap.NETWORK_FTPS_TRUST_N.NETWORK_FTPS_TRUST_TRUE:
-                // Only the CA trust mode shows the certificate picker. Other values leave the
+                // Only trust mode FALSE (checked against a CA file) shows the certificate picker. Other values leave the
                 // visibility as it was.
                 FTPS_CertReferButton.IsVisible = false;
                 FTPS_CertFileName.IsVisible = false;

@@ -50,6 +50,8 @@ public partial class NetworkSettingActsSettingView : ContentView
 
     private void SecondaryPicker_CheckEnable(object sender, System.ComponentModel.PropertyChangedEventArgs e)
     {
+        // Its own enabled state is what this sets: reacting to that change would set it again without end.
+        if (e?.PropertyName == nameof(IsEnabled)) return;
         // A null ItemsSource leaves IsEnabled as it was; only a bound list decides enabled
         // (non-empty) or disabled (empty).
         if (SecondaryPicker.ItemsSource != null)

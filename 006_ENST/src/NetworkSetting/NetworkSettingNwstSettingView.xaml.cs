@@ -77,6 +77,8 @@ namespace ENST.NetworkSetting
         /// <param name="e"></param>
         void SecondaryPicker_CheckEnable(object sender, PropertyChangedEventArgs e)
         {
+            // Its own enabled state is what this sets: reacting to that change would set it again without end.
+            if (e?.PropertyName == nameof(IsEnabled)) return;
             // The secondary picker is selectable only when it has at least one item. With an empty
             // list it stays disabled.
             if (SecondaryPicker.ItemsSource.Count > 0)

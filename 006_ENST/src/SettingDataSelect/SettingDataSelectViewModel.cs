@@ -42,7 +42,7 @@ namespace ENST.SettingDataSelect
                         string content1;
                         string content2;
 
-                        // Only FTPS transfers get summary lines; other modes show empty strings
+                        // Only FTP transfers get summary lines; other modes show empty strings
                         // rather than null.
                         if(item.Mode == DotnetEdsNIFParse.NIFParseWrap.NETWORK_COMMUNICATION_MODE_N.NETWORK_COMMUNICATION_MODE_FTP)
                         {

@@ -125,7 +125,7 @@ public partial class TCPIPSettingMainView : ContentView
     /// <param name="e">イベント</param>
     private void OnChangeIPv4AutoOrManualChoice(object sender, EventArgs e)
     {
-        // Addresses are entered only for MANUAL_PRIMARY and MANUAL_SECONDARY; every other
+        // Addresses are entered only for MANUAL and DHCP_SERVER_MANUAL; every other
         // addressing mode hides the fields.
         if (vm != null && vm.SelectedIPv4AutoOrManualChoice != null)
         {

@@ -285,6 +285,13 @@ namespace ENST.Top
         // コールバック処理
         void HandleEvent(EOSEvent.EventType inEventType, object inObject, EOSEvent inEvent)
         {
+            // The camera library calls on its own threads; the handling updates the list and the
+            // buttons, so it runs on the main thread.
+            if (!MainThread.IsMainThread)
+            {
+                MainThread.BeginInvokeOnMainThread(() => HandleEvent(inEventType, inObject, inEvent));
+                return;
+            }
             // EventType 毎に判断したいので switch を使う
             switch (inEvent.getEventID())
             {

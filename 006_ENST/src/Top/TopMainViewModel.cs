@@ -122,6 +122,10 @@ namespace ENST.Top
             }
             set
             {
+                // The picker hands in null while its items change; the store keeps no null
+                // selection, so nothing is selected or announced (announcing the kept one would
+                // make the picker and the store hand the value back and forth without end).
+                if (value == null) return;
                 settingDataDataStore.Select(value);
                 NotifyPropertyChanged("SelectedItem");
             }

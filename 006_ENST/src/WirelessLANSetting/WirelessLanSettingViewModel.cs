@@ -415,7 +415,7 @@ namespace ENST.WirelessLANSetting
                 nwstEditingData.Wset.Nwch = (uint)ChStringParser(value.Value);
 
                 // A 6 GHz channel changes only Nwch. Any other channel clears _is6GHz and sets
-                // Wnau from the current Crtp: AES gives WPA and NONE gives WPA2PSK. Other
+                // Wnau from the current Crtp: AES gives WPA_WPA2_PSK and NONE gives WPA2_PSK. Other
                 // encryptions leave Wnau as it is.
                 if(is6GHzCh(value.Value))
                 {
@@ -750,7 +750,7 @@ namespace ENST.WirelessLANSetting
         public void SetEncryption()
         {
             // Derives Crtp from Wnau. OPEN keeps the picker's encryption. Authentications without
-            // a case, such as WPA2PSK, leave Crtp unchanged. The encryption selection and its
+            // a case, such as WPA3_EAP_192BIT, leave Crtp unchanged. The encryption selection and its
             // notification are not updated.
             switch(EditingItem.Wset.Wnau)
             {

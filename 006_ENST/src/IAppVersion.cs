@@ -1,0 +1,10 @@
+namespace ENST
+{
+    /// <summary>
+    /// アプリバージョン
+    /// </summary>
+    public interface IAppVersion
+    {
+        string GetAppVersionString();
+    }
+}
