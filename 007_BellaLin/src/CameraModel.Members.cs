@@ -71,6 +71,7 @@ namespace BellaLin
         public EDSDKLib.EDSDK.EdsPZAExchangeHistory PZAExHistory { get { return this.pzaExHistory; } set { this.pzaExHistory = value; } }
         public uint PhotoStudioMode { get { return this.photoStudioMode; } set { this.photoStudioMode = value; } }
         public uint PowerZoomSpeed { get { return this.powerZoomSpeed; } set { this.powerZoomSpeed = value; } }
+        public uint NetworkServerRegion { get { return this.networkServerRegion; } }
         public EDSDKLib.EDSDK.EdsPropertyDesc PowerZoomSpeedDesc { get { return this.powerZoomSpeedDesc; } set { this.powerZoomSpeedDesc = value; } }
         public uint PowerZoomStatus { get { return this.powerZoomStatus; } set { this.powerZoomStatus = value; } }
         public uint PreRecSetting { get { return this.preRecSetting; } set { this.preRecSetting = value; } }

@@ -117,6 +117,8 @@ namespace CA301UI
         public AUProcessInfo procinfo;
     }
 
+    // Left out of the build: AUManager fills the AUProgressData class of GetProgressible.cs.
+#if AU_PROGRESS_STRUCT
     public struct AUProgressData
     {
         public AUActionType actionType;
@@ -134,5 +136,6 @@ namespace CA301UI
 
         public int step;
     };
+#endif
 
 }

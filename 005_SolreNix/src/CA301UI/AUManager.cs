@@ -44,7 +44,7 @@ namespace CA301UI
 
             // The temp folder is per product and ends in a separator; GetInstalledList creates it
             // when it is missing and _SaveActionList creates it before writing.
-            tmpPath = Path.GetTempPath() + Application.ProductName + "\\";
+            tmpPath = Path.Combine(Path.GetTempPath(), Application.ProductName) + Path.DirectorySeparatorChar;
         }
 
         ~AUManager()
@@ -757,7 +757,7 @@ namespace CA301UI
                 {
                     AUProgressData progressData = new AUProgressData();
 
-                    progressData.ActionType = type;
+                    progressData.ActionType = (AUActionType)type;
                     progressData.Percentage = progress;
                     progressData.CurrentID = currentID;
                     progressData.CurrentNum = currentNum;

@@ -66,6 +66,14 @@ namespace CA301UI {
             PRINTER                 = 2,
         }
 
+        /// <summary>
+        /// The camera's network server region (CameraModel.NetworkServerRegion); a camera of the
+        /// CHINA region works only with the CN country and the others only outside it.
+        /// </summary>
+        public enum WEB_SERVICE_ACTION_REGION : uint {
+            CHINA                   = 2,
+        }
+
         public enum SaveStatus {
             NONE                    = 0,
             LOGINNAME               = 1,
@@ -296,6 +304,7 @@ namespace CA301UI {
 
                 string[] splitAppVer = m_appVersion.Split(SPLITKEY_DOT);
                 string appVer = string.Format("{0}.{1}.{2}", splitAppVer[0], splitAppVer[1], splitAppVer[2]);
+                outErr = _QueryPelneZaCountry(m_country, CWDC_APP_ID, appVer);
             }
             End:
             return outErr;

@@ -168,6 +168,18 @@ namespace EOS_Web_Service_Register {
                 return ResourceManager.GetString("STR_DEVICE_DISCONNECTED", resourceCulture);
             }
         }
+        
+        internal static string STR_WEB_SERVICE_NAME {
+            get {
+                return ResourceManager.GetString("STR_WEB_SERVICE_NAME", resourceCulture);
+            }
+        }
+        
+        internal static string STR_WEB_SERVICE_NAME_CHINA {
+            get {
+                return ResourceManager.GetString("STR_WEB_SERVICE_NAME_CHINA", resourceCulture);
+            }
+        }
     }
 
 }

@@ -1028,7 +1028,7 @@ namespace SolreNix
                 // Every service icon is re-encoded to the camera's size and file-size limit before
                 // it can be written.
                 MemoryStream imageStream = iconTool.ResizeJpeg(Color.Blue,
-                    webServerList[i].IconData, serviceIconSize, (int)cameraSpec.ServiceIconMaxFileSize);
+                    webServerList[i].IconData, serviceIconSize, cameraSpec.ServiceIconMaxFileSize);
                 webServerList[i].IconData = imageStream;
             }
 
@@ -1081,7 +1081,7 @@ namespace SolreNix
             {
                 WebServiceIconTool iconTool = new WebServiceIconTool();
 				MemoryStream imageStream = iconTool.ResizeJpeg(Color.Blue,
-					webServerList[i].IconData, serviceIconSize, (int)cameraSpec.ServiceIconMaxFileSize);
+					webServerList[i].IconData, serviceIconSize, cameraSpec.ServiceIconMaxFileSize);
                 webServerList[i].IconData = imageStream;
             }
 			cameraWebService = new WebServiceDataContainer(cameraSpec);
