@@ -649,8 +649,17 @@ namespace BellaLin
 
 				// A single strobe window is created lazily and reused: the later clicks only
 				// activate it if it is visible, or rebind the controller and show it again if it
-				// is hidden.
-				if (stroboSettingView2 == null)
+				// is hidden. Cameras without the second flash settings get StroboSetting.
+				if (!cameraController.CameraModel.IsSupportStroboSetting2)
+				{
+					if (stroboSettingView == null)
+						stroboSettingView = new StroboSetting();
+					if (!stroboSettingView.Visible)
+						stroboSettingView.setCameraController(cameraController);
+					stroboSettingView.Show();
+					stroboSettingView.Activate();
+				}
+				else if (stroboSettingView2 == null)
 				{
 					stroboSettingView2 = new StroboSettingK269();
 					stroboSettingView2.KeyDown += OptionKeyDown;

@@ -30,6 +30,8 @@ namespace BellaLin
 		private bool isLiveView;
 		private LiveViewAdopter lvAdopter;
 		private Rectangle rectAllWindow;
+		private readonly CameraTab4 CameraTab4 = new CameraTab4();
+		private readonly TabPage tabPageCameraTab4 = new TabPage();
 		#endregion
 
 		public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
@@ -43,16 +45,19 @@ namespace BellaLin
 			this.imageListTabNormal2.Images.Add(CaptureResource.EU_CAMERA_TAB_1_N);
 			this.imageListTabNormal2.Images.Add(CaptureResource.EU_CAMERA_TAB_2_N);
 			this.imageListTabNormal2.Images.Add(CaptureResource.EU_CAMERA_TAB_3_N);
+			this.imageListTabNormal2.Images.Add(CaptureResource.EU_CAMERA_TAB_4_N);
 
 			this.imageListTabSelected2.Images.Clear();
 			this.imageListTabSelected2.Images.Add(CaptureResource.EU_CAMERA_TAB_1_C);
 			this.imageListTabSelected2.Images.Add(CaptureResource.EU_CAMERA_TAB_2_C);
 			this.imageListTabSelected2.Images.Add(CaptureResource.EU_CAMERA_TAB_3_C);
+			this.imageListTabSelected2.Images.Add(CaptureResource.EU_CAMERA_TAB_4_C);
 
 			this.imageListTabFocused2.Images.Clear();
 			this.imageListTabFocused2.Images.Add(CaptureResource.EU_CAMERA_TAB_1_C);
 			this.imageListTabFocused2.Images.Add(CaptureResource.EU_CAMERA_TAB_2_C);
 			this.imageListTabFocused2.Images.Add(CaptureResource.EU_CAMERA_TAB_3_C);
+			this.imageListTabFocused2.Images.Add(CaptureResource.EU_CAMERA_TAB_4_C);
 		}
 
 		/// <summary>
@@ -211,6 +216,15 @@ namespace BellaLin
 
 			// 各タブのメニューユーザーコントロールの接続を更新する
 			updateSettingTabControls();
+
+			// Tab 4 shows only on cameras that have its settings.
+			CameraTab4.SetCameraController(cameraController);
+			if (!CameraTab4.isEmptyTab() && tabPageCameraTab4.Controls.Count == 0)
+			{
+				tabPageCameraTab4.ImageIndex = 3;
+				tabPageCameraTab4.Controls.Add(CameraTab4);
+				addTabMenu(tabPageCameraTab4);
+			}
 		}
 
 		private void stroboMenuChangedEventHandler(object sender, CameraTab2.SelectMenuChangedEventArgs e)
@@ -267,8 +281,8 @@ namespace BellaLin
 
 		private void shootingMenuChangedEventHandler(object sender, CameraTab1.SelectMenuChangedEventArgs e)
 		{
-			// ピクチャースタイル選択した場合
-			if (e.SelectMenu == CameraTab1.MenuList.PictureStyle && !cameraController.CameraModel.IsSupportPictureStyleFineDetail)
+			// ピクチャースタイル選択した場合 (the colour-mode layout names it PictureStyleEx)
+			if ((e.SelectMenu == CameraTab1.MenuList.PictureStyle || e.SelectMenu == CameraTab1.MenuList.PictureStyleEx) && !cameraController.CameraModel.IsSupportPictureStyleFineDetail)
 			{
 				if (cameraController.CameraModel.IsSupportPictureStyleAuto)
 				{

@@ -70,58 +70,45 @@ namespace BellaLin
 
         /// <summary>
         /// Lays the window out once the commands queued before it have run (the descriptions the
-        /// camera announced, which the items and tabs read when they get the controller), then
-        /// asks for the values the items show.
+        /// camera announced, which the items and tabs read when they get the controller), gives
+        /// every control its window, and only then connects them to the camera and asks for the
+        /// values the items show.
         /// </summary>
         private void build()
         {
             CameraModel model = cameraController.CameraModel;
 
-            OLCAEMode aeMode = new OLCAEMode(); aeMode.setCameraController(cameraController);
-            OLCTv tv = new OLCTv(); tv.setCameraController(cameraController);
-            OLCTvEx tvEx = new OLCTvEx(); tvEx.setCameraController(cameraController);
-            OLCAv av = new OLCAv(); av.setCameraController(cameraController);
-            OLCIso iso = new OLCIso(); iso.setCameraController(cameraController);
+            OLCAEMode aeMode = new OLCAEMode();
+            OLCTv tv = new OLCTv();
+            OLCTvEx tvEx = new OLCTvEx();
+            OLCAv av = new OLCAv();
+            OLCIso iso = new OLCIso();
             addRow(aeMode, tv, tvEx, av, iso);
-            OLCExposureCompAEBracket exposureComp = new OLCExposureCompAEBracket(); exposureComp.setCameraController(cameraController);
-            OLCRealTimeExposure realTimeExposure = new OLCRealTimeExposure(); realTimeExposure.setCameraController(cameraController);
-            OLCDarkBright darkBright = new OLCDarkBright(); darkBright.setCameraController(cameraController);
-            OLCBlurredSharp blurredSharp = new OLCBlurredSharp(); blurredSharp.setCameraController(cameraController);
-            OLCMovieSelfTimer movieSelfTimer = new OLCMovieSelfTimer(); movieSelfTimer.setCameraController(cameraController);
+            OLCExposureCompAEBracket exposureComp = new OLCExposureCompAEBracket();
+            OLCRealTimeExposure realTimeExposure = new OLCRealTimeExposure();
+            OLCDarkBright darkBright = new OLCDarkBright();
+            OLCBlurredSharp blurredSharp = new OLCBlurredSharp();
+            OLCMovieSelfTimer movieSelfTimer = new OLCMovieSelfTimer();
             addRow(exposureComp, realTimeExposure, darkBright, blurredSharp, movieSelfTimer);
-            OLCMeteringMode metering = new OLCMeteringMode(); metering.setCameraController(cameraController);
-            OLCAFMode afMode = new OLCAFMode(); afMode.setCameraController(cameraController);
-            OLCDriveMode drive = new OLCDriveMode(); drive.setCameraController(cameraController);
-            OLCWhiteBalance whiteBalance = new OLCWhiteBalance(); whiteBalance.setCameraController(cameraController);
-            OLCMirrorUp mirrorUp = new OLCMirrorUp(); mirrorUp.setCameraController(cameraController);
-            OLCItem quality;
-            if (model is CameraModelRAPI)
-            {
-                OLCImageQualityK175 qualityK175 = new OLCImageQualityK175(); qualityK175.setCameraController(cameraController);
-                quality = qualityK175;
-            }
-            else
-            {
-                OLCImageQuality qualityEx = new OLCImageQuality(); qualityEx.setCameraController(cameraController);
-                quality = qualityEx;
-            }
-            OLCSave save = new OLCSave(); save.setCameraController(cameraController);
-            addRow(metering, afMode, drive, whiteBalance, mirrorUp, quality, save);
-            OLCBattery4Seg battery = new OLCBattery4Seg(); battery.setCameraController(cameraController);
-            OLCBatteryWft batteryWft = null;
-            if (model.TypeOfWFT != 0)
-            {
-                batteryWft = new OLCBatteryWft(); batteryWft.setCameraController(cameraController);
-            }
-            OLCWftIcon wftIcon = new OLCWftIcon(); wftIcon.setCameraController(cameraController);
-            OLCAvailableShots availableShots = new OLCAvailableShots(); availableShots.setCameraController(cameraController);
-            OLCFlashCharging flashCharging = new OLCFlashCharging(); flashCharging.setCameraController(cameraController);
-            OLCHDR hdr = new OLCHDR(); hdr.setCameraController(cameraController);
-            OLCDPRAW dpRaw = new OLCDPRAW(); dpRaw.setCameraController(cameraController);
-            OLCBracketMode bracketMode = new OLCBracketMode(); bracketMode.setCameraController(cameraController);
-            OLCMultiShotNR multiShotNR = new OLCMultiShotNR(); multiShotNR.setCameraController(cameraController);
+            OLCMeteringMode metering = new OLCMeteringMode();
+            OLCAFMode afMode = new OLCAFMode();
+            OLCDriveMode drive = new OLCDriveMode();
+            OLCWhiteBalance whiteBalance = new OLCWhiteBalance();
+            OLCMirrorUp mirrorUp = new OLCMirrorUp();
+            OLCImageQualityK175 qualityK175 = model is CameraModelRAPI ? new OLCImageQualityK175() : null;
+            OLCImageQuality quality = qualityK175 == null ? new OLCImageQuality() : null;
+            OLCSave save = new OLCSave();
+            addRow(metering, afMode, drive, whiteBalance, mirrorUp, (Control)qualityK175 ?? quality, save);
+            OLCBattery4Seg battery = new OLCBattery4Seg();
+            OLCBatteryWft batteryWft = model.TypeOfWFT != 0 ? new OLCBatteryWft() : null;
+            OLCWftIcon wftIcon = new OLCWftIcon();
+            OLCAvailableShots availableShots = new OLCAvailableShots();
+            OLCFlashCharging flashCharging = new OLCFlashCharging();
+            OLCHDR hdr = new OLCHDR();
+            OLCDPRAW dpRaw = new OLCDPRAW();
+            OLCBracketMode bracketMode = new OLCBracketMode();
+            OLCMultiShotNR multiShotNR = new OLCMultiShotNR();
             addRow(battery, batteryWft, wftIcon, availableShots, flashCharging, hdr, dpRaw, bracketMode, multiShotNR, ledWarning);
-            olcWarning.setCameraController(cameraController);
             OLCItem.FirstCtrl = arrow(CaptureResource.EU_SET_Top_N, CaptureResource.EU_SET_TOP_D, o => o.first());
             OLCItem.PrevCtrl = arrow(CaptureResource.EU_SET_PREV_N, CaptureResource.EU_SET_PREV_D, o => o.prev());
             OLCItem.NextCtrl = arrow(CaptureResource.EU_SET_NEXT_N, CaptureResource.EU_SET_NEXT_D, o => o.next());
@@ -129,8 +116,10 @@ namespace BellaLin
             addRow(olcWarning, OLCItem.FirstCtrl, OLCItem.PrevCtrl, OLCItem.NextCtrl, OLCItem.LastCtrl);
             olcWarning.WarningStatusChanged += (s, e) => ledWarning.WarningON = olcWarning.IsWarning;
 
+            TakePictureButton takePicture = new TakePictureButton();
+            RotateButton rotate = new RotateButton();
+            AfMfSwitch afMfSwitch = new AfMfSwitch();
             SaveFolderLabel saveFolderLabel = new SaveFolderLabel();
-            saveFolderLabel.SetCameraController(cameraController);
             movieButton = button(CaptureResource.EU_MOVIE_BTN_N, CaptureResource.EU_MOVIE_BTN_D, null, movieButton_Click);
             movieButton.Visible = model.IsSupportVirtualMovieCtrl;
             liveViewButton = button(CaptureResource.EU_TAB_CAMERA_SET_2_N, CaptureResource.EU_TAB_CAMERA_SET_2_D, StringTable.STR_REMOTE_LIVE_VIEW, (s, e) => showLiveView());
@@ -138,18 +127,10 @@ namespace BellaLin
             timerButton = button(CaptureResource.EU_TAB_TIMER_N, CaptureResource.EU_TAB_TIMER_D, null, timerButton_Click);
             gpsButton = button(CaptureResource.EU_TAB_SETUP_N, CaptureResource.EU_TAB_SETUP_D, null, gpsButton_Click);
             gpsButton.Visible = model.IsSupportGpsLogger;
-            TakePictureButton takePicture = new TakePictureButton(); takePicture.setCameraController(cameraController);
-            RotateButton rotate = new RotateButton(); rotate.setCameraController(cameraController);
-            AfMfSwitch afMfSwitch = new AfMfSwitch(); afMfSwitch.setCameraController(cameraController);
             addRow(takePicture, rotate, afMfSwitch, saveFolderLabel, movieButton, liveViewButton, timerButton, gpsButton,
                 button(CaptureResource.EU_JUMP_BTN_N, CaptureResource.EU_JUMP_BTN_D, StringTable.STR_TOOLTIP_POPEYE_JUMP, mainMenuButton_Click),
                 button(CaptureResource.EU_HANDLE, null, null, (s, e) => minimize(settingTabs.Visible)));
 
-            cameraTabGroup.AppSettingDlg = spannerTabGroup.AppSettingDlg = appSetting;
-            cameraTabGroup.LinkedApplication = spannerTabGroup.LinkedApplication = linkedApplication;
-            cameraTabGroup.setCameraController(cameraController);
-            spannerTabGroup.setCameraController(cameraController);
-            myMenu.SetCameraController(cameraController);
             settingTabs.Size = new Size(layout.GetPreferredSize(Size.Empty).Width, 260);
             settingTabs.SizeMode = TabSizeMode.Fixed;
             settingTabs.ItemSize = new Size(34, 20);
@@ -161,6 +142,49 @@ namespace BellaLin
                 addTab(myMenu, 2);
             layout.Controls.Add(settingTabs);
             minimize(Properties.Settings.Default.CaptureMinimized);
+            createHandles(this);
+
+            aeMode.setCameraController(cameraController);
+            tv.setCameraController(cameraController);
+            tvEx.setCameraController(cameraController);
+            av.setCameraController(cameraController);
+            iso.setCameraController(cameraController);
+            exposureComp.setCameraController(cameraController);
+            realTimeExposure.setCameraController(cameraController);
+            darkBright.setCameraController(cameraController);
+            blurredSharp.setCameraController(cameraController);
+            movieSelfTimer.setCameraController(cameraController);
+            metering.setCameraController(cameraController);
+            afMode.setCameraController(cameraController);
+            drive.setCameraController(cameraController);
+            whiteBalance.setCameraController(cameraController);
+            mirrorUp.setCameraController(cameraController);
+            if (qualityK175 != null)
+                qualityK175.setCameraController(cameraController);
+            else
+                quality.setCameraController(cameraController);
+            save.setCameraController(cameraController);
+            battery.setCameraController(cameraController);
+            if (batteryWft != null)
+                batteryWft.setCameraController(cameraController);
+            wftIcon.setCameraController(cameraController);
+            availableShots.setCameraController(cameraController);
+            flashCharging.setCameraController(cameraController);
+            hdr.setCameraController(cameraController);
+            dpRaw.setCameraController(cameraController);
+            bracketMode.setCameraController(cameraController);
+            multiShotNR.setCameraController(cameraController);
+            olcWarning.setCameraController(cameraController);
+            takePicture.setCameraController(cameraController);
+            rotate.setCameraController(cameraController);
+            afMfSwitch.setCameraController(cameraController);
+            saveFolderLabel.SetCameraController(cameraController);
+            cameraTabGroup.AppSettingDlg = spannerTabGroup.AppSettingDlg = appSetting;
+            cameraTabGroup.LinkedApplication = spannerTabGroup.LinkedApplication = linkedApplication;
+            cameraTabGroup.setCameraController(cameraController);
+            spannerTabGroup.setCameraController(cameraController);
+            myMenu.SetCameraController(cameraController);
+            createHandles(this);        // the tabs the camera has added
             model.PropertyChanged += cameraPropertyChanged;
 
             foreach (uint id in shootingProperties)
@@ -226,6 +250,18 @@ namespace BellaLin
             {
                 SetStyle(ControlStyles.Selectable, false);
             }
+        }
+
+        /// <summary>
+        /// Gives every control its window now. Mono makes none for a control hidden when the
+        /// window shows (the other tabs' pages), and such a control then runs camera events on
+        /// the camera's thread, its InvokeRequired being false.
+        /// </summary>
+        private static void createHandles(Control control)
+        {
+            IntPtr window = control.Handle;
+            foreach (Control child in control.Controls)
+                createHandles(child);
         }
 
         private static ImageList images(params Image[] images)
@@ -393,7 +429,11 @@ namespace BellaLin
             timerShooting = new TimerShootingSetting();
             timerShooting.SetCameraCotroller(cameraController);
             if (timerShooting.ShowDialog(this) == DialogResult.OK)
+            {
+                // The schedule runs on the closed window, which posts its results to itself.
+                IntPtr window = timerShooting.Handle;
                 timerShooting.run();
+            }
         }
 
         private void gpsButton_Click(object sender, EventArgs e)

@@ -49,9 +49,11 @@ namespace BellaLin
             FormBorderStyle = FormBorderStyle.FixedSingle;
             MaximizeBox = false;
             BackColor = Color.FromArgb(36, 36, 36);
-            ClientSize = new Size(172 + setupPanel.Width, Math.Max(setupPanel.Height, 4 * 56 + 8));
+            ClientSize = new Size(172 + Math.Max(downloadPanel.Width, setupPanel.Width), Math.Max(Math.Max(downloadPanel.Height, setupPanel.Height), 4 * 56 + 8));
             KeyPreview = true;
             KeyDown += setupPanel.KeyDownEventHandler;
+            // Windows that closed without leaving the camera's events are taken off before each action.
+            controller.ActionPerformedMonitor += (action, e) => controller.CameraModel.DetachDisposedControls();
             Point location = Properties.Settings.Default.MainMenuLocation;
             StartPosition = SystemInformation.VirtualScreen.Contains(location) ? FormStartPosition.Manual : FormStartPosition.CenterScreen;
             Location = location;
@@ -111,14 +113,16 @@ namespace BellaLin
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
+            // Camera events reach the panels on the camera's thread; under Mono a control without
+            // a window of its own cannot pass them on (and Mono makes none for a hidden one).
+            IntPtr created = downloadPanel.Handle;
+            created = setupPanel.Handle;
             linkedApp = new LinkedApplicationController(Handle);
             linkedApp.Dpp4Link = parser.From == CommandLineParser.LaunchFrom.DPP4 && parser.IsTetherMode;
             linkedApp.Load();
             downloadPanel.SetCameraController(controller);
             setupPanel.SetCameraController(controller);
             appSetting.SetCameraController(controller);
-            // Hidden only now that it has its window: camera events reach it on the camera's
-            // thread, and InvokeRequired passes them on only with a window.
             showPanel(downloadPanel);
 
             CameraModel model = controller.CameraModel;
@@ -127,7 +131,7 @@ namespace BellaLin
             model.QuickPreview += cameraQuickPreview;
             model.DownloadComplete += cameraDownloaded;
             model.DownloadCompleteDT += cameraDownloaded;
-            model.CompleteDT += (s, a) => BeginInvoke(new MethodInvoker(() => linkedApp.Notify()));
+            model.CompleteDT += cameraTransferDone;
             model.DownloadCompleteObjectList += listItemDownloaded;
             model.DownloadFinishObjectList += listDownloadFinished;
             App.Instance.ShutDownDelayChanged += shutDownDelayChanged;
@@ -173,6 +177,16 @@ namespace BellaLin
             {
                 open.Close();
             }
+            // The camera outlives this window: nothing of it may call here any more.
+            CameraModel model = controller.CameraModel;
+            model.ShutDown -= cameraShutDown;
+            model.WillSoonShutDown -= cameraWillSoonShutDown;
+            model.QuickPreview -= cameraQuickPreview;
+            model.DownloadComplete -= cameraDownloaded;
+            model.DownloadCompleteDT -= cameraDownloaded;
+            model.CompleteDT -= cameraTransferDone;
+            model.DownloadCompleteObjectList -= listItemDownloaded;
+            model.DownloadFinishObjectList -= listDownloadFinished;
             AppSettings.Default.SettingsSaving -= settingsSaving;
             App.Instance.ShutDownDelayChanged -= shutDownDelayChanged;
             linkedApp.Close();
@@ -341,6 +355,14 @@ namespace BellaLin
             }
             if (path.Length != 0)
                 BeginInvoke(new MethodInvoker(() => downloaded(e.Source, path, e.Source == DownloadEventArgs.DownloadSource.Capture)));
+        }
+
+        /// <summary>
+        /// The camera's own transfer ended: the linked application gets its files.
+        /// </summary>
+        private void cameraTransferDone(object sender, EventArgs e)
+        {
+            BeginInvoke(new MethodInvoker(() => linkedApp.Notify()));
         }
 
         private void downloaded(DownloadEventArgs.DownloadSource source, string path, bool notify)

@@ -942,6 +942,8 @@ namespace BellaLin
 
         private void waringTextEventHandler(object sender, StringEventArgs e)
         {
+            // The warning controller outlives a closed window and still reports to it.
+            if (this.IsDisposed) return;
             if (this.InvokeRequired) 
             {
                 BeginInvoke(new StringEventHandler(waringTextEventHandler), new object[] { sender, e });

@@ -45,6 +45,13 @@ namespace BellaLin
                 timer.Enabled = true;
                 qualityLabel.Text = StringTable.STR_IMAGE_QUALITY_SETTING;
             };
+            // The base subscribes in SetCameraController; a closed pop-up must not hear the camera.
+            FormClosed += (s, e) =>
+            {
+                if (cameraController == null) return;
+                cameraController.CameraModel.PropertyChanged -= updateValue;
+                cameraController.CameraModel.PropertyDescChanged -= updateList;
+            };
         }
 
         private void addButtons()

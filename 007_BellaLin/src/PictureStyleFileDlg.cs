@@ -138,6 +138,8 @@ namespace BellaLin
                 // disables the form and waits for this event.
                 if (userDef1UI.IsModified || userDef2UI.IsModified || userDef3UI.IsModified)
                 {
+                    // btnOK_Click disabled the form; Mono does not close a disabled form.
+                    this.Enabled = true;
                     this.Close();
                 }
 

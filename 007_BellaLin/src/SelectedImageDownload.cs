@@ -2454,6 +2454,8 @@ namespace BellaLin
         /// </summary>
         private void waringTextEventHandler(object sender, StringEventArgs e)
         {
+            // The warning controller outlives a closed window and still reports to it.
+            if (this.IsDisposed) return;
             if (this.InvokeRequired)
             {
                 this.BeginInvoke(new StringEventHandler(waringTextEventHandler), new object[] { sender, e });
@@ -4045,6 +4047,7 @@ namespace BellaLin
 			// 
 			this.MenuItemWindow.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.MenuItemMainMenu});
+			this.MenuItemWindow.DropDownItems.Add(StringTable.STR_REMOTE_SHOOTING, null, this.buttonClickShowCapture);
 			this.MenuItemWindow.Name = "MenuItemWindow";
 			resources.ApplyResources(this.MenuItemWindow, "MenuItemWindow");
 			// 

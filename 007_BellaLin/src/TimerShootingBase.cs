@@ -107,6 +107,14 @@ namespace BellaLin {
 		public void SetCameraCotroller(CameraController controller) {
 			cameraController = controller;
 			cameraController.CameraModel.PropertyChanged += new PropertyChangedEventHandler(updateValue);
+			// The schedule follows the shots; these stay after the window closes, while it runs.
+			cameraController.CameraModel.TakePictureResult += takePictureResultEventHandler;
+			cameraController.CameraModel.BulbExposureTime += bulbExposureTimeEventHandler;
+			cameraController.CameraModel.DownloadStart += downloadStart;
+			cameraController.CameraModel.DownloadComplete += downloadComplete;
+			cameraController.CameraModel.ShutDown += cameraShutDown;
+			cameraController.CameraModel.Warning += cameraWarning;
+			cameraController.CameraModel.Error += cameraError;
 			if (cameraController.CameraModel is CameraModelRAPI) {
 				// BtoRPpW-4 指摘を受け追加
 				canTakePicture = false;

@@ -368,7 +368,7 @@ namespace EDSDKLib
             Set(PropID_Record, 0u);
             Set(PropID_TempStatus, 0u, ro: true);
             Set(PropID_Evf_OutputDevice, EvfOutputDevice_TFT);
-            Set(PropID_Evf_Mode, 1u);
+            Set(PropID_Evf_Mode, 1u, Codes(0, 1, 2));
             Set(PropID_Evf_AFMode, 0u);
             Set(PropID_Evf_WhiteBalance, (uint)WhiteBalance_Auto);
             Set(PropID_Evf_ColorTemperature, 5200u);
@@ -386,6 +386,28 @@ namespace EDSDKLib
             for (int i = 0x21; i <= 0x23; i++) p.Set(0x01000203u, i, new EdsUsersetData());
             for (int i = 1; i <= 5; i++) p.Set(0x01000201u, i, new EdsUsersetData());
             p.Set(0x01000204u, 0, new EdsUsersetData());
+            // Settings of the camera settings tabs: movie switch off, colour mode, custom picture (three files, each
+            // adjustment -4..4), colour filter, flicker, focus bracketing, pre-recording, cinema view, view type, movie size,
+            // silent shutter, VR clear mode, My Menu.
+            Set(PropID_MovieSwStatus, 0u);
+            Set(PropID_CustomPictureSetting, 0u, Codes(0, 1, 2));
+            Set(PropID_ColorFilter, CFVal.CF_ClearBlue, Enumerable.Range(1, 14).ToArray());
+            Set(0x010004A3u, new EdsCPSelectInfo { file = new[] { "CINE-LOG", "CINE-709", "USER" }.Select(n => new EdsCPFile { name = n }).ToArray() });
+            Set(PropID_CPSelectFileNum, 0u, Codes(0, 1, 2));
+            foreach (uint id in new[] { PropID_CPBlackMasterPedestal, PropID_CPBlackMasterBlackRed, PropID_CPBlackMasterBlackBlue, PropID_CPBlackGammaLevel, PropID_CPBlackGammaPoint, PropID_CPKneeSlope, PropID_CPKneePoint, PropID_CPSharpnessLevel })
+                Set(id, 0, Enumerable.Range(-4, 9).ToArray());
+            Set(PropID_CPNoiseReductionAutomatic, 0u, Codes(0, 1));
+            Set(PropID_CPFileProtect, 0u, Codes(0, 1));
+            Set(PropID_FlickerSetting, 0u, Codes(0, 1));
+            Set(PropID_FocusShiftSetting, new EdsFocusShiftSetting { Version = 3, ShootingNumber = 100, StepWidth = 4, ExposureSmoothing = 1, FocusStackingTrimming = 1 });
+            Set(PropID_PreRecSetting, 0u, Codes(0, 1));
+            Set(PropID_PreRecordTime, 3u, Codes(3, 5));
+            Set(PropID_CinemaViewSetting, 0u, Codes(0, 1));
+            Set(PropID_Evf_ViewType, 1u, Codes(0, 1, 2, 3));
+            Set(PropID_MovieParamEx, 0x00310300ul, Codes(0x00310300, 0x00310400, 0x00210300));   // FHD mp4 at two frame rates, UHD
+            Set(PropID_SilentShutterSetting, 0u, Codes(0, 1));
+            Set(0x010004CDu, 0u, Codes(0, 1));                                  // VR clear mode
+            Set(PropID_MyMenu, new[] { 0, -1, -1, -1, -1, -1 }, Codes(0, 1, 2, 3, 4));   // My Menu: six places, the first holds item 0
             Set(PropID_DateTime, NowAsEdsTime(DateTime.Now));
             Set(PropID_AvailableShots, 0u, ro: true);
             Load(c);

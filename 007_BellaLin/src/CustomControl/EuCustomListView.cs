@@ -277,7 +277,8 @@ namespace CustomControl
 			// The buffer bitmap is rebuilt here at every resize or item count change; OnPaint
 			// draws into it, so it must exist before the first paint.
 			int c;
-			c = this.ClientSize.Height / this.ItemHeight;		// 1ウインドウ内での描写可能アイテム数
+			// Mono can report a negative client size while the window is laid out: sizes stay at least 0 and 1.
+			c = Math.Max(0, this.ClientSize.Height / this.ItemHeight);		// 1ウインドウ内での描写可能アイテム数
 
 				vs.Bounds = new Rectangle(this.ClientSize.Width - SCROLL_WIDTH, 0,
 				SCROLL_WIDTH, this.ClientSize.Height);
@@ -289,13 +290,13 @@ namespace CustomControl
 				// Leaves room for the scroll bar plus the 1 pixel border, since the buffer is
 				// drawn at offset 1,1.
 				offScreen = new System.Drawing.Bitmap(
-					this.ClientSize.Width-SCROLL_WIDTH-1, this.ClientSize.Height-2);
+					Math.Max(1, this.ClientSize.Width-SCROLL_WIDTH-1), Math.Max(1, this.ClientSize.Height-2));
 			}
 			else
 			{
 				vs.Visible = false;
 				vs.LargeChange = this.items.Count;
-				offScreen = new System.Drawing.Bitmap(this.ClientSize.Width-1, this.ClientSize.Height-2);
+				offScreen = new System.Drawing.Bitmap(Math.Max(1, this.ClientSize.Width-1), Math.Max(1, this.ClientSize.Height-2));
 			}
 			if (items.Count > 0)
 			{

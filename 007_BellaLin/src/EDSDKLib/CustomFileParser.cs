@@ -210,8 +210,8 @@ namespace EDSDKLib
         public uint GetProperty(uint inPropertyID, int inParam, ref EdsPictureStyleDesc outPropertyData) {
             // The buffer size comes from the marshalled layout of the struct type. The incoming
             // value only selects this overload; its contents are replaced by what is read back.
-            IntPtr ptr = Marshal.AllocHGlobal(Marshal.SizeOf(outPropertyData));
-            uint err = EdsCFParse.EdsCfpGetPropertyData(parseRef, inPropertyID, inParam, Marshal.SizeOf(outPropertyData), ptr);
+            IntPtr ptr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(EdsPictureStyleDesc)));
+            uint err = EdsCFParse.EdsCfpGetPropertyData(parseRef, inPropertyID, inParam, Marshal.SizeOf(typeof(EdsPictureStyleDesc)), ptr);
             outPropertyData = (EdsPictureStyleDesc)Marshal.PtrToStructure(ptr, typeof(EdsPictureStyleDesc));
             Marshal.FreeHGlobal(ptr);
             return err;
