@@ -12,7 +12,11 @@
 //                   (the PC's free space last sent by EdsSetCapacity) and "extended=<time>" (the shutdown timer
 //                   last extended after a "warn").
 //   downloaded.txt  card files whose Archive bit is cleared (already downloaded), one path a line; every other
-//                   card file is Archive.
+//                   card file is Archive. Clearing or setting it is told to the app (item info changed).
+//   ratings.txt     ratings of card files, "<rating 0..5> <path on the card, e.g. DCIM/100STDIN/STD_0001.JPG>" a
+//                   line (written by hand; the app reads them from the folder's catalog info).
+//   music/          the background music tracks the app uploaded, MUSIC_nn.WAV (at most 20);
+//   music.txt       their play order and titles, "<file name> <title>" a line in play order.
 //   action          what happens on the camera side, one word a line; the camera reads and deletes it every 0.2 s:
 //                   "transfer"  in direct transfer mode: asks for each Archive image (0x209), then once with no item;
 //                   "warn"      will shut down in 30 s (StateEvent_WillSoonShutDown) unless the app extends the timer;
@@ -235,7 +239,7 @@ namespace EDSDKLib
         class ListRef : Ref { public readonly List<IntPtr> Items = new List<IntPtr>(); }
         class FlashRef : Ref { public Camera Cam; public override bool Lasting => true; }
         class VolumeRef : Ref { public Camera Cam; public override bool Lasting => true; }
-        class ItemRef : Ref { public Camera Cam; public string Path; public bool Folder => Directory.Exists(Path); }
+        class ItemRef : Ref { public Camera Cam; public string Path; public long Size; public bool Folder => Directory.Exists(Path); }
         class ImageRef : Ref { public Bitmap Bitmap; public string Name; public override void Close() => Bitmap?.Dispose(); }
         class EvfRef : Ref { public IntPtr Stream; }
         class CtgRef : Ref { }
@@ -408,6 +412,7 @@ namespace EDSDKLib
             Set(PropID_SilentShutterSetting, 0u, Codes(0, 1));
             Set(0x010004CDu, 0u, Codes(0, 1));                                  // VR clear mode
             Set(PropID_MyMenu, new[] { 0, -1, -1, -1, -1, -1 }, Codes(0, 1, 2, 3, 4));   // My Menu: six places, the first holds item 0
+            Set(0x450u, new byte[0]);                                           // IPTC data: none registered
             Set(PropID_DateTime, NowAsEdsTime(DateTime.Now));
             Set(PropID_AvailableShots, 0u, ro: true);
             Load(c);
@@ -502,9 +507,15 @@ namespace EDSDKLib
             if (c.ReadOnly.Contains(id)) return EDS_ERR_NOT_SUPPORTED;
             c.Props.Set(id, param, data, size);
             if (id == PropID_AEModeSelect) { c.Props.Set(PropID_AEMode, 0, c.Props.Value<uint>(id)); RaiseProperty(c, PropertyEvent_PropertyChanged, PropID_AEMode, 0); }
-            if (id == 98u || id == 100u || id == PropID_OwnerName || id == PropID_Artist || id == PropID_Copyright || id == PropID_TransferCaption) Save(c, id, param);
+            if (id == 98u || id == 100u || id == 0x450u || id == PropID_OwnerName || id == PropID_Artist || id == PropID_Copyright || id == PropID_TransferCaption) Save(c, id, param);
             RaiseProperty(c, PropertyEvent_PropertyChanged, id, param);
             foreach (var d in DispInfoProps.Where(d => d.Value == id)) RaiseState(c, StateEvent_DispInfoChanged, d.Key);
+            // A setting sent to the flash: the camera reports its exchange with the flash as the flash status
+            // (0x2001): entered, exited, idle; each read by the app when it hears of it.
+            var flashHandler = c.FlashPropertyHandler;
+            if ((id & 0x2000) != 0 && id != 0x2001 && flashHandler != null)
+                foreach (var status in new[] { FlashSettingStatus.ENTER, FlashSettingStatus.EXIT, FlashSettingStatus.NON })
+                    Raise(() => { c.Props.Set(0x2001, 0, (uint)status); flashHandler(PropertyEvent_PropertyChanged, 0x2001, 0, c.FlashPropertyContext); });
             return EDS_ERR_OK;
         }
 
@@ -629,6 +640,7 @@ namespace EDSDKLib
                 RaiseProperty(c, PropertyEvent_PropertyChanged, PropID_Evf_WhiteBalance, 0);
             }
             else if (command == CameraCommand_BulbStart) RaiseState(c, StateEvent_BulbExposureTime, 0);
+            else if (command == 0x1008) SetMusicInfo(c, Of<CtgRef>(new IntPtr(param)));
             else if (command == CameraCommand_ExtendShutDownTimer && c.ShutdownAt != null) { c.ShutdownAt = null; SaveLine(c, "extended=", DateTime.Now.ToString("s")); }
             return EDS_ERR_OK;
         }

@@ -513,7 +513,7 @@ namespace EDSDKLib
         public static class ExposureCompensation { public const uint Unknown = 0xFFFFFFFF; }
         public static class ExtMic { public const uint Enable = 0x1; }
         public static class ExtMicOnOff { public const uint Auto = 0x1; public const uint Disable = 0x0; public const uint Enable = 0x2; }
-        public enum FlashSettingStatus : uint { ACCESS_DENIED = 0x1, ENTER = 0x2, EXIT = 0x3, INIT = 0x4, LOCK = 0x5, MODIFIED_LOCALY = 0x6, NON = 0x0, NORMAL_STATE = 0x7 }
+        public enum FlashSettingStatus : uint { ACCESS_DENIED = 0x1, ENTER = 0x2, EXIT = 0x3, INIT = 0x4, LOCK = 0x5, MODIFIED_LOCALY = 0x6, NON = 0x0, NORMAL_STATE = 0x0 }
         public static class GpsDeviceActive { public const uint ActiveGpsOnly = 0x1; public const uint ActiveRecordOnly = 0x2; public const uint Inactive = 0x0; }
         public static class GpsLogCtrl { public const uint Null = 0x0; }
         public static class HiIsoSettingNoiseReduction { public const uint Disable = 0x0; }

@@ -2,6 +2,7 @@
 // call. No camera or SDK is present here: these members, written from their callers, work on one simulated
 // camera (EDSDK.Camera.cs) and on real files and memory. EDSDK.Values.cs holds the constants callers name.
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -341,6 +342,8 @@ namespace EDSDKLib
             if ((inFileAttribute & EdsFileAttribute.ReadOnly) != 0) a |= FileAttributes.ReadOnly;
             File.SetAttributes(i.Path, a);
             SetArchive(i.Cam, i.Path, (inFileAttribute & EdsFileAttribute.Archive) != 0);
+            AddRef(inDirItemRef, 1);
+            RaiseObject(i.Cam, 0x206u, inDirItemRef);   // item info changed, told with the same reference
             return EDS_ERR_OK;
         }
 
@@ -371,7 +374,7 @@ namespace EDSDKLib
         public static string CameraPath(IntPtr inDirItemRef)
         {
             var i = Of<ItemRef>(inDirItemRef);
-            return i == null ? "" : i.Path.Substring(i.Cam.CardDir.Length).TrimStart(Path.DirectorySeparatorChar).Replace(Path.DirectorySeparatorChar, '\\');
+            return i == null ? "" : i.Path.Substring((i.Path.StartsWith(i.Cam.CardDir) ? i.Cam.CardDir : i.Cam.StateDir).Length).TrimStart(Path.DirectorySeparatorChar).Replace(Path.DirectorySeparatorChar, '\\');
         }
 
         // ---- streams ----
@@ -622,22 +625,89 @@ namespace EDSDKLib
             => Of<Camera>(inCameraRef) == null ? EDS_ERR_INVALID_HANDLE : EDS_ERR_NOT_SUPPORTED;
 
         public static uint EdsCreateCtgInfoRef(out IntPtr outCtgInfoRef) { outCtgInfoRef = NewRef(new CtgRef()); return EDS_ERR_OK; }
+        // A folder's catalog: for each file of it the app holds, keyed by that reference, its rating (0x01000212,
+        // from ratings.txt) or, in the music folder, its play order (0x01000222) and title (0x01000221, music.txt).
         public static uint EdsDownloadCtgInfo(IntPtr inDirItemRef, int inParam, IntPtr inCtgInfoRef)
-            => Of<ItemRef>(inDirItemRef) == null || Of<CtgRef>(inCtgInfoRef) == null ? EDS_ERR_INVALID_HANDLE : EDS_ERR_OK;
+        {
+            var dir = Of<ItemRef>(inDirItemRef);
+            var ctg = Of<CtgRef>(inCtgInfoRef);
+            if (dir == null || ctg == null) return EDS_ERR_INVALID_HANDLE;
+            var music = File.Exists(MusicList(dir.Cam)) ? File.ReadAllLines(MusicList(dir.Cam)).ToList() : new List<string>();
+            var rated = Path.Combine(dir.Cam.StateDir, "ratings.txt");
+            var ratings = new Dictionary<string, uint>();
+            foreach (var w in (File.Exists(rated) ? File.ReadAllLines(rated) : new string[0]).Select(l => l.Split(new[] { ' ' }, 2)).Where(w => w.Length == 2))
+                ratings[Path.Combine(dir.Cam.CardDir, w[1].Replace('\\', Path.DirectorySeparatorChar))] = uint.Parse(w[0]);
+            List<KeyValuePair<long, Ref>> held;
+            lock (gate) held = refs.Where(r => r.Value is ItemRef i && Path.GetDirectoryName(i.Path) == dir.Path).ToList();
+            foreach (var r in held)
+            {
+                string path = ((ItemRef)r.Value).Path;
+                int order = music.FindIndex(l => l.StartsWith(Path.GetFileName(path) + " "));
+                if (order >= 0)
+                {
+                    ctg.Props.Set(0x01000222u, (int)r.Key, (uint)order + 1);
+                    ctg.Props.Set(0x01000221u, (int)r.Key, music[order].Substring(music[order].IndexOf(' ') + 1));
+                }
+                if (ratings.TryGetValue(path, out uint rating)) ctg.Props.Set(0x01000212u, (int)r.Key, rating);
+            }
+            return EDS_ERR_OK;
+        }
 
         public static uint EdsDownloadDebugLogEx(IntPtr inCameraRef, int inParam, IntPtr outStream)
             => Of<Camera>(inCameraRef) == null || Of<StreamRef>(outStream) == null ? EDS_ERR_INVALID_HANDLE : EDS_ERR_OK;
 
-        public static uint EdsCreateDirectoryItemRef(IntPtr inCameraRef, int inFormat, int inSize, int inParam, out IntPtr outDirItemRef)
-        {
-            outDirItemRef = IntPtr.Zero;
-            return Of<Camera>(inCameraRef) == null ? EDS_ERR_INVALID_HANDLE : EDS_ERR_NOT_SUPPORTED;
-        }
-        public static uint EdsUpload(IntPtr inStreamRef, uint inWriteSize, IntPtr inDirItemRef, EdsProgressCallback inProgressFunc, IntPtr inContext) => EDS_ERR_NOT_SUPPORTED;
+        // ---- music: tracks the app uploads (object format 0xB401) are files MUSIC_nn.WAV in <state>/music ----
+        const int MusicTracks = 20;
+        static string MusicDir(Camera c) => Path.Combine(c.StateDir, "music");
+        static string MusicList(Camera c) => Path.Combine(c.StateDir, "music.txt");
+
         public static uint EdsGetMusicInfo(IntPtr inCameraRef, int inSize, out DS_MusicInfo_DataSet outMusicInfo, out IntPtr outMusicDirRef)
         {
             outMusicInfo = default; outMusicDirRef = IntPtr.Zero;
-            return Of<Camera>(inCameraRef) == null ? EDS_ERR_INVALID_HANDLE : EDS_ERR_NOT_SUPPORTED;
+            var c = Of<Camera>(inCameraRef);
+            if (c == null) return EDS_ERR_INVALID_HANDLE;
+            Directory.CreateDirectory(MusicDir(c));
+            outMusicInfo.registFileNum = MusicTracks;
+            outMusicDirRef = NewRef(new ItemRef { Cam = c, Path = MusicDir(c) });
+            return EDS_ERR_OK;
+        }
+
+        public static uint EdsCreateDirectoryItemRef(IntPtr inCameraRef, int inFormat, int inSize, int inParam, out IntPtr outDirItemRef)
+        {
+            outDirItemRef = IntPtr.Zero;
+            var c = Of<Camera>(inCameraRef);
+            if (c == null) return EDS_ERR_INVALID_HANDLE;
+            if (inFormat != 0xB401) return EDS_ERR_NOT_SUPPORTED;
+            Directory.CreateDirectory(MusicDir(c));
+            var free = Enumerable.Range(1, MusicTracks).Select(n => Path.Combine(MusicDir(c), string.Format("MUSIC_{0:00}.WAV", n))).FirstOrDefault(f => !File.Exists(f));
+            if (free == null) return EDS_ERR_FILE_CREATE_ERROR;
+            File.WriteAllBytes(free, new byte[0]);
+            outDirItemRef = NewRef(new ItemRef { Cam = c, Path = free, Size = inSize });
+            return EDS_ERR_OK;
+        }
+
+        // Appends the next part of the stream to the track; a size of 0xFFFFFFFF cancels (the track is removed).
+        // The whole track in, the camera reports a new item.
+        public static uint EdsUpload(IntPtr inStreamRef, uint inWriteSize, IntPtr inDirItemRef, EdsProgressCallback inProgressFunc, IntPtr inContext)
+        {
+            var s = Of<StreamRef>(inStreamRef);
+            var i = Of<ItemRef>(inDirItemRef);
+            if (s == null || i == null) return EDS_ERR_INVALID_HANDLE;
+            if (inWriteSize == 0xFFFFFFFF) { File.Delete(i.Path); return EDS_ERR_OK; }
+            var buf = new byte[inWriteSize];
+            int n = s.Read(buf, 0, buf.Length);
+            using (var f = new FileStream(i.Path, FileMode.Append)) f.Write(buf, 0, n);
+            if (new FileInfo(i.Path).Length >= i.Size) { AddRef(inDirItemRef, 1); RaiseObject(i.Cam, 0x204u, inDirItemRef); }
+            return EDS_ERR_OK;
+        }
+
+        // Command 0x1008 with a catalog: the play order and titles it gives the tracks become music.txt.
+        static void SetMusicInfo(Camera c, CtgRef ctg)
+        {
+            if (ctg == null) return;
+            var tracks = ctg.Props.Keys().Where(k => k.Key == 0x01000222u).Select(k => new { Item = Of<ItemRef>(new IntPtr(k.Value)), Order = ctg.Props.Value<uint>(k.Key, k.Value), Title = ctg.Props.Value<string>(0x01000221u, k.Value) })
+                .Where(t => t.Item != null).OrderBy(t => t.Order).Select(t => Path.GetFileName(t.Item.Path) + " " + t.Title);
+            File.WriteAllLines(MusicList(c), tracks);
         }
         public static uint EdsGetGpsLogCurrentHandle(IntPtr inCameraRef, out IntPtr outHandle1, out IntPtr outHandle2)
         {

@@ -119,7 +119,7 @@ namespace BellaLin.Tests
                 T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (which == null || which(f)));
                 if (form == null) return;
                 timer.Stop();
-                try { act(form); } catch (Exception x) { failed = x; File.AppendAllText("/tmp/cs/log.txt", x + "\n"); }
+                try { act(form); } catch (Exception x) { failed = x; }
                 if (!form.IsDisposed && form.Visible) form.Close();
                 done = true;
             };
@@ -244,6 +244,36 @@ namespace BellaLin.Tests
             Assert.Equal(1u, Read<EDSDK.EdsFocusShiftSetting>(EDSDK.PropID_FocusShiftSetting).FocusShiftFunction);
             Assert.Equal(1u, Read<uint>(EDSDK.PropID_FlickerSetting));
             Assert.Equal(1u, Read<uint>(EDSDK.PropID_CinemaViewSetting));
+        }
+
+        [Fact]
+        public void FlashSettingsWindowChangesTheFlashAndFreesTheCamera()
+        {
+            Open();
+            CameraModel model = Field<CameraController>(menu, "controller").CameraModel;
+            EDSDK.EdsSetPropertyData(model.Flash, 0x200D, 0, 4, 0);                                   // firing off
+            SilentShutter(1);
+            On<Form>(() => Select("CameraTab2", CameraTab2.MenuList.StroboSetting), warning => { }, f => f.GetType().Name == "MessageBoxForm");   // refused: warning
+            Assert.Empty(Application.OpenForms.OfType<StroboSettingK269>());
+
+            SilentShutter(0);
+            Select("CameraTab2", CameraTab2.MenuList.StroboSetting);
+            Form window = null;
+            Assert.True(Pump(() => (window = Application.OpenForms.OfType<StroboSettingK269>().FirstOrDefault(f => f.Visible)) != null && model.UILockCount == 0));
+
+            OlcStrbItem firing = Field<OlcStrbItem>(Field<Control>(window, "stroboSettingPanelEx"), "olcStrbFiring1");
+            Raise(firing, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
+            int value = 0;
+            Assert.True(Pump(() => EDSDK.EdsGetPropertyData(model.Flash, 0x200D, 0, out value) == 0 && value == 1 && !firing.IsBusy && model.UILockCount == 0));
+            window.Close();
+        }
+
+        void SilentShutter(uint on)
+        {
+            CameraModel model = Field<CameraController>(menu, "controller").CameraModel;
+            EDSDK.EdsSetPropertyData(Camera, EDSDK.PropID_SilentShutterSetting, 0, 4, on);
+            EDSDK.EdsSetPropertyData(Camera, EDSDK.PropID_FocusShiftSetting, 0, 32, new EDSDK.EdsFocusShiftSetting { Version = 3, ShootingNumber = 100, StepWidth = 4 });
+            Assert.True(Pump(() => model.SilentShutterSetting == on && !model.IsFocusShiftOn));
         }
 
         [Fact]

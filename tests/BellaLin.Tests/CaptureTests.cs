@@ -403,18 +403,20 @@ namespace BellaLin.Tests
             Assert.Contains("BulbTimerSettingDlg", OpenEachSettingsItem());
 
             // My Menu: an entry added in the editor goes to the camera.
-            OnModal<MyMenuEditor>(editor =>
+            int[] before = controller.CameraModel.MyMenu;
+            Func<bool> edited = OnModal<MyMenuEditor>(editor =>
             {
                 ListView items = Field<ListView>(editor, "listViewItems");
                 Pump(() => items.Items.Count > 0);
-                items.Items[0].Selected = true;
+                items.Items[items.Items.Count - 1].Selected = true;
                 Invoke(editor, "buttonLeft_Click", editor, EventArgs.Empty);
                 Invoke(editor, "buttonSet_Click", editor, EventArgs.Empty);
-                Pump(() => controller.CameraModel.MyMenu[0] != -1);
+                Pump(() => controller.CameraModel.MyMenu != before);
                 editor.Close();
             });
             Invoke(Field<MenuItemBase>(Field<MyMenu>(capture, "myMenu"), "menuItem1"), "OnClick", EventArgs.Empty);
-            Assert.True(Pump(() => controller.CameraModel.MyMenu.Length > 0 && controller.CameraModel.MyMenu[0] != -1));
+            Assert.True(Pump(edited));
+            Assert.NotEqual(before, controller.CameraModel.MyMenu);
 
             // The GPS log files on the card come to the PC.
             string state = Environment.GetEnvironmentVariable("EDSDK_STANDIN_STATE") ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".edsdk-standin");
@@ -428,6 +430,32 @@ namespace BellaLin.Tests
 
             Assert.True(File.Exists(copied));
             Directory.Delete(Path.GetDirectoryName(log), true);
+        }
+
+        [Fact]
+        public void TheBuiltInFlashPopsUpFromTheFlashTab()
+        {
+            Start("K287");      // a body with a built-in flash
+
+            MenuItemBase popUp = All<MenuItemBase>(capture).Single(i => CameraTab2.MenuList.StroboPopup.Equals(i.Tag));
+            Invoke(popUp, "OnClick", EventArgs.Empty);
+
+            Assert.True(Pump(() => Item<OLCFlashCharging>().Visible));
+        }
+
+        [Fact]
+        public void VrSettingsOpenWithAVrLensAttached()
+        {
+            Environment.SetEnvironmentVariable("EDSDK_STANDIN_LENS", "vr");
+            try
+            {
+                Start();
+                Assert.Contains("VRSettingDlg", OpenEachSettingsItem());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("EDSDK_STANDIN_LENS", null);
+            }
         }
     }
 }

@@ -23,7 +23,7 @@ namespace BellaLin.Tests
     /// jobs it joins. Forms need a display: run under xvfb-run with MONO_IOMAP=all.
     /// </summary>
     [Collection("camera")]
-    public class StartTests : IDisposable
+    public partial class StartTests : IDisposable
     {
         readonly string saveFolder = Path.Combine(Path.GetTempPath(), "bellalin-start-" + Guid.NewGuid().ToString("N"));
         MainMenu menu;
@@ -182,6 +182,10 @@ namespace BellaLin.Tests
 
             Assert.Equal(Saved(count), SavedFiles());
             Assert.Empty(NewCardImages());
+
+            menu.startDownload(menu, EventArgs.Empty);          // the camera told the app of each cleared mark
+
+            Assert.Equal(Saved(count), SavedFiles());
         }
 
         [Fact]
