@@ -412,7 +412,9 @@ namespace EDSDKLib
             Set(PropID_SilentShutterSetting, 0u, Codes(0, 1));
             Set(0x010004CDu, 0u, Codes(0, 1));                                  // VR clear mode
             Set(PropID_MyMenu, new[] { 0, -1, -1, -1, -1, -1 }, Codes(0, 1, 2, 3, 4));   // My Menu: six places, the first holds item 0
-            Set(0x450u, new byte[0]);                                           // IPTC data: none registered
+            // IPTC data: none registered, an empty set as the app's XMP parser gives one (a 40-byte head, an empty tree).
+            Set(0x450u, new[] { 1u, 20u }.SelectMany(BitConverter.GetBytes).Concat(new byte[32]).Concat(Encoding.ASCII.GetBytes("EDSCFP01"))
+                .Concat(new[] { 0x2E584D50u, 0u, 0u }.SelectMany(BitConverter.GetBytes)).ToArray());
             Set(PropID_DateTime, NowAsEdsTime(DateTime.Now));
             Set(PropID_AvailableShots, 0u, ro: true);
             Load(c);

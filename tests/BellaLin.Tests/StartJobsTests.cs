@@ -57,6 +57,11 @@ namespace BellaLin.Tests
             return form != null && Click(All(form).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == text));
         }
 
+        static Form Message()
+        {
+            return Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+        }
+
         /// <summary>A file dialog is open: the file name is typed in and the dialog answered.</summary>
         static bool ChooseFile(string path, string button = "Open")
         {
@@ -134,14 +139,13 @@ namespace BellaLin.Tests
                 w.Write("data".ToCharArray()); w.Write(tone.Length * 2);
                 foreach (short v in tone) w.Write(v);
             }
-            AppSettings.Default.MusicListPath = string.Empty;    // a list kept from before, empty: no samples offered
+            AppSettings.Default.MusicListPath = song;            // the list kept from the last time
+            AppSettings.Default.MusicListTitle = "Test Song";
+            AppSettings.Default.MusicListSize = string.Empty;
             Func<Form> dialog = Shown<BGMSettingDlg>;
-            Func<Form> message = () => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
 
-            using (Steps(() => Click(dialog() == null ? null : Private<Button>(dialog(), "buttonReference")),
-                         () => ChooseFile(song),
-                         () => Click(Private<Button>(dialog(), "buttonRegist")),
-                         () => Click(message(), "OK"),
+            using (Steps(() => Click(dialog() == null ? null : Private<Button>(dialog(), "buttonRegist")),
+                         () => Click(Message(), "OK"),
                          () => Private<TextBox>(dialog(), "textBoxCameraList").Text.Contains("Test Song") && Click(Private<Button>(dialog(), "btnOK"))))
             {
                 Click(SetUpButton(SetUpPanel(), "BTN_BGM"));
@@ -161,7 +165,8 @@ namespace BellaLin.Tests
             Func<Form> dialog = Shown<IPTCSettingDlg>;
             bool written = false, read = false;
 
-            using (Steps(() => dialog() != null && (Private<TextBox>(dialog(), "textBoxTitle").Text = "Test Title") != null,
+            using (Steps(() => dialog() != null && Private<string>(dialog(), "xmp") != null,     // the camera's IPTC data read
+                         () => (Private<TextBox>(dialog(), "textBoxTitle").Text = "Test Title") != null,
                          () => written = Click(Private<Button>(dialog(), "buttonOK"))))
             {
                 Click(SetUpButton(panel, "BTN_IPTC"));
