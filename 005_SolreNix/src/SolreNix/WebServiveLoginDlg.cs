@@ -98,16 +98,16 @@ namespace SolreNix
         private void InitializeComponent()
         {
             this.SuspendLayout();
-            this.labelUserName = Place(new Label(), "labelUserName", 12, 15, 90, "Login ID");
+            this.labelUserName = Place(new Label(), "labelUserName", 12, 15, 90, "labelUserName");
             this.textUserName = Place(new TextBox(), "textUserName", 108, 12, 220, "");
-            this.labelPassword = Place(new Label(), "labelPassword", 12, 45, 90, "Password");
+            this.labelPassword = Place(new Label(), "labelPassword", 12, 45, 90, "labelPassword");
             this.textPassword = Place(new TextBox { UseSystemPasswordChar = true }, "textPassword", 108, 42, 220, "");
-            this.checkSave = Place(new CheckBox(), "checkSave", 108, 70, 220, "Save login information");
-            this.linkRegister = Place(new LinkLabel(), "linkRegister", 12, 100, 150, "Create an account");
+            this.checkSave = Place(new CheckBox(), "checkSave", 108, 70, 220, "checkSave");
+            this.linkRegister = Place(new LinkLabel(), "linkRegister", 12, 100, 150, "linkRegister");
             this.linkRegister.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkRegister_LinkClicked);
-            this.btnOK = Place(new Button { DialogResult = DialogResult.OK }, "btnOK", 172, 96, 75, "OK");
+            this.btnOK = Place(new Button { DialogResult = DialogResult.OK }, "btnOK", 172, 96, 75, "btnOK");
             this.btnOK.Click += new EventHandler(this.btnOK_Click);
-            this.btnCancel = Place(new Button { DialogResult = DialogResult.Cancel }, "btnCancel", 253, 96, 75, "Cancel");
+            this.btnCancel = Place(new Button { DialogResult = DialogResult.Cancel }, "btnCancel", 253, 96, 75, "btnCancel");
             this.AcceptButton = this.btnOK;
             this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(340, 132);
