@@ -252,7 +252,7 @@ namespace EDSDKLib
             public string Port = @"\\?\standin#camera#0001", StateDir, CardDir;
             public readonly Dictionary<uint, int[]> Descs = new Dictionary<uint, int[]>();
             public readonly HashSet<uint> ReadOnly = new HashSet<uint>();
-            public bool SessionOpen, UILocked;
+            public bool SessionOpen, UILocked, BulbOpen;
             public EdsPropertyEventHandler PropertyHandler, FlashPropertyHandler;
             public EdsObjectEventHandler ObjectHandler;
             public EdsStateEventHandler StateHandler;
@@ -627,9 +627,23 @@ namespace EDSDKLib
         static uint Command(Camera c, uint command, int param)
         {
             if (!c.SessionOpen) return EDS_ERR_SESSION_NOT_OPEN;
-            if (command == CameraCommand_TakePicture || command == CameraCommand_BulbEnd
-                || (command == CameraCommand_PressShutterButton && param == CameraCommand_ShutterButton_Completely))
+            if (command == CameraCommand_TakePicture || command == CameraCommand_BulbEnd)
                 TakePicture(c);
+            else if (command == CameraCommand_PressShutterButton)
+            {
+                // The low byte is the press (ReleaseSwitchCommand); at Tv bulb the exposure lasts until the release.
+                int press = param & 0xFF;
+                if (press == CameraCommand_ShutterButton_Completely && c.Props.Value<uint>(PropID_Tv) == TvValue.BULB)
+                {
+                    c.BulbOpen = true;
+                    RaiseState(c, StateEvent_BulbExposureTime, 0);
+                }
+                else if (press == CameraCommand_ShutterButton_Completely || (press == CameraCommand_ShutterButton_OFF && c.BulbOpen))
+                {
+                    c.BulbOpen = false;
+                    TakePicture(c);
+                }
+            }
             else if (command == CameraCommand_DriveLensEvf)
             {
                 // Near1..3 send 1..3 and Far1..3 send 0x8001..0x8003 (FocusDriveScripter); the lens moves by that step.
@@ -640,6 +654,11 @@ namespace EDSDKLib
             {
                 c.Props.Set(PropID_Evf_WhiteBalance, 0, (uint)WhiteBalance_Click);
                 RaiseProperty(c, PropertyEvent_PropertyChanged, PropID_Evf_WhiteBalance, 0);
+            }
+            else if (command == CameraCommand_MovieSelectSwON || command == CameraCommand_MovieSelectSwOFF)
+            {
+                c.Props.Set(PropID_MovieSwStatus, 0, command == CameraCommand_MovieSelectSwON ? 1u : 0u);
+                RaiseProperty(c, PropertyEvent_PropertyChanged, PropID_MovieSwStatus, 0);
             }
             else if (command == CameraCommand_BulbStart) RaiseState(c, StateEvent_BulbExposureTime, 0);
             else if (command == 0x1008) SetMusicInfo(c, Of<CtgRef>(new IntPtr(param)));

@@ -80,9 +80,9 @@ namespace EDSDKLib
         public const uint CameraCommand_PopeyeManipulationCommand = 0x8;
         public const uint CameraCommand_PressShutterButton = 0x9;
         public const uint CameraCommand_RequestRollingPitchingLevel = 0xA;
-        public const int CameraCommand_ShutterButton_Completely = 0xB;
-        public const int CameraCommand_ShutterButton_Halfway = 0xE;
-        public const int CameraCommand_ShutterButton_OFF = 0xC;
+        public const int CameraCommand_ShutterButton_Completely = 0x3;
+        public const int CameraCommand_ShutterButton_Halfway = 0x1;
+        public const int CameraCommand_ShutterButton_OFF = 0x0;
         public const uint CameraCommand_TakePicture = 0xD;
         public const uint CameraState_EnterDirectTransfer = 0x1;
         public const uint CameraState_ExitDirectTransfer = 0x2;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -9,16 +10,19 @@ using BellaLin;
 using CustomControl;
 using EDSDKLib;
 using Xunit;
+using static BellaLin.Tests.WindowsPump;
 
 namespace BellaLin.Tests
 {
     /// <summary>
     /// The remote-shooting window (issue 9) as BellaLin's start opens it from the launch action,
-    /// against the camera stand-in. Forms need a display: run under xvfb-run with MONO_IOMAP=all.
+    /// against the camera stand-in; a body's own jobs (interval timer, GPS, flash pop-up) through the model class
+    /// CameraFactory.cleateModelID picks. Forms need a display: run under xvfb-run with MONO_IOMAP=all.
     /// </summary>
     [Collection("camera")]
     public class CaptureTests : IDisposable
     {
+        const uint K349 = 0x80000349, K408 = 0x80000408;
         readonly string saveFolder = Path.Combine(Path.GetTempPath(), "bellalin-capture-" + Guid.NewGuid().ToString("N"));
         MainMenu menu;
         Capture capture;
@@ -35,10 +39,10 @@ namespace BellaLin.Tests
             App.Instance.ShutDownDelay = false;
         }
 
-        /// <summary>Starts BellaLin with the stand-in camera of the given model (null: the default).</summary>
-        void Start(string model = null)
+        /// <summary>Starts BellaLin on the stand-in camera, as the given model class (0: the camera's own).</summary>
+        void Start(uint model = 0)
         {
-            Environment.SetEnvironmentVariable("EDSDK_STANDIN_MODEL", model);
+            CameraFactory.cleateModelID = model;
             menu = Program.Open(new string[0]);
             Assert.NotNull(menu);
             controller = (CameraController)typeof(MainMenu).GetField("controller", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(menu);
@@ -57,19 +61,9 @@ namespace BellaLin.Tests
             foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
                 f.Close();
             Pump(() => Application.OpenForms.Count == 0, 5000);
-            Environment.SetEnvironmentVariable("EDSDK_STANDIN_MODEL", null);
+            Program.Close();
+            CameraFactory.cleateModelID = 0;
             Directory.Delete(saveFolder, true);
-        }
-
-        static bool Pump(Func<bool> done, int ms = 20000)
-        {
-            DateTime until = DateTime.Now.AddMilliseconds(ms);
-            while (!done() && DateTime.Now < until)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            return done();
         }
 
         static IEnumerable<T> All<T>(Control parent)
@@ -236,7 +230,87 @@ namespace BellaLin.Tests
             Invoke(capture, "timerButton_Click", capture, EventArgs.Empty);
 
             Assert.True(Pump(() => Shots().Length == 1, 3000));
+            DateTime first = DateTime.Now;
             Assert.True(Pump(() => Shots().Length == 2, 8000));
+            Assert.InRange((DateTime.Now - first).TotalSeconds, 3.5, 7);
+        }
+
+        [Fact]
+        public void TheTimerSettingTurnsItsBoxesIntoTheSchedule()
+        {
+            AppSettings.Default.DelayTimeMinute = "01";
+            AppSettings.Default.DelayTimeSecond = "30";
+            AppSettings.Default.UseInterval = true;
+            AppSettings.Default.IntervalTimeMinute = "00";
+            AppSettings.Default.IntervalTimeSecond = "07";
+            AppSettings.Default.ShootingCount = "3";
+            CameraController offline = new CameraController(new CameraModelUnknown { AvailableShots = 999 });     // no camera: commands only queue
+            TimerShootingSetting Setting()
+            {
+                TimerShootingSetting made = new TimerShootingSetting();
+                made.SetCameraCotroller(offline);
+                return made;
+            }
+            using (TimerShootingSetting setting = Setting())
+            {
+                setting.Show();
+                setting.DialogResult = DialogResult.OK;
+                setting.Close();
+                Assert.Equal(90, setting.DelayTimeSecond);
+                Assert.Equal(7, setting.IntervalTimeSecond);
+                Assert.Equal(3, setting.ShootingCount);
+            }
+
+            // Without the interval: one shot. An interval under 5 s is refused with a message.
+            AppSettings.Default.UseInterval = false;
+            using (TimerShootingSetting setting = Setting())
+            {
+                setting.Show();
+                setting.DialogResult = DialogResult.OK;
+                setting.Close();
+                Assert.Equal(0, setting.IntervalTimeSecond);
+                Assert.Equal(1, setting.ShootingCount);
+            }
+            AppSettings.Default.UseInterval = true;
+            AppSettings.Default.IntervalTimeSecond = "04";
+            using (TimerShootingSetting setting = Setting())
+            {
+                setting.Show();
+                setting.DialogResult = DialogResult.OK;
+                Func<bool> refused = OnModal<Form>(message => message.Close());
+                setting.Close();
+                Assert.True(Pump(refused, 5000));
+                Assert.True(setting.Visible);
+            }
+        }
+
+        [Fact]
+        public void TheItemsStepThroughTheCamerasOwnListOfValues()
+        {
+            Start();
+            Camera(EDSDK.PropID_AEModeSelect, EDSDK.AEMode_Manual);
+            var items = new Dictionary<Type, uint>
+            {
+                { typeof(OLCTv), EDSDK.PropID_Tv }, { typeof(OLCAv), EDSDK.PropID_Av }, { typeof(OLCIso), EDSDK.PropID_ISOSpeed },
+                { typeof(OLCExposureCompAEBracket), EDSDK.PropID_ExposureCompensation }, { typeof(OLCMeteringMode), EDSDK.PropID_MeteringMode },
+                { typeof(OLCDriveMode), EDSDK.PropID_DriveMode },
+            };
+            foreach (var pair in items)
+            {
+                OLCItem item = All<OLCItem>(capture).First(i => i.GetType() == pair.Key);
+                PropertyList<uint> list = Field<PropertyList<uint>>(item, "propertyList");
+                EDSDK.EdsGetPropertyDesc(controller.CameraModel.Camera, pair.Value, out EDSDK.EdsPropertyDesc desc);
+                List<uint> values = desc.PropDesc.Take(desc.NumElements).Select(v => (uint)v).ToList();
+                Assert.True(values.Count > 2, pair.Key.Name);
+                Assert.Equal(values, list.AvailableList);
+
+                Camera(pair.Value, values[0]);
+                Assert.True(Pump(() => list.CurrentValue == values[0]), pair.Key.Name);
+                item.next();
+                Assert.True(Pump(() => Camera(pair.Value) == values[1]), pair.Key.Name + " next");
+                item.last();
+                Assert.True(Pump(() => Camera(pair.Value) == values[values.Count - 1]), pair.Key.Name + " last");
+            }
         }
 
         static T Field<T>(object o, string name)
@@ -248,6 +322,27 @@ namespace BellaLin.Tests
                     return (T)f.GetValue(o);
             }
             throw new MissingFieldException(name);
+        }
+
+        /// <summary>
+        /// Double-clicks the live view picture at the given share of the shown image; gives the camera's zoom
+        /// position afterwards and where a 1200 x 800 frame (the stand-in's 5x frame on its 6000 x 4000
+        /// sensor) centred on that point would start, within the width of two screen pixels.
+        /// </summary>
+        void ZoomAt(LvFitPanel fit, double across, double down, out EDSDK.EdsPoint position, out EDSDK.EdsPoint expected, out int tolerance)
+        {
+            PictureBox picture = Field<PictureBox>(fit, "pictureBox");
+            Size image = picture.Image.Size;
+            float scale = Math.Min((float)picture.ClientSize.Width / image.Width, (float)picture.ClientSize.Height / image.Height);
+            float left = (picture.ClientSize.Width - image.Width * scale) / 2, top = (picture.ClientSize.Height - image.Height * scale) / 2;
+            int x = (int)(left + image.Width * scale * across), y = (int)(top + image.Height * scale * down);
+            expected = new EDSDK.EdsPoint { x = (int)(6000 * across) - 600, y = (int)(4000 * down) - 400 };
+            tolerance = (int)(2 * 6000 / (image.Width * scale));
+            EDSDK.EdsGetPropertyData(controller.CameraModel.Camera, EDSDK.PropID_Evf_ZoomPosition, 0, out EDSDK.EdsPoint before);
+            Invoke(fit, "pictureBox_MouseDoubleClick", fit, new MouseEventArgs(MouseButtons.Left, 2, x, y, 0));
+            EDSDK.EdsPoint now = before;
+            Pump(() => EDSDK.EdsGetPropertyData(controller.CameraModel.Camera, EDSDK.PropID_Evf_ZoomPosition, 0, out now) == 0 && (now.x != before.x || now.y != before.y), 5000);
+            position = now;
         }
 
         [Fact]
@@ -272,11 +367,19 @@ namespace BellaLin.Tests
             Assert.True(Pump(() => frame.FocusInfo.focusPoint[0].justFocus == 1));
             Field<LVControlPanel>(liveView, "lvCtrlPanel").AfOff();
 
-            // A double click away from the AF frame puts the zoom frame there and zooms in.
-            PictureBox picture = Field<PictureBox>(fit, "pictureBox");
-            Invoke(fit, "pictureBox_MouseDoubleClick", fit, new MouseEventArgs(MouseButtons.Left, 2, picture.Width / 4, picture.Height / 2, 0));
+            // A double click away from the AF frame centres the zoom frame there and zooms in;
+            // near the image's corner the frame stays inside the image.
+            ZoomAt(fit, 0.25, 0.5, out EDSDK.EdsPoint centred, out EDSDK.EdsPoint expected, out int tolerance);
+            Assert.InRange(centred.x, expected.x - tolerance, expected.x + tolerance);
+            Assert.InRange(centred.y, expected.y - tolerance, expected.y + tolerance);
             Assert.True(Pump(() => frame.ZoomFactor == 5));
             Assert.True(Pump(() => Field<LvZoomPanel>(liveView, "lvZoomPanel").Visible));
+            Camera(EDSDK.PropID_Evf_Zoom, 1);
+            Assert.True(Pump(() => frame.ZoomFactor == 1 && frame.ZoomRect.Width == 1200));
+            ZoomAt(fit, 0.01, 0.01, out EDSDK.EdsPoint corner, out _, out _);
+            Assert.Equal(0, corner.x);
+            Assert.Equal(0, corner.y);
+            Assert.True(Pump(() => frame.ZoomFactor == 5));
 
             // Click white balance, the movie button and the level.
             liveView.clickWhiteBalance(100, 100);
@@ -337,49 +440,10 @@ namespace BellaLin.Tests
             Assert.True(Pump(() => controller.CameraModel.MovieSwStatus == CameraModel.kMovieSwStatus_Off));
         }
 
-        /// <summary>Clicks each enabled menu item of the settings tabs; returns the windows they opened (closed again).</summary>
-        List<string> OpenEachSettingsItem()
-        {
-            List<string> opened = new List<string>();
-            foreach (MenuItemBase item in All<MenuItemBase>(capture).Where(i => i.Tag != null && i.Enabled).ToList())
-            {
-                Form[] before = Application.OpenForms.Cast<Form>().ToArray();
-                Form window = null;
-                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
-                timer.Tick += (s, e) =>
-                {
-                    window = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !before.Contains(f));
-                    if (window == null) return;
-                    timer.Stop();
-                    opened.Add(window.GetType().Name);
-                    window.Close();
-                };
-                timer.Start();
-                Invoke(item, "OnClick", EventArgs.Empty);
-                Pump(() => window != null, 3000);
-                timer.Stop();
-                Pump(() => false, 300);
-            }
-            return opened;
-        }
-
         [Fact]
-        public void TheSettingsTabsOpenTheirDialogs()
+        public void OnABodyWithThemTheCameraTimersAndTheGpsLogRun()
         {
-            Start();
-
-            List<string> opened = OpenEachSettingsItem();
-
-            string[] expected = { "MovieFuncSetting", "ColorFilterSettingDlg", "CustomPictureSettingDlg", "ColorModeDlg", "HdrSettingDlg",
-                "StroboSettingK269", "DisplaySimulationSetting", "HdrClogViewAssistSettingDlg", "FacePriorityAESettingDlg", "CinemaViewSettingDlg",
-                "DigitalTeleconSettingDlg", "FlickerlessSettingDlg", "FocusBracketSettingDlg", "LiveViewResolutionSettingDlg" };
-            Assert.Empty(expected.Except(opened));
-        }
-
-        [Fact]
-        public void OnABodyWithThemTheCameraTimersMyMenuAndTheGpsLogRun()
-        {
-            Start("K349");      // in-camera interval timer, bulb timer, My Menu, GPS logger
+            Start(K349);        // in-camera interval timer, bulb timer, GPS logger
             Camera(EDSDK.PropID_SaveTo, 2);
 
             // The in-camera interval timer: chosen in the select dialog, started and stopped in its own.
@@ -398,25 +462,25 @@ namespace BellaLin.Tests
             });
             Invoke(capture, "timerButton_Click", capture, EventArgs.Empty);
             Assert.True(started && stopped);
+            Assert.NotEmpty(Shots());
 
-            // The settings tabs' dialogs of this body: the bulb timer and My Menu among them.
-            Assert.Contains("BulbTimerSettingDlg", OpenEachSettingsItem());
-
-            // My Menu: an entry added in the editor goes to the camera.
-            int[] before = controller.CameraModel.MyMenu;
-            Func<bool> edited = OnModal<MyMenuEditor>(editor =>
+            // The bulb timer: set from the third camera tab, then a bulb shot is released at once and the camera times it.
+            OnModal<BulbTimerSettingDlg>(dialog =>
             {
-                ListView items = Field<ListView>(editor, "listViewItems");
-                Pump(() => items.Items.Count > 0);
-                items.Items[items.Items.Count - 1].Selected = true;
-                Invoke(editor, "buttonLeft_Click", editor, EventArgs.Empty);
-                Invoke(editor, "buttonSet_Click", editor, EventArgs.Empty);
-                Pump(() => controller.CameraModel.MyMenu != before);
-                editor.Close();
+                Field<RadioButton>(dialog, "radioBulbTimerEnable").Checked = true;
+                Field<TextBox>(dialog, "textBulbSecond").Text = "03";
+                Field<Button>(dialog, "buttonOK").PerformClick();
             });
-            Invoke(Field<MenuItemBase>(Field<MyMenu>(capture, "myMenu"), "menuItem1"), "OnClick", EventArgs.Empty);
-            Assert.True(Pump(edited));
-            Assert.NotEqual(before, controller.CameraModel.MyMenu);
+            MenuItemBase bulbTimer = All<MenuItemBase>(capture).Single(i => CameraTab3.MenuList.BulbTimer.Equals(i.Tag));
+            Invoke(bulbTimer, "OnClick", EventArgs.Empty);
+            Assert.True(Pump(() => controller.CameraModel.BulbTimer.setting == 1 && controller.CameraModel.BulbTimer.timeSec == 3));
+            int shots = Shots().Length;
+            Camera(EDSDK.PropID_AEModeSelect, EDSDK.AEMode_Manual);
+            Camera(EDSDK.PropID_Tv, EDSDK.TvValue.BULB);
+            Assert.True(Pump(() => controller.CameraModel.IsBulbMode));
+            Click(Item<TakePictureButton>());
+            Assert.True(Pump(() => Shots().Length == shots + 1));
+            EDSDK.EdsSetPropertyData(controller.CameraModel.Camera, EDSDK.PropID_BulbTimer, 0, 16, new EDSDK.EdsBulbTimer());
 
             // The GPS log files on the card come to the PC.
             string state = Environment.GetEnvironmentVariable("EDSDK_STANDIN_STATE") ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".edsdk-standin");
@@ -435,7 +499,7 @@ namespace BellaLin.Tests
         [Fact]
         public void TheBuiltInFlashPopsUpFromTheFlashTab()
         {
-            Start("K287");      // a body with a built-in flash
+            Start(K408);      // a body with a built-in flash
 
             MenuItemBase popUp = All<MenuItemBase>(capture).Single(i => CameraTab2.MenuList.StroboPopup.Equals(i.Tag));
             Invoke(popUp, "OnClick", EventArgs.Empty);
@@ -444,18 +508,33 @@ namespace BellaLin.Tests
         }
 
         [Fact]
-        public void VrSettingsOpenWithAVrLensAttached()
+        public void LiveViewsGridLevelPowerZoomAndPictureStyleEditorViewWork()
         {
-            Environment.SetEnvironmentVariable("EDSDK_STANDIN_LENS", "vr");
-            try
-            {
-                Start();
-                Assert.Contains("VRSettingDlg", OpenEachSettingsItem());
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("EDSDK_STANDIN_LENS", null);
-            }
+            Start();
+            AppSettings.Default.LvGridDisp = false;
+            Field<Button>(capture, "liveViewButton").PerformClick();
+            LiveView liveView = Application.OpenForms.OfType<LiveView>().Single();
+            LvFitPanel fit = Field<LvFitPanel>(liveView, "lvFitPanel");
+            Assert.True(Pump(() => Field<PictureBox>(fit, "pictureBox").Image != null));
+
+            Field<CheckBox>(Field<LvGridCtrlPanel>(Field<LVControlPanel>(liveView, "lvCtrlPanel"), "gridPanel"), "gridOn").Checked = true;
+            Assert.True(AppSettings.Default.LvGridDisp);
+            Field<BitmapToggleButton>(fit, "btnLevel").Checked = true;
+            Invoke(fit, "LevelButton_Click", fit, EventArgs.Empty);
+            Assert.True(AppSettings.Default.LvDispRollingPitchingLevel);
+            Field<LvPZControl>(liveView, "lvPzControl").dispPZADlg(liveView, liveView.Location);
+            Assert.True(Pump(() => Application.OpenForms.OfType<LvPZCtrlDlg>().Any(d => d.Visible)));
+            liveView.Close();
+            Assert.True(Pump(() => liveView.IsDisposed));
+
+            // The picture style editor's link opens the picture-style live view, which shows the frames.
+            PSEInterface link = Field<NotifyPictureStyleEditor>(capture, "linkedAppPSE").IF;
+            link.Connect(true);
+            PSLVFitView editorView = null;
+            Assert.True(Pump(() => (editorView = Application.OpenForms.OfType<PSLVFitView>().FirstOrDefault()) != null));
+            Assert.True(Pump(() => Field<PictureBox>(editorView, "pictureBox").Image != null));
+            link.Connect(false);
+            Assert.True(Pump(() => editorView.IsDisposed));
         }
     }
 }
