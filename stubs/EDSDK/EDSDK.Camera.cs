@@ -363,6 +363,7 @@ namespace EDSDKLib
             foreach (uint ps in c.Descs[PropID_PictureStyle])
                 p.Set(PropID_PictureStyleDesc, (int)ps, new EdsPictureStyleDesc { sharpness = 3, sharpFineness = 2, sharpThreshold = 2 });
             Set(PropID_SaveTo, SaveTo.Camera, Codes(1, 2, 3));
+            Set(PropID_MirrorUpSetting, 0u, Codes(0, 1));
             Set(PropID_BatteryLevel, 100u, ro: true);
             Set(PropID_BatteryQuality, 0u, ro: true);
             Set(PropID_LensStatus, 1u, ro: true);
@@ -371,7 +372,7 @@ namespace EDSDKLib
             Set(PropID_CurrentFolder, "100STDIN", ro: true);
             Set(PropID_Record, 0u);
             Set(PropID_TempStatus, 0u, ro: true);
-            Set(PropID_Evf_OutputDevice, EvfOutputDevice_TFT);
+            Set(PropID_Evf_OutputDevice, 0u);
             Set(PropID_Evf_Mode, 1u, Codes(0, 1, 2));
             Set(PropID_Evf_AFMode, 0u);
             Set(PropID_Evf_WhiteBalance, (uint)WhiteBalance_Auto);

@@ -148,10 +148,10 @@ namespace EDSDKLib
         public const uint PropID_AEBracket = 0x1F00001;
         public const uint PropID_AEBracketMode = 0x43C;
         public const uint PropID_AEMode = 0x400;
-        public const uint PropID_AEModeCustom = 0x1F00003;
+        public const uint PropID_AEModeCustom = 0x1000437;
         public const uint PropID_AEModeMovie = 0x1000425;
         public const uint PropID_AEModeMovieSetting = 0x1000425;
-        public const uint PropID_AEModeSelect = 0x1F00005;
+        public const uint PropID_AEModeSelect = 0x436;
         public const uint PropID_AFEyeDetect = 0x1000455;
         public const uint PropID_AFMode = 0x404;
         public const uint PropID_AFTrackingObject = 0x1000468;
@@ -363,7 +363,7 @@ namespace EDSDKLib
         public const int WhiteBalance_WhitePaper = 0x6;
         public const uint kEdsPropID_AEBKT = 0x1F00081;
         public const uint kEdsPropID_AEMode = 0x400;
-        public const uint kEdsPropID_AEModeSelect = 0x1F00005;
+        public const uint kEdsPropID_AEModeSelect = 0x436;
         public const uint kEdsPropID_Av = 0x405;
         public const uint kEdsPropID_CFn = 0x9;
         public const uint kEdsPropID_ColorTemperature2SettingsA = 0x1F00082;
@@ -448,7 +448,7 @@ namespace EDSDKLib
         public const uint kEdsPropID_WhiteBalance = 0x106;
         public const uint kEdsSaveTo_Card_Host_Both = 0x3;
         public const uint kEdsSaveTo_Host_Only = 0x2;
-        public static class AEMode { public const uint Av = 0x2; public const uint Bulb = 0x4; public const uint Closeup = 0xD; public const uint CreativeAuto = 0xF; public const uint Custom = 0x7; public const uint FlashOff = 0x1A; public const uint Fv = 0x1; public const uint Green = 0x1C; public const uint HandheldNightScenes = 0x5; public const uint Hdr_BacklightControl = 0x6; public const uint Landscape = 0x23; public const uint Lock = 0x24; public const uint Manual = 0x3; public const uint Movie = 0x14; public const uint NightPortrait = 0x2E; public const uint Portrait = 0x33; public const uint SceneIntelligentAuto = 0x34; public const uint Sports = 0x39; }
+        public static class AEMode { public const uint Av = 0x2; public const uint Bulb = 0x4; public const uint Closeup = 0xD; public const uint CreativeAuto = 0xF; public const uint Custom = 0x7; public const uint FlashOff = 0x1A; public const uint Fv = 0x37; public const uint Green = 0x1C; public const uint HandheldNightScenes = 0x5; public const uint Hdr_BacklightControl = 0x6; public const uint Landscape = 0x23; public const uint Lock = 0x24; public const uint Manual = 0x3; public const uint Movie = 0x14; public const uint NightPortrait = 0x2E; public const uint Portrait = 0x33; public const uint SceneIntelligentAuto = 0x34; public const uint Sports = 0x39; }
         public static class AEModeSelect { public const uint SelectNG = 0x1; }
         public static class AFMode { public const uint ModeNotSet = 0x1; }
         public static class AFSelectFocusArea { public const uint FE = 0x1; }
@@ -471,14 +471,14 @@ namespace EDSDKLib
         public static class EDSDK_ERRORID { public const uint EDS_ERR_OK = 0x0; }
         public static class EMode { public const uint Off = 0x0; }
         public static class EdVvcamMovieModeEx { public const uint MovieModeCrop = 0x1; }
-        public static class EdsAFMode { public const uint AI_Focus = 0x1; public const uint AI_Servo = 0x2; public const uint One_Shot = 0x3; }
+        public static class EdsAFMode { public const uint AI_Focus = 0x2; public const uint AI_Servo = 0x1; public const uint One_Shot = 0x0; }
         public enum EdsAccess : uint { Error = 0x1, Read = 0x2, ReadWrite = 0x3, Write = 0x4 }
         public static class EdsAccesses { public const uint ReadOnly = 0x1; }
         public static class EdsCameraSupport { public const uint CameraSupportID_IPTransfer = 0x1; }
         public static class EdsCaptureOutPutCompleteState { public const uint CardFull = 0x1; public const uint CardNoCard = 0x2; public const uint CardProtect = 0x3; public const uint DeviceCardError = 0x4; public const uint DeviceMediaUnloaded = 0x5; public const uint DeviceSuspend = 0x6; public const uint OK = 0x7; }
         public enum EdsDataType : uint { ByteBlock = 0x1, Int16 = 0x2, String = 0x3, UInt32 = 0x4, Unknown = 0xFFFFFFFF }
         public enum EdsDispInfoID : uint { AEB = 0x1, AV = 0x2, COMPDOT = 0x3, COWNTDOWN = 0x4, ExposureStatus = 0x5, ISO = 0x6, MESCOMP = 0x7, STATE = 0x8, TV = 0x9 }
-        public static class EdsDispInfoKind { public const uint Hide = 0x1; public const uint Waiting = 0x2; }
+        public static class EdsDispInfoKind { public const uint Hide = 0x3; public const uint Waiting = 0x2; }
         public enum EdsDispInfoStatus : uint { Magnifier = 0x1, Menu = 0x2, Normal = 0x0, NotCleared = 0x3, Zoom = 0x4 }
         public enum EdsDispInfoType : uint { Unknown = 0xFFFFFFFF }
         public static class EdsDispStatus { public const uint Undef = 0xFFFFFFFF; }

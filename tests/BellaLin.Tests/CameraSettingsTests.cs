@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -244,6 +245,9 @@ namespace BellaLin.Tests
             Assert.Equal(1u, Read<EDSDK.EdsFocusShiftSetting>(EDSDK.PropID_FocusShiftSetting).FocusShiftFunction);
             Assert.Equal(1u, Read<uint>(EDSDK.PropID_FlickerSetting));
             Assert.Equal(1u, Read<uint>(EDSDK.PropID_CinemaViewSetting));
+            // HDR and focus bracketing stop other jobs (a picture style file's registration): back off.
+            EDSDK.EdsSetPropertyData(Camera, CameraModel.kEdsPropID_HDRModeEx, 0, Marshal.SizeOf(typeof(EDSDK.EdsHDRSettingEx)), new EDSDK.EdsHDRSettingEx());
+            EDSDK.EdsSetPropertyData(Camera, EDSDK.PropID_FocusShiftSetting, 0, Marshal.SizeOf(typeof(EDSDK.EdsFocusShiftSetting)), new EDSDK.EdsFocusShiftSetting());
         }
 
         [Fact]

@@ -105,7 +105,7 @@ namespace BellaLin.Tests
             using (CustomFileParser style = new CustomFileParser())
             {
                 style.Create(file, EDSDK.EdsFileCreateDisposition.CreateAlways, EDSDK.EdsAccess.Write);
-                style.SetProperty(0x200, 0, "Test Style");
+                style.SetProperty(0x200, 0, "Start Style");
                 style.SetProperty(0x4000100A, 0, "Test Copyright");
                 Assert.Equal(EDSDK.EDS_ERR_OK, style.ReflectProperty());
             }
@@ -115,11 +115,11 @@ namespace BellaLin.Tests
 
             using (Steps(() => Click(dialog() == null ? null : Private<Button>(page(dialog()), "btnLoad")),
                          () => ChooseFile(file),
-                         () => All(page(dialog())).OfType<ComboBox>().Single().Text == "Test Style" && Click(Private<Button>(dialog(), "btnOK")),
+                         () => All(page(dialog())).OfType<ComboBox>().Single().Text == "Start Style" && Click(Private<Button>(dialog(), "btnOK")),
                          () => dialog() == null))
             {
                 Click(SetUpButton(SetUpPanel(), "BTN_PICTURESTYLE_FILE"));
-                Assert.True(Pump(() => model.PictureStyleUserParam1.szCaption == "Test Style"), "user style 1 read back: " + model.PictureStyleUserParam1.szCaption);
+                Assert.True(Pump(() => model.PictureStyleUserParam1.szCaption == "Start Style"), "user style 1 read back: " + model.PictureStyleUserParam1.szCaption);
             }
             Assert.Equal(0x21u, model.PictureStyleUser1);
             Assert.True(Pump(() => dialog() == null));

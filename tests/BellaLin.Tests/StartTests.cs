@@ -252,7 +252,7 @@ namespace BellaLin.Tests
 
             OnTheCamera("transfer");
 
-            Assert.True(Pump(() => SavedFiles().Length == count));
+            Pump(() => SavedFiles().SequenceEqual(Saved(count)));
             Assert.Equal(Saved(count), SavedFiles());
             Assert.Empty(NewCardImages());
         }
