@@ -634,7 +634,8 @@ namespace EDSDKLib
             {
                 // The low byte is the press (ReleaseSwitchCommand); at Tv bulb the exposure lasts until the release.
                 int press = param & 0xFF;
-                if (press == CameraCommand_ShutterButton_Completely && c.Props.Value<uint>(PropID_Tv) == TvValue.BULB)
+                if (press == CameraCommand_ShutterButton_Halfway) c.FocusStep = 0;     // AF brings the lens to focus
+                else if (press == CameraCommand_ShutterButton_Completely && c.Props.Value<uint>(PropID_Tv) == TvValue.BULB)
                 {
                     c.BulbOpen = true;
                     RaiseState(c, StateEvent_BulbExposureTime, 0);
@@ -676,8 +677,9 @@ namespace EDSDKLib
             if (s == null) return EDS_ERR_INVALID_HANDLE;
             uint zoom = Math.Max(1, c.Props.Value<uint>(PropID_Evf_Zoom));
             var zp = c.Props.Value<EdsPoint>(PropID_Evf_ZoomPosition);
-            int vw = (int)(6000 / zoom), vh = (int)(4000 / zoom);
-            var view = zoom == 1 ? new Rectangle(0, 0, 6000, 4000) : new Rectangle(Math.Max(0, Math.Min(zp.x, 6000 - vw)), Math.Max(0, Math.Min(zp.y, 4000 - vh)), vw, vh);
+            int vw = (int)(6000 / Math.Max(5, zoom)), vh = (int)(4000 / Math.Max(5, zoom));     // the zoom frame; at zoom 1 the 5x one
+            var frame = new Rectangle(Math.Max(0, Math.Min(zp.x, 6000 - vw)), Math.Max(0, Math.Min(zp.y, 4000 - vh)), vw, vh);
+            var view = zoom == 1 ? new Rectangle(0, 0, 6000, 4000) : frame;
             byte[] jpg;
             int[] hist = new int[256];
             using (var b = Scene(c, view, 960, 640))
@@ -690,12 +692,12 @@ namespace EDSDKLib
             if (s.File == null) s.Length = jpg.Length;
             var p = e.Props;
             p.Set(kEdsPropID_Evf_ZoomPosition, 0, zoom);   // read back as the zoom factor
-            p.Set(kEdsPropID_Evf_ZoomRect, 0, new EdsRect { x = view.X, y = view.Y, width = view.Width, height = view.Height });
+            p.Set(kEdsPropID_Evf_ZoomRect, 0, new EdsRect { x = frame.X, y = frame.Y, width = frame.Width, height = frame.Height });
             p.Set(kEdsPropID_Evf_VisibleRect, 0, new EdsRect { x = view.X, y = view.Y, width = view.Width, height = view.Height });
             p.Set(kEdsPropID_Evf_FocusPosition, 0, new EdsPoint { x = c.FramePoint.x - 250, y = c.FramePoint.y - 170 });
             p.Set(kEdsPropID_Evf_ImagePosition, 0, new EdsPoint { x = view.X, y = view.Y });
             p.Set(kEdsPropID_Evf_CoordinateSystem, 0, new EdsRect { width = 6000, height = 4000 });
-            p.Set(kEdsPropID_Evf_ImageSize, 0, new EdsPoint { x = 960, y = 640 });
+            p.Set(kEdsPropID_Evf_ImageSize, 0, new EdsPoint { x = 6000, y = 4000 });
             p.Set(kEdsPropID_Evf_HistogramStatus, 0, 0x000000FFu);
             foreach (var id in new[] { kEdsPropID_Evf_HistogramY, kEdsPropID_Evf_HistogramR, kEdsPropID_Evf_HistogramG, kEdsPropID_Evf_HistogramB }) p.Set(id, 0, hist);
             p.Set(kEdsPropID_Evf_CameraPos, 0, new[] { 1, 0, 0, 0 });

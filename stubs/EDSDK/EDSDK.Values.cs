@@ -72,8 +72,8 @@ namespace EDSDKLib
         public const uint BULB_TIMER_OFF = 0x1;
         public const uint CameraCommand_BulbEnd = 0x1;
         public const uint CameraCommand_BulbStart = 0x2;
-        public const uint CameraCommand_DoClickWBEvf = 0x3;
-        public const uint CameraCommand_DriveLensEvf = 0x4;
+        public const uint CameraCommand_DoClickWBEvf = 0x104;
+        public const uint CameraCommand_DriveLensEvf = 0x103;
         public const uint CameraCommand_ExtendShutDownTimer = 0x5;
         public const uint CameraCommand_MovieSelectSwOFF = 0x6;
         public const uint CameraCommand_MovieSelectSwON = 0x7;
@@ -223,8 +223,8 @@ namespace EDSDKLib
         public const uint PropID_Evf_OutputDevice = 0x500;
         public const uint PropID_Evf_ViewType = 0x1000513;
         public const uint PropID_Evf_WhiteBalance = 0x502;
-        public const uint PropID_Evf_Zoom = 0x1F00032;
-        public const uint PropID_Evf_ZoomPosition = 0x1F00033;
+        public const uint PropID_Evf_Zoom = 0x507;
+        public const uint PropID_Evf_ZoomPosition = 0x508;
         public const uint PropID_ExposureCompensation = 0x407;
         public const uint PropID_ExposureSmoothing = 0x1F000A7;
         public const uint PropID_FacePriorityAE = 0x10004A0;
@@ -347,7 +347,7 @@ namespace EDSDKLib
         public const uint TempBarInfo_OverHeating = 0x2;
         public const uint Tv_Bulb = 0x1;
         public const int WhiteBalance_Auto = 0x0;
-        public const int WhiteBalance_Click = 0x1;
+        public const int WhiteBalance_Click = 0x8000;
         public const int WhiteBalance_Cloudy = 0x2;
         public const int WhiteBalance_ColorTemp = 0x3;
         public const int WhiteBalance_Daylight = 0x4;
@@ -400,7 +400,7 @@ namespace EDSDKLib
         public const uint kEdsPropID_Evf_VPSMaterial = 0x1F0009D;
         public const uint kEdsPropID_Evf_VRLensInfo = 0x1F0009E;
         public const uint kEdsPropID_Evf_VisibleRect = 0x1F0009F;
-        public const uint kEdsPropID_Evf_ZoomPosition = 0x1F00033;
+        public const uint kEdsPropID_Evf_ZoomPosition = 0x508;
         public const uint kEdsPropID_Evf_ZoomRect = 0x1F000A0;
         public const uint kEdsPropID_ExposureCompensation = 0x407;
         public const uint kEdsPropID_ISOSpeed = 0x402;
@@ -544,7 +544,7 @@ namespace EDSDKLib
         public static class PopeyeManipulationCommand { public const uint ToggleImageSide = 0x1; }
         public static class PowerZoomStatus { public const uint Unknown = 0xFFFFFFFF; }
         public static class ProgramShift { public const uint Unknown = 0xFFFFFFFF; }
-        public static class PropID { public const uint AEMode = 0x400; public const uint AFMode = 0x404; public const uint Evf_AFMode = 0x50E; public const uint Evf_ColorTemperature = 0x503; public const uint Evf_Mode = 0x501; public const uint Evf_ZoomPosition = 0x1F00033; public const uint LensStatus = 0x1F00045; public const uint SaveTo = 0xB; public const uint ShutterCounter = 0x1F000A6; public const uint WhiteBalance = 0x106; }
+        public static class PropID { public const uint AEMode = 0x400; public const uint AFMode = 0x404; public const uint Evf_AFMode = 0x50E; public const uint Evf_ColorTemperature = 0x503; public const uint Evf_Mode = 0x501; public const uint Evf_ZoomPosition = 0x508; public const uint LensStatus = 0x1F00045; public const uint SaveTo = 0xB; public const uint ShutterCounter = 0x1F000A6; public const uint WhiteBalance = 0x106; }
         public static class PsType { public const uint Auto = 0x87; public const uint Faithful = 0x85; public const uint Fine_Detail = 0x88; public const uint Landscape = 0x83; public const uint Monochrome = 0x86; public const uint Neutral = 0x84; public const uint Portrait = 0x82; public const uint Standard = 0x81; public const uint User1 = 0x21; public const uint User2 = 0x22; public const uint User3 = 0x23; }
         public static class QuickReviewTime { public const uint TurnOff = 0x0; }
         public static class SDK_ERROR_CODE { public const uint EDS_ERR_OK = 0x0; }

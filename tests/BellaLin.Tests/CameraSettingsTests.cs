@@ -9,6 +9,7 @@ using BellaLin;
 using BellaLin.View.CameraSetting;
 using EDSDKLib;
 using Xunit;
+using static BellaLin.Tests.WindowsPump;
 
 namespace BellaLin.Tests
 {
@@ -55,17 +56,6 @@ namespace BellaLin.Tests
             T value;
             Assert.Equal(EDSDK.EDS_ERR_OK, EDSDK.EdsGetPropertyData(Camera, id, param, out value));
             return value;
-        }
-
-        static bool Pump(Func<bool> done, int ms = 20000)
-        {
-            DateTime until = DateTime.Now.AddMilliseconds(ms);
-            while (!done() && DateTime.Now < until)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            return done();
         }
 
         static T Field<T>(object o, string name)
@@ -313,6 +303,7 @@ namespace BellaLin.Tests
             Assert.Equal(1 - transfer, AppSettings.Default.VRSettingAFTransOP);
             AppSettings.Default.VRSettingAFTransOP = transfer;
             AppSettings.Default.Save();
+            EDSDK.EdsSetPropertyData(Camera, 0x010004B2, 0, 4, 0u);                          // the lens off again
         }
 
         [Fact]
@@ -320,6 +311,8 @@ namespace BellaLin.Tests
         {
             Open(K269);
             EDSDK.EdsSetPropertyData(Camera, EDSDK.PropID_MyMenu, 0, 24, new[] { 0, -1, -1, -1, -1, -1 });
+            CameraModel model = Field<CameraController>(Tab("CameraTab1"), "cameraController").CameraModel;
+            Assert.True(Pump(() => model.MyMenu != null && model.MyMenu[0] == 0 && model.MyMenu[1] == -1));
             Control item = Field<Control>(Field<MyMenu>(capture, "myMenu"), "menuItem1");
             for (Control c = item; c != null; c = c.Parent)
                 if (c is TabPage page) ((TabControl)page.Parent).SelectedTab = page;
