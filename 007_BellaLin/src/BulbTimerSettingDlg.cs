@@ -282,6 +282,17 @@ namespace BellaLin
             }
         }
 
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            base.OnFormClosing(e);
+            // Detached so that camera events no longer reach the closed dialog.
+            if (cameraController != null)
+            {
+                cameraController.CameraModel.PropertyChanged -= updateValue;
+                cameraController.CameraModel.PropertyDescChanged -= updateList;
+            }
+        }
+
         private void textBox_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Backspace is let through so the user can delete digits; every other non-digit key is

@@ -69,7 +69,7 @@ namespace EDSDKLib
         public const uint AEMode_Tv = 0x1;
         public const uint AEMode_Unknown = 0x3B;
         public const uint AEMode_WatercolorPainting = 0x3C;
-        public const uint BULB_TIMER_OFF = 0x1;
+        public const uint BULB_TIMER_OFF = 0x0;
         public const uint CameraCommand_BulbEnd = 0x1;
         public const uint CameraCommand_BulbStart = 0x2;
         public const uint CameraCommand_DoClickWBEvf = 0x104;

@@ -712,7 +712,12 @@ namespace EDSDKLib
         public static uint EdsGetGpsLogCurrentHandle(IntPtr inCameraRef, out IntPtr outHandle1, out IntPtr outHandle2)
         {
             outHandle1 = outHandle2 = IntPtr.Zero;
-            return Of<Camera>(inCameraRef) == null ? EDS_ERR_INVALID_HANDLE : EDS_ERR_NOT_SUPPORTED;
+            var c = Of<Camera>(inCameraRef);
+            if (c == null) return EDS_ERR_INVALID_HANDLE;
+            // The GPS logs are the files in the card's GPS folder (no folder: no handle).
+            string dir = Path.Combine(c.CardDir, "GPS");
+            if (Directory.Exists(dir)) outHandle1 = NewRef(new ItemRef { Cam = c, Path = dir });
+            return EDS_ERR_OK;
         }
         // Display info: STATE, AEB and ExposureStatus are a UInt32 (0 here), the rest an EdsDispInfo_Standard:
         // Tv, Av, ISO and exposure compensation shown (kind 1) with their property's value, the others blank.

@@ -440,7 +440,7 @@ namespace BellaLin.Tests
             Assert.True(Pump(() => controller.CameraModel.MovieSwStatus == CameraModel.kMovieSwStatus_Off));
         }
 
-        [Fact(Skip = "hangs under Mono: the in-camera timer run does not come back yet (issue 9)")]
+        [Fact]
         public void OnABodyWithThemTheCameraTimersAndTheGpsLogRun()
         {
             Start(K349);        // in-camera interval timer, bulb timer, GPS logger
