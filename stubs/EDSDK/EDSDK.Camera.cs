@@ -624,7 +624,9 @@ namespace EDSDKLib
             c.Shots++;
             uint saveTo = c.Props.Value<uint>(PropID_SaveTo);
             var item = NewRef(new ItemRef { Cam = c, Path = file });
-            RaiseObject(c, saveTo == SaveTo.Camera ? 0x204u : ObjectEvent_DirItemRequestTransfer, item);
+            // The camera tells of the new picture once the exposure is over, after the command has returned.
+            uint evt = saveTo == SaveTo.Camera ? 0x204u : ObjectEvent_DirItemRequestTransfer;
+            new Thread(() => { Thread.Sleep(300); RaiseObject(c, evt, item); }) { IsBackground = true }.Start();
             UpdateShots(c);
             // A shot with the interval timer set starts the camera's interval shooting; turning the timer off stops it.
             if (c.Props.Value<EdsIntervalTimerSetting>(0x01000445u).setting != IntervalTimer.TurnOff) IntervalShooting(c, 1);

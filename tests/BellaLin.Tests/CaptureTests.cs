@@ -53,6 +53,12 @@ namespace BellaLin.Tests
 
         public void Dispose()
         {
+            if (controller != null)
+            {
+                // The camera keeps its settings between tests: back from bulb and zoom.
+                Camera(EDSDK.PropID_Tv, 0x70);
+                Camera(EDSDK.PropID_Evf_Zoom, 1);
+            }
             if (capture != null && !capture.IsDisposed)
             {
                 capture.Close();
@@ -462,7 +468,7 @@ namespace BellaLin.Tests
             });
             Invoke(capture, "timerButton_Click", capture, EventArgs.Empty);
             Assert.True(started && stopped);
-            Assert.NotEmpty(Shots());
+            Assert.True(Pump(() => Shots().Length > 0));
 
             // The bulb timer: set from the third camera tab, then a bulb shot is released at once and the camera times it.
             OnModal<BulbTimerSettingDlg>(dialog =>

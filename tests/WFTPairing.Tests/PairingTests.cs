@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Timer = System.Windows.Forms.Timer;
@@ -16,8 +17,13 @@ namespace WFTPairing.Tests
 {
     public class PairingTests
     {
-        const string OldKey = "SOFTWARE\\Selnevel\\EOS Utility\\WFTPairing";
-        const string NewKey = "SOFTWARE\\Selnevel_Inc_IC\\EOS Utility\\WFTPairing";
+        // Regist's own keys: the old one and the one it moves the pairing ID to.
+        static readonly string OldKey = Key("regOldKeyName"), NewKey = Key("regKeyName");
+
+        static string Key(string field)
+        {
+            return (string)typeof(Regist).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(new Regist());
+        }
         static readonly string Folder = AppDomain.CurrentDomain.BaseDirectory;
 
         public PairingTests()
