@@ -319,12 +319,14 @@ namespace BellaLin.Tests
 
             On<MyMenuEditor>(() => Click(item), d =>
             {
-                ListView items = Field<ListView>(d, "listViewItems");
-                Pump(() => items.Items.Count > 1, 3000);
+                ListView items = Field<ListView>(d, "listViewItems"), chosen = Field<ListView>(d, "listViewSelected");
+                Pump(() => items.Items.Count > 1 && chosen.Items.Count == 1);
                 items.Items[1].Selected = true;
+                Pump(() => Field<Button>(d, "buttonLeft").Enabled);
                 Click(Field<Button>(d, "buttonLeft"));
+                Pump(() => chosen.Items.Count == 2);
                 Click(Field<Button>(d, "buttonSet"));
-                Pump(() => Read<int[]>(EDSDK.PropID_MyMenu)[1] == 1, 3000);
+                Pump(() => Read<int[]>(EDSDK.PropID_MyMenu)[1] == 1);
             });
             Assert.Equal(new[] { 0, 1, -1, -1, -1, -1 }, Read<int[]>(EDSDK.PropID_MyMenu));
         }
