@@ -310,10 +310,6 @@ namespace BellaLin
 		/// </summary>
 		public void initialize(Object sender, EventArgs e)
 		{
-			// A tree event that was already on its way when the window closed finds no window
-			// handle; without one InvokeRequired is false and the work would run on the camera's thread.
-			if (!this.IsHandleCreated)
-				return;
 			if (this.InvokeRequired)
 			{
 				if (downloading)

@@ -370,7 +370,7 @@ namespace EDSDKLib
             Set(PropID_BatteryQuality, 0u, ro: true);
             Set(PropID_LensStatus, 1u, ro: true);
             Set(PropID_LensName, "Stand-in Zoom 24-105", ro: true);
-            Set(PropID_CurrentStorage, "SD1", ro: true);                 // the default model (K516) pins "SD1:" for slot 1
+            Set(PropID_CurrentStorage, "CF", ro: true);
             Set(PropID_CurrentFolder, "100STDIN", ro: true);
             Set(PropID_Record, 0u);
             Set(PropID_TempStatus, 0u, ro: true);

@@ -278,7 +278,7 @@ namespace EDSDKLib
             var v = Of<VolumeRef>(inVolumeRef);
             if (v == null) return EDS_ERR_INVALID_HANDLE;
             var space = VolumeSpace(v.Cam);
-            outVolumeInfo = new EdsVolumeInfo { StorageType = EdsStorageType.SD, Access = EdsAccess.ReadWrite, MaxCapacity = (ulong)space.Item1, FreeSpaceInBytes = (ulong)space.Item2, szVolumeLabel = "SD1" };
+            outVolumeInfo = new EdsVolumeInfo { StorageType = EdsStorageType.SD, Access = EdsAccess.ReadWrite, MaxCapacity = (ulong)space.Item1, FreeSpaceInBytes = (ulong)space.Item2, szVolumeLabel = "CF" };
             return EDS_ERR_OK;
         }
         public static uint edsGetVolumeInfo(IntPtr inVolumeRef, out EdsVolumeInfo outVolumeInfo) => EdsGetVolumeInfo(inVolumeRef, out outVolumeInfo);

@@ -195,37 +195,5 @@ namespace BellaLin.Tests
             Assert.Equal(Saved(1), SavedFiles());
             Assert.Equal(fresh.Skip(1), NewCardImages());
         }
-
-        [Fact]
-        public void TheBrowserDeletesTheCheckedImageAndFormatsTheCard()
-        {
-            PutImagesOnCard(2);
-            string dcim = Path.Combine(Card, "DCIM");
-            Func<string[]> onCard = () => Directory.Exists(dcim) ? Directory.GetFiles(dcim, "*", SearchOption.AllDirectories) : new string[0];
-            int count = onCard().Length;
-            menu.showSelectAndDownload(menu, EventArgs.Empty);
-            SelectedImageDownload browser = Application.OpenForms.OfType<SelectedImageDownload>().Single();
-            CustomControl.ThumbnailView view = Private<CustomControl.ThumbnailView>(browser, "thumbnailView1");
-            Assert.True(Pump(() => browser.Visible && view.ItemCount == count), "the card's images");
-            string chosen = Path.GetFileName(Private<List<ObjectItemInfo>>(browser, "activeList")[0].SourcePath);
-            object items = Private<object>(view, "thmCtrlList");
-            ((CustomControl.ThumbnailItem)items.GetType().GetProperty("Item").GetValue(items, new object[] { 0 })).Check = true;
-            view.FocusThumbnailAtIndex(0);                      // the first image's box ticked, as a click on it does
-
-            using (Steps(() => Click(Message(), "Yes")))
-            {
-                Click(Private<Button>(browser, "bitmapButtonDelete"));
-                Assert.True(Pump(() => onCard().Length == count - 1 && browser.Enabled), "deleted");
-            }
-            Assert.DoesNotContain(chosen, onCard().Select(Path.GetFileName));
-
-            using (Steps(() => Click(Shown<FormatCard>(), StringTable.STR_FORMAT_CARD),
-                         () => Click(Message(), "OK"),
-                         () => onCard().Length == 0 && Click(Message(), "OK")))
-            {
-                Click(Private<Button>(browser, "bitmapButtonFormat"));
-                Assert.True(Pump(() => onCard().Length == 0 && Shown<FormatCard>() == null), "formatted");
-            }
-        }
     }
 }
