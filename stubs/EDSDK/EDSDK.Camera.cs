@@ -357,8 +357,8 @@ namespace EDSDKLib
             Set(PropID_AFMode, EdsAFMode.One_Shot, Codes((int)EdsAFMode.One_Shot, (int)EdsAFMode.AI_Servo, (int)EdsAFMode.AI_Focus));
             Set(PropID_DriveMode, 0u, Codes(0, 1, (int)DriveMode.SelfTimer10sec, (int)DriveMode.SelfTimer2sec));
             Set(PropID_MirrorUpSetting, MirrorUp.Off, Codes(0, 1));
-            Set(0x01000445u, new EdsIntervalTimerSetting { timeSec = 10, shootNum = 10 });  // interval timer: off, every 10 s, 10 shots
-            Set(0x01000446u, 0u);                                                           // interval shooting: not running
+            Set(IntervalTimerSetting, new EdsIntervalTimerSetting { timeSec = 10, shootNum = 10 });  // interval timer: off, every 10 s, 10 shots
+            Set(IntervalShootingState, 0u);                                                           // interval shooting: not running
             Set(PropID_ImageQuality, 0x0013FF0Fu, Codes(0x0064FF0F, 0x00640013, 0x00640010, 0x0013FF0F, 0x0010FF0F, 0x0113FF0F, 0x0213FF0F));
             Set(PropID_WhiteBalance, (uint)WhiteBalance_Auto, Codes(WhiteBalance_Auto, WhiteBalance_Daylight, WhiteBalance_Shade, WhiteBalance_Cloudy, WhiteBalance_Tangsten, WhiteBalance_Fluorescent, WhiteBalance_Strobe, WhiteBalance_WhitePaper, WhiteBalance_ColorTemp, WhiteBalance_PCSet1, WhiteBalance_PCSet2));
             Set(PropID_ColorTemperature, 5200u);
@@ -514,7 +514,7 @@ namespace EDSDKLib
             if (id == PropID_AEModeSelect) { c.Props.Set(PropID_AEMode, 0, c.Props.Value<uint>(id)); RaiseProperty(c, PropertyEvent_PropertyChanged, PropID_AEMode, 0); }
             if (id == 98u || id == 100u || id == 0x450u || id == PropID_OwnerName || id == PropID_Artist || id == PropID_Copyright || id == PropID_TransferCaption) Save(c, id, param);
             RaiseProperty(c, PropertyEvent_PropertyChanged, id, param);
-            if (id == 0x01000445u && c.Props.Value<EdsIntervalTimerSetting>(id).setting == IntervalTimer.TurnOff) IntervalShooting(c, 0);
+            if (id == IntervalTimerSetting && c.Props.Value<EdsIntervalTimerSetting>(id).setting == IntervalTimer.TurnOff) IntervalShooting(c, 0);
             foreach (var d in DispInfoProps.Where(d => d.Value == id)) RaiseState(c, StateEvent_DispInfoChanged, d.Key);
             // A setting sent to the flash: the camera reports its exchange with the flash as the flash status
             // (0x2001): entered, exited, idle; each read by the app when it hears of it.
@@ -626,17 +626,26 @@ namespace EDSDKLib
             var item = NewRef(new ItemRef { Cam = c, Path = file });
             // The camera tells of the new picture once the exposure is over, after the command has returned.
             uint evt = saveTo == SaveTo.Camera ? 0x204u : ObjectEvent_DirItemRequestTransfer;
-            new Thread(() => { Thread.Sleep(300); RaiseObject(c, evt, item); }) { IsBackground = true }.Start();
+            After(300, () => RaiseObject(c, evt, item));
             UpdateShots(c);
             // A shot with the interval timer set starts the camera's interval shooting; turning the timer off stops it.
-            if (c.Props.Value<EdsIntervalTimerSetting>(0x01000445u).setting != IntervalTimer.TurnOff) IntervalShooting(c, 1);
+            if (c.Props.Value<EdsIntervalTimerSetting>(IntervalTimerSetting).setting != IntervalTimer.TurnOff) IntervalShooting(c, 1);
         }
+
+        // What the camera does a while later, on a thread of its own.
+        static void After(int ms, Action a)
+        {
+            new Thread(() => { Thread.Sleep(ms); a(); }) { IsBackground = true }.Start();
+        }
+
+        // The in-camera interval timer's setting and whether its shooting runs, as TimerShootingInCameraDlg names them.
+        const uint IntervalTimerSetting = 0x01000445, IntervalShootingState = 0x01000446;
 
         static void IntervalShooting(Camera c, uint on)
         {
-            if (c.Props.Value<uint>(0x01000446u) == on) return;
-            c.Props.Set(0x01000446u, 0, on);
-            RaiseProperty(c, PropertyEvent_PropertyChanged, 0x01000446u, 0);
+            if (c.Props.Value<uint>(IntervalShootingState) == on) return;
+            c.Props.Set(IntervalShootingState, 0, on);
+            RaiseProperty(c, PropertyEvent_PropertyChanged, IntervalShootingState, 0);
         }
 
         static uint Command(Camera c, uint command, int param)
@@ -656,7 +665,7 @@ namespace EDSDKLib
                     // With the bulb timer on the camera ends the exposure itself when the time is up, not at the release.
                     var timer = c.Props.Value<EdsBulbTimer>(PropID_BulbTimer);
                     if (timer.setting != BULB_TIMER_OFF)
-                        new Thread(() => { Thread.Sleep((int)((timer.timeHour * 60 + timer.timeMin) * 60 + timer.timeSec) * 1000); if (c.BulbOpen) { c.BulbOpen = false; TakePicture(c); } }) { IsBackground = true }.Start();
+                        After((int)((timer.timeHour * 60 + timer.timeMin) * 60 + timer.timeSec) * 1000, () => { if (c.BulbOpen) { c.BulbOpen = false; TakePicture(c); } });
                 }
                 else if (press == CameraCommand_ShutterButton_Completely || (press == CameraCommand_ShutterButton_OFF && c.BulbOpen && c.Props.Value<EdsBulbTimer>(PropID_BulbTimer).setting == BULB_TIMER_OFF))
                 {

@@ -47,7 +47,7 @@ namespace BellaLin.Tests
             Assert.NotNull(menu);
             controller = (CameraController)typeof(MainMenu).GetField("controller", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(menu);
             menu.Show();
-            Assert.True(Pump(() => (capture = Application.OpenForms.OfType<Capture>().FirstOrDefault()) != null && All<CustomControl.BitmapTabContorl>(capture).Any()));
+            Assert.True(Pump(() => (capture = Application.OpenForms.OfType<Capture>().FirstOrDefault()) != null && All(capture).OfType<CustomControl.BitmapTabContorl>().Any()));
             Pump(() => false, 1000);
         }
 
@@ -72,20 +72,9 @@ namespace BellaLin.Tests
             Directory.Delete(saveFolder, true);
         }
 
-        static IEnumerable<T> All<T>(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                if (c is T t)
-                    yield return t;
-                foreach (T inner in All<T>(c))
-                    yield return inner;
-            }
-        }
-
         T Item<T>() where T : Control
         {
-            return All<T>(capture).First();
+            return All(capture).OfType<T>().First();
         }
 
         uint Camera(uint id)
@@ -180,7 +169,7 @@ namespace BellaLin.Tests
                 int index = k;
                 OnModal<Form>(popUp =>
                 {
-                    List<Button> buttons = All<Button>(popUp).Where(b => b.Visible && b.Enabled).ToList();
+                    List<Button> buttons = All(popUp).OfType<Button>().Where(b => b.Visible && b.Enabled).ToList();
                     if (index < buttons.Count)
                         Click(buttons[buttons.Count - 1 - index]);
                     // A pick closes the pop-up once the camera has taken it; else it is closed here.
@@ -209,7 +198,7 @@ namespace BellaLin.Tests
             };
             foreach (var pair in items)
             {
-                OLCItem item = All<OLCItem>(capture).First(i => i.GetType() == pair.Key);
+                OLCItem item = All(capture).OfType<OLCItem>().First(i => i.GetType() == pair.Key);
                 Assert.True(item.Visible && item.Enabled, pair.Key.Name);
                 uint before = Camera(pair.Value);
                 if (item.canNext())
@@ -231,7 +220,7 @@ namespace BellaLin.Tests
             AppSettings.Default.IntervalTimeMinute = "00";
             AppSettings.Default.IntervalTimeSecond = "05";
             AppSettings.Default.ShootingCount = "2";
-            OnModal<TimerShootingSetting>(dialog => All<Button>(dialog).Single(b => b.DialogResult == DialogResult.OK).PerformClick());
+            OnModal<TimerShootingSetting>(dialog => All(dialog).OfType<Button>().Single(b => b.DialogResult == DialogResult.OK).PerformClick());
 
             Invoke(capture, "timerButton_Click", capture, EventArgs.Empty);
 
@@ -303,7 +292,7 @@ namespace BellaLin.Tests
             };
             foreach (var pair in items)
             {
-                OLCItem item = All<OLCItem>(capture).First(i => i.GetType() == pair.Key);
+                OLCItem item = All(capture).OfType<OLCItem>().First(i => i.GetType() == pair.Key);
                 PropertyList<uint> list = Field<PropertyList<uint>>(item, "propertyList");
                 EDSDK.EdsGetPropertyDesc(controller.CameraModel.Camera, pair.Value, out EDSDK.EdsPropertyDesc desc);
                 List<uint> values = desc.PropDesc.Take(desc.NumElements).Select(v => (uint)v).ToList();
@@ -317,17 +306,6 @@ namespace BellaLin.Tests
                 item.last();
                 Assert.True(Pump(() => Camera(pair.Value) == values[values.Count - 1]), pair.Key.Name + " last");
             }
-        }
-
-        static T Field<T>(object o, string name)
-        {
-            for (Type type = o.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo f = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-                if (f != null)
-                    return (T)f.GetValue(o);
-            }
-            throw new MissingFieldException(name);
         }
 
         /// <summary>
@@ -477,7 +455,7 @@ namespace BellaLin.Tests
                 Field<TextBox>(dialog, "textBulbSecond").Text = "03";
                 Field<Button>(dialog, "buttonOK").PerformClick();
             });
-            MenuItemBase bulbTimer = All<MenuItemBase>(capture).Single(i => CameraTab3.MenuList.BulbTimer.Equals(i.Tag));
+            MenuItemBase bulbTimer = All(capture).OfType<MenuItemBase>().Single(i => CameraTab3.MenuList.BulbTimer.Equals(i.Tag));
             Invoke(bulbTimer, "OnClick", EventArgs.Empty);
             Assert.True(Pump(() => controller.CameraModel.BulbTimer.setting == 1 && controller.CameraModel.BulbTimer.timeSec == 3));
             int shots = Shots().Length;
@@ -507,7 +485,7 @@ namespace BellaLin.Tests
         {
             Start(K408);      // a body with a built-in flash
 
-            MenuItemBase popUp = All<MenuItemBase>(capture).Single(i => CameraTab2.MenuList.StroboPopup.Equals(i.Tag));
+            MenuItemBase popUp = All(capture).OfType<MenuItemBase>().Single(i => CameraTab2.MenuList.StroboPopup.Equals(i.Tag));
             Invoke(popUp, "OnClick", EventArgs.Empty);
 
             Assert.True(Pump(() => Item<OLCFlashCharging>().Visible));

@@ -33,11 +33,6 @@ namespace BellaLin.Tests
             return timer;
         }
 
-        static IEnumerable<Control> All(Control c)
-        {
-            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
-        }
-
         static T Shown<T>() where T : Form
         {
             return Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
@@ -109,13 +104,13 @@ namespace BellaLin.Tests
                 style.SetProperty(0x4000100A, 0, "Test Copyright");
                 Assert.Equal(EDSDK.EDS_ERR_OK, style.ReflectProperty());
             }
-            CameraModel model = Private<CameraController>(menu, "controller").CameraModel;
+            CameraModel model = Field<CameraController>(menu, "controller").CameraModel;
             Func<PictureStyleFileDlg> dialog = Shown<PictureStyleFileDlg>;
-            Func<Control, Control> page = d => Private<Control>(d, "userDef1UI");
+            Func<Control, Control> page = d => Field<Control>(d, "userDef1UI");
 
-            using (Steps(() => Click(dialog() == null ? null : Private<Button>(page(dialog()), "btnLoad")),
+            using (Steps(() => Click(dialog() == null ? null : Field<Button>(page(dialog()), "btnLoad")),
                          () => ChooseFile(file),
-                         () => All(page(dialog())).OfType<ComboBox>().Single().Text == "Start Style" && Click(Private<Button>(dialog(), "btnOK")),
+                         () => All(page(dialog())).OfType<ComboBox>().Single().Text == "Start Style" && Click(Field<Button>(dialog(), "btnOK")),
                          () => dialog() == null))
             {
                 Click(SetUpButton(SetUpPanel(), "BTN_PICTURESTYLE_FILE"));
@@ -144,9 +139,9 @@ namespace BellaLin.Tests
             AppSettings.Default.MusicListSize = string.Empty;
             Func<Form> dialog = Shown<BGMSettingDlg>;
 
-            using (Steps(() => Click(dialog() == null ? null : Private<Button>(dialog(), "buttonRegist")),
+            using (Steps(() => Click(dialog() == null ? null : Field<Button>(dialog(), "buttonRegist")),
                          () => Click(Message(), "OK"),
-                         () => Private<TextBox>(dialog(), "textBoxCameraList").Text.Contains("Test Song") && Click(Private<Button>(dialog(), "btnOK"))))
+                         () => Field<TextBox>(dialog(), "textBoxCameraList").Text.Contains("Test Song") && Click(Field<Button>(dialog(), "btnOK"))))
             {
                 Click(SetUpButton(SetUpPanel(), "BTN_BGM"));
                 Assert.True(Pump(() => File.Exists(Path.Combine(State, "music.txt")) && !Application.OpenForms.OfType<BGMSettingDlg>().Any()), "registered and listed by the camera");
@@ -165,15 +160,15 @@ namespace BellaLin.Tests
             Func<Form> dialog = Shown<IPTCSettingDlg>;
             bool written = false, read = false;
 
-            using (Steps(() => dialog() != null && Private<string>(dialog(), "xmp") != null,     // the camera's IPTC data read
-                         () => (Private<TextBox>(dialog(), "textBoxTitle").Text = "Test Title") != null,
-                         () => written = Click(Private<Button>(dialog(), "buttonOK"))))
+            using (Steps(() => dialog() != null && Field<string>(dialog(), "xmp") != null,     // the camera's IPTC data read
+                         () => (Field<TextBox>(dialog(), "textBoxTitle").Text = "Test Title") != null,
+                         () => written = Click(Field<Button>(dialog(), "buttonOK"))))
             {
                 Click(SetUpButton(panel, "BTN_IPTC"));
                 Assert.True(Pump(() => written && dialog() == null), "written");
             }
-            using (Steps(() => dialog() != null && Private<TextBox>(dialog(), "textBoxTitle").Text == "Test Title",
-                         () => read = Click(Private<Button>(dialog(), "buttonCancel"))))
+            using (Steps(() => dialog() != null && Field<TextBox>(dialog(), "textBoxTitle").Text == "Test Title",
+                         () => read = Click(Field<Button>(dialog(), "buttonCancel"))))
             {
                 Click(SetUpButton(panel, "BTN_IPTC"));
                 Assert.True(Pump(() => read && dialog() == null), "read back");

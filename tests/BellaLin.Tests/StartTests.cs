@@ -130,23 +130,18 @@ namespace BellaLin.Tests
             return Directory.GetFiles(saveFolder).Select(Path.GetFileName).OrderBy(x => x).ToArray();
         }
 
-        T Private<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
         [Fact]
         public void StartOpensTheCameraInTheMainMenu()
         {
             Assert.Contains("Stand-in Camera", menu.Text);
-            Assert.True(Private<CameraController>(menu, "controller").CameraModel.IsOpenSessioned);
-            Assert.Equal(saveFolder, Private<CameraController>(menu, "controller").CameraModel.SaveFolder);
+            Assert.True(Field<CameraController>(menu, "controller").CameraModel.IsOpenSessioned);
+            Assert.Equal(saveFolder, Field<CameraController>(menu, "controller").CameraModel.SaveFolder);
         }
 
         [Fact]
         public void ACameraCountsAsSupportedOnceItWasConnected()
         {
-            uint model = CameraFactory.ModelID(Private<CameraController>(menu, "controller").CameraModel);
+            uint model = CameraFactory.ModelID(Field<CameraController>(menu, "controller").CameraModel);
             menu.Close();
             Program.Close();
             EDSDKLib.EdsCh.EdsChResetHistory();
@@ -198,7 +193,7 @@ namespace BellaLin.Tests
             int count = Directory.GetFiles(Path.Combine(Card, "DCIM"), "*.JPG", SearchOption.AllDirectories).Length;
             Assert.True(Pump(() => SelectedImageDownload.theTree.VolumeList.Sum(v => v.Items.Count) == count), "the card's images: " + SelectedImageDownload.theTree.VolumeList.Sum(v => v.Items.Count) + " of " + count);
 
-            Button mainMenuButton = Private<Button>(browser, "bitmapButtonMainMenu");
+            Button mainMenuButton = Field<Button>(browser, "bitmapButtonMainMenu");
             Assert.True(Pump(() => mainMenuButton.CanSelect), "main menu button");
             mainMenuButton.PerformClick();
             Assert.True(Pump(() => menu.Visible && browser.IsDisposed), "main menu back: " + menu.Visible + " " + browser.IsDisposed + " " + browser.Visible);
@@ -221,7 +216,7 @@ namespace BellaLin.Tests
             AppSettings.Default.NotifyJPG = true;
             AppSettings.Default.AutoLaunchQuickPreview = true;
             AppSettings.Default.Save();
-            IntPtr camera = Private<CameraController>(menu, "controller").CameraModel.Camera;
+            IntPtr camera = Field<CameraController>(menu, "controller").CameraModel.Camera;
             EDSDKLib.EDSDK.EdsSetPropertyData(camera, EDSDKLib.EDSDK.PropID_SaveTo, 0, 4, 2u);      // to the PC
             try
             {
@@ -283,8 +278,6 @@ namespace BellaLin.Tests
             menu.Controls.OfType<CustomControl.BitmapButton>().Single(b => b.Text == StringTable.STR_CAMERA_SETTINGS).PerformClick();
             MainMenuSetupPanel panel = menu.Controls.OfType<MainMenuSetupPanel>().Single();
             panel.KeyDownEventHandler(panel, new KeyEventArgs(Keys.D | Keys.Control | Keys.Shift));    // shows the special button
-            Func<Control, IEnumerable<Control>> all = null;
-            all = c => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(all(x)));
             List<string> opened = new List<string>();
             System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
             closer.Tick += (s, e) =>
@@ -296,7 +289,7 @@ namespace BellaLin.Tests
                 }
             };
             closer.Start();
-            foreach (CustomControl.PresentationButton button in all(panel).OfType<CustomControl.PresentationButton>().Where(b => b.Visible && b.Enabled).ToArray())
+            foreach (CustomControl.PresentationButton button in All(panel).OfType<CustomControl.PresentationButton>().Where(b => b.Visible && b.Enabled).ToArray())
             {
                 if (new[] { "BTN_NETWORK_SETTING", "BTN_LENS_REGISTER" }.Contains(button.Tag.ToString()))
                     continue;                                   // family tools: see FamilyToolStartsAfterTheMainMenuCloses
@@ -336,7 +329,7 @@ namespace BellaLin.Tests
             AppSettings.Default.SaveFolder = other;
             AppSettings.Default.Save();
 
-            Assert.Equal(other, Private<CameraController>(menu, "controller").CameraModel.SaveFolder);
+            Assert.Equal(other, Field<CameraController>(menu, "controller").CameraModel.SaveFolder);
             Assert.True(Pump(() => StateFile("camera.txt").Contains("capacity=")), "the PC's free space sent to the camera");
         }
 
