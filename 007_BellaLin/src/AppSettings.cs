@@ -15,6 +15,17 @@ namespace BellaLin
             get { return defaultInstance; }
         }
 
+        /// <summary>
+        /// This and Properties.Settings write one user.config, and the renaming saves the file
+        /// number from the download thread: a save while another writes reads a cut file.
+        /// </summary>
+        internal static readonly object SaveLock = new object();
+
+        public override void Save()
+        {
+            lock (SaveLock) base.Save();
+        }
+
         [UserScopedSetting, DefaultSettingValue("False")]
         public bool AutoDownloadRating1 { get { return (bool)this["AutoDownloadRating1"]; } set { this["AutoDownloadRating1"] = value; } }
 
@@ -351,10 +362,10 @@ namespace BellaLin
         [UserScopedSetting, DefaultSettingValue("50")]
         public int OverlayAlpha { get { return (int)this["OverlayAlpha"]; } set { this["OverlayAlpha"] = value; } }
 
-        [UserScopedSetting, DefaultSettingValue("0")]
+        [UserScopedSetting, DefaultSettingValue("0.5")]
         public float OverlayCenterX { get { return (float)this["OverlayCenterX"]; } set { this["OverlayCenterX"] = value; } }
 
-        [UserScopedSetting, DefaultSettingValue("0")]
+        [UserScopedSetting, DefaultSettingValue("0.5")]
         public float OverlayCenterY { get { return (float)this["OverlayCenterY"]; } set { this["OverlayCenterY"] = value; } }
 
         [UserScopedSetting, DefaultSettingValue("False")]

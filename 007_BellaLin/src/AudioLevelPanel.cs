@@ -162,7 +162,9 @@ namespace BellaLin
             {
                 //コントロールの作成元のスレッド以外からのアクセスであれば
                 //Invokeを介してコントロールを操作する
-                this.BeginInvoke(new PropertyChangedEventHandler(updateValue), new object[] { sender, e });
+                // A closed window's panel stays subscribed but has no handle left: the change is dropped.
+                try { this.BeginInvoke(new PropertyChangedEventHandler(updateValue), new object[] { sender, e }); }
+                catch { }
                 return;
             }
 

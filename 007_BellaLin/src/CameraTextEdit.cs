@@ -65,7 +65,8 @@ namespace BellaLin
 
         private void propertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyID != PropertyID || e.Param != param) return;
+            // A kept dialog, once closed, has no handle: it asks the camera again when shown.
+            if (e.PropertyID != PropertyID || e.Param != param || !IsHandleCreated) return;
             if (InvokeRequired)
             {
                 BeginInvoke(new PropertyChangedEventHandler(propertyChanged), new object[] { sender, e });

@@ -42,7 +42,7 @@ namespace BellaLin {
 							EDSDK.EdsVolumeInfo		TargetVolumeInfo;
 
 							err = EDSDK.EdsGetVolumeInfo(TargetVolume, out TargetVolumeInfo);
-							if (err == ErrorCode.OK && TargetVolumeInfo.szVolumeLabel == e.PathName) {
+							if (err == ErrorCode.OK && TargetVolumeInfo.szVolumeLabel.Replace(":", "") == e.PathName.Replace(":", "")) {
 								VolumeRef = TargetVolume;
 								break;
 							}

@@ -31,6 +31,7 @@ namespace BellaLin
         private readonly RenameCountroller renamer = new RenameCountroller();
         private readonly List<DownloadEventArgs> listDownloaded = new List<DownloadEventArgs>();
         private LinkedApplicationController linkedApp;
+        private FolderWatcherService folderWatcher;
         /// <summary>The thumbnail browser or capture window shown in this window's place.</summary>
         private Form window;
         private bool downloading;
@@ -137,6 +138,16 @@ namespace BellaLin
             App.Instance.ShutDownDelayChanged += shutDownDelayChanged;
             AppSettings.Default.SettingsSaving += settingsSaving;
             settingsSaving(this, null);
+
+            // Files that appear in the watched folder go to the linked application as a shot does.
+            if (Directory.Exists(Properties.Settings.Default.WatchFolder))
+            {
+                folderWatcher = new FolderWatcherService();
+                folderWatcher.TargetExtensions = new string[] { ".JPG", ".CR2", ".CR3", ".CRW", ".TIF" };
+                folderWatcher.IncludeSubdirectories = Properties.Settings.Default.WatchSubFolder;
+                folderWatcher.Detected += (s, d) => BeginInvoke(new MethodInvoker(() => downloaded(DownloadEventArgs.DownloadSource.FolderWatcher, d.FullPath, true)));
+                folderWatcher.Start(Properties.Settings.Default.WatchFolder);
+            }
         }
 
         /// <summary>
@@ -189,6 +200,8 @@ namespace BellaLin
             model.DownloadFinishObjectList -= listDownloadFinished;
             AppSettings.Default.SettingsSaving -= settingsSaving;
             App.Instance.ShutDownDelayChanged -= shutDownDelayChanged;
+            if (folderWatcher != null)
+                folderWatcher.Stop();
             linkedApp.Close();
         }
 

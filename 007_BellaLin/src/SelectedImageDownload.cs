@@ -84,6 +84,10 @@ namespace BellaLin
 
         private bool initBeginInvokeFlag;
 
+        // The thread that makes the window. Mono runs Load (which hooks the tree) before it sets the
+        // thread InvokeRequired compares with, so until Show returns InvokeRequired is false everywhere.
+        private readonly System.Threading.Thread windowThread = System.Threading.Thread.CurrentThread;
+
         private System.Drawing.Rectangle rectAllWindow;
 
         private int originalSplitterDistance;
@@ -310,7 +314,11 @@ namespace BellaLin
 		/// </summary>
 		public void initialize(Object sender, EventArgs e)
 		{
-			if (this.InvokeRequired)
+			// A tree event that was already on its way when the window closed finds no window
+			// handle; without one InvokeRequired is false and the work would run on the camera's thread.
+			if (!this.IsHandleCreated)
+				return;
+			if (this.InvokeRequired || System.Threading.Thread.CurrentThread != windowThread)
 			{
 				if (downloading)
 					return;

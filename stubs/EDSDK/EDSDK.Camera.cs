@@ -9,8 +9,8 @@
 //   EDSDK_STANDIN_CARD   folder that is the card; default <state>/card.
 // Files in the state folder:
 //   camera.txt      written properties ("id param hex-bytes" a line), "capacity=<free clusters>,<bytes per sector>,<reset>"
-//                   (the PC's free space last sent by EdsSetCapacity) and "extended=<time>" (the shutdown timer
-//                   last extended after a "warn").
+//                   (the PC's free space last sent by EdsSetCapacity), "extended=<time>" (the shutdown timer
+//                   last extended after a "warn") and "firmware=<file>" (the firmware file last sent to the camera).
 //   downloaded.txt  card files whose Archive bit is cleared (already downloaded), one path a line; every other
 //                   card file is Archive. Clearing or setting it is told to the app (item info changed).
 //   ratings.txt     ratings of card files, "<rating 0..5> <path on the card, e.g. DCIM/100STDIN/STD_0001.JPG>" a
@@ -370,7 +370,7 @@ namespace EDSDKLib
             Set(PropID_BatteryQuality, 0u, ro: true);
             Set(PropID_LensStatus, 1u, ro: true);
             Set(PropID_LensName, "Stand-in Zoom 24-105", ro: true);
-            Set(PropID_CurrentStorage, "CF", ro: true);
+            Set(PropID_CurrentStorage, "SD1", ro: true);                 // the default model (K516) pins "SD1:" for slot 1
             Set(PropID_CurrentFolder, "100STDIN", ro: true);
             Set(PropID_Record, 0u);
             Set(PropID_TempStatus, 0u, ro: true);
@@ -380,6 +380,7 @@ namespace EDSDKLib
             Set(PropID_Evf_WhiteBalance, (uint)WhiteBalance_Auto);
             Set(PropID_Evf_ColorTemperature, 5200u);
             Set(PropID_Evf_DepthOfFieldPreview, 0u);
+            Set(0x01000514u, 0u);                                               // mirror down: done, the frames are shown
             Set(PropID_Evf_Zoom, 1u, Codes(1, 5, 10));
             Set(PropID_Evf_ZoomPosition, new EdsPoint { x = 2520, y = 1680 });
             Set(96u, new byte[] { 0x02, 0x00, 0x5E, 0x10, 0x00, 0x01 }, ro: true);   // MAC address
@@ -410,6 +411,13 @@ namespace EDSDKLib
             Set(PropID_PreRecSetting, 0u, Codes(0, 1));
             Set(PropID_PreRecordTime, 3u, Codes(3, 5));
             Set(PropID_CinemaViewSetting, 0u, Codes(0, 1));
+            // Movie sound: recorded (0 on, 1 off); mic type 0 and headphone monitor 0, so the built-in microphone's level
+            // can be set; that level set by hand (0 auto, 1 manual), 0..63.
+            Set(PropID_MovieSoundRecord, 0u, Codes(0, 1));
+            Set(0x0100046Fu, 0u);
+            Set(PropID_HeadphoneChannelRecMonitor, 0u);
+            Set(PropID_MovieSoundRecord_IntMic, 1u, Codes(0, 1));
+            Set(PropID_MovieRecVolume_IntMic, 32u, Enumerable.Range(0, 64).ToArray());
             Set(PropID_Evf_ViewType, 1u, Codes(0, 1, 2, 3));
             Set(PropID_MovieParamEx, 0x00310300ul, Codes(0x00310300, 0x00310400, 0x00210300));   // FHD mp4 at two frame rates, UHD
             Set(PropID_SilentShutterSetting, 0u, Codes(0, 1));

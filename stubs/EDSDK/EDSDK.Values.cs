@@ -197,7 +197,7 @@ namespace EDSDKLib
         public const uint PropID_ContinuousAF = 0x1000433;
         public const uint PropID_ContinuousAFMode = 0x1F00027;
         public const uint PropID_ContinuousAfValue = 0x1F00028;
-        public const uint PropID_Copyright = 0xA002;
+        public const uint PropID_Copyright = 0x1F0000B;
         public const uint PropID_CurrentFolder = 0x1F00029;
         public const uint PropID_CurrentStorage = 0xC;
         public const uint PropID_CustomContiShootNumOfShots = 0x100047D;

@@ -157,7 +157,9 @@ namespace EDSDKLib
         {
             var c = Of<Camera>(inCameraRef);
             if (c == null) return EDS_ERR_INVALID_HANDLE;
-            return File.Exists(inParam) ? EDS_ERR_OK : EDS_ERR_FILE_NOT_FOUND;
+            if (!File.Exists(inParam)) return EDS_ERR_FILE_NOT_FOUND;
+            SaveLine(c, "firmware=", inParam);
+            return EDS_ERR_OK;
         }
 
         public static uint EdsSendStatusCommand(IntPtr inCameraRef, uint inStatusCommand, int inParam)
@@ -278,7 +280,7 @@ namespace EDSDKLib
             var v = Of<VolumeRef>(inVolumeRef);
             if (v == null) return EDS_ERR_INVALID_HANDLE;
             var space = VolumeSpace(v.Cam);
-            outVolumeInfo = new EdsVolumeInfo { StorageType = EdsStorageType.SD, Access = EdsAccess.ReadWrite, MaxCapacity = (ulong)space.Item1, FreeSpaceInBytes = (ulong)space.Item2, szVolumeLabel = "CF" };
+            outVolumeInfo = new EdsVolumeInfo { StorageType = EdsStorageType.SD, Access = EdsAccess.ReadWrite, MaxCapacity = (ulong)space.Item1, FreeSpaceInBytes = (ulong)space.Item2, szVolumeLabel = "SD1" };
             return EDS_ERR_OK;
         }
         public static uint edsGetVolumeInfo(IntPtr inVolumeRef, out EdsVolumeInfo outVolumeInfo) => EdsGetVolumeInfo(inVolumeRef, out outVolumeInfo);

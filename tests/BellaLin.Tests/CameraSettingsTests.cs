@@ -231,6 +231,25 @@ namespace BellaLin.Tests
         }
 
         [Fact]
+        public void PreRecordingDialogOfTheThirdTab()
+        {
+            Open(K495);
+            Dialog<PreRecSettingDlg>("CameraTab3", CameraTab3.MenuList.PreRec, d =>
+            {
+                Field<ComboBox>(d, "comboPreRecSetting").SelectedIndex = 1;
+                ComboBox time = Field<ComboBox>(d, "comboPreRecTime");
+                Pump(() => time.Items.Count == 2, 3000);
+                time.SelectedIndex = 1;
+                Pump(() => Read<uint>(EDSDK.PropID_PreRecordTime) == 5, 3000);
+            });
+
+            Assert.Equal(1u, Read<uint>(EDSDK.PropID_PreRecSetting));
+            Assert.Equal(5u, Read<uint>(EDSDK.PropID_PreRecordTime));
+            EDSDK.EdsSetPropertyData(Camera, EDSDK.PropID_PreRecSetting, 0, 4, 0u);
+            EDSDK.EdsSetPropertyData(Camera, EDSDK.PropID_PreRecordTime, 0, 4, 3u);
+        }
+
+        [Fact]
         public void FlashSettingsWindowChangesTheFlashAndFreesTheCamera()
         {
             Open();
@@ -294,6 +313,28 @@ namespace BellaLin.Tests
             AppSettings.Default.VRSettingAFTransOP = transfer;
             AppSettings.Default.Save();
             EDSDK.EdsSetPropertyData(Camera, 0x010004B2, 0, 4, 0u);                          // the lens off again
+        }
+
+        [Fact]
+        public void LiveViewQualityFromTheSetUpTab()
+        {
+            uint quality = AppSettings.Default.LvResolution, other = quality == 8u ? 2u : 8u;
+            Open();
+            try
+            {
+                Dialog<LiveViewResolutionSettingDlg>("spannerTab1", SpannerTab1.MenuList.LiveViewResolution, d =>
+                {
+                    ComboBox qualities = All(d).OfType<ComboBox>().Single();
+                    Pick(qualities, qualities.Items.Cast<myComboBoxItem>().ToList().FindIndex(i => i.Id == other));
+                });
+                Assert.Equal(other, AppSettings.Default.LvResolution);
+                MenuItemBase item = Field<MenuItemBase[]>(Tab("spannerTab1"), "menus").Single(m => SpannerTab1.MenuList.LiveViewResolution.Equals(m.Tag));
+                Assert.Equal(other == 8u ? StringTable.STR_LIVEVIEWRESOLUTION_LOW : StringTable.STR_LIVEVIEWRESOLUTION_NORMAL, item.TextValue);
+            }
+            finally
+            {
+                AppSettings.Default.LvResolution = quality;
+            }
         }
 
         [Fact]

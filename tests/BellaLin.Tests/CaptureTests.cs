@@ -520,5 +520,71 @@ namespace BellaLin.Tests
             link.Connect(false);
             Assert.True(Pump(() => editorView.IsDisposed));
         }
+
+        [Fact]
+        public void LiveViewsGuideLinesOverlayAndMovieSoundSettingsWork()
+        {
+            string file = Path.Combine(saveFolder, "overlay.bmp");
+            using (Bitmap red = new Bitmap(60, 40))
+            {
+                using (Graphics g = Graphics.FromImage(red)) g.Clear(Color.Red);
+                red.Save(file, System.Drawing.Imaging.ImageFormat.Bmp);
+            }
+            decimal v1 = AppSettings.Default.LvGuideLinePos_v1;
+            AppSettings.Default.OverlayFilePath = file;         // the overlay the live view restores, opaque
+            AppSettings.Default.OverlayDisp = true;
+            AppSettings.Default.OverlayAlpha = 100;
+            AppSettings.Default.LvGuideLineDisp = false;
+            Start();
+            Camera(EDSDK.PropID_Evf_Mode, 2);                    // movie live view: the sound page is offered
+            Field<Button>(capture, "liveViewButton").PerformClick();
+            LiveView liveView = Application.OpenForms.OfType<LiveView>().Single();
+            LvFitPanel fit = Field<LvFitPanel>(liveView, "lvFitPanel");
+            LVControlPanel panel = Field<LVControlPanel>(liveView, "lvCtrlPanel");
+            PictureBox picture = Field<PictureBox>(fit, "pictureBox");
+
+            // The overlay is drawn over the middle of the frames.
+            Assert.True(Pump(() => picture.Image is Bitmap b && b.GetPixel(b.Width / 2, b.Height / 2).ToArgb() == Color.Red.ToArgb()));
+
+            // Guide lines on, the first vertical one to the middle of the picture.
+            LvGuideLineCtrlPanel guides = Field<LvGuideLineCtrlPanel>(panel, "guideLinePanel");
+            Field<CheckBox>(guides, "guideLineOn").Checked = true;
+            Field<NumericUpDown>(guides, "numericUpDown_v1").Value = 50;
+            Control line = Field<Control>(fit, "lvGuideLine_v1");
+            Assert.True(line.Visible);
+            Assert.InRange(line.Left + line.Width / 2 - (picture.Left + picture.Width / 2), -1, 1);
+
+            // The sound page's settings: the built-in microphone's recording level.
+            panel.SelectedTabIndex = 4;
+            LvAudio audio = Field<LvAudio>(panel, "audioPanel");
+            Assert.True(Pump(() => audio.Visible && Field<Button>(audio, "btnAudioSetting").Enabled));
+            bool settable = false;
+            OnModal<SoundRecSettingDlg>(sound =>
+            {
+                OnModal<AudioSetting_IntMicDlg>(mic =>
+                {
+                    TrackBar level = Field<TrackBar>(mic, "sliderAudioRecordingLevel");
+                    settable = Pump(() => level.Enabled && level.Value == 32, 3000);
+                    level.Value = 40;
+                    Invoke(level, "OnScroll", EventArgs.Empty);
+                    Pump(() => Camera(EDSDK.PropID_MovieRecVolume_IntMic) == 40, 3000);
+                    mic.Close();
+                });
+                Button intMic = Field<Button>(sound, "buttonIntMic");
+                Pump(() => intMic.Enabled, 3000);
+                intMic.PerformClick();
+                sound.Close();
+            });
+            Field<Button>(audio, "btnAudioSetting").PerformClick();
+            Assert.True(settable && Camera(EDSDK.PropID_MovieRecVolume_IntMic) == 40);
+
+            liveView.Close();
+            Assert.True(Pump(() => liveView.IsDisposed));
+            Camera(EDSDK.PropID_MovieRecVolume_IntMic, 32);
+            Camera(EDSDK.PropID_Evf_Mode, 1);
+            AppSettings.Default.OverlayDisp = AppSettings.Default.LvGuideLineDisp = false;
+            AppSettings.Default.OverlayFilePath = "";
+            AppSettings.Default.LvGuideLinePos_v1 = v1;
+        }
     }
 }

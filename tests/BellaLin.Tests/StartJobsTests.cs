@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using EDSDKLib;
 using Xunit;
@@ -43,7 +46,8 @@ namespace BellaLin.Tests
         {
             if (button == null || !button.Visible || !button.Enabled)
                 return false;
-            button.BeginInvoke(new MethodInvoker(((IButtonControl)button).PerformClick));
+            MethodInfo onClick = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            button.BeginInvoke(new MethodInvoker(() => { if (button is IButtonControl b) b.PerformClick(); else onClick.Invoke(button, new object[] { EventArgs.Empty }); }));
             return true;
         }
 
@@ -91,6 +95,18 @@ namespace BellaLin.Tests
         static Control SetUpButton(MainMenuSetupPanel panel, string type)
         {
             return All(panel).OfType<CustomControl.PresentationButton>().Single(b => b.Tag != null && b.Tag.ToString() == type);
+        }
+
+        /// <summary>The text box of the dialog's first edit of type T, once it shows the camera's text.</summary>
+        static TextBox TextOf<T>(Form dialog) where T : CameraTextEdit
+        {
+            CameraTextEdit edit = dialog == null ? null : All(dialog).OfType<T>().FirstOrDefault(e => e.GetType() == typeof(T));
+            return edit == null || Field<string>(edit, "cameraText") == null ? null : Field<TextBox>(edit, "textBox");
+        }
+
+        static string MessageText()
+        {
+            return Message() == null ? null : Field<string>(Message(), "msgbox_text");
         }
 
         [Fact]
@@ -176,6 +192,104 @@ namespace BellaLin.Tests
         }
 
         [Fact]
+        public void AFileThatAppearsInTheWatchedFolderIsHandedToTheLinkedApplication()
+        {
+            string watch = Path.Combine(saveFolder, "watch"), called = Path.Combine(saveFolder, "called.txt"), app = Path.Combine(saveFolder, "linked.sh");
+            Directory.CreateDirectory(watch);
+            File.WriteAllText(app, "#!/bin/sh\necho \"$1\" >> '" + called + "'\n");
+            Process.Start("chmod", "+x " + app).WaitForExit();
+            AppSettings.Default.LinkedApp = app;
+            AppSettings.Default.IsLinkedAppOther = AppSettings.Default.NotifyJPG = true;
+            AppSettings.Default.IsLinkedAppNA = AppSettings.Default.IsLinkedAppDPP = AppSettings.Default.IsLinkedAppVR = false;
+            Properties.Settings.Default.WatchFolder = watch;
+            try
+            {
+                OpenModel(0);                                    // the start finds the folder to watch
+                string shot = Path.Combine(watch, "IMG_0001.JPG");
+                File.WriteAllBytes(shot, new byte[16]);
+
+                Assert.True(Pump(() => File.Exists(called)), "linked application started");
+                Assert.Contains(shot, File.ReadAllText(called));
+            }
+            finally
+            {
+                Properties.Settings.Default.WatchFolder = string.Empty;
+                AppSettings.Default.IsLinkedAppOther = false;
+                AppSettings.Default.IsLinkedAppNA = true;
+                AppSettings.Default.Save();
+            }
+        }
+
+        [Fact]
+        public void AuthorAndCopyrightAreWrittenToTheCamera()
+        {
+            CameraModel model = Field<CameraController>(menu, "controller").CameraModel;
+            Func<Form> dialog = Shown<UserNameSettingDlg>;
+            bool written = false;
+            try
+            {
+                using (Steps(() => TextOf<ArtistEdit>(dialog()) != null && TextOf<CopyrightEdit>(dialog()) != null,     // the camera's texts read
+                             () => (TextOf<ArtistEdit>(dialog()).Text = "Test Author") != null && (TextOf<CopyrightEdit>(dialog()).Text = "Test Copyright") != null,
+                             () => written = Click(dialog(), StringTable.STR_OK)))
+                {
+                    Click(SetUpButton(SetUpPanel(), "BTN_USER_INFOMATION_SETTING"));
+                    Assert.True(Pump(() => written && dialog() == null && model.Artist == "Test Author" && model.Copyright == "Test Copyright"), "written and read back: " + model.Artist + ", " + model.Copyright);
+                }
+            }
+            finally
+            {
+                EDSDK.EdsSetPropertyData(model.Camera, EDSDK.PropID_Artist, 0, 64, "");
+                EDSDK.EdsSetPropertyData(model.Camera, EDSDK.PropID_Copyright, 0, 64, "");
+            }
+        }
+
+        [Fact]
+        public void AWftCaptionIsWrittenToTheCamera()
+        {
+            OpenModel(2147484822);                               // CameraModelK496 sends images over the network
+            CameraModel model = Field<CameraController>(menu, "controller").CameraModel;
+            Func<Form> dialog = Shown<WFTCaptionDlg>;
+            bool written = false;
+            try
+            {
+                using (Steps(() => TextOf<CameraTextEdit>(dialog()) != null && (TextOf<CameraTextEdit>(dialog()).Text = "Test Caption") != null,
+                             () => written = Click(dialog(), StringTable.STR_OK)))
+                {
+                    Click(SetUpButton(SetUpPanel(), "BTN_WFT_CAPTION"));
+                    Assert.True(Pump(() => written && dialog() == null && (string)model.getProperty(EDSDK.PropID_TransferCaption, 0) == "Test Caption"), "written and read back");
+                }
+            }
+            finally
+            {
+                EDSDK.EdsSetPropertyData(model.Camera, EDSDK.PropID_TransferCaption, 0, 32, "");
+            }
+        }
+
+        [Fact]
+        public void AFirmwareFileIsSentToTheCamera()
+        {
+            CameraModel model = Field<CameraController>(menu, "controller").CameraModel;
+            string file = Path.Combine(saveFolder, "FIRM0110.FIR");
+            // The header the update checks: the camera's model id, 12 reserved bytes, 16 bytes of version.
+            File.WriteAllBytes(file, BitConverter.GetBytes(model.ModelID).Concat(new byte[12]).Concat(Encoding.ASCII.GetBytes("1.1.0".PadRight(16))).ToArray());
+            Func<Form> dialog = Shown<FirmwareUpdateDlg>;
+            Func<string, Control> button = name => Field<Control>(Field<FirmwareUpdate>(dialog(), "firmwareUpdate"), name);
+            string result = null;
+
+            using (Steps(() => dialog() != null && Click(button("btnOK")),
+                         () => ChooseFile(file),
+                         () => MessageText() != null && MessageText().StartsWith(StringTable.MSG_UPDATE_FIRMWARE) && Click(Message(), "OK"),    // the versions confirmed
+                         () => MessageText() != null && !MessageText().StartsWith(StringTable.MSG_UPDATE_FIRMWARE) && (result = MessageText()) != null && Click(Message(), "OK"),
+                         () => Click(button("btnCancel"))))
+            {
+                SetUpPanel().settingFirmware();                 // the set-up panel's job; no model shows its button
+                Assert.True(Pump(() => result != null && dialog() == null), "update answered: " + result);
+            }
+            Assert.Equal(StringTable.MSG_UPLOADED_FIRM.Replace("\\n", "\n"), result);
+            Assert.Contains("firmware=" + file, StateFile("camera.txt"));
+        }
+
+        [Fact]
         public void DownloadByRatingTakesOnlyNewImagesOfTheChosenRatings()
         {
             PutImagesOnCard(2);
@@ -189,6 +303,62 @@ namespace BellaLin.Tests
 
             Assert.Equal(Saved(1), SavedFiles());
             Assert.Equal(fresh.Skip(1), NewCardImages());
+        }
+
+        [Fact]
+        public void TheBrowserDeletesTheCheckedImageAndFormatsTheCard()
+        {
+            PutImagesOnCard(2);
+            string dcim = Path.Combine(Card, "DCIM");
+            Func<string[]> onCard = () => Directory.Exists(dcim) ? Directory.GetFiles(dcim, "*", SearchOption.AllDirectories) : new string[0];
+            int count = onCard().Length;
+            menu.showSelectAndDownload(menu, EventArgs.Empty);
+            SelectedImageDownload browser = Application.OpenForms.OfType<SelectedImageDownload>().Single();
+            CustomControl.ThumbnailView view = Field<CustomControl.ThumbnailView>(browser, "thumbnailView1");
+            Assert.True(Pump(() => browser.Visible && view.ItemCount == count), "the card's images");
+            string chosen = Path.GetFileName(Field<List<ObjectItemInfo>>(browser, "activeList")[0].SourcePath);
+            object items = Field<object>(view, "thmCtrlList");
+            ((CustomControl.ThumbnailItem)items.GetType().GetProperty("Item").GetValue(items, new object[] { 0 })).Check = true;
+            view.FocusThumbnailAtIndex(0);                      // the first image's box ticked, as a click on it does
+
+            using (Steps(() => Click(Message(), "Yes")))
+            {
+                Click(Field<Button>(browser, "bitmapButtonDelete"));
+                Assert.True(Pump(() => onCard().Length == count - 1 && browser.Enabled), "deleted");
+            }
+            Assert.DoesNotContain(chosen, onCard().Select(Path.GetFileName));
+
+            using (Steps(() => Click(Shown<FormatCard>(), StringTable.STR_FORMAT_CARD),
+                         () => Click(Message(), "OK"),
+                         () => onCard().Length == 0 && Click(Message(), "OK")))
+            {
+                Click(Field<Button>(browser, "bitmapButtonFormat"));
+                Assert.True(Pump(() => onCard().Length == 0 && Shown<FormatCard>() == null), "formatted");
+            }
+        }
+
+        [Fact]
+        public void TheBrowserSortsAndSelectsItsThumbnails()
+        {
+            PutImagesOnCard(2);
+            menu.showSelectAndDownload(menu, EventArgs.Empty);
+            SelectedImageDownload browser = Application.OpenForms.OfType<SelectedImageDownload>().Single();
+            CustomControl.ThumbnailView view = Field<CustomControl.ThumbnailView>(browser, "thumbnailView1");
+            Func<List<ObjectItemInfo>> shown = () => Field<List<ObjectItemInfo>>(browser, "activeList");
+            Assert.True(Pump(() => browser.Visible && view.ItemCount > 1), "the card's images");
+            bool descending = AppSettings.Default.ThumbDescendingOrder;
+
+            foreach (bool down in new[] { !descending, descending })
+            {
+                Field<ToolStripMenuItem>(browser, down ? "DescendingToolStripMenuItem" : "AscendingToolStripMenuItem").PerformClick();
+                int[] numbers = shown().Select(i => i.ImageNumber).ToArray();
+                Assert.Equal(down ? numbers.OrderByDescending(n => n) : numbers.OrderBy(n => n), numbers);
+            }
+            foreach (bool all in new[] { true, false })
+            {
+                Field<ToolStripMenuItem>(browser, all ? "MenuItemAll" : "MenuItemNotSelect").PerformClick();
+                Assert.All(shown(), i => Assert.Equal(all, Field<bool>(i.Incidental, "check")));
+            }
         }
     }
 }

@@ -26,6 +26,10 @@ namespace BellaLin.Properties {
                 return defaultInstance;
             }
         }
+
+        public override void Save() {
+            lock (global::BellaLin.AppSettings.SaveLock) base.Save();
+        }
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
