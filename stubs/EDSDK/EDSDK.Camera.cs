@@ -427,6 +427,11 @@ namespace EDSDKLib
             Set(0x450u, new[] { 1u, 20u }.SelectMany(BitConverter.GetBytes).Concat(new byte[32]).Concat(Encoding.ASCII.GetBytes("EDSCFP01"))
                 .Concat(new[] { 0x2E584D50u, 0u, 0u }.SelectMany(BitConverter.GetBytes)).ToArray());
             Set(PropID_DateTime, NowAsEdsTime(DateTime.Now));
+            // The clock in UTC, its zone (zone id << 16 | offset in minutes as 16 bits): Tokyo, Paris, London, New York;
+            // summer time off.
+            Set(PropID_UTCTime, NowAsEdsTime(DateTime.UtcNow));
+            Set(PropID_TimeZone, 0x0006021Cu, Codes(0x0006021C, 0x0013003C, 0x00140000, 0x001BFED4));
+            Set(PropID_SummerTimeSetting, 0u, Codes(0, 1));
             Set(PropID_AvailableShots, 0u, ro: true);
             Load(c);
             var dl = Path.Combine(c.StateDir, "downloaded.txt");

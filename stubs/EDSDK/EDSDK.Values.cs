@@ -315,16 +315,16 @@ namespace EDSDKLib
         public const uint PropID_StillMovieDivideSetting = 0x1000470;
         public const uint PropID_StoroboWaitTime = 0x1F000AB;
         public const uint PropID_SubRecFormat = 0x10004CA;
-        public const uint PropID_SummerTimeSetting = 0x1F00076;
+        public const uint PropID_SummerTimeSetting = 0x1000018;
         public const uint PropID_TempBarInfo = 0x1F00077;
         public const uint PropID_TempStatus = 0x1000415;
-        public const uint PropID_TimeZone = 0x1F00079;
+        public const uint PropID_TimeZone = 0x1000017;
         public const uint PropID_TrackingSetting = 0x1000465;
         public const uint PropID_TransferCaption = 0x1F0007B;
         public const uint PropID_UIShootingNumber = 0x1F000AC;
         public const uint PropID_UIStepWidth = 0x1F000AD;
         public const uint PropID_Tv = 0x406;
-        public const uint PropID_UTCTime = 0x1F0007C;
+        public const uint PropID_UTCTime = 0x1000016;
         public const uint PropID_Unknown = 0xFFFF;
         public const uint PropID_Value_Movie2nd = 0x1F0007D;
         public const uint PropID_WhiteBalance = 0x106;
@@ -441,7 +441,7 @@ namespace EDSDKLib
         public const uint kEdsPropID_Strobo_Zoom_Value = 0x2F17;
         public const uint kEdsPropID_Strobo_setting_step = 0x2F18;
         public const uint kEdsPropID_Strobo_wireless_setting_step = 0x2F19;
-        public const uint kEdsPropID_TimeZone = 0x1F00079;
+        public const uint kEdsPropID_TimeZone = 0x1000017;
         public const uint kEdsPropID_Tv = 0x406;
         public const uint kEdsPropID_Unknown = 0xFFFF;
         public const uint kEdsPropID_Valid_Wireless_Func = 0x1F000A5;
@@ -499,7 +499,7 @@ namespace EDSDKLib
         public static class EdsShutterType { public const uint Electric = 0x1; public const uint Mechanical = 0x2; public const uint Mechanical1st = 0x3; }
         public enum EdsStorageType : uint { HDD = 0x1, SD = 0x2 }
         public enum EdsTargetImageType : uint { BGR = 0x1, RGB = 0x2, RGB16 = 0x3 }
-        public static class EdsTimeZoneId { public const uint EdsTZ_Abu_Dhabi = 0x1; public const uint EdsTZ_Adelaide = 0x2; public const uint EdsTZ_Anchorage = 0x3; public const uint EdsTZ_Bangkok = 0x4; public const uint EdsTZ_Beijing = 0x5; public const uint EdsTZ_Cairo = 0x6; public const uint EdsTZ_Canary_Is = 0x7; public const uint EdsTZ_Caracus = 0x8; public const uint EdsTZ_ChathamIs = 0x9; public const uint EdsTZ_Chicago = 0xA; public const uint EdsTZ_Dakka = 0xB; public const uint EdsTZ_Denver = 0xC; public const uint EdsTZ_Fernando = 0xD; public const uint EdsTZ_Honolul = 0xE; public const uint EdsTZ_Kabul = 0xF; public const uint EdsTZ_Karachi = 0x10; public const uint EdsTZ_Kathmandu = 0x11; public const uint EdsTZ_London = 0x12; public const uint EdsTZ_Los_Angels = 0x13; public const uint EdsTZ_Manaus = 0x14; public const uint EdsTZ_Moscow = 0x15; public const uint EdsTZ_New_Dehli = 0x16; public const uint EdsTZ_New_York = 0x17; public const uint EdsTZ_Newfndland = 0x18; public const uint EdsTZ_Paris = 0x19; public const uint EdsTZ_Riyadh = 0x1A; public const uint EdsTZ_Samoa = 0x1B; public const uint EdsTZ_Santiago = 0x1C; public const uint EdsTZ_Sao_Paulo = 0x1D; public const uint EdsTZ_Seoul = 0x1E; public const uint EdsTZ_Solomon = 0x1F; public const uint EdsTZ_Sydney = 0x20; public const uint EdsTZ_Tehran = 0x21; public const uint EdsTZ_Unsupported = 0x22; public const uint EdsTZ_Wellington = 0x23; public const uint EdsTZ_Yangon = 0x24; }
+        public static class EdsTimeZoneId { public const uint EdsTZ_Abu_Dhabi = 0xF; public const uint EdsTZ_Adelaide = 0x5; public const uint EdsTZ_Anchorage = 0x1F; public const uint EdsTZ_Bangkok = 0x8; public const uint EdsTZ_Beijing = 0x7; public const uint EdsTZ_Cairo = 0x12; public const uint EdsTZ_Canary_Is = 0x15; public const uint EdsTZ_Caracus = 0x1A; public const uint EdsTZ_ChathamIs = 0x1; public const uint EdsTZ_Chicago = 0x1C; public const uint EdsTZ_Dakka = 0xA; public const uint EdsTZ_Denver = 0x1D; public const uint EdsTZ_Fernando = 0x16; public const uint EdsTZ_Honolul = 0x20; public const uint EdsTZ_Kabul = 0xE; public const uint EdsTZ_Karachi = 0xD; public const uint EdsTZ_Kathmandu = 0xB; public const uint EdsTZ_London = 0x14; public const uint EdsTZ_Los_Angels = 0x1E; public const uint EdsTZ_Manaus = 0x23; public const uint EdsTZ_Moscow = 0x11; public const uint EdsTZ_New_Dehli = 0xC; public const uint EdsTZ_New_York = 0x1B; public const uint EdsTZ_Newfndland = 0x18; public const uint EdsTZ_Paris = 0x13; public const uint EdsTZ_Riyadh = 0x22; public const uint EdsTZ_Samoa = 0x21; public const uint EdsTZ_Santiago = 0x19; public const uint EdsTZ_Sao_Paulo = 0x17; public const uint EdsTZ_Seoul = 0x6; public const uint EdsTZ_Solomon = 0x3; public const uint EdsTZ_Sydney = 0x4; public const uint EdsTZ_Tehran = 0x10; public const uint EdsTZ_Unsupported = 0xFFFF; public const uint EdsTZ_Wellington = 0x2; public const uint EdsTZ_Yangon = 0x9; }
         public static class ErrorNum { public const uint None = 0x0; }
         public static class Ettl2Mode { public const uint Unknown = 0xFFFFFFFF; }
         public static class EvfAfMode { public const uint LiveFace = 0x1; }

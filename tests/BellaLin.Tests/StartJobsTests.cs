@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using EDSDKLib;
@@ -290,6 +291,36 @@ namespace BellaLin.Tests
         }
 
         [Fact]
+        public void TheCameraClockIsSetToTheChosenDateAndZone()
+        {
+            CameraModel model = Field<CameraController>(menu, "controller").CameraModel;
+            Func<Form> dialog = Shown<WorldTimeSettingDlg>;
+            Func<ComboBox> zones = () => Field<ComboBox>(dialog(), "comboBox1");
+            uint zone = model.TimeZone;
+            bool written = false;
+            try
+            {
+                using (Steps(() => dialog() != null && zones().Items.Count == 4,                 // the camera's zones read
+                             () => (zones().SelectedIndex = zones().Items.IndexOf(StringTable.STR_TIMEZONE_LONDON)) >= 0
+                                   && typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(zones(), new object[] { EventArgs.Empty }) == null,
+                             () => (Field<DateTimePicker>(dialog(), "dateTimePickerShort").Value = new DateTime(2030, 6, 15, 12, 0, 0)) != null,
+                             () => written = Click(Field<Button>(dialog(), "btnOK"))))
+                {
+                    SetUpPanel().settingDateTime();                 // the set-up panel's job; no model shows its button
+                    Assert.True(Pump(() => written && dialog() == null && model.TimeZone == 0x00140000 && ((EDSDK.EdsTime)model.getProperty(EDSDK.PropID_UTCTime, 0)).Year == 2030),
+                                "written and read back: " + model.TimeZone.ToString("X8") + ", " + ((EDSDK.EdsTime)model.getProperty(EDSDK.PropID_UTCTime, 0)).Year);
+                }
+            }
+            finally
+            {
+                DateTime now = DateTime.UtcNow;
+                EDSDK.EdsTime time = new EDSDK.EdsTime { Year = now.Year, Month = now.Month, Day = now.Day, Hour = now.Hour, Minute = now.Minute, Second = now.Second };
+                EDSDK.EdsSetPropertyData(model.Camera, EDSDK.PropID_UTCTime, 0, Marshal.SizeOf(time), time);
+                EDSDK.EdsSetPropertyData(model.Camera, EDSDK.PropID_TimeZone, 0, 4, zone);
+            }
+        }
+
+        [Fact]
         public void DownloadByRatingTakesOnlyNewImagesOfTheChosenRatings()
         {
             PutImagesOnCard(2);
@@ -359,6 +390,16 @@ namespace BellaLin.Tests
                 Field<ToolStripMenuItem>(browser, all ? "MenuItemAll" : "MenuItemNotSelect").PerformClick();
                 Assert.All(shown(), i => Assert.Equal(all, Field<bool>(i.Incidental, "check")));
             }
+            // The size buttons step the thumbnails down and back up.
+            int size = view.ThumbnailImageSize;
+            Func<int> width = () => All(view).OfType<CustomControl.ThumbnailItem>().First().Width;
+            int wide = width();
+            try
+            {
+                Assert.True(Click(Field<Control>(browser, "bitmapButtonSmall")) && Pump(() => view.ThumbnailImageSize < size && width() < wide), "smaller thumbnails");
+                Assert.True(Click(Field<Control>(browser, "bitmapButtonLarge")) && Pump(() => view.ThumbnailImageSize == size && width() == wide), "the size back");
+            }
+            finally { Properties.Settings.Default.ThumnailImageSize = size; }
         }
     }
 }
