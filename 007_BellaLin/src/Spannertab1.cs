@@ -176,7 +176,7 @@ namespace BellaLin
       }
 
       //記　録　機　能
-      if (this.cameraController.CameraModel.getRecordingFuncDesc(0x01000170u).NumElements > 0)
+      if (this.cameraController.CameraModel.getRecordingFuncDesc(0x01000470u).NumElements > 0)
       {
         this.menus[itemCnt].Tag = MenuList.RecordFunc;
         this.menus[itemCnt].TextItem = StringTable.STR_RECORD_FUNC_SETTING;
@@ -253,11 +253,11 @@ namespace BellaLin
       {
         this.disableMenu();
       }
-      if (e.PropertyID == 0x01000178u)
+      if (e.PropertyID == 0x01000478u)
       {
         this.disableMenu();
       }
-      if (e.PropertyID == 0x01000170u)
+      if (e.PropertyID == 0x01000470u)
       {
         this.disableMenu();
       }
@@ -338,7 +338,7 @@ namespace BellaLin
       menuItem = this.getMenuItem(MenuList.RecordFunc);
       if (menuItem != null)
       {
-        int funcCount = this.cameraController.CameraModel.getRecordingFuncDesc(0x01000170u).NumElements;
+        int funcCount = this.cameraController.CameraModel.getRecordingFuncDesc(0x01000470u).NumElements;
         // The entry needs more than one recording function to be selectable. With exactly one, it
         // stays listed by updateMenu (which only needs more than 0) but disabled.
         if ((this.cameraController.CameraModel.Record != 4u) &&    //記録中は操作不可

@@ -422,6 +422,12 @@ namespace EDSDKLib
             Set(PropID_MovieParamEx, 0x00310300ul, Codes(0x00310300, 0x00310400, 0x00210300));   // FHD mp4 at two frame rates, UHD
             Set(PropID_SilentShutterSetting, 0u, Codes(0, 1));
             Set(0x010004CDu, 0u, Codes(0, 1));                                  // VR clear mode
+            // Recording function and card: stills and movies set apart (0 no), the function of each (0 standard), the card of each.
+            Set(PropID_StillMovieDivideSetting, 0u, Codes(0, 1));
+            Set(PropID_CardExtension, 0u, Codes(0, 1, 2, 3));
+            Set(PropID_MovieCardExtension, 0u, Codes(0, 1, 2, 3));
+            Set(PropID_StillCurrentMedia, 1u, Codes(1, 2));
+            Set(PropID_MovieCurrentMedia, 1u, Codes(1, 2));
             Set(PropID_MyMenu, new[] { 0, -1, -1, -1, -1, -1 }, Codes(0, 1, 2, 3, 4));   // My Menu: six places, the first holds item 0
             // IPTC data: none registered, an empty set as the app's XMP parser gives one (a 40-byte head, an empty tree).
             Set(0x450u, new[] { 1u, 20u }.SelectMany(BitConverter.GetBytes).Concat(new byte[32]).Concat(Encoding.ASCII.GetBytes("EDSCFP01"))

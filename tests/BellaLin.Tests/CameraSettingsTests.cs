@@ -338,6 +338,29 @@ namespace BellaLin.Tests
         }
 
         [Fact]
+        public void RecordingFunctionAndCardFromTheSetUpTab()
+        {
+            Open();
+            try
+            {
+                Dialog<RecordFuncAndCardFolderSelDlg>("spannerTab1", SpannerTab1.MenuList.RecordFunc, d =>
+                {
+                    ComboBox function = All(d).OfType<ComboBox>().First(), card = All(d).OfType<ComboBox>().ElementAt(3);
+                    Assert.True(Pump(() => function.Enabled && card.Enabled && card.SelectedItem != null, 3000));
+                    Pick(function, 2);
+                    Pick(card, 1);
+                    Click(Field<Button>(d, "btnOK"));
+                });
+                Assert.True(Pump(() => Read<uint>(EDSDK.PropID_CardExtension) == 2 && Read<uint>(EDSDK.PropID_StillCurrentMedia) == 2, 3000));
+            }
+            finally
+            {
+                EDSDK.EdsSetPropertyData(Camera, EDSDK.PropID_CardExtension, 0, 4, 0u);
+                EDSDK.EdsSetPropertyData(Camera, EDSDK.PropID_StillCurrentMedia, 0, 4, 1u);
+            }
+        }
+
+        [Fact]
         public void MyMenuEditorWritesTheCamerasMyMenu()
         {
             Open(K269);
