@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using BellaLin;
@@ -58,19 +57,7 @@ namespace BellaLin.Tests
             return value;
         }
 
-        static void Raise(Control c, string method, EventArgs e)
-        {
-            c.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
-        }
-
-        static void Click(Control c) { Raise(c, "OnClick", EventArgs.Empty); }
-
-        /// <summary>Picks an item as the user does (SelectionChangeCommitted).</summary>
-        static void Pick(ComboBox c, int index)
-        {
-            c.SelectedIndex = index;
-            Raise(c, "OnSelectionChangeCommitted", EventArgs.Empty);
-        }
+        static void Click(Control c) { Invoke(c, "OnClick", EventArgs.Empty); }
 
         object Tab(string name)
         {
@@ -141,11 +128,11 @@ namespace BellaLin.Tests
 
             MouseEventArgs press = new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0);
             Dialog<MovieFuncSetting>("CameraTab1", CameraTab1.MenuList.MovieFuncSetting, d =>
-                On<MovieSizeSetting>(() => Raise(Field<Control>(d, "MovieParamSettingButton"), "OnMouseDown", press), m =>
+                On<MovieSizeSetting>(() => Invoke(Field<Control>(d, "MovieParamSettingButton"), "OnMouseDown", press), m =>
                 {
                     ListBox sizes = Field<ListBox>(m, "MovieSizeListBox");
                     sizes.SelectedIndex = sizes.Items.Count - 1;
-                    Raise(Field<Control>(m, "CameraSetMovieParamButton"), "OnMouseDown", press);
+                    Invoke(Field<Control>(m, "CameraSetMovieParamButton"), "OnMouseDown", press);
                     Pump(() => Read<ulong>(EDSDK.PropID_MovieParamEx) != 0x00310300ul, 3000);
                 }));
             Assert.NotEqual(0x00310300ul, Read<ulong>(EDSDK.PropID_MovieParamEx));
@@ -165,8 +152,8 @@ namespace BellaLin.Tests
 
             Select("CameraTab1", CameraTab1.MenuList.PSDesc);
             Control sharpness = Field<Control>(pages.SelectedPage.Controls.OfType<PictureStyleDesc>().Single(), "sharpness");
-            Raise(sharpness, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 42 + 23 * 6 + 2, 5, 0));   // the seventh step
-            Raise(sharpness, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 42 + 23 * 6 + 2, 5, 0));
+            Invoke(sharpness, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 42 + 23 * 6 + 2, 5, 0));   // the seventh step
+            Invoke(sharpness, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 42 + 23 * 6 + 2, 5, 0));
             Assert.True(Pump(() => Read<EDSDK.EdsPictureStyleDesc>(EDSDK.PropID_PictureStyleDesc, (int)PictureStyle.Landscape).sharpness == 6));
         }
 
@@ -265,7 +252,7 @@ namespace BellaLin.Tests
             Assert.True(Pump(() => (window = Application.OpenForms.OfType<StroboSettingK269>().FirstOrDefault(f => f.Visible)) != null && model.UILockCount == 0));
 
             OlcStrbItem firing = Field<OlcStrbItem>(Field<Control>(window, "stroboSettingPanelEx"), "olcStrbFiring1");
-            Raise(firing, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
+            Invoke(firing, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
             int value = 0;
             Assert.True(Pump(() => EDSDK.EdsGetPropertyData(model.Flash, 0x200D, 0, out value) == 0 && value == 1 && !firing.IsBusy && model.UILockCount == 0));
             window.Close();

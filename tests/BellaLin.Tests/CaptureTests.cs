@@ -106,20 +106,6 @@ namespace BellaLin.Tests
             return () => done;
         }
 
-        static void Invoke(object o, string method, params object[] args)
-        {
-            for (Type type = o.GetType(); type != null; type = type.BaseType)
-            {
-                MethodInfo m = type.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-                if (m != null)
-                {
-                    m.Invoke(o, args);
-                    return;
-                }
-            }
-            throw new MissingMethodException(method);
-        }
-
         /// <summary>A left click as the mouse makes it: focus, press, release, click.</summary>
         static void Click(Control control)
         {

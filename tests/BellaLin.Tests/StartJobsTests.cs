@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
@@ -47,8 +46,7 @@ namespace BellaLin.Tests
         {
             if (button == null || !button.Visible || !button.Enabled)
                 return false;
-            MethodInfo onClick = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
-            button.BeginInvoke(new MethodInvoker(() => { if (button is IButtonControl b) b.PerformClick(); else onClick.Invoke(button, new object[] { EventArgs.Empty }); }));
+            button.BeginInvoke(new MethodInvoker(() => { if (button is IButtonControl b) b.PerformClick(); else Invoke(button, "OnClick", EventArgs.Empty); }));
             return true;
         }
 
@@ -301,8 +299,7 @@ namespace BellaLin.Tests
             try
             {
                 using (Steps(() => dialog() != null && zones().Items.Count == 4,                 // the camera's zones read
-                             () => (zones().SelectedIndex = zones().Items.IndexOf(StringTable.STR_TIMEZONE_LONDON)) >= 0
-                                   && typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(zones(), new object[] { EventArgs.Empty }) == null,
+                             () => { int london = zones().Items.IndexOf(StringTable.STR_TIMEZONE_LONDON); if (london >= 0) Pick(zones(), london); return london >= 0; },
                              () => (Field<DateTimePicker>(dialog(), "dateTimePickerShort").Value = new DateTime(2030, 6, 15, 12, 0, 0)) != null,
                              () => written = Click(Field<Button>(dialog(), "btnOK"))))
                 {

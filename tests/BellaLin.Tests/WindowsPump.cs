@@ -37,5 +37,27 @@ namespace BellaLin.Tests
             }
             throw new MissingFieldException(o.GetType().Name, name);
         }
+
+        /// <summary>Calls a non-public method of o's class or of a class it derives from.</summary>
+        internal static void Invoke(object o, string method, params object[] args)
+        {
+            for (Type type = o.GetType(); type != null; type = type.BaseType)
+            {
+                MethodInfo m = type.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                if (m != null)
+                {
+                    m.Invoke(o, args);
+                    return;
+                }
+            }
+            throw new MissingMethodException(method);
+        }
+
+        /// <summary>Picks an item as the user does (SelectionChangeCommitted).</summary>
+        internal static void Pick(ComboBox c, int index)
+        {
+            c.SelectedIndex = index;
+            Invoke(c, "OnSelectionChangeCommitted", EventArgs.Empty);
+        }
     }
 }
