@@ -578,18 +578,16 @@ namespace EDSDKLib
             }
         }
 
-        // An image made from a file on the card: the file itself when it is a picture, else a drawn card.
+        // An image made from a file on the card: the file itself when it is a picture, else a grey card. The camera
+        // draws no text: it runs on the app's worker threads, and libgdiplus's fonts are not safe off the UI thread
+        // (made or freed there while the UI makes its own, they corrupt the heap).
         static Bitmap PictureOf(string path, byte[] bytes)
         {
             try { using (var ms = new MemoryStream(bytes)) using (var b = new Bitmap(ms)) return new Bitmap(b); }
             catch (Exception)
             {
                 var bmp = new Bitmap(640, 480);
-                using (var g = Graphics.FromImage(bmp))
-                {
-                    g.Clear(Color.DimGray);
-                    g.DrawString(Path.GetFileName(path), SystemFonts.DefaultFont, Brushes.White, 10, 10);
-                }
+                using (var g = Graphics.FromImage(bmp)) g.Clear(Color.DimGray);
                 return bmp;
             }
         }
@@ -620,7 +618,6 @@ namespace EDSDKLib
                 g.FillEllipse(Brushes.Orange, tick - 300, 600, 600, 600);
                 for (int i = 0; i < 12; i++) g.FillRectangle(i % 2 == 0 ? Brushes.DarkGreen : Brushes.SeaGreen, i * 500, 2600 - (i * 137 % 5) * 200, 480, 1400 + (i * 137 % 5) * 200);
                 using (var pen = new Pen(Color.White, 20)) g.DrawRectangle(pen, c.FramePoint.x - 250, c.FramePoint.y - 170, 500, 340);
-                g.DrawString(DateTime.Now.ToString("HH:mm:ss"), new Font(FontFamily.GenericSansSerif, 200), Brushes.White, 200, 200);
             }
             if (blur == 1) return sharp;
             using (sharp) return Scaled(sharp, w, h, new Rectangle(0, 0, sharp.Width, sharp.Height));

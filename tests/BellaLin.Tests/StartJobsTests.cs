@@ -153,13 +153,14 @@ namespace BellaLin.Tests
             AppSettings.Default.MusicListTitle = "Test Song";
             AppSettings.Default.MusicListSize = string.Empty;
             Func<Form> dialog = Shown<BGMSettingDlg>;
+            bool registered = false;
 
             using (Steps(() => Click(dialog() == null ? null : Field<Button>(dialog(), "buttonRegist")),
                          () => Click(Message(), "OK"),
-                         () => Field<TextBox>(dialog(), "textBoxCameraList").Text.Contains("Test Song") && Click(Field<Button>(dialog(), "btnOK"))))
+                         () => Field<TextBox>(dialog(), "textBoxCameraList").Text.Contains("Test Song") && (registered = Click(Field<Button>(dialog(), "btnOK")))))
             {
                 Click(SetUpButton(SetUpPanel(), "BTN_BGM"));
-                Assert.True(Pump(() => File.Exists(Path.Combine(State, "music.txt")) && !Application.OpenForms.OfType<BGMSettingDlg>().Any()), "registered and listed by the camera");
+                Assert.True(Pump(() => registered && File.Exists(Path.Combine(State, "music.txt")) && !Application.OpenForms.OfType<BGMSettingDlg>().Any()), "registered and listed by the camera");
             }
 
             Assert.Equal(new[] { "MUSIC_01.WAV Test Song" }, File.ReadAllLines(Path.Combine(State, "music.txt")));
