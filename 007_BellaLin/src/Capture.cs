@@ -316,6 +316,7 @@ namespace BellaLin
                 return;
             }
             liveView = new LiveView();
+            createHandles(liveView);    // before the camera's events can reach its panels
             liveView.SetCameraController(cameraController);
             showLiveView(liveView, liveView.OnUpdateImage);
         }
@@ -361,6 +362,7 @@ namespace BellaLin
             if (e.ID == 1 && (psLVFitView == null || psLVFitView.IsDisposed))
             {
                 psLVFitView = new PSLVFitView();
+                createHandles(psLVFitView);
                 psLVFitView.SetCameraController(cameraController);
                 psLVFitView.RegistPf2Handler += (s, a) => cameraController.actionPerformed("UILock", new UILockedEventArgs(), registPictureStyleFile);
                 psLVFitView.FormClosed += (s, a) => cameraController.actionPerformed("endPcLVFLavorEditMode", EventArgs.Empty);
