@@ -581,7 +581,7 @@ namespace EDSDKLib
         // An image made from a file on the card: the file itself when it is a picture, else a grey card. The camera
         // draws no text: it runs on the app's worker threads, and libgdiplus's fonts are not safe off the UI thread
         // (made or freed there while the UI makes its own, they corrupt the heap).
-        static Bitmap PictureOf(string path, byte[] bytes)
+        static Bitmap PictureOf(byte[] bytes)
         {
             try { using (var ms = new MemoryStream(bytes)) using (var b = new Bitmap(ms)) return new Bitmap(b); }
             catch (Exception)

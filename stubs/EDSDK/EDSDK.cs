@@ -368,7 +368,7 @@ namespace EDSDKLib
             var s = Of<StreamRef>(outStream);
             if (i == null || s == null) return EDS_ERR_INVALID_HANDLE;
             if (!File.Exists(i.Path)) return EDS_ERR_FILE_NOT_FOUND;
-            using (var b = PictureOf(i.Path, File.ReadAllBytes(i.Path)))
+            using (var b = PictureOf(File.ReadAllBytes(i.Path)))
             using (var t = Scaled(b, 160, Math.Max(1, 160 * b.Height / b.Width), new Rectangle(0, 0, b.Width, b.Height)))
                 return s.Put(Jpeg(t));
         }
@@ -493,7 +493,7 @@ namespace EDSDKLib
             var s = Of<StreamRef>(inStreamRef);
             if (s == null) return EDS_ERR_INVALID_HANDLE;
             string name = s.File?.Name ?? "image";
-            outImageRef = NewRef(new ImageRef { Bitmap = PictureOf(name, s.ReadAll()), Name = name });
+            outImageRef = NewRef(new ImageRef { Bitmap = PictureOf(s.ReadAll()), Name = name });
             return EDS_ERR_OK;
         }
 
