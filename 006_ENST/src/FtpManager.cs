@@ -89,6 +89,7 @@ namespace ENST
                     CreateFolderWithFtps(param.serverName, folderName, param.userName, param.password);
                     break;
                 case NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_SFTP:
+                    CreateFolderWithSftp(folderName, param);
                     break;
             }
         }
@@ -233,6 +234,26 @@ namespace ENST
             }
 
             return result;
+        }
+
+        private void CreateFolderWithSftp(string folderPath, FtpParam param)
+        {
+            try
+            {
+                var auth = new PasswordAuthenticationMethod(param.userName, param.password);
+                var connectionInfo = new ConnectionInfo(param.serverName, param.port, param.userName, auth);
+
+                using (var client = new SftpClient(connectionInfo))
+                {
+                    client.Connect();
+                    client.CreateDirectory(folderPath);
+                    client.Disconnect();
+                }
+            }
+            catch (Exception et)
+            {
+                Console.WriteLine(et.ToString());
+            }
         }
 
         private FtpServerResult ConnectToFtpsServer(FtpParam param)
