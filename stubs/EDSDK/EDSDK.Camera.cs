@@ -349,7 +349,7 @@ namespace EDSDKLib
             for (int i = 0; i < 5; i++) p.Set(PropID_TransferCaption, i, "");
             Set(PropID_AEMode, AEMode_Manual, Codes(0, 1, 2, 3, 4, 7, 16, 17, 0x16), true);
             Set(PropID_AEModeSelect, AEMode_Manual, Codes(0, 1, 2, 3, 4, 7, 16, 17, 0x16));
-            Set(PropID_Tv, 0x70u, new[] { 0x0C }.Concat(Thirds(0x10, 0x98)).ToArray());
+            Set(PropID_Tv, 0x70u, new[] { (int)TvValue.BULB }.Concat(Thirds(0x10, 0x98)).ToArray());
             Set(PropID_Av, 48u, Thirds(8, 80));
             Set(PropID_ISOSpeed, 0x48u, new[] { 0 }.Concat(Thirds(0x48, 0x90)).ToArray());
             Set(PropID_ExposureCompensation, 0u, Codes(0x18, 0x15, 0x13, 0x10, 0x0D, 0x0B, 0x08, 0x05, 0x03, 0, 0xFD, 0xFB, 0xF8, 0xF5, 0xF3, 0xF0, 0xED, 0xEB, 0xE8));

@@ -345,7 +345,7 @@ namespace EDSDKLib
         public const uint StateEvent_WillSoonShutDown = 0x303;
         public const uint TempBarInfo_ImageDeterioration = 0x1;
         public const uint TempBarInfo_OverHeating = 0x2;
-        public const uint Tv_Bulb = 0x1;
+        public const uint Tv_Bulb = 0xC;
         public const int WhiteBalance_Auto = 0x0;
         public const int WhiteBalance_Click = 0x8000;
         public const int WhiteBalance_Cloudy = 0x2;
@@ -558,7 +558,7 @@ namespace EDSDKLib
         public static class SummerTime { public const uint Off = 0x0; }
         public static class TemperatureStatus { public const uint NotSet = 0xFFFFFFFF; }
         public static class TimeZone { public const uint NewYork = 0x1; }
-        public static class TvValue { public const uint BULB = 0x1; public const uint Unknown = 0xFFFFFFFF; }
+        public static class TvValue { public const uint BULB = 0xC; public const uint Unknown = 0xFFFFFFFF; }
         public static class UsbSupplyState { public const uint Off = 0x0; }
         public static class ViewType { public const uint Movie = 0x2; }
         public static class WBModeKind { public const uint Motion = 0x1; }

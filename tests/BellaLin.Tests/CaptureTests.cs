@@ -387,11 +387,15 @@ namespace BellaLin.Tests
             Start();
             Camera(EDSDK.PropID_SaveTo, 2);
             Camera(EDSDK.PropID_AEModeSelect, EDSDK.AEMode_Manual);
-            Camera(EDSDK.PropID_Tv, EDSDK.TvValue.BULB);
+            // BULB is picked in the Tv item's pop-up, as the user does.
+            OnModal<OLCSetTv>(popUp => Click(All(popUp).OfType<BitmapButton>().Single(b => b.Visible && b.Text == "BULB")));
+            Item<OLCTv>().showSettingDialog();
             Assert.True(Pump(() => controller.CameraModel.IsBulbMode));
 
             Click(Item<TakePictureButton>());
             Assert.True(Pump(() => controller.CameraModel.IsBulb));
+            Pump(() => false, 1000);
+            Assert.Empty(Shots());
             Click(Item<TakePictureButton>());
 
             Assert.True(Pump(() => !controller.CameraModel.IsBulb && Shots().Length == 1));
