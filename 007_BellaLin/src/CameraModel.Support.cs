@@ -2,7 +2,8 @@ namespace BellaLin
 {
     /// <summary>
     /// Model capability flags and type numbers that the model classes override. The base reports
-    /// no support (false) and type 0, except EU1, which only the unknown model turns off.
+    /// no support (false) and type 0, except EU1, which only the unknown model turns off, and
+    /// firmware update, time setting and remote shooting, which a few models turn off.
     /// </summary>
     public partial class CameraModel
     {
@@ -25,7 +26,7 @@ namespace BellaLin
         public virtual bool IsSupportEFS { get { return false; } }
         public virtual bool IsSupportEU1 { get { return true; } }
         public virtual bool IsSupportEU3 { get { return false; } }
-        public virtual bool IsSupportFirmup { get { return false; } }
+        public virtual bool IsSupportFirmup { get { return true; } }
         public virtual bool IsSupportGpsLogger { get { return false; } }
         public virtual bool IsSupportImageModeLvAutoOff { get { return false; } }
         public virtual bool IsSupportJpegQuality { get { return false; } }
@@ -39,10 +40,10 @@ namespace BellaLin
         public virtual bool IsSupportPictureStyle { get { return false; } }
         public virtual bool IsSupportPictureStyleAuto { get { return false; } }
         public virtual bool IsSupportPictureStyleDescDef { get { return false; } }
-        public virtual bool IsSupportRemoteShooting { get { return false; } }
+        public virtual bool IsSupportRemoteShooting { get { return true; } }
         public virtual bool IsSupportSelectExpSim { get { return false; } }
         public virtual bool IsSupportShutterType { get { return false; } }
-        public virtual bool IsSupportTimeSetting { get { return false; } }
+        public virtual bool IsSupportTimeSetting { get { return true; } }
         public virtual bool IsSupportVirtualMovieCtrl { get { return false; } }
         public virtual bool IsSupportWhiteBalanceShift { get { return false; } }
         public virtual int TypeOfAEModeIcon { get { return 0; } }

@@ -532,6 +532,7 @@ namespace EDSDKLib
             c.Props.Set(id, param, data, size);
             if (id == PropID_AEModeSelect) { c.Props.Set(PropID_AEMode, 0, c.Props.Value<uint>(id)); RaiseProperty(c, PropertyEvent_PropertyChanged, PropID_AEMode, 0); }
             if (id == 98u || id == 100u || id == 0x450u || id == PropID_OwnerName || id == PropID_Artist || id == PropID_Copyright || id == PropID_TransferCaption) Save(c, id, param);
+            if (id == PropID_UTCTime || id == PropID_TimeZone || id == PropID_SummerTimeSetting) Save(c, id, param);
             RaiseProperty(c, PropertyEvent_PropertyChanged, id, param);
             if (id == IntervalTimerSetting && c.Props.Value<EdsIntervalTimerSetting>(id).setting == IntervalTimer.TurnOff) IntervalShooting(c, 0);
             foreach (var d in DispInfoProps.Where(d => d.Value == id)) RaiseState(c, StateEvent_DispInfoChanged, d.Key);

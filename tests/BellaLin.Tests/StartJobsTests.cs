@@ -282,7 +282,7 @@ namespace BellaLin.Tests
                          () => MessageText() != null && !MessageText().StartsWith(StringTable.MSG_UPDATE_FIRMWARE) && (result = MessageText()) != null && Click(Message(), "OK"),
                          () => Click(button("btnCancel"))))
             {
-                SetUpPanel().settingFirmware();                 // the set-up panel's job; no model shows its button
+                Click(SetUpButton(SetUpPanel(), "BTN_FIRM_UPDATE"));
                 Assert.True(Pump(() => result != null && dialog() == null), "update answered: " + result);
             }
             Assert.Equal(StringTable.MSG_UPLOADED_FIRM.Replace("\\n", "\n"), result);
@@ -304,7 +304,7 @@ namespace BellaLin.Tests
                              () => (Field<DateTimePicker>(dialog(), "dateTimePickerShort").Value = new DateTime(2030, 6, 15, 12, 0, 0)) != null,
                              () => written = Click(Field<Button>(dialog(), "btnOK"))))
                 {
-                    SetUpPanel().settingDateTime();                 // the set-up panel's job; no model shows its button
+                    Click(SetUpButton(SetUpPanel(), "BTN_DATE_TIME_SETTING"));
                     Assert.True(Pump(() => written && dialog() == null && model.TimeZone == 0x00140000 && ((EDSDK.EdsTime)model.getProperty(EDSDK.PropID_UTCTime, 0)).Year == 2030),
                                 "written and read back: " + model.TimeZone.ToString("X8") + ", " + ((EDSDK.EdsTime)model.getProperty(EDSDK.PropID_UTCTime, 0)).Year);
                 }

@@ -299,7 +299,7 @@ namespace BellaLin.Tests
             }
             closer.Stop();
 
-            Assert.Empty(new[] { "PictureStyleFileDlg", "UserNameSettingDlg", "IPTCSettingDlg", "CustomWhiteBalanceDlg", "WFTCaptionDlg", "SpecialSettingDlg" }.Except(opened));
+            Assert.Empty(new[] { "FirmwareUpdateDlg", "WorldTimeSettingDlg", "PictureStyleFileDlg", "UserNameSettingDlg", "IPTCSettingDlg", "CustomWhiteBalanceDlg", "WFTCaptionDlg", "SpecialSettingDlg" }.Except(opened));
         }
 
         [Fact]
