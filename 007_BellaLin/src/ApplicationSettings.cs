@@ -913,7 +913,7 @@ namespace BellaLin {
 		// フォルダ名のテキストが使用できない文字を入力
 		private void textFolderNamePrefix_KeyPress(object sender, KeyPressEventArgs e) {
 			if (e.KeyChar == ','
-					|| e.KeyChar == '/'
+					|| (e.KeyChar == '/' && e.KeyChar != Path.DirectorySeparatorChar)
 					|| e.KeyChar == ';'
 					|| e.KeyChar == '*'
 					|| e.KeyChar == '<'
@@ -939,18 +939,20 @@ namespace BellaLin {
 			bool isModified = textSaveFolder.Modified;
 
 			// Trim only touches the ends. A colon is kept because "C:\..." needs it, and a lone
-			// colon is cleared below.
-			textSaveFolder.Text = textSaveFolder.Text.Trim(new Char [] { ',', '/', ';', '*', '<', '>', '|', '?', ' '});
+			// colon is cleared below. '/' is stripped only where it is not the host's directory
+			// separator (under Mono it is).
+			String slash = (Path.DirectorySeparatorChar == '/') ? "" : "/";
+			textSaveFolder.Text = textSaveFolder.Text.Trim(("," + slash + ";*<>|? ").ToCharArray());
 			textSaveFolder.Text = lastSpaceCut( textSaveFolder.Text );
 
 			if ((textSaveFolder.Text == ":") || (textSaveFolder.Text == "：")) {		// "　" を入れると空文字列とみなされ、C：は表示されなくなる
 				textSaveFolder.Text = "";
 			}
 
-			// Unlike the prefix rule, ':' and '\' are allowed here because this is a full path.
+			// Unlike the prefix rule, ':', '\' and the host's separator are allowed here: this is a full path.
 			// When an assignment above changes the text, this handler runs again on the result.
-			if (!Regex.IsMatch(textSaveFolder.Text, @"^[^/*<>|?\""]+$")) {
-				MatchCollection mc = Regex.Matches(textSaveFolder.Text, @"[^/*<>|?\""]");
+			if (!Regex.IsMatch(textSaveFolder.Text, @"^[^" + slash + @"*<>|?\""]+$")) {
+				MatchCollection mc = Regex.Matches(textSaveFolder.Text, @"[^" + slash + @"*<>|?\""]");
 				String s = String.Empty;
 				foreach (Match m in mc) s += m.Value;
 				textSaveFolder.Text = s.Trim();
@@ -1083,16 +1085,13 @@ namespace BellaLin {
 		// ボリュームレベルでフォルダ作成の確認
 		private bool IsAvailCreateFolder() {
 			//ボリュームレベルルートでなければ、失敗する。
-			if (textSaveFolder.Text.Length < 3) {
-				// Text shorter than "X:\" cannot start with a drive root.
-				return false;
-			}
 			//ボリュームレベルの存在確認
 			bool volumeLebelExists = false;
 			foreach (String volumeLebel in Directory.GetLogicalDrives()) {
-				// GetLogicalDrives returns roots such as "D:\", so "D:\Photos" is matched through
-				// "D:\". A path without a drive letter, such as a network share, finds no match.
-				if (volumeLebel.CompareTo(textSaveFolder.Text.Substring(0, 3)) == 0) {
+				// GetLogicalDrives returns roots such as "D:\" ("/" and mount points under Mono), so
+				// "D:\Photos" is matched through "D:\". A path without a drive letter, such as a
+				// network share, finds no match.
+				if (textSaveFolder.Text.StartsWith(volumeLebel)) {
 					volumeLebelExists = true;
 					break;
 				}

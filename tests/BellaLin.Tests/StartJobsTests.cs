@@ -221,6 +221,48 @@ namespace BellaLin.Tests
         }
 
         [Fact]
+        public void AFolderChosenInThePreferencesTakesTheDownloads()
+        {
+            // The folder picker shows the folders under the home folder.
+            string chosen = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "bellalin-chosen-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(chosen);
+            Func<ApplicationSettings> dialog = Shown<ApplicationSettings>;
+            Func<TreeView> folders = () => Application.OpenForms.Cast<Form>().Where(f => f.Visible).SelectMany(All).OfType<TreeView>().FirstOrDefault();
+            bool closed = false;
+            try
+            {
+                using (Steps(() => dialog() != null && (dialog().TabPage = ApplicationSettings.Page.SaveFolder) > 0,
+                             () => Click(Field<Button>(dialog(), "btnSaveFolder")),
+                             () =>
+                             {
+                                 if (folders() == null)
+                                     return false;
+                                 folders().GetType().GetProperty("SelectedPath").SetValue(folders(), chosen);     // the folder's node selected
+                                 return Click(folders().FindForm(), "OK");
+                             },
+                             () => folders() == null && Click(Field<Button>(dialog(), "btnOK")),
+                             () => Click(Message(), "OK") || dialog() == null,                     // a refused folder: the dialog is cancelled
+                             () => closed = dialog() == null || Click(Field<Button>(dialog(), "btnCancel"))))
+                {
+                    Click(menu.Controls.OfType<CustomControl.BitmapButton>().Single(b => b.Text == StringTable.STR_PREFERENCES));
+                    Assert.True(Pump(() => closed && dialog() == null), "preferences closed");
+                }
+                Assert.Equal(chosen, AppSettings.Default.SaveFolder);
+
+                PutImagesOnCard(1);
+                int count = Directory.GetFiles(Path.Combine(Card, "DCIM"), "*.JPG", SearchOption.AllDirectories).Length;
+                AppSettings.Default.DownloadSource = (int)DownloadSettingDlg.autoDownloadSetting.AUTO_DOWNLOAD_ALL_DL;
+                menu.startDownload(menu, EventArgs.Empty);
+
+                Assert.Equal(Saved(count), Directory.GetFiles(chosen).Select(Path.GetFileName).OrderBy(x => x));
+            }
+            finally
+            {
+                Directory.Delete(chosen, true);
+            }
+        }
+
+        [Fact]
         public void AuthorAndCopyrightAreWrittenToTheCamera()
         {
             CameraModel model = Field<CameraController>(menu, "controller").CameraModel;
