@@ -1028,6 +1028,7 @@ namespace BellaLin {
 		// リンクソフト 設定ボタン
 		private void btnOpenLinkedApp_Click(object sender, EventArgs e) {
 			if (DialogResult.OK == linkedAppDlg.ShowDialog()) {
+				indexVR = -1;		// the lists rebuilt below hold no VR entry
 				String temp = linkedAppDlg.LinkedApplicationName;
 				if ((null == temp) || (temp == string.Empty)) {
 					// リストを使用しないに初期化し直し

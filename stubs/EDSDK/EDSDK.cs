@@ -293,6 +293,7 @@ namespace EDSDKLib
             foreach (var f in Directory.GetFiles(v.Cam.CardDir)) File.Delete(f);
             SetArchive(v.Cam, v.Cam.CardDir, true);
             RaiseObject(v.Cam, ObjectEvent_VolumeInfoChanged, v.Cam.Volume);
+            RaiseObject(v.Cam, 0x202u, v.Cam.Volume);   // the volume's items updated: its tree is read again
             UpdateShots(v.Cam);
             return EDS_ERR_OK;
         }
@@ -323,6 +324,8 @@ namespace EDSDKLib
             if (i.Folder) Directory.Delete(i.Path, true); else if (File.Exists(i.Path)) File.Delete(i.Path); else return EDS_ERR_FILE_NOT_FOUND;
             SetArchive(i.Cam, i.Path, true);
             UpdateShots(i.Cam);
+            AddRef(inDirItemRef, 1);
+            RaiseObject(i.Cam, 0x205u, inDirItemRef);   // item removed, told with the same reference
             return EDS_ERR_OK;
         }
 

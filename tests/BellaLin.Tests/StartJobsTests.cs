@@ -221,6 +221,41 @@ namespace BellaLin.Tests
         }
 
         [Fact]
+        public void AProgramChosenInPreferencesIsHandedEachDownload()
+        {
+            string called = Path.Combine(saveFolder, "called.txt"), app = Path.Combine(saveFolder, "linked.sh");
+            File.WriteAllText(app, "#!/bin/sh\necho \"$1\" >> '" + called + "'\n");
+            Process.Start("chmod", "+x " + app).WaitForExit();
+            PutImagesOnCard(1);
+            AppSettings.Default.DownloadSource = (int)DownloadSettingDlg.autoDownloadSetting.AUTO_DOWNLOAD_ALL_DL;
+            Func<ApplicationSettings> preferences = () => Shown<ApplicationSettings>();
+            try
+            {
+                // Preferences, its linked application tab, "...", the program picked in the file dialog with JPEG ticked, OK, OK.
+                using (Steps(() => preferences() != null && (Field<TabControl>(preferences(), "tabControl1").SelectedIndex = (int)ApplicationSettings.Page.LinkedApp) > 0,
+                             () => Click(Field<Button>(preferences(), "btnOpenLinkedApp")),
+                             () => Click(Shown<LinkedAppSelectDlg>(), "..."),
+                             () => ChooseFile(app),
+                             () => (Field<CheckBox>(Shown<LinkedAppSelectDlg>(), "jpeg").Checked = true) && Click(Shown<LinkedAppSelectDlg>(), StringTable.STR_OK),
+                             () => Shown<LinkedAppSelectDlg>() == null && Click(Field<Button>(preferences(), "btnOK"))))
+                    menu.Controls.OfType<CustomControl.BitmapButton>().Single(b => b.Text == StringTable.STR_PREFERENCES).PerformClick();
+                Assert.False(AppSettings.Default.IsLinkedAppVR, "the VR viewer linked as well");
+                AppSettings.Default.SaveFolder = saveFolder;     // OK saved the save-folder box as well; the download goes to the test's folder
+
+                menu.startDownload(menu, EventArgs.Empty);
+
+                Assert.True(Pump(() => File.Exists(called)), "linked application started");
+                Assert.Contains(Path.Combine(saveFolder, Saved(1)[0]), File.ReadAllText(called));
+            }
+            finally
+            {
+                AppSettings.Default.IsLinkedAppOther = AppSettings.Default.IsLinkedAppVR = false;
+                AppSettings.Default.IsLinkedAppNA = true;
+                AppSettings.Default.Save();
+            }
+        }
+
+        [Fact]
         public void AuthorAndCopyrightAreWrittenToTheCamera()
         {
             CameraModel model = Field<CameraController>(menu, "controller").CameraModel;
@@ -356,6 +391,7 @@ namespace BellaLin.Tests
                 Assert.True(Pump(() => onCard().Length == count - 1 && browser.Enabled), "deleted");
             }
             Assert.DoesNotContain(chosen, onCard().Select(Path.GetFileName));
+            Assert.True(Pump(() => view.ItemCount == count - 1, 5000), "the browser lists " + view.ItemCount + " of " + (count - 1));
 
             using (Steps(() => Click(Shown<FormatCard>(), StringTable.STR_FORMAT_CARD),
                          () => Click(Message(), "OK"),
@@ -364,6 +400,7 @@ namespace BellaLin.Tests
                 Click(Field<Button>(browser, "bitmapButtonFormat"));
                 Assert.True(Pump(() => onCard().Length == 0 && Shown<FormatCard>() == null), "formatted");
             }
+            Assert.True(Pump(() => view.ItemCount == 0, 5000), "the browser lists " + view.ItemCount + " of 0");
         }
 
         [Fact]
