@@ -67,6 +67,32 @@ namespace WFTPairing.Tests
         }
 
         [Fact]
+        public void TheTrayIconsExitItemEndsTheProgramAndItsDetector()
+        {
+            new Regist().Make();
+            CameraSelect form = Program.Open();
+            NotifyIcon icon = (NotifyIcon)typeof(CameraSelect).GetField("notifyIcon1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            int ticks = 0;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                if (++ticks == 1)
+                    form.Show(); // as a click on the icon does
+                else if (ticks == 2)
+                    icon.ContextMenuStrip.Items[0].PerformClick();
+                else if (ticks == 100)
+                    Application.ExitThread();
+            };
+            timer.Start();
+            Application.Run(); // as under /AutoStartUp
+            timer.Stop();
+
+            Assert.Equal(2, ticks);
+            // the detector ends once its event slot takes no more messages
+            Assert.False(new Mailslot("\\\\.\\mailslot\\Global\\WFTPAIRING\\EVENT").Send("Complete"));
+        }
+
+        [Fact]
         public void PairingIdIsMadeOnceAndKept()
         {
             new Regist().Make();

@@ -28,5 +28,10 @@ namespace BellaLin.Properties
         {
             get { return ResourceManager.GetString("STR_NOTIFY_BALOONTIP_TEXT"); }
         }
+
+        internal static string STR_EXIT
+        {
+            get { return ResourceManager.GetString("STR_EXIT"); }
+        }
     }
 }

@@ -57,7 +57,9 @@ namespace WFTPairing
         }
 
         /// <summary>
-        /// The selection window, which starts the detector, with its tray icon.
+        /// The selection window, which starts the detector, with its tray icon. The icon's menu item
+        /// STR_EXIT closes the window for good (its mailslot gone, the detector ends) and ends the
+        /// program, also when it runs without a window (/AutoStartUp).
         /// </summary>
         internal static CameraSelect Open()
         {
@@ -65,6 +67,13 @@ namespace WFTPairing
             NotifyIcon icon = new NotifyIcon();
             icon.Icon = form.Icon;
             icon.Text = Resources.STR_WFT_PAIRING;
+            icon.ContextMenuStrip = new ContextMenuStrip();
+            icon.ContextMenuStrip.Items.Add(Resources.STR_EXIT, null, (sender, e) =>
+            {
+                form.CloseEnable = true;
+                form.Close();
+                Application.Exit();
+            });
             icon.Visible = true;
             form.NotifyIcon = icon;
             form.FormClosed += (sender, e) => icon.Dispose();
