@@ -37,11 +37,6 @@ namespace BellaLin
         private bool downloading;
         private bool closePending;
 
-        /// <summary>
-        /// The remote-shooting window (issue 9) is made here; until it is, no capture window opens.
-        /// </summary>
-        partial void createCapture(ref CaptureBase capture);
-
         internal MainMenu(CameraController controller, CommandLineParser parser)
         {
             this.controller = controller;
@@ -243,18 +238,15 @@ namespace BellaLin
         }
 
         /// <summary>
-        /// Opens the remote-shooting window in this window's place, once issue 9's createCapture
-        /// makes one.
+        /// Opens the remote-shooting window, with the preferences and linked application of the
+        /// main menu, in this window's place; its main menu button brings the main menu back.
         /// </summary>
         public void showCapture(object sender, EventArgs e)
         {
-            CaptureBase capture = null;
-            createCapture(ref capture);
-            if (capture != null)
-            {
-                capture.setCameraController(controller);
-                open(capture);
-            }
+            Capture capture = new Capture(appSetting, linkedApp);
+            capture.ShowMainMenu += showMainMenu;
+            capture.setCameraController(controller);
+            open(capture);
         }
 
         private void showPreferences(object sender, EventArgs e)

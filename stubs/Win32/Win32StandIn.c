@@ -1,6 +1,6 @@
 /*
  * Stand-in for the Windows API functions (kernel32, advapi32, user32, gdi32) that the programs'
- * own code P/Invokes on the jobs' paths and that Mono does not have. Mono loads it for those DLL
+ * own code P/Invokes as it runs here and that Mono does not have. Mono loads it for those DLL
  * names through the dllmap in the program's .config (stubs/Win32/dllmap.config).
  *
  * Mailslots are Unix datagram sockets in $WIN32_MAILSLOT_DIR (default $XDG_RUNTIME_DIR/win32-mailslots,

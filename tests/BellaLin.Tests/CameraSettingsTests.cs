@@ -13,7 +13,7 @@ using static BellaLin.Tests.WindowsPump;
 namespace BellaLin.Tests
 {
     /// <summary>
-    /// The settings tabs of the remote-shooting window (issue 9, job 8): each dialog opened from its
+    /// The settings tabs of the remote-shooting window: each dialog opened from its
     /// tab menu as a user does, in the window the main menu makes, and what it leaves on the camera
     /// stand-in. The model class is picked through CameraFactory.cleateModelID, as offline mode does.
     /// Forms need a display: run under xvfb-run with MONO_IOMAP=all.

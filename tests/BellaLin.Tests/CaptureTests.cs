@@ -15,8 +15,8 @@ using static BellaLin.Tests.WindowsPump;
 namespace BellaLin.Tests
 {
     /// <summary>
-    /// The remote-shooting window (issue 9) as BellaLin's start opens it from the launch action,
-    /// against the camera stand-in; a body's own jobs (interval timer, GPS, flash pop-up) through the model class
+    /// The remote-shooting window as BellaLin's start opens it from the launch action,
+    /// against the camera stand-in; a body's own functions (interval timer, GPS, flash pop-up) through the model class
     /// CameraFactory.cleateModelID picks. Forms need a display: run under xvfb-run with MONO_IOMAP=all.
     /// </summary>
     [Collection("camera")]

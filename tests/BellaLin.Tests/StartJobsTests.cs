@@ -13,7 +13,7 @@ using static BellaLin.Tests.WindowsPump;
 namespace BellaLin.Tests
 {
     /// <summary>
-    /// More of the jobs the start joins (issue 8): the set-up panel's registrations (picture style
+    /// More of what the main menu does: the set-up panel's registrations (picture style
     /// file, background music, IPTC) and the download filters, each from the main menu against the
     /// camera stand-in, with the dialogs answered as a user would.
     /// </summary>

@@ -18,8 +18,8 @@ using static BellaLin.Tests.WindowsPump;
 namespace BellaLin.Tests
 {
     /// <summary>
-    /// BellaLin's start (issue 8): Program.Open against the camera stand-in, the main menu and the
-    /// jobs it joins. Forms need a display: run under xvfb-run with MONO_IOMAP=all.
+    /// BellaLin's start: Program.Open against the camera stand-in, the main menu and what it opens
+    /// and does from there. Forms need a display: run under xvfb-run with MONO_IOMAP=all.
     /// </summary>
     [Collection("camera")]
     public partial class StartTests : IDisposable
