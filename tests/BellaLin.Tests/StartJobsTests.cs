@@ -278,7 +278,7 @@ namespace BellaLin.Tests
                              () => Click(Field<Button>(preferences(), "btnOpenLinkedApp")),
                              () => Click(Shown<LinkedAppSelectDlg>(), "..."),
                              () => ChooseFile(app),
-                             () => (Field<CheckBox>(Shown<LinkedAppSelectDlg>(), "jpeg").Checked = true) && Click(Shown<LinkedAppSelectDlg>(), StringTable.STR_OK),
+                             () => Field<TextBox>(Shown<LinkedAppSelectDlg>(), "path").Text == app && (Field<CheckBox>(Shown<LinkedAppSelectDlg>(), "jpeg").Checked = true) && Click(Shown<LinkedAppSelectDlg>(), StringTable.STR_OK),
                              () => Shown<LinkedAppSelectDlg>() == null && Click(Field<Button>(preferences(), "btnOK"))))
                     menu.Controls.OfType<CustomControl.BitmapButton>().Single(b => b.Text == StringTable.STR_PREFERENCES).PerformClick();
                 Assert.False(AppSettings.Default.IsLinkedAppVR, "the VR viewer linked as well");
