@@ -268,6 +268,8 @@ namespace BellaLin.Tests
             string called = Path.Combine(saveFolder, "called.txt"), app = Path.Combine(saveFolder, "linked.sh");
             File.WriteAllText(app, "#!/bin/sh\necho \"$1\" >> '" + called + "'\n");
             Process.Start("chmod", "+x " + app).WaitForExit();
+            AppSettings.Default.LinkedApp = Path.Combine(saveFolder, "before.sh");     // the file dialog opens in its folder
+            File.WriteAllText(AppSettings.Default.LinkedApp, "");
             PutImagesOnCard(1);
             AppSettings.Default.DownloadSource = (int)DownloadSettingDlg.autoDownloadSetting.AUTO_DOWNLOAD_ALL_DL;
             Func<ApplicationSettings> preferences = () => Shown<ApplicationSettings>();
