@@ -27,6 +27,9 @@ namespace BellaLin
         /// <summary>The main menu button: the main menu takes this window's place.</summary>
         public event EventHandler ShowMainMenu;
 
+        /// <summary>Started with /PCLVON: the next capture window starts live view once built.</summary>
+        internal static bool PcLiveViewOn;
+
         private readonly ApplicationSettings appSetting;
         private readonly LinkedApplicationController linkedApplication;
         private readonly FlowLayoutPanel layout = new FlowLayoutPanel();
@@ -195,6 +198,11 @@ namespace BellaLin
             // Cameras with display info show Tv, Av, ISO and exposure compensation from it.
             foreach (EDSDK.EdsDispInfoID id in new[] { EDSDK.EdsDispInfoID.TV, EDSDK.EdsDispInfoID.AV, EDSDK.EdsDispInfoID.ISO, EDSDK.EdsDispInfoID.MESCOMP })
                 cameraController.actionPerformed("DispInfoChanged", new DispInfoChangedEventArgs((uint)id));
+            if (PcLiveViewOn)
+            {
+                PcLiveViewOn = false;
+                liveViewButton.PerformClick();
+            }
         }
 
         #region Layout
@@ -324,6 +332,7 @@ namespace BellaLin
         /// <summary>
         /// Shows a live view window fed through a LiveViewAdopter. The window closes only once
         /// live view has ended: a frame downloaded after it would be handed to its gone panels.
+        /// The end is posted to the view itself: it outlives this window when the main menu comes back.
         /// </summary>
         private void showLiveView(Form view, EvfImageEventHandler update)
         {
@@ -338,7 +347,7 @@ namespace BellaLin
                     return;
                 e.Cancel = true;
                 view.Hide();
-                adopter.endLiveView(ar => BeginInvoke(new MethodInvoker(() =>
+                adopter.endLiveView(ar => view.BeginInvoke(new MethodInvoker(() =>
                 {
                     ended = true;
                     adopter.Dispose();
@@ -436,6 +445,8 @@ namespace BellaLin
                 IntPtr window = timerShooting.Handle;
                 timerShooting.run();
             }
+            else
+                timerShooting.Dispose();    // cancelled: DetachDisposedControls takes its handlers off the camera
         }
 
         private void gpsButton_Click(object sender, EventArgs e)
@@ -455,9 +466,12 @@ namespace BellaLin
             cameraController.actionPerformed(cameraController.CameraModel.MovieSwStatus == CameraModel.kMovieSwStatus_Off ? "SelectMovieOn" : "SelectMovieOff", EventArgs.Empty);
         }
 
+        /// <summary>The main menu takes this window's place; its live view windows end with it.</summary>
         private void mainMenuButton_Click(object sender, EventArgs e)
         {
             toMainMenu = true;
+            foreach (Form view in OwnedForms)
+                view.Close();
             if (ShowMainMenu != null)
                 ShowMainMenu(this, EventArgs.Empty);
         }

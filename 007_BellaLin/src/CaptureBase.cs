@@ -76,7 +76,9 @@ namespace BellaLin {
 		#endregion
 
 		protected override void OnClosed(EventArgs e) {
-
+			// The camera outlives this window: its errors and warnings no longer come here.
+			this.cameraController.CameraModel.Error -= new ErrorEventHandler(cameraError);
+			this.cameraController.CameraModel.Warning -= new WarningEventHandler(cameraWarning);
 			base.OnClosed(e);
 		}
 

@@ -151,13 +151,16 @@ namespace BellaLin
         }
 
         /// <summary>
-        /// The first window follows the launch-action preference.
+        /// The first window follows the launch-action preference; /PCLVON opens the capture window
+        /// with its live view on.
         /// </summary>
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);
             downloadPanel.SetButtonFocus();
-            if (AppSettings.Default.LaunchActionDownload)
+            if (parser.IsPCLVON)
+                showCapture(this, EventArgs.Empty);
+            else if (AppSettings.Default.LaunchActionDownload)
                 startDownload(this, EventArgs.Empty);
             else if (AppSettings.Default.LaunchActionSelectDownload)
                 showSelectAndDownload(this, EventArgs.Empty);

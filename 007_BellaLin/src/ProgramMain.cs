@@ -52,6 +52,7 @@ namespace BellaLin
             NotifyDigitalPhotoProfessional.DppHandle = parser.WndHandle;
             DppInterface.ConnectFlag = parser.IsConnect;
             QuickPreview.TetherMode = parser.IsTetherMode;
+            Capture.PcLiveViewOn = parser.IsPCLVON;
             RenamingService.Dpp4RenameMode = parser.From == CommandLineParser.LaunchFrom.DPP4;
             if (parser.SaveFolder.Length != 0)
             {
@@ -113,7 +114,9 @@ namespace BellaLin
                 {
                     splash.Show();
                     splash.Refresh();
-                    MainForm = Open(args);
+                    MainMenu menu = Open(args);
+                    if (menu != null)
+                        MainForm = menu;
                 }
                 return MainForm != null;
             }

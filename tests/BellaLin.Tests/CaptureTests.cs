@@ -136,6 +136,45 @@ namespace BellaLin.Tests
         }
 
         [Fact]
+        public void LiveViewRunsAfterTheTimerSettingWasCancelled()
+        {
+            Start();
+            OnModal<TimerShootingSetting>(dialog => All(dialog).OfType<Button>().Single(b => b.DialogResult == DialogResult.Cancel).PerformClick());
+            Invoke(capture, "timerButton_Click", capture, EventArgs.Empty);
+
+            Field<Button>(capture, "liveViewButton").PerformClick();
+
+            LiveView liveView = Application.OpenForms.OfType<LiveView>().Single();
+            Assert.True(Pump(() => Field<PictureBox>(Field<LvFitPanel>(liveView, "lvFitPanel"), "pictureBox").Image != null));
+        }
+
+        [Fact]
+        public void TheMainMenuButtonWithLiveViewOpenGoesBackToTheMainMenu()
+        {
+            Start();
+            Field<Button>(capture, "liveViewButton").PerformClick();
+            LiveView liveView = Application.OpenForms.OfType<LiveView>().Single();
+            Assert.True(Pump(() => Field<PictureBox>(Field<LvFitPanel>(liveView, "lvFitPanel"), "pictureBox").Image != null));
+            // A frame download reports its result on the camera's thread while the window is taken down.
+            Exception reported = null;
+            Field<Button>(capture, "liveViewButton").Disposed += (s, e) =>
+            {
+                Thread camera = new Thread(() =>
+                {
+                    try { controller.CameraModel.notifyError(new BellaLin.ErrorEventArgs(EDSDK.EDS_ERR_OK)); }
+                    catch (Exception x) { reported = x; }
+                });
+                camera.Start();
+                camera.Join();
+            };
+
+            Invoke(capture, "mainMenuButton_Click", capture, EventArgs.Empty);
+
+            Assert.Null(reported);
+            Assert.True(Pump(() => menu.Visible && capture.IsDisposed && liveView.IsDisposed));
+        }
+
+        [Fact]
         public void TheShutterShootsAndTheShotLandsInTheSaveFolder()
         {
             Start();

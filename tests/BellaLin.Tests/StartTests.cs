@@ -51,10 +51,10 @@ namespace BellaLin.Tests
             Open();
         }
 
-        void Open()
+        void Open(params string[] args)
         {
             SelectedImageDownload.theTree = null;               // each start opens the camera anew
-            menu = Program.Open(new string[0]);
+            menu = Program.Open(args);
             Assert.NotNull(menu);
             menu.Show();
             Pump(() => false, 1000);                            // the panels' first property reads
@@ -135,6 +135,45 @@ namespace BellaLin.Tests
             Assert.Contains("Stand-in Camera", menu.Text);
             Assert.True(Field<CameraController>(menu, "controller").CameraModel.IsOpenSessioned);
             Assert.Equal(saveFolder, Field<CameraController>(menu, "controller").CameraModel.SaveFolder);
+        }
+
+        [Fact]
+        public void NoCameraOnTheGivenPortEndsTheStartQuietlyAfterItsMessage()
+        {
+            menu.Close();
+            Program.Close();
+            bool told = false;
+            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToArray())
+                {
+                    told = true;
+                    box.Close();
+                }
+            };
+            closer.Start();
+
+            // Program.Main from the exe's entry point, as mono runs it (the splash reads the entry assembly).
+            AppDomain.CurrentDomain.ExecuteAssembly(typeof(Program).Assembly.Location, new[] { "/DevicePort:usb9" });
+
+            closer.Stop();
+            Assert.True(told);
+            Assert.Empty(Application.OpenForms.OfType<MainMenu>());
+        }
+
+        [Fact]
+        public void PclvonOpensTheCaptureWindowWithItsLiveViewOn()
+        {
+            menu.Close();
+            Program.Close();
+
+            Open("/PCLVON");
+
+            LiveView liveView = null;
+            Assert.True(Pump(() => (liveView = Application.OpenForms.OfType<LiveView>().FirstOrDefault(v => v.Visible)) != null), "live view window");
+            Assert.True(Application.OpenForms.OfType<Capture>().Single().Visible);
+            Assert.True(Pump(() => Field<PictureBox>(Field<LvFitPanel>(liveView, "lvFitPanel"), "pictureBox").Image != null), "the camera's frames");
         }
 
         [Fact]
