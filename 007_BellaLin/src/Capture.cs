@@ -466,12 +466,20 @@ namespace BellaLin
             cameraController.actionPerformed(cameraController.CameraModel.MovieSwStatus == CameraModel.kMovieSwStatus_Off ? "SelectMovieOn" : "SelectMovieOff", EventArgs.Empty);
         }
 
-        /// <summary>The main menu takes this window's place; its live view windows end with it.</summary>
+        /// <summary>
+        /// The main menu takes this window's place once its live view windows have ended: the
+        /// camera's events from the end of live view still find this window's items.
+        /// </summary>
         private void mainMenuButton_Click(object sender, EventArgs e)
         {
             toMainMenu = true;
-            foreach (Form view in OwnedForms)
+            Form view = Array.Find(OwnedForms, f => f.Visible);
+            if (view != null)
+            {
+                view.FormClosed += (s, a) => BeginInvoke(new EventHandler(mainMenuButton_Click), sender, e);
                 view.Close();
+                return;
+            }
             if (ShowMainMenu != null)
                 ShowMainMenu(this, EventArgs.Empty);
         }

@@ -155,10 +155,13 @@ namespace BellaLin.Tests
             Field<Button>(capture, "liveViewButton").PerformClick();
             LiveView liveView = Application.OpenForms.OfType<LiveView>().Single();
             Assert.True(Pump(() => Field<PictureBox>(Field<LvFitPanel>(liveView, "lvFitPanel"), "pictureBox").Image != null));
-            // A frame download reports its result on the camera's thread while the window is taken down.
+            // Live view has ended before the window is taken down (the camera's events from its end
+            // find the window's items); a frame download reports on the camera's thread meanwhile.
             Exception reported = null;
+            bool liveViewEndedFirst = false;
             Field<Button>(capture, "liveViewButton").Disposed += (s, e) =>
             {
+                liveViewEndedFirst = liveView.IsDisposed;
                 Thread camera = new Thread(() =>
                 {
                     try { controller.CameraModel.notifyError(new BellaLin.ErrorEventArgs(EDSDK.EDS_ERR_OK)); }
@@ -170,8 +173,9 @@ namespace BellaLin.Tests
 
             Invoke(capture, "mainMenuButton_Click", capture, EventArgs.Empty);
 
-            Assert.Null(reported);
             Assert.True(Pump(() => menu.Visible && capture.IsDisposed && liveView.IsDisposed));
+            Assert.Null(reported);
+            Assert.True(liveViewEndedFirst);
         }
 
         [Fact]
