@@ -466,24 +466,30 @@ namespace BellaLin
             cameraController.actionPerformed(cameraController.CameraModel.MovieSwStatus == CameraModel.kMovieSwStatus_Off ? "SelectMovieOn" : "SelectMovieOff", EventArgs.Empty);
         }
 
-        /// <summary>
-        /// The main menu takes this window's place once its live view windows have ended: the
-        /// camera's events from the end of live view still find this window's items.
-        /// </summary>
+        /// <summary>The main menu takes this window's place once its live view has ended.</summary>
         private void mainMenuButton_Click(object sender, EventArgs e)
         {
             toMainMenu = true;
-            Form view = Array.Find(OwnedForms, f => f.Visible);
-            if (view != null)
-            {
-                view.FormClosed += (s, a) => BeginInvoke(new EventHandler(mainMenuButton_Click), sender, e);
-                view.Close();
+            if (closeLiveViewFirst(() => mainMenuButton_Click(sender, e)))
                 return;
-            }
             if (ShowMainMenu != null)
                 ShowMainMenu(this, EventArgs.Empty);
         }
         #endregion
+
+        /// <summary>
+        /// Closes a shown live view window, and goes on once it has closed, as it does when live
+        /// view has ended: the camera's events from that end still find this window's items.
+        /// </summary>
+        private bool closeLiveViewFirst(MethodInvoker then)
+        {
+            Form view = Array.Find(OwnedForms, f => f.Visible);
+            if (view == null)
+                return false;
+            view.FormClosed += (s, a) => BeginInvoke(then);
+            view.Close();
+            return true;
+        }
 
         private void cameraPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
@@ -499,8 +505,8 @@ namespace BellaLin
         }
 
         /// <summary>
-        /// Closing by the user first lets the camera finish what is queued (its last shots'
-        /// transfers): CaptureClosing tells the window's items, and the window closes once
+        /// Closing by the user first ends live view, then lets the camera finish what is queued (its
+        /// last shots' transfers): CaptureClosing tells the window's items, and the window closes once
         /// CaptureClosed has passed the queue. Without a session it closes at once.
         /// </summary>
         protected override void OnFormClosing(FormClosingEventArgs e)
@@ -509,6 +515,8 @@ namespace BellaLin
             if (!toMainMenu && !closing && model.IsOpenSessioned)
             {
                 e.Cancel = true;
+                if (closeLiveViewFirst(Close))
+                    return;
                 closing = true;
                 foreach (Form view in OwnedForms)
                     view.Close();

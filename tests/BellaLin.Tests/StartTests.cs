@@ -174,6 +174,10 @@ namespace BellaLin.Tests
             Assert.True(Pump(() => (liveView = Application.OpenForms.OfType<LiveView>().FirstOrDefault(v => v.Visible)) != null), "live view window");
             Assert.True(Application.OpenForms.OfType<Capture>().Single().Visible);
             Assert.True(Pump(() => Field<PictureBox>(Field<LvFitPanel>(liveView, "lvFitPanel"), "pictureBox").Image != null), "the camera's frames");
+
+            // Closed by the user, the capture window ends live view first; BellaLin then ends.
+            Application.OpenForms.OfType<Capture>().Single().Close();
+            Assert.True(Pump(() => Application.OpenForms.Count == 0), "BellaLin ended");
         }
 
         [Fact]
