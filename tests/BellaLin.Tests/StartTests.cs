@@ -176,8 +176,9 @@ namespace BellaLin.Tests
             Assert.True(Pump(() => Field<PictureBox>(Field<LvFitPanel>(liveView, "lvFitPanel"), "pictureBox").Image != null), "the camera's frames");
 
             // Closed by the user, the capture window ends live view first; BellaLin then ends.
-            Application.OpenForms.OfType<Capture>().Single().Close();
-            Assert.True(Pump(() => Application.OpenForms.Count == 0), "BellaLin ended");
+            Capture capture = Application.OpenForms.OfType<Capture>().Single();
+            capture.Close();
+            Assert.True(Pump(() => capture.IsDisposed && liveView.IsDisposed && menu.IsDisposed), "BellaLin ended");
         }
 
         [Fact]
