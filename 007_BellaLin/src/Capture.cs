@@ -332,7 +332,7 @@ namespace BellaLin
         /// <summary>
         /// Shows a live view window fed through a LiveViewAdopter. The window closes only once
         /// live view has ended: a frame downloaded after it would be handed to its gone panels.
-        /// The end is posted to the view itself: it outlives this window when the main menu comes back.
+        /// The end is posted to the view itself, which is there until it has closed.
         /// </summary>
         private void showLiveView(Form view, EvfImageEventHandler update)
         {

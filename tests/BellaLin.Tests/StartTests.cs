@@ -172,11 +172,11 @@ namespace BellaLin.Tests
 
             LiveView liveView = null;
             Assert.True(Pump(() => (liveView = Application.OpenForms.OfType<LiveView>().FirstOrDefault(v => v.Visible)) != null), "live view window");
-            Assert.True(Application.OpenForms.OfType<Capture>().Single().Visible);
+            Capture capture = Application.OpenForms.OfType<Capture>().Single();
+            Assert.True(capture.Visible);
             Assert.True(Pump(() => Field<PictureBox>(Field<LvFitPanel>(liveView, "lvFitPanel"), "pictureBox").Image != null), "the camera's frames");
 
             // Closed by the user, the capture window ends live view first; BellaLin then ends.
-            Capture capture = Application.OpenForms.OfType<Capture>().Single();
             capture.Close();
             Assert.True(Pump(() => capture.IsDisposed && liveView.IsDisposed && menu.IsDisposed), "BellaLin ended");
         }
