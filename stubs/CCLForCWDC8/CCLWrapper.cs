@@ -9,8 +9,9 @@
 //   countries.txt  the countries the service is offered in, one code a line (missing: everywhere)
 //   maintenance    present: the server is under maintenance
 //   terms          present: the account has to accept new terms of use first
-//   settings.html, maintenance.html, terms.html, register.html: the pages (opened with the desktop's
-//                  browser; the settings page is shown by the program itself)
+//   settings.html, maintenance.html, terms.html, register.html: the pages (handed to xdg-open, the
+//                  desktop's opener, which shows them in the user's browser; the settings page is
+//                  shown by the program itself)
 // It writes devices.txt (registered devices: login name <TAB> device UUID) and login.txt (the saved
 // login: name <TAB> password <TAB> save status).
 using System;
@@ -100,7 +101,7 @@ namespace CCLForCWDC8
 
         static CCLError Open(string page)
         {
-            try { Process.Start(new Uri(FileIn(page)).AbsoluteUri); return Ok; }
+            try { Process.Start(new ProcessStartInfo("xdg-open", "\"" + new Uri(FileIn(page)).AbsoluteUri + "\"") { UseShellExecute = false }); return Ok; }
             catch (Exception) { return Err(CCLErrorID.ERROR_CONNECTION); }
         }
 
