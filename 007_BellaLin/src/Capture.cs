@@ -478,16 +478,18 @@ namespace BellaLin
         #endregion
 
         /// <summary>
-        /// Closes a shown live view window, and goes on once it has closed, as it does when live
-        /// view has ended: the camera's events from that end still find this window's items.
+        /// Closes a live view window, and goes on once it has closed, as it does when live view
+        /// has ended: the camera's events from that end still find this window's items. A window
+        /// already hidden is ending its live view, and is waited for without a second close.
         /// </summary>
         private bool closeLiveViewFirst(MethodInvoker then)
         {
-            Form view = Array.Find(OwnedForms, f => f.Visible);
+            Form view = Array.Find(new Form[] { liveView, psLVFitView }, f => f != null && !f.IsDisposed);
             if (view == null)
                 return false;
             view.FormClosed += (s, a) => BeginInvoke(then);
-            view.Close();
+            if (view.Visible)
+                view.Close();
             return true;
         }
 

@@ -171,6 +171,8 @@ namespace BellaLin.Tests
                 camera.Join();
             };
 
+            // Clicked twice: the second click comes while live view is ending.
+            Invoke(capture, "mainMenuButton_Click", capture, EventArgs.Empty);
             Invoke(capture, "mainMenuButton_Click", capture, EventArgs.Empty);
 
             Assert.True(Pump(() => menu.Visible && capture.IsDisposed && liveView.IsDisposed));
