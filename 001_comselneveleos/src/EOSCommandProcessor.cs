@@ -344,7 +344,7 @@ namespace com.selnevel.eos
 				while(mCurrentCommand != null)
 				{
 					// 100000 ticks is 10 ms. The loop polls until the queued command finishes.
-					Thread.Sleep(new TimeSpan(100000));
+					Monitor.Wait(this, new TimeSpan(100000));
 					if(EOSCore.isMainthread() && inCommand is EOSCameraCommand && ((EOSCameraCommand)inCommand).Camera != null)
 					{
 						// On the main thread, polling camera events keeps the SDK pumping while
@@ -398,7 +398,7 @@ namespace com.selnevel.eos
 								timeover = true;
 								continue;
 							}
-							Thread.Sleep(new TimeSpan(100000));
+							Monitor.Wait(this, new TimeSpan(100000));
 							if(EOSCore.isMainthread())
 							{
 								if(inCommand.mCommandID == EOSCommand.EOS_CommandID.CameraCommand && ((EOSCameraCommand)inCommand).Camera != null)
