@@ -356,7 +356,7 @@ namespace com.selnevel.eos
 								EDSDK.EdsVolumeInfo struct_volinfo;
 								if (EDSDK.EdsGetVolumeInfo(pVol, out struct_volinfo) == EDSDK.EDS_ERR_OK)
 								{
-									storageId = ((EDSDK.VolumeInfo) outObj.Object).mStorageID;
+									storageId = new EDSDK.VolumeInfo(struct_volinfo).mStorageID;
 								}
 								// ディレクトリ情報を取得する(自分自身、ボリュームオブジェクトとして渡す、 ストレージIDはボリュームから？)
 								err = getDirectoryTree(pVol, pVol, storageId, itemList);
@@ -429,7 +429,10 @@ namespace com.selnevel.eos
 					if (mTargetVolume != EDSDK.OBJ_NULL)
 					{
 						EDSDK.EdsVolumeInfo struct_volinfo;
-						EDSDK.EdsGetVolumeInfo(mTargetVolume, out struct_volinfo);
+						if (EDSDK.EdsGetVolumeInfo(mTargetVolume, out struct_volinfo) == EDSDK.EDS_ERR_OK)
+						{
+							storageId = new EDSDK.VolumeInfo(struct_volinfo).mStorageID;
+						}
 					}
 
 					// ディレクトリ情報を取得する
