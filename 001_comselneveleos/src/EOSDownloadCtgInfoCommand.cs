@@ -69,8 +69,8 @@ namespace com.selnevel.eos
 			{
 				if (item.hasCatalog())
 				{
-					// Only volumes with a catalog get an entry. The lookup below throws
-					// KeyNotFoundException for an item on any other volume.
+					// Only volumes with a catalog get an entry. An item on any other volume
+					// is treated as not yet downloaded by the lookup below.
 					retIsVolumeCtgGetList[item.VolumeRef] = false;
 				}
 			}
@@ -88,7 +88,7 @@ namespace com.selnevel.eos
 							if (mPasstheVolume == true)
 							{
 								isVolumeCtgGet = false;
-								isVolumeCtgGet = retIsVolumeCtgGetList[item.getVolumeRef()];
+								retIsVolumeCtgGetList.TryGetValue(item.getVolumeRef(), out isVolumeCtgGet);
 								if (isVolumeCtgGet == false)
 								{
 									// In volume mode the catalog is downloaded once per volume and
