@@ -184,11 +184,11 @@ namespace com.selnevel.eos
 						mItemType = ItemType.EOS_ITEM_TYPE_STILL;
 						mItemSupport = EOS_ITEM_SUPPORT_OK;
                     }
-                    // The file number is read from the eight characters at index 4 to 11 of the
-                    // file name. If those characters are "00001234", the number is 1234. A shorter
+                    // The file number is read from the four characters at index 4 to 7 of the
+                    // file name. If those characters are "1234", the number is 1234. A shorter
                     // name or non-digits there throws, the catch swallows it, and mFileNumber
                     // keeps its default of 0.
-                    Tmp = Int32.Parse(mItemName.Substring(4, 8));
+                    Tmp = Int32.Parse(mItemName.Substring(4, 4));
                     mImageSize = inInfo.mSize;
                 }
                 else
