@@ -580,8 +580,8 @@ namespace com.selnevel.eos {
                 if (inItemList != null){
                     mItemList.AddRange (inItemList);
                 }
+                updateDatabaseItems();
             }
-            updateDatabaseItems();
         }
         internal virtual void addItem(EOSItem inItem){
             lock (mItemList) {
@@ -787,6 +787,7 @@ namespace com.selnevel.eos {
             foreach (EOSItem item in newItems) {
                 addItem (item);
             }
+            clearCache();
 
             return oldItems;
 
