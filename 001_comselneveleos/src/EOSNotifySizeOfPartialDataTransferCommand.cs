@@ -39,13 +39,17 @@ namespace com.selnevel.eos
 		}
 		
 		/// <summary>
-		/// Runs the task only when not Concurrent; otherwise nothing happens here.
+		/// Runs the task directly when not Concurrent; otherwise runs it on a new thread.
 		/// </summary>
 		public override void  execute()
 		{
 			if (!Concurrent)
 			{
 				   mTask.Run();
+			}
+			else
+			{
+				new System.Threading.Thread(new System.Threading.ThreadStart(mTask.Run)).Start();
 			}
 		}
 		
