@@ -61,10 +61,11 @@ namespace com.selnevel.eos
 						point1.y = point.Y;
 						inPropertyData = point1;
 						break;
-					// Custom function and NFC cases set no data; NFC maps to Unknown, so nothing
+					// The NFC case sets no data; NFC maps to Unknown, so nothing
 					// is sent for it.
 					case EOSProperty.EOSDataType.EOS_DATA_TYPE_CUSTOM_FUNCTION:
 						inPropertyType = EDSDK.EdsDataType.UInt32_Array;
+						inPropertyData = mData;
 						break;
 					case EOSProperty.EOSDataType.EOS_DATA_TYPE_NFC_APPLIINFO:
 						inPropertyType = EDSDK.EdsDataType.Unknown;
