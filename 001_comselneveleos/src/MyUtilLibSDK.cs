@@ -69,9 +69,22 @@ namespace com.selnevel.eos
 		[DllImport("UtilLibSDK", EntryPoint = "tjDecompressHeaderJNI", SetLastError = true)]
 		public static extern int tjDecompressHeaderJNI(byte[] inbuffer, int inJpegSize, object outWidth, object outHeight);
 
+		[DllImport("UtilLibSDK", EntryPoint = "tjDecompressHeaderJNI", SetLastError = true)]
+		private static extern int tjDecompressHeaderJNI(byte[] inbuffer, int inJpegSize, out int outWidth, out int outHeight);
+
 		public static int tjDecompressHeader(byte[] inbuffer, int inJpegSize, object outWidth, object outHeight)
 		{
-			return tjDecompressHeaderJNI(inbuffer, inJpegSize, outWidth, outHeight);
+			int width, height;
+			int result = tjDecompressHeaderJNI(inbuffer, inJpegSize, out width, out height);
+			if (outWidth is ObjectContainer widthBox)
+			{
+				widthBox.Object = width;
+			}
+			if (outHeight is ObjectContainer heightBox)
+			{
+				heightBox.Object = height;
+			}
+			return result;
 		}
 
 		/// <summary>
