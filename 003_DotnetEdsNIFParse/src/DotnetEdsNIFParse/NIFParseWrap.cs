@@ -661,8 +661,8 @@ namespace DotnetEdsNIFParse
 
 		/// <summary>
 		/// The key and IV are both 16 bytes, the size of an AES-128 key and an AES block. The
-		/// native result is not checked, so this always returns EDS_ERR_OK and the arrays hold
-		/// whatever the native call wrote.
+		/// native result is returned, so the arrays only hold a usable key and IV when it is
+		/// EDS_ERR_OK.
 		/// </summary>
 		public static ErrorCode GetAESKey(out byte[] key, out byte[] iv)
 		{
@@ -675,7 +675,7 @@ namespace DotnetEdsNIFParse
 
 			IntPtr ptr = Marshal.AllocHGlobal(keyNum);
 			IntPtr ptr2 =Marshal.AllocHGlobal(ivNum);
-			EdsCfpGetAESKey(ptr, ptr2);
+			err = EdsCfpGetAESKey(ptr, ptr2);
 			for (int i = 0; i < 16; i++)
 			{
 				key[i] = Marshal.ReadByte(ptr, i);
