@@ -138,14 +138,13 @@ namespace BellaLin
                 }
                 // ConnectedDeviceList still holds the previous enumeration here, because it is
                 // replaced only after the loop.
-                if (ConnectedDeviceList.Count > 0 && AddedDeviceList.Count > 0)
+                if (ConnectedDeviceList.Count > 0)
                 {
-                    AddedDeviceList.Clear();
                     bool isExistList = false;
                     foreach (EDSDK.EdsDeviceInfo info in ConnectedDeviceList)
                     {
-                        if (string.Equals(di.szDeviceDescription, selectedDeviceInfo.szDeviceDescription)
-                            && string.Equals(di.szPortName, selectedDeviceInfo.szPortName))
+                        if (string.Equals(di.szDeviceDescription, info.szDeviceDescription)
+                            && string.Equals(di.szPortName, info.szPortName))
                         {
                             isExistList = true;
                             break;
