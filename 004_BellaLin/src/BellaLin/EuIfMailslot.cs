@@ -105,7 +105,7 @@ namespace BellaLin
         {
             // Setting rxHandle to null is the receive loop's stop condition, checked at its next
             // pass, about every 100 ms.
-            if (!rxHandle.IsInvalid)
+            if (rxHandle != null && !rxHandle.IsInvalid)
             {
                 rxHandle.Dispose();
                 rxHandle = null;
