@@ -114,7 +114,6 @@ namespace BellaLin
                                 {
                                     /// フロッピードライブの存在確認のため、release時にException発生
                                     string vLabel = dvInfo.VolumeLabel;
-                                    dvInfo.VolumeLabel = vLabel;
 
                                 }
                                 catch
