@@ -331,6 +331,7 @@ namespace CustomControl
 					y,
 					buttonBmp.Width,
 					buttonBmp.Height);
+				buttonBmp.Dispose();
 			}
 			
 			// Text is measured and placed by hand, so Padding and TextImageRelation have no effect
