@@ -222,6 +222,7 @@ namespace WFTPairing
             process.StartInfo.FileName = "EOSUPNPSV.exe";
             process.StartInfo.Arguments = param;    // 引数文字列
             process.Start();
+            process.BeginOutputReadLine();
             process.EnableRaisingEvents = true;     // プロセスの終了を監視
             process.Exited += new EventHandler(LinkedApp_Exited);
 
