@@ -93,7 +93,7 @@ namespace WFTPairing
 
         public bool IsInvalidServer
         {
-            get { return (serverHandle == IntPtr.Zero); }
+            get { return (serverHandle == IntPtr.Zero || serverHandle == new IntPtr(-1)); }
         }
 
 
