@@ -26,13 +26,13 @@ namespace WFTPairing
                 if (regkey != null)
                 {  // 読み込みモードで開く、一つがNULLならすべてNULL
                     string[] data = (string[])regkey.GetValue(regNameTargetID);
-                    if (data.Length != 0)
+                    if (data != null && data.Length != 0)
                     {
                         Settings.Default.PairingUUID= data[0];
                     }
                     regkey.Close();
                 }
-                else
+                if (String.IsNullOrEmpty(Settings.Default.PairingUUID))
                 {
                     Settings.Default.PairingUUID = Guid.NewGuid().ToString("B").ToUpper();
                 }
@@ -50,22 +50,26 @@ namespace WFTPairing
             if (regkeyForOld != null)
             {
                 RegistryKey regkeyForNew = Registry.LocalMachine.CreateSubKey(regKeyName);
-                regkeyForNew.SetValue(
-                    regNameService,
-                    regkeyForOld.GetValue(regNameService, null),
-                    RegistryValueKind.String);
-                regkeyForNew.SetValue(
-                    regNamePinInterval,
-                    regkeyForOld.GetValue(regNamePinInterval, null),
-                    RegistryValueKind.DWord);
-                regkeyForNew.SetValue(
-                    regNameSearchInterval,
-                    regkeyForOld.GetValue(regNameSearchInterval, null),
-                    RegistryValueKind.DWord);
-                regkeyForNew.SetValue(
-                    regNameTargetID,
-                    regkeyForOld.GetValue(regNameTargetID, null),
-                    RegistryValueKind.MultiString);
+                if (regkeyForOld.GetValue(regNameService, null) != null)
+                    regkeyForNew.SetValue(
+                        regNameService,
+                        regkeyForOld.GetValue(regNameService, null),
+                        RegistryValueKind.String);
+                if (regkeyForOld.GetValue(regNamePinInterval, null) != null)
+                    regkeyForNew.SetValue(
+                        regNamePinInterval,
+                        regkeyForOld.GetValue(regNamePinInterval, null),
+                        RegistryValueKind.DWord);
+                if (regkeyForOld.GetValue(regNameSearchInterval, null) != null)
+                    regkeyForNew.SetValue(
+                        regNameSearchInterval,
+                        regkeyForOld.GetValue(regNameSearchInterval, null),
+                        RegistryValueKind.DWord);
+                if (regkeyForOld.GetValue(regNameTargetID, null) != null)
+                    regkeyForNew.SetValue(
+                        regNameTargetID,
+                        regkeyForOld.GetValue(regNameTargetID, null),
+                        RegistryValueKind.MultiString);
                 regkeyForNew.Close();
 
                 regkeyForOld.Close();
