@@ -787,9 +787,9 @@ namespace BellaLin
                             }
                             c = null;
                         }
-                        else if ( captureEndCommand != null && captureEndCommand.execute() )
+                        else if ( captureEndCommand == null || captureEndCommand.execute() )
                         {
-                            // The drain ends only when captureEndCommand is set and its execute
+                            // The drain ends when captureEndCommand is not set, or when its execute
                             // returns true. Until then the loop keeps polling every 1 ms.
                             break;
                         }
