@@ -23,6 +23,8 @@ namespace BellaLin
         Processor processor;
         ManualResetEvent completeEvent;
         uint err = 0;
+        [ThreadStatic]
+        static bool queued;
         //処理プロセッサーの生成
 
 
@@ -58,6 +60,7 @@ namespace BellaLin
                 // still reports.
                 command.Complete += callback;
             }
+            queued = true;
             processor.Command = command;
         }
 
@@ -169,8 +172,12 @@ namespace BellaLin
             err = 0;
             using (completeEvent = new ManualResetEvent(false))
             {
+                queued = false;
                 actionPerformed(action, e, new AsyncCallback(completeCallback));
-                completeEvent.WaitOne();
+                if (queued)
+                {
+                    completeEvent.WaitOne();
+                }
             }
             
             return err;
