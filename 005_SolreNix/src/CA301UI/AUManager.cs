@@ -341,9 +341,16 @@ namespace CA301UI
             // 事前に削除
             try
             {
-                // File.Delete does not throw when the file is absent, but it does throw when the
-                // folder is missing, and this method does not create the folder.
-                File.Delete(xmlPath);
+                // File.Delete does not throw when the file is absent; the folder is created when
+                // it is missing.
+                if (Directory.Exists(Path.GetDirectoryName(xmlPath)))
+                {
+                    File.Delete(xmlPath);
+                }
+                else
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(xmlPath));
+                }
             }
             catch
             {
@@ -440,7 +447,10 @@ namespace CA301UI
             // 事前に削除
             try
             {
-                File.Delete(xmlPath);
+                if (Directory.Exists(Path.GetDirectoryName(xmlPath)))
+                {
+                    File.Delete(xmlPath);
+                }
             }
             catch
             {
