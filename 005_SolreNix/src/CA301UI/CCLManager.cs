@@ -441,7 +441,7 @@ namespace CA301UI {
 
                 if (!m_wait4PelneZaLogin.WaitOne(0, false)) {
                     outErr.SetError(ErrorComponentID.UI, UIErrorID.ERROR_ACCESS_DENIED);
-                    goto End;
+                    return outErr;
                 }
                 // Marks the manager busy before the lock is released. Sign-in and device
                 // registration then run without the lock, so the UI thread can keep running; other
@@ -466,7 +466,7 @@ namespace CA301UI {
             m_deviceAccessInfo = devAccessInfo;
 
             // Reached on success and on every failure after the Reset, so the busy flag is always
-            // cleared. A failure inside the lock jumps here too, and setting an already signaled
+            // cleared. A failed initialized check inside the lock jumps here too, and setting an already signaled
             // event does nothing.
             End:
             m_wait4PelneZaLogin.Set();     
@@ -492,7 +492,7 @@ namespace CA301UI {
 
                 if (!m_wait4PelneZaLogin.WaitOne(0, false)) {
                     outErr.SetError(ErrorComponentID.UI, UIErrorID.ERROR_ACCESS_DENIED);
-                    goto End;
+                    return outErr;
                 }
                 m_wait4PelneZaLogin.Reset();
             }
@@ -543,7 +543,7 @@ namespace CA301UI {
 
                 if (!m_wait4PelneZaLogin.WaitOne(0, false)) {
                     outErr.SetError(ErrorComponentID.UI, UIErrorID.ERROR_ACCESS_DENIED);
-                    goto End;
+                    return outErr;
                 }
                 m_wait4PelneZaLogin.Reset();
             }
@@ -620,7 +620,7 @@ namespace CA301UI {
 
                 if (!m_wait4PelneZaLogin.WaitOne(0, false)) {
                     outErr.SetError(ErrorComponentID.UI, UIErrorID.ERROR_ACCESS_DENIED);
-                    goto End;
+                    return outErr;
                 }
                 m_wait4PelneZaLogin.Reset();
             }
@@ -1231,6 +1231,7 @@ namespace CA301UI {
                 break;
 
             case CCLErrorID.UNANTICIPATE_ERROR:
+                outErr.SetError(ErrorComponentID.CCL, UIErrorID.UNEXPECTED_EXCEPTION);
                 break;
 
                 //--- Other
