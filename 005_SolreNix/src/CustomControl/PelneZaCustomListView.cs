@@ -206,8 +206,8 @@ namespace CustomControl
                     int tmpLastSameIndex = -1;
                     // One pass clears every row and finds the run. The first row from the top with
                     // the clicked ImageIndex opens the run, and the next row with a different one
-                    // closes it. The run found is the topmost run with that index, which is not
-                    // always the one clicked.
+                    // closes it. A run that closes above the clicked row is dropped, so the run
+                    // found is the one clicked.
                     for (int i = 0; i < Items.Count; i++)
                     {
                         // Rows before the run start skip the end check through the continue below,
@@ -229,7 +229,14 @@ namespace CustomControl
                             //a-b 確認
                             if (tmpMemberCodeDatatype != items[i].ImageIndex)
                             {
-                                tmpLastSameIndex = i - 1;
+                                if (i > tmpIndex)
+                                {
+                                    tmpLastSameIndex = i - 1;
+                                }
+                                else
+                                {
+                                    tmpFirstSameIndex = -1;
+                                }
                             }
                         }
                     }
@@ -351,7 +358,7 @@ namespace CustomControl
             else if (index >= vs.Value + viewCount)
             {
                 // viewCount is set in OnPaint, so it is 0 until the first paint.
-                vs.Value = index - viewCount + 1;
+                vs.Value = Math.Min(vs.Maximum, index - viewCount + 1);
                 Refresh();
             }
         }
@@ -561,9 +568,8 @@ namespace CustomControl
                 if (Items != null && i < Items.Count)
                 {
                     Object valueobj = Items[i];
-                    // Items holds ListViewItem, so the string cast branch is reached only with a
-                    // derived item type.
-                    if(valueobj.GetType()==typeof(ListViewItem))
+                    // Items holds ListViewItem, so the string cast branch is not reached.
+                    if(valueobj is ListViewItem)
                         str = ((ListViewItem) valueobj).Text;
                     else
                         str = (string)valueobj;
@@ -588,7 +594,8 @@ namespace CustomControl
                 }
 
                 // 背景
-                g.FillRectangle(new SolidBrush(backColor), 0, off, ClientSize.Width - (VScrollBar.Visible ? VScrollBar.Width : 2), ItemHeight);
+                using (SolidBrush backBrush = new SolidBrush(backColor))
+                    g.FillRectangle(backBrush, 0, off, ClientSize.Width - (VScrollBar.Visible ? VScrollBar.Width : 2), ItemHeight);
                 // テキスト
                 int left = 0;
                 // Text starts at x 64, just past the 55 px icon column.
@@ -598,12 +605,15 @@ namespace CustomControl
                 //実データのupdate時に計算すべき
                 int divTopY = (int)((ItemHeight - g.MeasureString(str, this.Font).Height) / 2);
 
-                g.DrawString(str, drawFont, new SolidBrush(foreColor), left, off + divTopY);
+                using (SolidBrush foreBrush = new SolidBrush(foreColor))
+                    g.DrawString(str, drawFont, foreBrush, left, off + divTopY);
                 // 水平線
-                g.DrawRectangle(new Pen(Color.Gray), 0, off, this.Width, ItemHeight);
+                using (Pen linePen = new Pen(Color.Gray))
+                    g.DrawRectangle(linePen, 0, off, this.Width, ItemHeight);
                 off += ItemHeight;
                 // items.Countを追加する
                 this.TabStop = items.Count>0;
+                drawFont.Dispose();
             }
 
             //カラム描写
@@ -649,7 +659,7 @@ namespace CustomControl
                                 div.Start = VScrollBar.Value;
                             }
                             // 画像
-                            if ((div.Start+div.End) / 2 == i)
+                            if ((div.Start+div.End) / 2 == i && iconIndex >= 0 && iconIndex < this.smallImageList.Images.Count)
                             {
                                 icon = this.smallImageList.Images[iconIndex];
                             }
@@ -687,9 +697,11 @@ namespace CustomControl
                 if (!iconRect.IsEmpty)
                 {
                     // 背景色
-                    g.FillRectangle(new SolidBrush(iconBackColor), iconRect);
+                    using (SolidBrush iconBrush = new SolidBrush(iconBackColor))
+                        g.FillRectangle(iconBrush, iconRect);
                     // 水平線
-                    g.DrawRectangle(new Pen(Color.Gray), iconRect);
+                    using (Pen iconPen = new Pen(Color.Gray))
+                        g.DrawRectangle(iconPen, iconRect);
                 }
                 if (icon != null)
                 {
@@ -763,7 +775,8 @@ namespace CustomControl
         /// </summary>
         protected override void OnPaintBackground(PaintEventArgs e)
         {
-            e.Graphics.DrawRectangle(new Pen(Color.Black), 0, 0, ClientSize.Width-1, ClientSize.Height-1);
+            using (Pen borderPen = new Pen(Color.Black))
+                e.Graphics.DrawRectangle(borderPen, 0, 0, ClientSize.Width-1, ClientSize.Height-1);
         }
 
         protected override void OnGotFocus(EventArgs e)
