@@ -260,6 +260,7 @@ namespace EOS_Web_Service_Register
                 if (error != (uint)EDSDK.EDS_ERR_OK)
                 {
                     this.cameraModel.Dispose();
+                    this.cameraModel = null;
                     // All session-open failures are folded into 8195 so callers see one failure
                     // code.
                     error = 8195u;
