@@ -109,8 +109,14 @@ namespace EOS_Web_Service_Register
                     continue;
 
                 // プロセスのパス（フルパス）が同じモジュールのものがあるか
-                if (string.Compare(checkProcess.MainModule.FileName, currentProcess.MainModule.FileName, true) == 0)
-                    return checkProcess;
+                try
+                {
+                    if (string.Compare(checkProcess.MainModule.FileName, currentProcess.MainModule.FileName, true) == 0)
+                        return checkProcess;
+                }
+                catch (System.ComponentModel.Win32Exception)
+                {
+                }
             }
 
             return null;    // 取得できない場合は、nullを返す。
