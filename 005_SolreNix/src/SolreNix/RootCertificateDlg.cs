@@ -453,6 +453,15 @@ namespace SolreNix
             backgroundPelneZaRoot.ReportProgress(100);
         }
 
+        private void backgroundPelneZaRoot_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Error == null)
+                return;
+            _err = new UIError();
+            _err.SetError(ErrorComponentID.UI, UIErrorID.ERROR_GET_CERTIFICATE);
+            backgroundPelneZaRoot_ProgressChanged(sender, new ProgressChangedEventArgs(100, null));
+        }
+
         private void backgroundPelneZaRoot_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             // Runs on the UI thread; an error set at any stage is shown on the next progress
@@ -593,6 +602,7 @@ namespace SolreNix
             this.backgroundPelneZaRoot.WorkerReportsProgress = true;
             this.backgroundPelneZaRoot.DoWork += new DoWorkEventHandler(this.backgroundPelneZaRoot_DoWork);
             this.backgroundPelneZaRoot.ProgressChanged += new ProgressChangedEventHandler(this.backgroundPelneZaRoot_ProgressChanged);
+            this.backgroundPelneZaRoot.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.backgroundPelneZaRoot_RunWorkerCompleted);
             // 
             // RootCertificateDlg
             // 
