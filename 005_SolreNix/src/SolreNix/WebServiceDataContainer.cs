@@ -657,11 +657,13 @@ namespace SolreNix
 			}
 			set
 			{
-				// Writes only the bytes of the value, with no zero padding or length check. A
-				// shorter value leaves the earlier trailing bytes in place.
+				// Writes the whole field: the value bytes, at most the field size, then zero
+				// padding.
 				byte[] bytes = Encoding.ASCII.GetBytes(value);		// UCS2に変更したこのメソッドは使うな
+				byte[] fieldBytes = new byte[DEVICE_ALIAS_ID_MAX_SIZE];
+				Array.Copy(bytes, fieldBytes, Math.Min(bytes.Length, fieldBytes.Length));
 				this.stream.Seek(constOffsetDeviceAliasID, SeekOrigin.Begin);
-				this.stream.Write(bytes, 0, bytes.Length);
+				this.stream.Write(fieldBytes, 0, fieldBytes.Length);
 			}
 		}
 
@@ -691,11 +693,13 @@ namespace SolreNix
 			}
 			set
 			{
-				// Same rule as DeviceAliasID: the field is not cleared first, and a value longer
-				// than 32 bytes runs into the next field.
+				// Same rule as DeviceAliasID: the whole 32-byte field is written, with the value
+				// limited to the field size.
 				byte[] bytes = Encoding.ASCII.GetBytes(value);
+				byte[] fieldBytes = new byte[ACCESS_ID_MAX_SIZE];
+				Array.Copy(bytes, fieldBytes, Math.Min(bytes.Length, fieldBytes.Length));
 				this.stream.Seek(constOffsetAccessID, SeekOrigin.Begin);
-				this.stream.Write(bytes, 0, bytes.Length);
+				this.stream.Write(fieldBytes, 0, fieldBytes.Length);
 			}
 		}
 
@@ -725,10 +729,12 @@ namespace SolreNix
 			}
 			set
 			{
-				// The password field is 36 bytes. A longer value overwrites whatever follows it.
+				// The password field is 36 bytes. A longer value is cut to the field size.
 				byte[] bytes = Encoding.ASCII.GetBytes(value);
+				byte[] fieldBytes = new byte[DRSPASSWORD_MAX_SIZE];
+				Array.Copy(bytes, fieldBytes, Math.Min(bytes.Length, fieldBytes.Length));
 				this.stream.Seek(constOffsetPassword, SeekOrigin.Begin);
-				this.stream.Write(bytes, 0, bytes.Length);
+				this.stream.Write(fieldBytes, 0, fieldBytes.Length);
 			}
 		}
 
