@@ -40,13 +40,16 @@ namespace SolreNix
             {
                 MemoryStream tempStream = new MemoryStream();
                 resizeAfterBitmap.Save(tempStream, ImageFormat.Jpeg);
+                resizeAfterBitmap.Dispose();
+                resizeAfterBitmap = null;
                 // The JPEG is kept only when it is strictly smaller than maxFileSize. Otherwise
                 // the method returns null.
                 if (tempStream.ToArray().Length < maxFileSize) resultStream = tempStream;
             }
         ESC:;
             // When the source was not blended, blendBitmap is the same object as sourceBitmap, so
-            // this single Dispose covers both.
+            // the source is disposed separately only when it is a different object.
+            if (sourceBitmap != null && sourceBitmap != blendBitmap) { sourceBitmap.Dispose(); sourceBitmap = null; }
             if (blendBitmap != null) { blendBitmap.Dispose(); blendBitmap = null; }
             return resultStream;
         }
