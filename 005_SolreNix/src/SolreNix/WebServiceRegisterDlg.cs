@@ -663,6 +663,11 @@ namespace SolreNix
 			byte[] webServiceDataBytes = cameraWebService.Data;
 
 			uint err = EDSDK.EdsSetPropertyData(cameraRef, 98u, 0, webServiceDataBytes.Length, webServiceDataBytes);
+			if (err != EDSDK.EDS_ERR_OK)
+			{
+				this.DialogResult = DialogResult.Cancel;
+				MessageBox.Show(EOS_Web_Service_Register.StringTable.MSG_ERROR_WEB + err.ToString(), Application.ProductName);
+			}
 
         }
 
@@ -1002,8 +1007,9 @@ namespace SolreNix
 
             if (this._err.IsError) return;
 
-            this.m_cclMgr.GetWebServiceList(null, null, out webServerList);
+            this._err = this.m_cclMgr.GetWebServiceList(null, null, out webServerList);
             this.backgroundPelneZaWeb.ReportProgress(90);
+            if (this._err.IsError) return;
             if (cameraRef == System.IntPtr.Zero) return; 
 
             byte[] cameraSpecBytes;
@@ -1063,7 +1069,7 @@ namespace SolreNix
         /// </summary>
         private void loadWebServiceData()
         {
-            this.m_cclMgr.GetWebServiceList(null, null, out webServerList);
+            if (this.m_cclMgr.GetWebServiceList(null, null, out webServerList).IsError) return;
 
 			byte[] cameraSpecBytes;
             uint err = EDSDK.EdsGetPropertyData(cameraRef, 97u, 0, out cameraSpecBytes);
