@@ -176,6 +176,13 @@ namespace ENST.ActsEdit
         /// </summary>
         public void Save()
         {
+            // A fresh preset, opened with no stored selection, is added to the store first, so
+            // that the panel's settings and the name below are saved into it.
+            if (this.actsBoxDataStore.SelectedData == null)
+            {
+                this.actsBoxDataStore.SelectNewData(this.SelectedItem);
+            }
+
             // The mode panel saves its own settings before the name is written back.
             if (this._SelectedMode != null)
             {
