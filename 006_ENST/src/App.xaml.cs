@@ -83,18 +83,19 @@ namespace ENST
             }
         }
         /// <summary>
-        /// Loads settings, transfer destinations and receiving sources, in that order. One try
-        /// block covers all three files. If a file is missing, FileMode.Open throws and the later
-        /// files are not read either. Lists already filled by earlier files stay filled.
+        /// Loads settings, transfer destinations and receiving sources, in that order. Each file
+        /// has its own try block. If a file is missing, FileMode.Open throws and only that file
+        /// is skipped. Lists already filled by earlier files stay filled.
         /// </summary>
         private void RestoreData()
         {
+            string path = null;
+            byte[] key = null;
+            byte[] iv = null;
             try
             {
                 FileManager fm = new FileManager();
-                string path = fm.GetUserDataPath();
-                byte[] key;
-                byte[] iv;
+                path = fm.GetUserDataPath();
                 NIFParseWrap.GetAESKey(out key, out iv);
 
                 // 設定保存用ファイルが有るか開く
@@ -119,7 +120,14 @@ namespace ENST
                     prefsfs.Close();
                     ms.Close();
                 }
+            }
+            catch (System.Exception ex)
+            {
+                Console.WriteLine(ex.ToString());
+            }
 
+            try
+            {
                 // 転送先保存用ファイルが有るか開く
                 var nwstfs = new FileStream(path + "NwstData.bin", FileMode.Open, FileAccess.Read);
                 if (nwstfs != null)
@@ -136,7 +144,14 @@ namespace ENST
                     }
                     nwstfs.Close();
                 }
+            }
+            catch (System.Exception ex)
+            {
+                Console.WriteLine(ex.ToString());
+            }
 
+            try
+            {
                 // 受入元保存用ファイルが有るか開く
                 var actsfs = new FileStream(path + "ActsData.bin", FileMode.Open, FileAccess.Read);
                 if (actsfs != null)
