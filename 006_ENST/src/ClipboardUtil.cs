@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using Microsoft.Maui.ApplicationModel.DataTransfer;
 using Application = Microsoft.Maui.Controls.Application;
 
@@ -19,7 +20,7 @@ namespace ENST
             string retStr = "";
             if(Clipboard.Default.HasText)
             {
-                var task = Clipboard.GetTextAsync();
+                var task = Task.Run(() => Clipboard.GetTextAsync());
                 retStr = task.Result;
             }
             return retStr;
