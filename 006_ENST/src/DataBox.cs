@@ -26,11 +26,12 @@ namespace ENST
         }
 
         /// <summary>
-        /// This constructor leaves containerId unset, unlike the parameterless one.
+        /// This constructor sets containerId like the parameterless one and stores the given set.
         /// </summary>
-        public DataBox(NsetBox inNset)
+        public DataBox(NsetBox inNset) : this()
         {
             this.nset = inNset;
+            Nset = inNset;
         }
 
         public NsetBox Nset
@@ -46,17 +47,17 @@ namespace ENST
         }
 
         /// <summary>
-        /// Hides the base IsValid; it is false whenever the box was built without an NsetBox, even
-        /// if stored NSET data exists.
+        /// Hides the base IsValid; it is false whenever no stored NSET data exists.
         /// </summary>
         public new bool IsValid
         {
             get
             {
 
-                if (this.nset != null)
+                NsetBox stored = Nset;
+                if (stored != null)
                 {
-                    return base.IsValid && this.nset.IsValid;
+                    return base.IsValid && stored.IsValid;
                 }
                 return false;
             }
