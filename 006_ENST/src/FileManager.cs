@@ -95,9 +95,10 @@ namespace ENST
                     stream.Write(writedata, 0, ignoreNums);
                     stream.Write(inData.Binary, 0, inData.Binary.Length);
                     byte[] buffer = System.Text.Encoding.Default.GetBytes(inData.DescriptionData);
-                    // The stream position is at the end after writing, and SaveAsync reads from
-                    // the stream as given.
+                    // The stream position is at the end after writing, so it is moved back to
+                    // the start before SaveAsync reads from the stream.
                     await stream.ReadAsync(buffer);
+                    stream.Position = 0;
 
                     // Save the file into local storage
                     FileSaverResult saver_result = await fileSaver.SaveAsync(fileName, stream, token);
