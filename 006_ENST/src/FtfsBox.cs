@@ -233,7 +233,7 @@ namespace ENST
                 descriptionTupleList.Add(("--- FtfsBox Description ---", null));
                 descriptionTupleList.Add(("FTPサーバー名", Ftsn));
                 descriptionTupleList.Add(("FTPユーザー名", Ftun));
-                descriptionTupleList.Add(("FTPユーザーパスワード", Ftup));
+                descriptionTupleList.Add(("FTPユーザーパスワード", string.IsNullOrEmpty(Ftup) ? "" : "***********"));
                 descriptionTupleList.Add(("FTPフォルダパス", Ftfp));
                 descriptionTupleList.Add(("FTPフォルダパスオプション", PathOption.PathOptionString(this.Fpop)));
                 descriptionTupleList.Add(("FTP転送モード", PassiveMode.PassiveModeString(this.Fttm)));
