@@ -224,7 +224,7 @@ namespace ENST
         public bool Select(T inObject)
         {
             bool ret = false;
-            if (IsDataExist(inObject))
+            if (IsDataExist(inObject) && dataList.IndexOf(inObject) >= 0)
             {
                 this.selectedIndex = dataList.IndexOf(inObject);
                 ret = true;
