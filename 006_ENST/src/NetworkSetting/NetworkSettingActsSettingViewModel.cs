@@ -160,7 +160,7 @@ namespace ENST.NetworkSetting
                     PrimarySelectedItem = selectedAct;
                 }
 
-                if( selectedSecond != null )
+                if( selectedSecond != null && SecondaryItems != null )
                 {
                     // The backup is matched with IsMatchBox rather than by reference, because
                     // SecondaryItems comes from the store while selectedSecond comes from the
@@ -334,12 +334,12 @@ namespace ENST.NetworkSetting
                                 {
                                     int _Start = actsBoxDataStore.DataList[j].AnmeSubName.IndexOf('~');
                                     int _End = actsBoxDataStore.DataList[j].AnmeSubName.LastIndexOf('~');
-                                    if( _Start != -1 && _End != -1 )
+                                    if( _Start != -1 && _End - _Start >= 3 && int.TryParse( actsBoxDataStore.DataList[j].AnmeSubName.Substring( _Start + 2, _End - _Start - 3 ), out _ ) )
                                     {
                                         // Example: "X~(2)~" gives _Start 1 and _End 5, so _Index 3
                                         // and _Length 1 read "2", and the subname becomes
                                         // "X~(3)~". If the tildes do not enclose "(number)",
-                                        // Substring or int.Parse throws.
+                                        // "~(n)~" is appended instead.
                                         int _Index = _Start + 2;
                                         int _Length = _End - 2 - _Index + 1;
                                         string _StrRepNum = actsBoxDataStore.DataList[j].AnmeSubName.Substring( _Index, _Length );
@@ -384,7 +384,7 @@ namespace ENST.NetworkSetting
                             {
                                 int       _Start = _SecondaryItems[ j ].AnmeSubName.IndexOf('~');
                                 int         _End = _SecondaryItems[ j ].AnmeSubName.LastIndexOf('~');
-                                if( _Start != -1 && _End != -1 )
+                                if( _Start != -1 && _End - _Start >= 3 && int.TryParse( _SecondaryItems[ j ].AnmeSubName.Substring( _Start + 2, _End - _Start - 3 ), out _ ) )
                                 {
                                     int      _Index = _Start + 2;
                                     int     _Length = _End - 2 - _Index + 1;
@@ -433,11 +433,15 @@ namespace ENST.NetworkSetting
                 // store itself.
                 isRemoved = primaryItems.Remove(item);
 
-                // Selection moves to the first remaining entry; when none remain, it is left as it
-                // was.
+                // Selection moves to the first remaining entry; when none remain, it is cleared if
+                // it was the removed entry.
                 if( isRemoved && PrimaryItems.Count > 0 )
                 {
                     PrimarySelectedItem = PrimaryItems[0];
+                }
+                else if( isRemoved && _PrimarySelectedItem == item )
+                {
+                    PrimarySelectedItem = null;
                 }
 
                 UpdateSecondaryItems();
