@@ -444,7 +444,7 @@ namespace ENST.NetworkSetting
                 // Entries that share a display name get "~(n)~" on NmmeSubName; earlier duplicates
                 // are numbered and the last keeps its name. Example: "Y~(1)~" becomes "Y~(2)~".
                 // This runs on every read and changes the items in place. If the tildes do not
-                // enclose "(number)", it throws.
+                // enclose "(number)", "~(n)~" is appended instead.
                 if( nwstSelectableList.Count >= 2 )
                 {
                     for( int i = nwstSelectableList.Count - 1; i >= 0; i-- )
@@ -456,7 +456,7 @@ namespace ENST.NetworkSetting
                             {
                                 int       _Start = nwstSelectableList[ j ].NmmeSubName.IndexOf('~');
                                 int         _End = nwstSelectableList[ j ].NmmeSubName.LastIndexOf('~');
-                                if( _Start != -1 && _End != -1 )
+                                if( _Start != -1 && _End - _Start >= 3 && int.TryParse( nwstSelectableList[ j ].NmmeSubName.Substring( _Start + 2, _End - _Start - 3 ), out _ ) )
                                 {
                                     int      _Index = _Start + 2;
                                     int     _Length = _End - 2 - _Index + 1;
@@ -502,7 +502,7 @@ namespace ENST.NetworkSetting
                                 {
                                     int       _Start = _SecondaryItems[ j ].NmmeSubName.IndexOf('~');
                                     int         _End = _SecondaryItems[ j ].NmmeSubName.LastIndexOf('~');
-                                    if( _Start != -1 && _End != -1 )
+                                    if( _Start != -1 && _End - _Start >= 3 && int.TryParse( _SecondaryItems[ j ].NmmeSubName.Substring( _Start + 2, _End - _Start - 3 ), out _ ) )
                                     {
                                         int      _Index = _Start + 2;
                                         int     _Length = _End - 2 - _Index + 1;
@@ -547,10 +547,14 @@ namespace ENST.NetworkSetting
             // The store is changed even when the item was not in the list.
             nwstBoxDataStore.Select( item );
             nwstBoxDataStore.Remove();
-            // Selection moves to the first remaining entry; an empty list leaves it as it was.
+            // Selection moves to the first remaining entry; an empty list clears it if it was the removed entry.
             if( isRemoved && PrimaryItems.Count > 0 )
             {
                 PrimarySelectedItem = PrimaryItems[0];
+            }
+            else if( isRemoved && _PrimarySelectedItem == item )
+            {
+                PrimarySelectedItem = null;
             }
 
             UpdateSecondaryItems();
