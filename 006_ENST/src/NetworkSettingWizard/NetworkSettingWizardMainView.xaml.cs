@@ -84,6 +84,7 @@ public partial class NetworkSettingWizardMainView : ContentView
                 {
                     // ACTS設定入力ページへ戻る
                     vm.StepNum = SettingDataSelectViewModel.IDX_STEP_ACTS_SETTING;
+                    isCreateActsSetting = false;
                 }
                 // OKの場合
                 else
