@@ -102,7 +102,7 @@ namespace ENST
             get
             {
                 DataBox data = Data;
-                if (data != null)
+                if (data != null && data.Nset != null)
                 {
                     return data.Nset.Snme;
                 }
