@@ -342,7 +342,7 @@ namespace ENST
 
         /// <summary>
         /// Trims only a two-entry list to its first entry. The change is made on the list returned
-        /// by GetDeserializedData and is never written back with SetNewData.
+        /// by GetDeserializedData and is written back with SetNewData.
         /// </summary>
         public void RemoveSecondaryNwst()
         {
@@ -357,6 +357,8 @@ namespace ENST
                 return; // 2でないため何もしない
             }
             nwstList.RemoveAt(1);
+            SetNewData(nwstId, nwstList);
+            Nwnm = (uint)nwstList.Count;
         }
 
         /// <summary>
@@ -415,7 +417,7 @@ namespace ENST
         }
 
         /// <summary>
-        /// Same rule and same behaviour as RemoveSecondaryNwst: the list is changed but not written
+        /// Same rule and same behaviour as RemoveSecondaryNwst: the list is changed and written
         /// back.
         /// </summary>
         public void RemoveSecondaryActs()
@@ -431,6 +433,8 @@ namespace ENST
                 return; // 2でないため何もしない
             }
             actsList.RemoveAt(1);
+            SetNewData(acntsId, actsList);
+            Acnm = (uint)actsList.Count;
         }
 
         public override string Description
@@ -627,8 +631,8 @@ namespace ENST
         }
 
         /// <summary>
-        /// The counts are compared before the lists, and both NWST and ACTS lists must be present
-        /// in each box, or Count throws.
+        /// The counts are compared before the lists; a missing NWST or ACTS list counts as an
+        /// empty list.
         /// </summary>
         public static bool IsMatchBox(NsetBox box1, NsetBox box2)
         {
@@ -640,15 +644,15 @@ namespace ENST
 
             if (box1.Acnm != box2.Acnm) return false;
 
-            if (box1.NwstBox.Count != box2.NwstBox.Count) return false;
-            for (int i = 0; i < box1.NwstBox.Count; i++)
+            if (box1.GetNwstNum() != box2.GetNwstNum()) return false;
+            for (int i = 0; i < box1.GetNwstNum(); i++)
             {
                 bool ret = ENST.NwstBox.IsMatchBox(box1.NwstBox[i], box2.NwstBox[i]);
                 if (ret == false) return false;
             }
 
-            if (box1.ActsBox.Count != box2.ActsBox.Count) return false;
-            for (int i = 0; i < box1.ActsBox.Count; i++)
+            if (box1.GetAcnmNum() != box2.GetAcnmNum()) return false;
+            for (int i = 0; i < box1.GetAcnmNum(); i++)
             {
                 bool ret = ENST.ActsBox.IsMatchBox(box1.ActsBox[i], box2.ActsBox[i]);
                 if (ret == false) return false;
