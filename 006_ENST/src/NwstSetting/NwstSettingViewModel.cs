@@ -101,7 +101,7 @@ namespace ENST.NwstSetting
             }
             // If the stored type is not in the list, the first entry is selected. The setter then
             // overwrites Wset.Ctyp with it.
-            if (!isSelected)
+            if (!isSelected && WirelessConnectMethodChoiceList.Count > 0)
             {
                 SelectedWirelessConnectMethodChoice = WirelessConnectMethodChoiceList[0];
             }
