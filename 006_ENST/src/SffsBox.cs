@@ -94,7 +94,7 @@ namespace ENST
                 descriptionTupleList.Add(("--- SffsBox (SFTP転送設定) Description ---", null));
                 descriptionTupleList.Add(("SFTPバージョン", Sfvr.ToString()));
                 descriptionTupleList.Add(("SFTP 接続先ユーザー名", Sfun));
-                descriptionTupleList.Add(("SFTP 接続先パスワード", Sfpw));
+                descriptionTupleList.Add(("SFTP 接続先パスワード", string.IsNullOrEmpty(Sfpw) ? "" : "***********"));
 
                 return ToString(descriptionTupleList);
             }
