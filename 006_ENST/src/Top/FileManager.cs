@@ -84,7 +84,7 @@ namespace ENST.Top
             // 有効なファイルパスが指定されているか
             byte[] writedata = settingData.Binary;
 
-            // When Binary is null, nothing is written and the result stays ENST_ERROR_OK.
+            // When Binary is null, nothing is written and the result is ENST_ERROR_FILE_INVALID_DATA.
             if (writedata != null)
             {
             
@@ -94,6 +94,10 @@ namespace ENST.Top
                 // Whatever error the writer reports for this path is passed back unchanged.
                 ENST.FileManager.FMReturn fmret = await fm.FilepathForWrite(filepath, settingData);
                 error = fmret.error;
+            }
+            else
+            {
+                error.ErrorCode = ENSTError.ERROR_CODE.ENST_ERROR_FILE_INVALID_DATA;
             }
 
             return error;
