@@ -526,13 +526,13 @@ namespace ENST.Top
             {
                 // The visible list becomes newList, and the setter raises the change notification.
                 DetectedCameraList = newList;
-                // The first camera is auto-selected only when nothing is selected yet. A surviving
-                // selection is re-pointed to its new wrapper.
-                if (_SelectedCamera == null && newList.Count > 0)
+                // The first camera is auto-selected when nothing is selected or the selection is
+                // gone. A surviving selection is re-pointed to its new wrapper.
+                if (newSelectedCamera == null || !newList.Contains(newSelectedCamera))
                 {
-                    newSelectedCamera = newList[0];
+                    newSelectedCamera = newList.Count > 0 ? newList[0] : null;
                 }
-                if (newSelectedCamera != null)
+                if (newSelectedCamera != _SelectedCamera)
                 {
                     SelectedCameraItem = newSelectedCamera;
                 }
