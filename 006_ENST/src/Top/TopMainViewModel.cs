@@ -76,17 +76,18 @@ namespace ENST.Top
                                     nameSort_items[j].NifData.Data.Nset != null) // たまに空になるのでチェック
                                 {
                                     // When the Nset chain is missing, the sub-name is treated as
-                                    // "", so the item gets "~(n)~" appended.
+                                    // "" and nothing is written back to the item.
                                     snmeSubName = nameSort_items[j].NifData.Data.Nset.SnmeSubName;
                                 }
                                 // サブネームに1~9009が含まれているかどうか
                                 int firstSign = snmeSubName.IndexOf('~');
                                 int lastSign = snmeSubName.LastIndexOf('~');
-                                if (firstSign != -1 && lastSign != -1) // ~が含まれている場合
+                                if (firstSign != -1 && lastSign - firstSign >= 3 &&
+                                    Int32.TryParse(snmeSubName.Substring(firstSign + 2, lastSign - firstSign - 3), out _)) // ~が含まれている場合
                                 {
                                     // For "~(3)~", firstSign is 0 and lastSign is 4, so the
                                     // substring from 2 to 2 is "3", which is written back as
-                                    // "~(4)~". A non-numeric value makes Int32.Parse throw.
+                                    // "~(4)~". A non-numeric value takes the else branch.
                                     int begin = firstSign + 2;
                                     int end = lastSign - 2;
                                     int length = end - begin + 1;
@@ -99,7 +100,9 @@ namespace ENST.Top
                                     replaceStr += "~(" + (chkInt + 1).ToString() + ")~";
                                     nameSort_items[j].NifData.Data.Nset.SnmeSubName = replaceStr;
                                 }
-                                else // リストのサブネームに1 ~ 9999が含まれているかどうか
+                                else if (nameSort_items[j].NifData != null &&
+                                    nameSort_items[j].NifData.Data != null &&
+                                    nameSort_items[j].NifData.Data.Nset != null) // リストのサブネームに1 ~ 9999が含まれているかどうか
                                 {
                                     nameSort_items[j].NifData.Data.Nset.SnmeSubName = snmeSubName + "~(" + sameNameCnt.ToString() + ")~";
                                     sameNameCnt++;
