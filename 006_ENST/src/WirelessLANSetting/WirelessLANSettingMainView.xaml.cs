@@ -460,8 +460,8 @@ public partial class WirelessLANSettingMainView : ContentView
                 // 画面項目の表示制御
                 Pass_Form.IsVisible = false;
 
-                // Unlike the other reset branches, this one runs only during startup.
-                if (onInitializing)
+                // Like the other reset branches, this one is skipped during startup.
+                if (!onInitializing)
                 {
                     // パスワード値の初期化を行う
                     wirelessLanSettingViewModel.ResetInputPassword();
