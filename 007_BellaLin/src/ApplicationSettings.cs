@@ -1030,12 +1030,12 @@ namespace BellaLin {
 		// リンクソフト 設定ボタン
 		private void btnOpenLinkedApp_Click(object sender, EventArgs e) {
 			if (DialogResult.OK == linkedAppDlg.ShowDialog()) {
-				indexVR = -1;		// the lists rebuilt below hold no VR entry
 				String temp = linkedAppDlg.LinkedApplicationName;
 				if ((null == temp) || (temp == string.Empty)) {
 					// リストを使用しないに初期化し直し
 					comboLinkedApplication.Items.Clear();
 					indexDPP = comboLinkedApplication.Items.Add("Digital Photo Professional 4");		// アプリケーション名は翻訳不要
+					indexVR  = comboLinkedApplication.Items.Add("EOS VR Utility");
 					indexNA  = comboLinkedApplication.Items.Add(StringTable.STR_NO_LINKEDAPP);
 					indexOther = -1;
 					comboLinkedApplication.SelectedIndex = indexNA;
@@ -1045,6 +1045,7 @@ namespace BellaLin {
 					comboLinkedApplication.Items.Clear();
 					indexDPP   = comboLinkedApplication.Items.Add("Digital Photo Professional 4");	// アプリケーション名は翻訳不要
 					indexOther = comboLinkedApplication.Items.Add(Path.GetFileName(temp));
+					indexVR    = comboLinkedApplication.Items.Add("EOS VR Utility");
 					indexNA    = comboLinkedApplication.Items.Add(StringTable.STR_NO_LINKEDAPP);
 					comboLinkedApplication.SelectedIndex = indexOther;
 				}
