@@ -70,9 +70,9 @@ namespace BellaLin
         {
             // The segment lists are built only once, from the first event whose DataType is not 0.
             // The scale chosen then stays fixed even if a later DataType differs. This runs before
-            // the thread check, and it ends by reading cameraController, so the controller must be
-            // set before that first event.
-            if ((audioLevelR.Count == 0) && (e.Audio.DataType != 0))
+            // the first draw, only on the UI thread, and it ends by reading cameraController, so the
+            // controller must be set before that first event.
+            if ((audioLevelR.Count == 0) && (e.Audio.DataType != 0) && !this.InvokeRequired)
             {
                 preparePanel(e);
             }
