@@ -548,6 +548,7 @@ namespace BellaLin
 				// selected.
 				movieSoundRecord_AccValue = (uint)e.Data;
 				updateSoundRecordingComboBox();
+				updateAudioRecordingLevelSlider();
 			}
 			else if(e.PropertyID == PropID_MovieRecVolume_Acc) { // 録音レベル
 				// The new level is not stored here. The slider reads it back from CameraModel, so
