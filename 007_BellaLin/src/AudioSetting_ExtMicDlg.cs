@@ -684,6 +684,8 @@ namespace BellaLin
                     // comparing against this field.
                     movieSoundRecord_ExtMicValue = (uint)e.Data;
                     updateSoundRecordingComboBox();
+                    // 音声レベル設定
+                    updateAudioRecordingLevelSlider();
                     break;
 
                 case PropID_MovieRecVolume_ExtMic:
