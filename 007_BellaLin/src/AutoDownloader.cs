@@ -187,9 +187,15 @@ namespace BellaLin
                 if(prepareCtgInfo())
                 {
                     // This loop has no timeout. It waits until every folder has replied and the
-                    // ratings have been read.
+                    // ratings have been read, or until the camera shuts down, which ends the run.
                     while (ctgDownloadList.Count > 0 || ratingInfoReady == false)
                     {
+                        if (cameraShutdown == true)
+                        {
+                            EDSDK.EdsRelease(ctgInfoRef);
+                            ctgInfoRef = IntPtr.Zero;
+                            return true;
+                        }
                         Thread.Sleep(100);
                     }
                 }
