@@ -217,6 +217,7 @@ namespace BellaLin {
             // Once everything is cancelled, the remaining items are skipped until the
             // end-of-transfer call resets the flag.
             if ( allCancel ) {
+                EDSDK.EdsRelease( item );
                 return true;
             }
 
