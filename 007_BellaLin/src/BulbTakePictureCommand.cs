@@ -56,7 +56,11 @@ namespace BellaLin
             }
             else if (start == false)
             {
-                err = model.UIUnLock(false);
+                uint unlockErr = model.UIUnLock(false);
+                if (err == EDSDK.EDS_ERR_OK)
+                {
+                    err = unlockErr;
+                }
             }
             if (err != EDSDK.EDS_ERR_OK)
             {
