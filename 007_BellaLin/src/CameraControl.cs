@@ -55,6 +55,7 @@ namespace BellaLin
 
 			var evfImageRef = IntPtr.Zero;
 			var evfStream = IntPtr.Zero;
+			var createdStream = false;
 			var err = EDSDK.EDS_ERR_OK;
 			if (this.e != null)
 			{
@@ -65,6 +66,7 @@ namespace BellaLin
 			if (evfStream == IntPtr.Zero)
 			{
 				err = EDSDK.EdsCreateMemoryStream(0, out evfStream);
+				createdStream = (err == EDSDK.EDS_ERR_OK);
 			}
 
 			if (err == EDSDK.EDS_ERR_OK)
@@ -415,6 +417,11 @@ namespace BellaLin
 			if (evfImageRef != IntPtr.Zero)
 			{
 				EDSDK.EdsRelease(evfImageRef);
+			}
+
+			if (createdStream && err != EDSDK.EDS_ERR_OK && evfStream != IntPtr.Zero)
+			{
+				EDSDK.EdsRelease(evfStream);
 			}
 
 			// notifyError is called on every pass that gets this far, including successful ones
