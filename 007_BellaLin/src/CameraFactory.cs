@@ -176,6 +176,7 @@ namespace BellaLin {
 				// here, so the fields keep whatever they held before.
 				case 0:
 					new EuReport().Trace("???? EOSUPNPSV.exe に対象機種のUSBIS対ModelIDの変換テーブル定義が必要 ?????");
+					if(model == null) return false;
 					break;
 				// Each branch follows the same order. The model gets the camera reference and
 				// device info before the controller is built from it. The listener is then built
@@ -997,9 +998,10 @@ namespace BellaLin {
 			IntPtr flash;
 			EDSDK.EdsCreateFlashSettingRef( camera, out flash );
 			model.Flash = flash;
-			// This assignment overwrites err. The method's result reflects only the flash handler
-			// registration, not the earlier property write or event registrations.
-			err = EDSDK.EdsSetPropertyEventHandler( flash, 256, propertyEventHandler, IntPtr.Zero );
+			// The first failure is kept. The method's result reflects the property write, the event
+			// registrations and the flash handler registration.
+			uint flashErr = EDSDK.EdsSetPropertyEventHandler( flash, 256, propertyEventHandler, IntPtr.Zero );
+			if(err == EDSDK.EDS_ERR_OK) err = flashErr;
 		
 			return (err == EDSDK.EDS_ERR_OK);
 		}

@@ -71,7 +71,7 @@ namespace BellaLin
             {
                 factory = new CameraFactory(camera);
                 factory.createObject();
-                if (factory.CameraController.actionPerformedSync("opensession", EventArgs.Empty) == EDSDK.EDS_ERR_OK)
+                if (factory.CameraController != null && factory.CameraController.actionPerformedSync("opensession", EventArgs.Empty) == EDSDK.EDS_ERR_OK)
                 {
                     return new MainMenu(factory.CameraController, parser);
                 }
