@@ -65,7 +65,7 @@ namespace BellaLin
                         EdsCh.EdsChSetHistory(devID);
                     }
                 }
-                if (String.Compare(deviceInfo.szPortName.Replace(@"\", ""), port.Replace(@"\", ""), true) == 0)
+                if (err == EDSDK.EDS_ERR_OK && String.Compare(deviceInfo.szPortName.Replace(@"\", ""), port.Replace(@"\", ""), true) == 0)
                 {
                     break;
                 }
@@ -77,6 +77,11 @@ namespace BellaLin
                         camera = IntPtr.Zero;
                     }
                 }
+            }
+            if (camera_list != IntPtr.Zero)
+            {
+                EDSDK.EdsRelease(camera_list);
+                camera_list = IntPtr.Zero;
             }
             return camera;
         }
@@ -125,19 +130,17 @@ namespace BellaLin
                     camera = IntPtr.Zero;
                 }
 
-                // Once a previous list exists and something was added, the added list is cleared
-                // for each device. The match test compares deviceInfo with selectedDeviceInfo, not
-                // with the loop variable.
-                if ((connectedDeviceList.Count > 0) && (AddedDeviceList.Count > 0))
+                // Once a previous list exists, each device is compared with every previously
+                // connected device and only new ones are added.
+                if (connectedDeviceList.Count > 0)
                 {
-                    AddedDeviceList.Clear();
 
                     Boolean alreadyConnected = false;
 
                     foreach (EDSDK.EdsDeviceInfo device in connectedDeviceList)
                     {
-                        if (string.Equals(deviceInfo.szDeviceDescription, selectedDeviceInfo.szDeviceDescription)
-                            && string.Equals(deviceInfo.szPortName, selectedDeviceInfo.szPortName))
+                        if (string.Equals(deviceInfo.szDeviceDescription, device.szDeviceDescription)
+                            && string.Equals(deviceInfo.szPortName, device.szPortName))
                         {
                             alreadyConnected = true;
                             break;
