@@ -1306,10 +1306,9 @@ namespace BellaLin
                 {
                     if (cfn[i].id == prm)
                     {
-                        // The array is sized only on first arrival. A later, larger size would
-                        // copy past its end and throw, and a later, smaller one leaves the old
-                        // trailing ints in place, so each setting is assumed to keep one size.
-                        if (cfn[i].value == null)
+                        // The array is sized on first arrival and sized again whenever a later
+                        // value arrives with a different number of ints.
+                        if (cfn[i].value == null || cfn[i].value.Length != size / 4)
                         {
                             cfn[i].value = new int[size / 4];
                         }
