@@ -292,11 +292,11 @@ namespace BellaLin
                 {
                     if (cfn[i].id == id)
                     {
-                        // The array is sized from the first write only, as size / 4 ints; for
-                        // example, 12 bytes gives 3 ints, and any trailing bytes beyond a multiple
-                        // of 4 are not copied. Later writes reuse that array, so they must not
-                        // carry more ints than the first one did.
-                        if (cfn[i].value == null)
+                        // The array is sized as size / 4 ints; for example, 12 bytes gives 3
+                        // ints, and any trailing bytes beyond a multiple of 4 are not copied.
+                        // Later writes reuse that array only when they carry the same number of
+                        // ints; otherwise it is allocated again.
+                        if (cfn[i].value == null || cfn[i].value.Length != size / 4)
                             cfn[i].value = new int[size / 4];
                         // Data is copied out of the unmanaged buffer here, so the caller may free
                         // ptr as soon as this method returns.
