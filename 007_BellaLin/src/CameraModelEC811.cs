@@ -86,6 +86,7 @@ namespace BellaLin
             new CustomFunction(CFnEx.WARNINGS_IN_VIEWFINDER),
             new CustomFunction(CFnEx.MULTI_FUNCTION_LOCK),
             new CustomFunction(CFnEx.CUSTOM_CONTROLS),
+            new CustomFunction(CFnEx.MIRROR_LOCKUP),
             };
         #endregion
 
@@ -762,9 +763,9 @@ namespace BellaLin
                         {
                             if (this.cfn[n].id == id)
                             {
-                                // The array is allocated once, using the first size seen. Later
-                                // updates reuse it, which assumes the size does not change.
-                                if (this.cfn[n].value == null)
+                                // The array is allocated from the first size seen, and again whenever a
+                                // later update carries a different size.
+                                if (this.cfn[n].value == null || this.cfn[n].value.Length != size / 4)
                                     this.cfn[n].value = new int[size / 4];    // サイズが足りなかったら
                                 // Only whole words are copied. A 6-byte payload copies 1 int and
                                 // drops 2 bytes.
