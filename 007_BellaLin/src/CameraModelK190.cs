@@ -27,7 +27,8 @@ namespace BellaLin
         {
             get
             {
-                // In large-image pixel coordinates, within LargeJpegSize (3888 x 2592).
+                // The top-left of the zoom frame that centres it, in large-image pixel coordinates,
+                // within LargeJpegSize (3888 x 2592).
                 return new Point(1560, 1040);
             }
         }
@@ -492,6 +493,8 @@ namespace BellaLin
                         return this.cfn_HighIsoSpeedNoiseReduction;
                     case CFnEx.HIGHLIGHT_TONE_PRIORITY:
                         return this.cfn_HighlightTonePriority;
+                    case CFnEx.LENS_DRIVE_WHEN_AF_IMPOSSIBLE:
+                        return this.cfn_LensDriveWhenAfImpossible;
                     case CFnEx.LENS_AF_STOP_BUTTON_FUNCTION:
                         return this.cfn_LensAfStopButtonFunction;
                     case CFnEx.AF_EXPANSION_WSELECTED_PT:
@@ -506,6 +509,14 @@ namespace BellaLin
                         return this.cfn_AfPointBrightness;
                     case CFnEx.AF_ASSIST_BEAM_FIRING:
                         return this.cfn_AfAssistBeamFiring;
+                    case CFnEx.SWITCH_TO_REGISTERED_AF_POINT:
+                        return this.cfn_SwitchToRegisterdAfPoint;
+                    case CFnEx.AF_FLAME_SELECT_METHOD:
+                        return this.cfn_AfFlameSelectMethod;
+                    case CFnEx.DISPLAY_SUPERIMPOSE:
+                        return this.cfn_DisplaySuperimpose;
+                    case CFnEx.AF_DURING_LIVE_VIEW_SHOOTING:
+                        return this.cfn_AfDuringLiveViewShooting;
                     case CFnEx.MIRROR_LOCKUP:
                         return this.cfn_MirrorLockup;
                     case CFnEx.SHUTTER_BUTTON_AF_ON_BUTTON:
