@@ -902,10 +902,9 @@ namespace BellaLin
 					CFnEx id = (CFnEx)param;
 					for( int i = 0; i < cfn.Length; i++ ){
 						if( cfn[i].id == id ){
-							// The array is sized only on first receipt; a later, larger size would
-							// copy past its end, so each id is expected to keep the same size.
-							// Example: size 8 gives two ints.
-							if( cfn[i].value == null ){ cfn[i].value = new int[size / sizeof(int)]; }
+							// The array is sized on first receipt and again whenever the size
+							// changes. Example: size 8 gives two ints.
+							if( cfn[i].value == null || cfn[i].value.Length != size / sizeof(int) ){ cfn[i].value = new int[size / sizeof(int)]; }
 							// The count is size / 4, so trailing bytes below a whole int are
 							// dropped.
 							Marshal.Copy( ptr, cfn[i].value, 0, size / sizeof(int) );
@@ -966,6 +965,8 @@ namespace BellaLin
 				//ハイライト優先
 				case "highlight tone priority":
 					return this.getCastomFuctionValue( CFnEx.HIGHLIGHT_TONE_PRIORITY );
+				case "mirrorup":
+					return this.getCastomFuctionValue( CFnEx.MIRROR_LOCKUP );
 				//1/3段ステップ
 				case "expLevelInc":
 					return this.getCastomFuctionValue( CFnEx.EXPOSURE_LEVEL_INCREMENTS );
