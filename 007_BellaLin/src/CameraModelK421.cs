@@ -597,13 +597,13 @@ namespace BellaLin
                 {
                     if (cfn[i].id == cfnId)
                     {
-                        if (cfn[i].value == null)
+                        if (cfn[i].value == null || cfn[i].value.Length != size / 4)
                         {
-                            // The array is created only on the first value received for this
-                            // entry, with length size/4 because the camera data is read as 32-bit
+                            // The array is created on the first value received for this entry,
+                            // with length size/4 because the camera data is read as 32-bit
                             // ints. For example, 16 bytes gives 4 ints. Later calls reuse that
-                            // array and copy size/4 ints into it, so the entry keeps the length it
-                            // got first.
+                            // array only when size/4 matches its length; otherwise a new array of
+                            // the new length replaces it.
                             cfn[i].value = new int[size / 4];
                         }
                         // Trailing bytes beyond a multiple of 4 are not copied. For example, a
