@@ -270,7 +270,7 @@ namespace BellaLin
         public override string VolumeLabelSlot1 { get { volInfo(); return volumeList[0].szVolumeLabel + ":"; } }
 
         /// <summary>Volume label of slot 2</ summary>
-        public override string VolumeLabelSlot2 { get { volInfo(); return volumeList[1].szVolumeLabel + ":"; } }
+        public override string VolumeLabelSlot2 { get { volInfo(); return volumeList.Count > 1 ? volumeList[1].szVolumeLabel + ":" : ""; } }
 
         ///<summary>Quick AF 65% over the focus frame color</ summary>
         public override Color colorJustFocusQuickAf { get { return System.Drawing.Color.FromArgb(0, 170, 0); } }
@@ -296,9 +296,10 @@ namespace BellaLin
                     return getCastomFuctionValue(CFnEx.BRACKETING_SEQUENCE);
                 case "number of bracketed shots":
                     return getCastomFuctionValue(CFnEx.NUMBER_OF_BRACKETED_SHOTS);
-                // This case looks up the cached value by the name "expLevelInc", so only this
-                // exact string reaches it.
+                // This case looks up the cached value by the name "expLevelInc" or by the name
+                // used for upload and change notification.
                 case "expLevelInc":
+                case "exposure level increments":
                     return getCastomFuctionValue(CFnEx.EXPOSURE_LEVEL_INCREMENTS);
                 default:
                     return null;
@@ -393,11 +394,11 @@ namespace BellaLin
                 {
                     if (cfn[i].id == csfID)
                     {
-                        if (cfn[i].value == null)
+                        if (cfn[i].value == null || cfn[i].value.Length != size / 4)
                         {
-                            // The array is sized only on the first write for this function, as
-                            // size / 4 ints; for example, a 12-byte payload gives 3 ints. Later
-                            // writes reuse that array and copy size / 4 ints into it again.
+                            // The array is sized on the first write for this function, and again
+                            // when the size changes, as size / 4 ints; for example, a 12-byte payload
+                            // gives 3 ints.
                             cfn[i].value = new int[size / 4];
                         }
                         // Copies the raw property bytes as 32-bit ints, so any remainder of size
