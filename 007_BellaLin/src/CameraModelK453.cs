@@ -368,10 +368,9 @@ namespace BellaLin
 				{
 					if(cfn[i].id == id)
 					{
-						// The array is allocated on the first write only, so a later write with a
-						// larger size than the first would overrun it. Marshal.Copy throws if size
-						// / 4 exceeds the existing length.
-						if(cfn[i].value == null)
+						// The array is allocated on the first write and again whenever the size
+						// changes, so the copy always fits and no older trailing values remain.
+						if(cfn[i].value == null || cfn[i].value.Length != size / 4)
 							cfn[i].value = new int[size / 4];
 
 						Marshal.Copy(ptr, cfn[i].value, 0, size / 4);
