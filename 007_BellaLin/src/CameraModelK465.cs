@@ -170,7 +170,7 @@ namespace BellaLin
 		public override bool IsSupportPSEdit { get { return false; } }
 		public override bool IsSupportCameraSupportCheck { get { return true; } }
 		public override bool IsSupportBulbTimer { get { return true; } }
-		public override bool IsSupportIPTC { get { return false; } }
+		public override bool IsSupportIPTC { get { return true; } }
 		public override bool IsSupportMovieHFRSetting { get { return true; } }
 		public override bool IsSupportShutterType { get { return true; } }
 		public override bool IsSupportAFOperationSetting { get { return true; } }
@@ -284,10 +284,10 @@ namespace BellaLin
 				{
 					if (cfn[i].id == cfnId)
 					{
-						if (cfn[i].value == null)
+						if (cfn[i].value == null || cfn[i].value.Length != size / 4)
 						{
-							// The array is sized only on first receipt, so a later payload longer
-							// than the first one makes Marshal.Copy throw; size / 4 drops any
+							// The array is sized on first receipt and again whenever the payload
+							// length changes; size / 4 drops any
 							// trailing bytes that do not fill a whole Int32.
 							cfn[i].value = new Int32[size / 4];
 						}
