@@ -1221,16 +1221,14 @@ namespace BellaLin
 				{
 					if (cfn[i].id == id)
 					{
-						// The value array is sized by the first write for this ID and kept for all
-						// later writes.
-						if (cfn[i].value == null)
+						// The value array is sized by the write for this ID and allocated again
+						// whenever a later write reports a different size.
+						if (cfn[i].value == null || cfn[i].value.Length != size / 4)
 							cfn[i].value = new Int32[size / 4];
 
 						// Copies size / 4 Int32 values, so size is taken as a byte count in whole
 						// 4-byte units; a size of 10 copies 2 values and drops the last 2 bytes.
-						// The array is only allocated when value is null, so a later call with a
-						// larger size than the first writes past the existing array's length and
-						// Marshal.Copy throws.
+						// The array always matches size / 4, so the copy fills it exactly.
 						Marshal.Copy(ptr, cfn[i].value, 0, size / 4);
 						if ((cfn[i].access != ""))
 						{
