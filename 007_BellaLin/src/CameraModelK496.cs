@@ -882,12 +882,11 @@ namespace BellaLin
 				{
 					if (cfn[i].id == id)
 					{
-						if (cfn[i].value == null)
+						if (cfn[i].value == null || cfn[i].value.Length != (size / 4))
 						{
-							// The buffer is sized by the first payload only and reused after that.
-							// A later call with a larger size would make Marshal.Copy write past
-							// the array and throw, so every write for one id is expected to carry
-							// the same byte count.
+							// The buffer is sized by the payload and reallocated whenever a later
+							// write carries a different int count, so it always matches the
+							// latest write.
 							cfn[i].value = new int[(size / 4)];
 						}
 						// Copies size / 4 whole 32-bit ints. Any trailing bytes beyond a multiple
