@@ -1117,8 +1117,9 @@ namespace BellaLin
                                         string creator = line.Substring(lenCRT).Replace(" ", "");
                                         // Takes five characters after the first quote of the
                                         // creator field as the maker name and the text after the
-                                        // last hyphen as a version; a field too short throws here.
-                                        string manufacturer = creator.Substring(creator.IndexOf('"') + 1, 5);
+                                        // last hyphen as a version; a field too short does not match.
+                                        int makerStart = creator.IndexOf('"') + 1;
+                                        string manufacturer = creator.Substring(makerStart, Math.Min(5, creator.Length - makerStart));
                                         string firmVersion = creator.Substring(creator.LastIndexOf('-') + 1);
 
                                         if (manufacturer != "Canon")
@@ -1126,7 +1127,7 @@ namespace BellaLin
 
                                         // A creator from that maker with a version starting "99."
                                         // marks the file as a photobook transfer.
-                                        if (firmVersion.Substring(0, 3) != "99.")
+                                        if (!firmVersion.StartsWith("99.", StringComparison.Ordinal))
                                             break;
 
                                         isPhotobookMark = true;
