@@ -13,7 +13,7 @@ namespace BellaLin
         Category("Appearance"), 
         Description("テキストを設定します"),
         RefreshProperties(RefreshProperties.Repaint)]
-        public string TextValue { get { return text; } set { text = value; } }
+        public string TextValue { get { return text; } set { text = value; this.Invalidate(); } }
         private Color focusColor = Color.Red;
         private Color mouseOverColor = Color.Blue;
         [Browsable(true), 
