@@ -280,9 +280,9 @@ namespace BellaLin
 			// item is only listed when the camera returned a real value.
 			if (model.Hdr2gSetting != UInt32.MaxValue)
 			{
-				// Only the HDR PQ and view-assist items check the slot count; the other items
-				// index menus[menuIndex] directly and throw IndexOutOfRangeException if more than
-				// seven apply at once.
+				// Only the HDR PQ, display simulation and view-assist items check the slot count; the
+				// other items index menus[menuIndex] directly and throw IndexOutOfRangeException if
+				// more than seven apply at once.
 				if (menuIndex < menus.Length)
 				{
 					menus[menuIndex].Tag = MenuList.HDR_PQ;
@@ -331,7 +331,7 @@ namespace BellaLin
 
 			// Display simulation is listed but starts disabled unless the movie switch is off; it
 			// is re-evaluated whenever the EVF mode or output device changes.
-			if (model.IsAfter2025Camera)
+			if (model.IsAfter2025Camera && menuIndex < menus.Length)
 			{
 				menus[menuIndex].Tag = MenuList.DisplaySimulation;
 				menus[menuIndex].TextItem = StringTable.STR_DISPLAY_SIMULATION;
