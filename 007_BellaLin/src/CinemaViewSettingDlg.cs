@@ -36,6 +36,17 @@ namespace BellaLin
         {
             updateListItem();
         }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            // Unregister event handler
+            if (this.cameraController != null)
+            {
+                this.cameraController.CameraModel.PropertyChanged -= updateValue;
+                this.cameraController.CameraModel.PropertyDescChanged -= updateList;
+            }
+            base.OnFormClosed(e);
+        }
         private void updateListItem()
         {
             // Update list
