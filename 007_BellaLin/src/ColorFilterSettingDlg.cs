@@ -27,6 +27,13 @@ namespace BellaLin
             this.cameraController.CameraModel.PropertyChanged += updateValue;
             this.cameraController.CameraModel.PropertyDescChanged += updateList;
 
+            // Unregister event handlers when the dialog closes
+            this.FormClosed += (s, args) =>
+            {
+                cameraController.CameraModel.PropertyChanged -= updateValue;
+                cameraController.CameraModel.PropertyDescChanged -= updateList;
+            };
+
             // Initialize list
             initControls();
         }
