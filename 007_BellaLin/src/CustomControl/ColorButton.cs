@@ -270,6 +270,7 @@ namespace CustomControl
 					y = 0;
 				}
 				e.Graphics.DrawImage(bmp, x, y, bmp.Width, bmp.Height);
+				bmp.Dispose();
 			}
 
 			if (this.Text != string.Empty)
