@@ -11,6 +11,7 @@ namespace CustomControl
     public class PanelCollection : System.Collections.CollectionBase {
 	       	// variable
         	private Panels owner;
+        	private bool removingSelected;
 			//--------------------------------
 			// constractor
 			//--------------------------------
@@ -69,15 +70,20 @@ namespace CustomControl
         	    owner.SelectedIndex = index;
         	}
 
+		protected override void OnRemove(int index, Object value) {
+			  base.OnRemove(index, value);
+			  removingSelected = owner.SelectedIndex == index;
+		}
+
 		/// <summary>
 		/// This runs after the item has been removed from InnerList, so Count is already the new
 		/// size.
 		/// </summary>
 		protected override void OnRemoveComplete(int index, Object value) {
 			  base.OnRemoveComplete(index, value);
-			  // SelectedIndex is read from the owner after removal. It is an index only if the
-			  // removed panel is no longer in the list, otherwise -1.
-			  if (owner.SelectedIndex == index) {
+			  // Whether the removed panel was selected is recorded in OnRemove, before removal,
+			  // because SelectedIndex reads -1 once the selected panel has left the list.
+			  if (removingSelected) {
 				  // When a later page exists, the same index is kept, which now points to the next
 				  // page.
 				  if (index < InnerList.Count) {
