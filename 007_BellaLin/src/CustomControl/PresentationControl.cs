@@ -220,8 +220,9 @@ namespace CustomControl
 		{
 			// The off-screen buffer must match the client size. It stays null until the first
 			// resize, and OnPaint depends on that having happened.
-			offScreen = new Bitmap(this.ClientSize.Width,
-				this.ClientSize.Height);
+			if (this.ClientSize.Width > 0 && this.ClientSize.Height > 0)
+				offScreen = new Bitmap(this.ClientSize.Width,
+					this.ClientSize.Height);
 		}
 
 		/// <summary>
@@ -355,7 +356,7 @@ namespace CustomControl
 			{
 				//透過色設定があったら透過する
 				if (this.TransparentColor != Color.Empty)
-					bmp.MakeTransparent(Color.FromArgb(255, 0, 255));
+					bmp.MakeTransparent(this.TransparentColor);
 				ColorMatrix colorMatrix = new ColorMatrix();
 				colorMatrix.Matrix00 = 1;
 				colorMatrix.Matrix11 = 1;
@@ -444,11 +445,13 @@ namespace CustomControl
 			frameCount++;//フレームカウンター
 			if (imageAlpha != oldAlpha)
 				frameChenged = true;//フレームが変更された
-			// This foreach casts every child to PresentationControl, so a child of any other type
-			// throws InvalidCastException here. A parent frame change is pushed down so each child
-			// redraws along with it.
-			foreach (PresentationControl c in this.Controls)
+			// Children that are not PresentationControl are skipped. A parent frame change is
+			// pushed down so each child redraws along with it.
+			foreach (Control child in this.Controls)
 			{
+				PresentationControl c = child as PresentationControl;
+				if (c == null)
+					continue;
 				if (frameChenged)
 					c.frameChenged = true;
 				c.ActionControl();
