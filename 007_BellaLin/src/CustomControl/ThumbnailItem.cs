@@ -377,10 +377,10 @@ namespace CustomControl
 				// 通常アイコン
 				if ( ( iconType & IconType.sRAW ) != 0 ) {
 					if ( ( iconType & IconType.RAW ) != 0) {
-						pe.Graphics.DrawImage( imageList1.Images[(int)IconIndex.RAW], new Point( i, j ) );
+						pe.Graphics.DrawImage( imageList1.Images[(int)IconIndex.sRAW], new Point( i, j ) );
 					}
 					if ( ( iconType & IconType.RAW_JPEG ) != 0 ) {
-						pe.Graphics.DrawImage( imageList1.Images[(int)IconIndex.RAW_JPEG], new Point( i, j ) );
+						pe.Graphics.DrawImage( imageList1.Images[(int)IconIndex.sRAW_JPEG], new Point( i, j ) );
 					}
 				}
 				else {
