@@ -199,6 +199,10 @@ namespace CustomControl
             // This goes through the same path as a click, so selection, focus and the host's
             // ItemUpdate all follow the usual rules. Whether Shift or Ctrl is held at call time
             // decides the selection mode.
+            if (index < firstItemIndex)
+            {
+                Seek(index);
+            }
             ThumbnailItemUpdateArgs args = new ThumbnailItemUpdateArgs(0, ThumbnailItemUpdateArgs.UpdateType.Select, thmCtrlList[index]);
             ThumbnailItemUpdateEvent(thmCtrlList[index], args);
         }
@@ -512,7 +516,7 @@ namespace CustomControl
                 mouseDownPoint = e.Location;    //マウスのダウンポイントを取得
                 // This is the press point in content coordinates (scroll value added). MouseUp
                 // compares it with the release point in the same space.
-                coordinateMouseDownPoint = new Point(e.Location.X, e.Location.Y + activeScrollBar.Value);   //スクロールバーの位置で計算した値
+                coordinateMouseDownPoint = horizontally ? new Point(e.Location.X + activeScrollBar.Value, e.Location.Y) : new Point(e.Location.X, e.Location.Y + activeScrollBar.Value);   //スクロールバーの位置で計算した値
                 mouseDownScrollVal = activeScrollBar.Value; //マウスダウン時のスクロールバー値
             }
 
@@ -1259,9 +1263,9 @@ namespace CustomControl
                 int loopCount = 0;
                 // The release point is moved into content coordinates so the band can be tested
                 // against every item, including ones scrolled out of view during the drag.
-                Point tempMouseMovePoint = new Point(mouseMovePoint.X, mouseMovePoint.Y + activeScrollBar.Value);
+                Point tempMouseMovePoint = horizontally ? new Point(mouseMovePoint.X + activeScrollBar.Value, mouseMovePoint.Y) : new Point(mouseMovePoint.X, mouseMovePoint.Y + activeScrollBar.Value);
                 Rectangle mouseSelectRect = new Rectangle(
-                        Math.Min(mouseDownPoint.X, tempMouseMovePoint.X),
+                        Math.Min(coordinateMouseDownPoint.X, tempMouseMovePoint.X),
                         Math.Min(coordinateMouseDownPoint.Y, tempMouseMovePoint.Y),
                         Math.Abs(tempMouseMovePoint.X - coordinateMouseDownPoint.X),
                         Math.Abs(tempMouseMovePoint.Y - coordinateMouseDownPoint.Y)
@@ -1275,9 +1279,9 @@ namespace CustomControl
                     {
                         // Item rectangles are computed from the grid formula rather than from
                         // controls, because only visible items have controls positioned.
-                        int thumnailX = thumbnailRowLength * (i % rowCount);
-                        int thumnailY = thumbnailAdvanceLength * (i / rowCount);
-                        if (Rectangle.Intersect(mouseSelectRect, new Rectangle(thumnailX, thumnailY, thumbnailRowLength, thumbnailAdvanceLength)) != Rectangle.Empty)
+                        int thumnailX = horizontally ? thumbnailAdvanceLength * (i / rowCount) : thumbnailRowLength * (i % rowCount);
+                        int thumnailY = horizontally ? thumbnailRowLength * (i % rowCount) : thumbnailAdvanceLength * (i / rowCount);
+                        if (Rectangle.Intersect(mouseSelectRect, new Rectangle(thumnailX, thumnailY, horizontally ? thumbnailAdvanceLength : thumbnailRowLength, horizontally ? thumbnailRowLength : thumbnailAdvanceLength)) != Rectangle.Empty)
                         {
                             indexList.Add(i);
                             ++loopCount;
@@ -1463,6 +1467,7 @@ namespace CustomControl
 
         protected override void Dispose(bool disposing)
         {
+            Application.Idle -= new EventHandler(Retrieve);
             if (disposing && (components != null))
             {
                 components.Dispose();
