@@ -44,7 +44,7 @@ namespace CustomControl
 		/// <summary>LB_GETSEL のメッセージ番号</summary>
 		public const int LB_GETSEL		      =  0x0187; 
 		/// <summary>LB_SETHORIZONTALEXTENT のメッセージ番号</summary>
-		public const int LB_SETHORIZONTALEXTENT=  0x0193; 
+		public const int LB_SETHORIZONTALEXTENT=  0x0194; 
 		/// <summary>LB_RESETCONTENT のメッセージ番号</summary>
 		public const int LB_RESETCONTENT       =  0x0184; 
 		/// <summary>LB_GETCOUNT のメッセージ番号</summary>
@@ -363,7 +363,7 @@ namespace CustomControl
 			/// Field order and the fixed buffer sizes (MAX_PATH and 80 characters) must match the
 			/// native layout. Pass Marshal.SizeOf of this struct as cbFileInfo.
 			/// </summary>
-			[StructLayout(LayoutKind.Sequential, CharSet=System.Runtime.InteropServices.CharSet.Auto)]
+			[StructLayout(LayoutKind.Sequential, CharSet=System.Runtime.InteropServices.CharSet.Ansi)]
 			public struct SHFILEINFO
 			{
 		    	/// <summary>
