@@ -96,6 +96,7 @@ namespace BellaLin
                     // unless the camera's own model ID is 0.
                     if (modelId != cameraController.CameraModel.ModelID) {
                         MessageBox.Show(this, StringTable.MSG_INVALID_FILE_VERSION, "EOS Utility");
+                        SetButtonEnableCtrl();
                         return;
                     }
 
@@ -435,7 +436,9 @@ namespace BellaLin
                         // same camera model.
                         parser.SetProperty(PropID_ModelID, 0, cameraController.CameraModel.ModelID);
                         userData.szCaption = textTitle.Text;
-                        parser.SetProperty(PropID_WB_CustomData, 0, userData);
+                        EDSDK.EdsUsersetData saveData = userData;
+                        saveData.Valid = 1;
+                        parser.SetProperty(PropID_WB_CustomData, 0, saveData);
 
                         // Writes the properties set above into the file.
                         parser.ReflectProperty();
