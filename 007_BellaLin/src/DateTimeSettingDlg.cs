@@ -84,8 +84,11 @@ namespace BellaLin
                     this.cameraController.actionPerformed("setproperty",
                         new PropertyChangedEventArgs(PropID_DateTime, 0
                             , System.Runtime.InteropServices.Marshal.SizeOf(edsTime), edsTime));
-                    this.cameraController.CameraModel.PropertyChanged -= this.propertyHandler;
                 }
+            }
+            if(this.cameraController != null)
+            {
+                this.cameraController.CameraModel.PropertyChanged -= this.propertyHandler;
             }
         }
 
