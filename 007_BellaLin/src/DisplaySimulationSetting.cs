@@ -459,6 +459,10 @@ namespace BellaLin {
 		/// </summary>
 		protected override void Dispose( bool disposing ) {
 			if( disposing ){
+				if( this.cameraController != null ){
+					this.cameraController.CameraModel.PropertyChanged -= new PropertyChangedEventHandler( updateValue );
+					this.cameraController.CameraModel.PropertyDescChanged -= new PropertyDescChangedEventHandler( updateList );
+				}
 				if(components != null){
 					components.Dispose();
 				}
