@@ -179,6 +179,11 @@ namespace BellaLin
         #region Designer
         protected override void Dispose(bool disposing)
         {
+            if (disposing && (this.cameraController != null))
+            {
+                this.cameraController.CameraModel.PropertyChanged -= new PropertyChangedEventHandler(this.updateValue);
+                this.cameraController.CameraModel.JobStatusChanged -= new StateEventHandler(this.cameraJobStatusChangedEventHandler);
+            }
             if (disposing && (this.components != null))
             {
                 this.components.Dispose();
