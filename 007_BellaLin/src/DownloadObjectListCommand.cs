@@ -195,6 +195,7 @@ namespace BellaLin {
 				// too.
 				if(dlSequence.LastError == ErrorCode.FILE_OPEN_ERROR) {
 					cancel = true;
+					err = ErrorCode.FILE_OPEN_ERROR;
 				}
 
 				// キャンセル発生したか
