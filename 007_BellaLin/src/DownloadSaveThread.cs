@@ -54,6 +54,11 @@ namespace BellaLin
 
                     this.sourceStream = new EdsStream(ps);
                 }
+                else
+                {
+                    this.sourceStreamRef = IntPtr.Zero;
+                    this.sourceStream = null;
+                }
             }
         }
 
@@ -171,6 +176,7 @@ namespace BellaLin
             // ends.
             if (this.thread == null)
             {
+                this.mre.Reset();
                 this.thread = new System.Threading.Thread(new ThreadStart(this.run));
                 this.thread.IsBackground = true;
                 this.thread.Start();
@@ -186,7 +192,6 @@ namespace BellaLin
         {
             // Set before any work so Active reads true while the target path is chosen.
             this.running = true;
-            this.mre.Reset();
 
             this.TickCount = 0;
 
@@ -273,6 +278,10 @@ namespace BellaLin
             while (running && offset < length)
             {
                 Thread.Sleep(5);
+                if (err == EDSDK.EDS_ERR_OK && this.sourceStream == null)
+                {
+                    err = EDSDK.EDS_ERR_FILE_CREATE_ERROR;
+                }
                 if (err == EDSDK.EDS_ERR_OK)
                 {
 
