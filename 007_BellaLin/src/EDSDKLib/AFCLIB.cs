@@ -17,6 +17,8 @@ namespace EDSDKLib
         /// </summary>
         private static int count = 0;
 
+        private static readonly object countLock = new object();
+
         #region Constructor
 
         /// <summary>
@@ -25,8 +27,10 @@ namespace EDSDKLib
         public AFCLIB() {
             // Post-increment, so only the instance that finds the count at 0 calls
             // EdsAfcInitialize.
-            if (count++ == 0) {
-               EdsAFC.EdsAfcInitialize();
+            lock (countLock) {
+                if (count++ == 0) {
+                   EdsAFC.EdsAfcInitialize();
+                }
             }
             parseRef = IntPtr.Zero;
         }
@@ -39,8 +43,10 @@ namespace EDSDKLib
         ~AFCLIB() {
             // Termination happens only here, on the finalizer thread. Dispose leaves the count
             // untouched.
-            if (--count == 0) {
-                EdsAFC.EdsAfcTerminate();
+            lock (countLock) {
+                if (--count == 0) {
+                    EdsAFC.EdsAfcTerminate();
+                }
             }
         }
 
@@ -123,9 +129,9 @@ namespace EDSDKLib
             if (time != 0)
             {
                 // Example: 10.0 s at 48000 Hz, 16 bit, 2 ch gives 10 × 48000 × 2 × 2 = 1,920,000
-                // bytes. bit / 8 is integer division, so 12 bits counts as 1 byte. A product above
-                // int.MaxValue has an unspecified result when cast to int in an unchecked context.
-                size = (int)(time * freq * (bit / 8) * ch);
+                // bytes. bit / 8 is integer division, so 12 bits counts as 1 byte. The product is
+                // cast to long.
+                size = (long)(time * freq * (bit / 8) * ch);
             }
             else
             {
