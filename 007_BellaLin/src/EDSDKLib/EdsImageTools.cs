@@ -310,7 +310,7 @@ namespace EDSDKLib
                     error = image.GetImage(source, EdsTargetImageType.BGR, rect, destSize, resBmpStream);
 
                     //Mp4用リサイズ対応処理
-                    if (isMovie)
+                    if (isMovie && error == EDSDK.EDS_ERR_OK)
                     {
                         // For movies, the BGR frame just written is decoded again through a second
                         // image reference built on the same memory stream. It is resized using the
