@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Runtime.InteropServices;
 
 namespace EDSDKLib
 {
@@ -9,6 +10,7 @@ namespace EDSDKLib
     public class EdsStream : IDisposable
     {
         private IntPtr streamRef = IntPtr.Zero;	/// <summary>Stream Handle.</summary>
+        private GCHandle bufferHandle;
         public EdsStream() {
             streamRef = IntPtr.Zero;
         }
@@ -47,6 +49,7 @@ namespace EDSDKLib
             }
             // After the release the old handle is dropped at once. On failure, streamRef keeps
             // whatever the native call wrote to its out argument.
+            FreeBuffer();
             streamRef = IntPtr.Zero;
             return EDSDK.EdsCreateFileStream(inFileName, inCreateDisposition, inAccess, out streamRef);
         }
@@ -61,6 +64,7 @@ namespace EDSDKLib
             if (streamRef != IntPtr.Zero) {
                 EDSDK.EdsRelease(streamRef);
             }
+            FreeBuffer();
             streamRef = IntPtr.Zero;
             return EDSDK.EdsCreateMemoryStream(inBufferSize, out streamRef);
         }
@@ -79,9 +83,11 @@ namespace EDSDKLib
                 EDSDK.EdsRelease(streamRef);
             }
             streamRef = IntPtr.Zero;
-            // Same release-first rule as the other Create methods. The byte[] overload hands the
-            // array itself to the native call.
-            return EDSDK.EdsCreateMemoryStreamFromPointer(inBuffer, inBufferSize, out streamRef);
+            // Same release-first rule as the other Create methods. The byte[] overload pins the
+            // array for the stream's lifetime and hands its address to the native call.
+            FreeBuffer();
+            bufferHandle = GCHandle.Alloc(inBuffer, GCHandleType.Pinned);
+            return EDSDK.EdsCreateMemoryStreamFromPointer(bufferHandle.AddrOfPinnedObject(), inBufferSize, out streamRef);
         }
 
         /// <summary>
@@ -96,6 +102,7 @@ namespace EDSDKLib
             if (streamRef != IntPtr.Zero) {
                 EDSDK.EdsRelease(streamRef);
             }
+            FreeBuffer();
             streamRef = IntPtr.Zero;
             return EDSDK.EdsCreateMemoryStreamFromPointer(inBuffer, inBufferSize, out streamRef);
         }
@@ -190,7 +197,14 @@ namespace EDSDKLib
             if (streamRef != IntPtr.Zero) {
                 EDSDK.EdsRelease(streamRef);
             }
+            FreeBuffer();
             streamRef = IntPtr.Zero;
+        }
+
+        private void FreeBuffer() {
+            if (bufferHandle.IsAllocated) {
+                bufferHandle.Free();
+            }
         }
     }
 }
