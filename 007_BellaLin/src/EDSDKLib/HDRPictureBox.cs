@@ -132,6 +132,8 @@ namespace EDSDKLib
 				image = value;
 				if(image != null){
 					bDraw = true;
+				}else{
+					bDraw = false;
 				}
 				this.Invalidate();
 			}
