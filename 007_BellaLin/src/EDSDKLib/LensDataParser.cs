@@ -15,12 +15,15 @@ namespace EDSDKLib
         /// separate from the count in AFCLIB.
         /// </summary>
         private static int count = 0;
+        private static readonly object countLock = new object();
 
         public LensDataParser() {
             // Post-increment, so only the instance that finds the count at 0 calls
             // EdsLRSCInitialize.
-            if (count++ == 0) {
-                EdsLRSC.EdsLRSCInitialize();
+            lock (countLock) {
+                if (count++ == 0) {
+                    EdsLRSC.EdsLRSCInitialize();
+                }
             }
             parseRef = IntPtr.Zero;
         }
@@ -32,8 +35,10 @@ namespace EDSDKLib
             // Pre-decrement, so EdsLRSCTerminate runs only when the last finalized instance brings
             // the count back to 0. This happens on the finalizer thread, and Dispose never changes
             // the count.
-            if (--count == 0) {
-                EdsLRSC.EdsLRSCTerminate();
+            lock (countLock) {
+                if (--count == 0) {
+                    EdsLRSC.EdsLRSCTerminate();
+                }
             }
         }
 
