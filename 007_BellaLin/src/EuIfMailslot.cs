@@ -167,7 +167,8 @@ namespace BellaLin
                 return;
             }
 
-            FileStream stream = new FileStream(txHandle, FileAccess.Write);
+            FileStream stream = new FileStream(txHandle, FileAccess.Write,
+                    10 + Encoding.Unicode.GetByteCount(message));
 
             try
             {
