@@ -135,8 +135,8 @@ namespace BellaLin
         }
 
         /// <summary>
-        /// The auto-state property is handled like the on/off property, so its Data is also used as
-        /// a combo index; a value other than 0 or 1 makes SelectedIndex throw.
+        /// The auto-state property only refreshes the button states; only the on/off property's
+        /// Data is used as a combo index.
         /// </summary>
         private void updateValue(object sender, PropertyChangedEventArgs e)
         {
@@ -151,7 +151,10 @@ namespace BellaLin
                 // Tuning buttons follow the on/off state, but detection is also blocked when
                 // IsPopeyeLens reports true.
                 bool bPopeyeLens = VRLensUtilty.IsPopeyeLens(cameraController.CameraModel);
-                comboHiFreqFlicker.SelectedIndex = (int)(uint)e.Data;
+                if (e.PropertyID == PropHiFreqFlicker)
+                {
+                    comboHiFreqFlicker.SelectedIndex = (int)(uint)e.Data;
+                }
                 bool enabled = comboHiFreqFlicker.SelectedIndex != 0;
                 btnHiFreqFlickerlessStart.Enabled = (enabled && !bPopeyeLens);
                 btnFineDown.Enabled = enabled;
