@@ -136,9 +136,9 @@ namespace BellaLin
                         }
                     }
 
-                    // This is an exact, case-sensitive comparison, so differently cased paths do
-                    // not match.
-                    if (f == p)
+                    // This is an exact, case-insensitive comparison, so differently cased paths
+                    // still match.
+                    if (String.Equals(f, p, StringComparison.OrdinalIgnoreCase))
                     {
                         isOk = false;
                         break;
