@@ -28,7 +28,7 @@ namespace BellaLin
             if (e != EventArgs.Empty)
             {
                 EDSDK.EdsVolumeInfo volumeInfoRef;
-                err = EDSDK.edsGetVolumeInfo(((ObjectEventArgs)e).Object, out volumeInfoRef);
+                err = EDSDK.EdsGetVolumeInfo(((ObjectEventArgs)e).Object, out volumeInfoRef);
                 if (err == EDSDK.EDS_ERR_OK)
                 {
                     VolumeInfoChangedEventArgs args = new VolumeInfoChangedEventArgs();
