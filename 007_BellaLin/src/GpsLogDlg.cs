@@ -218,6 +218,7 @@ namespace BellaLin
 				label1.Text = StringTable.MSG_GPS_DOWNLOAD;
 				btnCancel.Visible = true;
 				dlCount = 0;
+				this.progressBar1.Value = 0;
 				downloadGpsLog();
 			} 
 
