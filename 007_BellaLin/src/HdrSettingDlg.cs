@@ -521,9 +521,9 @@ namespace BellaLin
                 }
                 else if (cameraController.CameraModel.TypeOfHdrSetting == HDR_TYPE_PERSON)
                 {   // HDR逆光の場合
-                    setHdrSetting.HDRFunc = ((myComboBoxItem)comboHDRFunc.SelectedItem).Id;
-                    setHdrSetting.Repeat = ((myComboBoxItem)comboHDRRepeat.SelectedItem).Id;
-                    setHdrSetting.Align = ((myComboBoxItem)comboHDRAlign.SelectedItem).Id;
+                    if (comboHDRFunc.Enabled && comboHDRFunc.Visible) setHdrSetting.HDRFunc = ((myComboBoxItem)comboHDRFunc.SelectedItem).Id;
+                    if (comboHDRRepeat.Enabled && comboHDRRepeat.Visible) setHdrSetting.Repeat = ((myComboBoxItem)comboHDRRepeat.SelectedItem).Id;
+                    if (comboHDRAlign.Enabled && comboHDRAlign.Visible) setHdrSetting.Align = ((myComboBoxItem)comboHDRAlign.SelectedItem).Id;
 
                     if (hdrSetting.HDRFunc != setHdrSetting.HDRFunc || hdrSetting.Repeat != setHdrSetting.Repeat ||
                         hdrSetting.Align != setHdrSetting.Align)
@@ -535,10 +535,10 @@ namespace BellaLin
                 }
                 else
                 {
-                    setHdrSetting.HDRFunc = ((myComboBoxItem)comboHDRFunc.SelectedItem).Id;
-                    setHdrSetting.HDRType = ((myComboBoxItem)comboHDRType.SelectedItem).Id;
-                    setHdrSetting.Repeat = ((myComboBoxItem)comboHDRRepeat.SelectedItem).Id;
-                    setHdrSetting.Align = ((myComboBoxItem)comboHDRAlign.SelectedItem).Id;
+                    if (comboHDRFunc.Enabled && comboHDRFunc.Visible) setHdrSetting.HDRFunc = ((myComboBoxItem)comboHDRFunc.SelectedItem).Id;
+                    if (comboHDRType.Enabled && comboHDRType.Visible) setHdrSetting.HDRType = ((myComboBoxItem)comboHDRType.SelectedItem).Id;
+                    if (comboHDRRepeat.Enabled && comboHDRRepeat.Visible) setHdrSetting.Repeat = ((myComboBoxItem)comboHDRRepeat.SelectedItem).Id;
+                    if (comboHDRAlign.Enabled && comboHDRAlign.Visible) setHdrSetting.Align = ((myComboBoxItem)comboHDRAlign.SelectedItem).Id;
 
                     if (hdrSetting.HDRFunc != setHdrSetting.HDRFunc || hdrSetting.HDRType != setHdrSetting.HDRType ||
                         hdrSetting.Repeat != setHdrSetting.Repeat || hdrSetting.Align != setHdrSetting.Align)
