@@ -49,6 +49,7 @@ namespace BellaLin
             if (decodeThread != null)
             {
                 decodeThread.EvfImageUpdate -= new EvfImageEventHandler(decodeThread_EvfImageUpdate);
+                decodeThread.join();
                 decodeThread.Dispose();
             }
             System.Threading.Monitor.Exit(syncObject);
@@ -197,6 +198,10 @@ namespace BellaLin
                         errorArgs.EdsError = retCode;
                         errorArgs.ZoomFactor = 1;
                         EvfImageUpdate.Invoke(this, errorArgs);
+                        if (downloadStrm != IntPtr.Zero)
+                        {
+                            decodeThread.pushFreeStream(downloadStrm);
+                        }
                         cameraController.actionPerformed("DownloadEvfImage", new EvfImageEventArgs(GetStream), new AsyncCallback(downloadCallback));
                     }
 
@@ -220,6 +225,10 @@ namespace BellaLin
                     else
                     {
                         retryEvfDownLoadTimer.Interval = 100;
+                    }
+                    if (downloadStrm != IntPtr.Zero)
+                    {
+                        decodeThread.pushFreeStream(downloadStrm);
                     }
                     retryEvfDownLoadTimer.Start();
 
@@ -1136,9 +1145,9 @@ namespace BellaLin
                     }
                 }
             }
-            // The log conversion runs even when bitmap is null; convertSelnevelLogImg then reads
-            // Width and Height from it.
-            if (cameraController.CameraModel.IsSelnevelLogDipslay)
+            // The log conversion runs only when a bitmap was produced, since
+            // convertSelnevelLogImg reads Width and Height from it.
+            if (cameraController.CameraModel.IsSelnevelLogDipslay && bitmap != null)
             {
                 bitmap = convertSelnevelLogImg(bitmap);
             }
