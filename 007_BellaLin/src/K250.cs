@@ -254,10 +254,9 @@ namespace BellaLin
             case "select af area selec mode":	return downloadSpaeicalProperty(specialProperty, (uint)PropertyIDEx.CameraFunctionSetting, (int)CFnEx.SELECT_AF_AREA_SELEC_MODE);
             case "IsButtonSwapDepthOfFieldPreview":{
                 uint err = (uint)EDSDK.EDS_ERR_OK;
-                // If CUSTOM_CONTROLS has not been downloaded, the lookup returns boxed 0, not
-                // null, and this cast throws InvalidCastException. The null check never catches
-                // that case.
-                int[] func = (int[])getCastomFuctionValue(CFnEx.CUSTOM_CONTROLS);
+                // If CUSTOM_CONTROLS has not been downloaded or holds one word, the lookup returns
+                // a boxed int, which this cast turns into null, so the null check skips it.
+                int[] func = getCastomFuctionValue(CFnEx.CUSTOM_CONTROLS) as int[];
                 if (func != null) {
                     // Word 7 of the custom-controls array controls this button; the array must
                     // have at least 8 words, or this throws IndexOutOfRangeException.
@@ -267,7 +266,7 @@ namespace BellaLin
             }
             case "IsButtonSwapAFON": {
                 uint err = (uint)EDSDK.EDS_ERR_OK;
-                int[] func = (int[])getCastomFuctionValue(CFnEx.CUSTOM_CONTROLS);
+                int[] func = getCastomFuctionValue(CFnEx.CUSTOM_CONTROLS) as int[];
                 if (func != null) {
                     // Word 3 of the same array controls the AF-ON button.
                     if (func[3] != 0) { err = 0x40001u; }	//AFボタン無効
