@@ -32,7 +32,7 @@ namespace BellaLin
 
         public bool ReleseON
         {
-            get { return Image == CaptureResource.EU_1OLC_LED_RED; }
+            get { return Image == CaptureResource.EU_1OLC_LED_GREEN; }
             set
             {
                 releseFlag = value;
@@ -52,7 +52,8 @@ namespace BellaLin
         private void waitTimerCallback(object args)
         {
             waitTimer.Change(-1, -1);
-            ReleseON = false;
+            if (IsHandleCreated)
+                BeginInvoke(new MethodInvoker(delegate { ReleseON = false; }));
         }
 
         private System.Threading.Timer waitTimer;
