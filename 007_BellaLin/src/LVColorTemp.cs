@@ -53,7 +53,7 @@ namespace BellaLin
             // disposed control.
             this.cameraController.CameraModel.PropertyChanged += propertyChangedEventHandler;
             this.cameraController.CameraModel.PropertyDescChanged += propertyDescChangedEventHandler;
-            // The range is read once here, and setColorTemp uses it as the clamp range.
+            // The range is read here, and setColorTemp refreshes it for the active mode before clamping.
             desc = this.cameraController.CameraModel.ColorTemperatureDesc;
             updateEnabled();
         }
@@ -116,7 +116,7 @@ namespace BellaLin
                 cameraController.CameraModel.EvfWhiteBalance == WB_ColorTemp2
                 || cameraController.CameraModel.ColorTemperatureDesc3.NumElements != 0 &&
                 cameraController.CameraModel.EvfWhiteBalance == WB_ColorTemp3
-                || cameraController.CameraModel.ColorTemperatureDesc3.NumElements != 0 &&
+                || cameraController.CameraModel.ColorTemperatureDesc4.NumElements != 0 &&
                 cameraController.CameraModel.EvfWhiteBalance == WB_ColorTemp4
             )
             {
@@ -260,6 +260,7 @@ namespace BellaLin
             // The first and last range entries are treated as the minimum and maximum. In-range
             // values are rounded down to a multiple of 100. For a 2500..10000 range: 1234 becomes
             // 2500, 12000 becomes 10000, 5678 becomes 5600.
+            desc = activeDesc();
             if (desc.NumElements != 0)
             {
                 if (data < desc.PropDesc[0])
@@ -315,6 +316,19 @@ namespace BellaLin
                 // The clamped value is written back even when nothing was sent, so the box never
                 // shows an out-of-range number.
                 Text = data.ToString();
+            }
+        }
+
+        private EDSDK.EdsPropertyDesc activeDesc()
+        {
+            if (cameraController == null) return desc;
+            var model = cameraController.CameraModel;
+            switch (EvfLink ? model.WB : model.EvfWhiteBalance)
+            {
+                case WB_ColorTemp2: return model.ColorTemperatureDesc2;
+                case WB_ColorTemp3: return model.ColorTemperatureDesc3;
+                case WB_ColorTemp4: return model.ColorTemperatureDesc4;
+                default: return model.ColorTemperatureDesc;
             }
         }
 
