@@ -454,6 +454,7 @@ namespace BellaLin
 
 				// 起動時にユーザ通知UI設定値を反映
                 dispUserMessage(UserMessageType.Warning, string.Empty);
+                checkCardOnMovieView();
                 dispUserMessage(UserMessageType.Message, InfoMessage);
 
                 // ベースサイズを設定
