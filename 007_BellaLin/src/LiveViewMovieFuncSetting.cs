@@ -336,6 +336,11 @@ namespace BellaLin
             {
                 this.components.Dispose();
             }
+            if (disposing && (this.cameraController != null))
+            {
+                this.cameraController.CameraModel.PropertyChanged -= new PropertyChangedEventHandler(updateValue);
+                this.cameraController.CameraModel.PropertyDescChanged -= new PropertyDescChangedEventHandler(updateList);
+            }
             base.Dispose(disposing);
         }
 
