@@ -284,8 +284,9 @@ namespace BellaLin
         public static uint encodeMovieParam(LiveViewMovieFuncSettingEx.MovieParamType mov_param)
         {
             // Each field is masked to its width before shifting, so an oversized value is cut off
-            // instead of carrying into the next field. Mode, zoom, size, container, framerate and
-            // quality land in separate bit ranges, so += works like a bitwise OR for them.
+            // instead of carrying into the next field. Mode, zoom, size, container, framerate,
+            // structure and quality land in separate bit ranges, so += works like a bitwise OR for
+            // them.
             // Example: mode 8, zoom 0, size 1, container 1, framerate 3, structure 0, quality 0
             // gives 0x08000000 + 0x10000 + 0x1000 + 0x300 = 0x08011300.
             uint param = 0x0;
@@ -295,7 +296,7 @@ namespace BellaLin
             param += ((mov_param.size & 0x0f) << 16);
             param += ((mov_param.container & 0x0f) << 12);
             param += ((mov_param.framerate & 0x0f) << 8);
-            param += ((mov_param.structure & 0xf0) << 4);
+            param += ((mov_param.structure & 0x0f) << 4);
             param += (mov_param.quality & 0x0f);
 
             return param;
