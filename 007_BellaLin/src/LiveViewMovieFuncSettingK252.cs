@@ -253,6 +253,11 @@ namespace BellaLin
             {
                 components.Dispose();
             }
+            if (disposing && cameraController != null)
+            {
+                cameraController.CameraModel.PropertyChanged -= updateValue;
+                cameraController.CameraModel.PropertyDescChanged -= updateList;
+            }
             base.Dispose(disposing);
         }
 
