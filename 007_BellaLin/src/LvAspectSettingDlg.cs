@@ -242,6 +242,12 @@ namespace BellaLin
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && cameraController != null)
+            {
+                cameraController.CameraModel.PropertyChanged -= updateValue;
+                cameraController.CameraModel.PropertyDescChanged -= updateList;
+                cameraController.CameraModel.SpecialPropertyChanged -= specialPropertyChangedEventHandler;
+            }
             if (disposing && components != null)
                 components.Dispose();
             base.Dispose(disposing);
