@@ -294,7 +294,7 @@ namespace BellaLin
                         }
                     }
                     maxWidth = 0;
-                    for (int i = 0; i < this.cameraController.CameraModel.evfAfModeDesc.NumElements; i++)
+                    for (int i = 0; i < comboBoxLvAFMode.Items.Count; i++)
                     {
                         maxWidth = Math.Max(maxWidth, TextRenderer.MeasureText(comboBoxLvAFMode.Items[i].ToString(), comboBoxLvAFMode.Font).Width);
                     }
@@ -1315,8 +1315,8 @@ namespace BellaLin
             {
                 case 73:
                 case 105:
-                    // Focus is set before the click so that ActiveControl, which is read after the
-                    // switch, is this button.
+                    // Focus is set before the click; the click drives the lens through
+                    // btnDriveLens_Click.
                     btnNear3.Focus();
                     btnNear3.PerformClick();
                     break;
@@ -1348,7 +1348,6 @@ namespace BellaLin
                 default:
                     break;
             }
-            btnDriveLens(this.ActiveControl, EventArgs.Empty);
         }
         /// <summary>
         /// After the first tick the interval becomes 300 ms. Disabling and re-enabling the timer
@@ -1357,7 +1356,14 @@ namespace BellaLin
         /// </summary>
         private void timerDriveRepeat_Tick(object sender, EventArgs e)
         {
-            driveLens((int)DrivLensParam);
+            if (cameraController.CameraModel.LRFocusDiffMode == LRFOCUSDIFFMODE_ON_ADJUSTED)
+            {
+                driveLRFocusDiffAdjust((int)DrivLensParam);
+            }
+            else
+            {
+                driveLens((int)DrivLensParam);
+            }
             timerDriveRepeat.Enabled = false;
             timerDriveRepeat.Interval = 300;
             timerDriveRepeat.Enabled = true;
