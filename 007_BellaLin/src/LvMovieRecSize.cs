@@ -438,9 +438,10 @@ namespace BellaLin
                 Graphics g = Graphics.FromImage(this.BackgroundImage);
                 Point point = new Point(40, 0);
                 g.FillRectangle(new SolidBrush(this.BackColor), new Rectangle(point.X, point.Y, 42, 24));
-                // The icon is drawn only at mode dial position 201, and it is decoded straight
-                // from the model's MovieParamEx, not this control's copy.
-                if (cameraController.CameraModel.ModeDialPosition == 201u)
+                // The icon is drawn only at mode dial position 201 when the extended parameter is
+                // available, and it is decoded straight from the model's MovieParamEx, not this
+                // control's copy.
+                if (cameraController.CameraModel.ModeDialPosition == 201u && cameraController.CameraModel.MovieParamEx != UInt64.MaxValue)
                 {
                     // The decoded framerate must be a key in SlowFastIconDict, or this line
                     // throws.
