@@ -90,7 +90,11 @@ namespace BellaLin {
             // The bitmap is reused between frames and rebuilt only when the box height changes,
             // because its size is derived from that height.
             if (this.picBoxNavigator.Image == null || this.picBoxNavigator.Image.Height != this.picBoxNavigator.Height) {
+                Image oldImage = this.picBoxNavigator.Image;
                 this.picBoxNavigator.Image = new Bitmap(rectImageRegion.Width, rectImageRegion.Height);
+                if (oldImage != null) {
+                    oldImage.Dispose();
+                }
             }
             
             Pen linePen = new Pen(Color.White, 2);
