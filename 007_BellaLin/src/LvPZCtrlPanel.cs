@@ -410,10 +410,9 @@ namespace BellaLin {
 
         /// <summary>選択中のタブが変化する時のイベント</summary>
         private void pza_tab_SelectedIndexChanged(object sender, EventArgs e) {
-            // The tab control has exactly two pages, so every index change flips the mode instead
-            // of reading SelectedIndex; the flipped mode is saved at once so the next panel starts
-            // in it.
-            this.mode = (mode == PZCtrlMode.SET_SLIDE) ? PZCtrlMode.SET_BTN : PZCtrlMode.SET_SLIDE;
+            // The mode is read from SelectedIndex, whose page order matches PZCtrlMode; the mode is
+            // saved at once so the next panel starts in it.
+            this.mode = (PZCtrlMode)pza_tab.SelectedIndex;
 
 		    AppSettings.Default.PZSlideMode = this.mode == PZCtrlMode.SET_SLIDE;
 		    AppSettings.Default.Save();
