@@ -200,7 +200,7 @@ namespace BellaLin
         private int getSpeed(float moveDistance)
         {
             // 指定速さが取れない場合は、最速を設定する
-            int speed = this.speedAvailList[this.speedAvailList.Count - 1];
+            int speed = (this.speedAvailList.Count > 0) ? this.speedAvailList[this.speedAvailList.Count - 1] : 0;
 
             // Band i covers distances below rangeWidth * i. With 27 px bands, 30 px from centre
             // gives the second slowest speed. Distances past the last band keep the fastest speed.
