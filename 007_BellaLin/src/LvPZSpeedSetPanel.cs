@@ -430,7 +430,7 @@ namespace BellaLin
             uint speedValue = AppSettings.Default.PZsetSpeedLv;
 
             //アプリからの設定不要（アプリ側では値を認識している）の場合
-            if (speedValue == cameraController.CameraModel.PowerZoomSpeed)
+            if (speedValue == cameraController.CameraModel.PowerZoomSpeed && comboBox.Items.Contains((int)speedValue))
             {
                 updateSpeedLevel(cameraController.CameraModel.PowerZoomSpeed, false);
             }
