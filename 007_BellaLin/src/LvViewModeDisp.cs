@@ -239,12 +239,12 @@ namespace BellaLin
         }
 
         /// <summary>
-        /// It hides at load only when a controller is already set; a later update shows it again.
+        /// When a controller is already set, it reapplies the current state at load.
         /// </summary>
         private void LvViewModeDisp_Load(object sender, EventArgs e)
         {
             if (cameraController != null)
-                this.Hide();
+                this.update();
         }
     }
 }
