@@ -253,8 +253,8 @@ namespace BellaLin
                 }
                 // The click button is unchecked, and it is enabled only when Data is 0.
                 Checked = false;
-                btnClickWBEnabled((uint)e.Data == 0);
                 updateList(cameraController.CameraModel.WhiteBalanceDesc);
+                if ((uint)e.Data != 0) btnClickWBEnabled(false);
             }
 
             if (e.PropertyID == (uint)EDSDK.PropID_LensStatus)
