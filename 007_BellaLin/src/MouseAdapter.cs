@@ -9,22 +9,22 @@ namespace BellaLin
     /// </summary>
     class MouseAdapter:IMouseListener
     {
-        public void MouseDown(object sender, MouseEventArgs e)
+        public virtual void MouseDown(object sender, MouseEventArgs e)
         {
         }
 
-        public void MouseMove(object sender, MouseEventArgs e)
+        public virtual void MouseMove(object sender, MouseEventArgs e)
         {
         }
 
-        public void MouseUp(object sender, MouseEventArgs e)
+        public virtual void MouseUp(object sender, MouseEventArgs e)
         {
         }
-        public void MouseLeave(object sender, EventArgs e)
+        public virtual void MouseLeave(object sender, EventArgs e)
         {
         }
 
-        public void MouseEnter(object sender, EventArgs e)
+        public virtual void MouseEnter(object sender, EventArgs e)
         {
         }
     }
