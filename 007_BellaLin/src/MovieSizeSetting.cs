@@ -187,8 +187,8 @@ namespace BellaLin {
         /// </summary>
         /// <param name="cameraController">CameraController</param>
         public void SetCameraController(CameraController cameraController) {
-            // The handlers below keep this dialog referenced from CameraModel. No removal is shown
-            // here.
+            // The handlers below keep this dialog referenced from CameraModel until it is
+            // disposed.
             this.cameraController = cameraController;
 
             //Adapterへの登録（プロパティ監視用のハンドラの登録）
@@ -524,14 +524,17 @@ namespace BellaLin {
 				List<ulong> moveSizeList = null;
 				//表示順はフィルターから参照
 				switch (MovieContainerSelect) {
-					// Only containers 0, 1 and 6 pick a list. Any other container leaves
-					// moveSizeList null.
+					// Only containers 0, 1 and 6 pick a list. Any other container gets an
+					// empty list.
 					case 0:
 						moveSizeList = MovParamMovieParamExList.AvailableList;
 						break;
 					case 1:
 					case 6:
 						moveSizeList = MP4ParamMovieParamExList.AvailableList;
+						break;
+					default:
+						moveSizeList = new List<ulong>();
 						break;
 				}
                             
@@ -1145,6 +1148,9 @@ namespace BellaLin {
 					case 1:
 					case 6:
 						moveSizeList = MP4ParamMovieParamExList.AvailableList;
+						break;
+					default:
+						moveSizeList = new List<ulong>();
 						break;
 				}
 				string structure_string = null;
@@ -2049,6 +2055,11 @@ namespace BellaLin {
 		/// </summary>
 		/// <param name="disposing">マネージ リソースを破棄する場合は true を指定し、その他の場合は false を指定します。</param>
 		protected override void Dispose(bool disposing) {
+			if (disposing && cameraController != null) {
+				cameraController.CameraModel.PropertyChanged -= updateValue;
+				cameraController.CameraModel.PropertyDescChanged -= updateList;
+				cameraController.CameraModel.PropertyDescExChanged -= updateListEx;
+			}
 			if (disposing && (components != null)) {
 				components.Dispose();
 			}
