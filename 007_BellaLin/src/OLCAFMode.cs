@@ -216,6 +216,11 @@ namespace BellaLin
                 // EvfMode is 2.
                 visible = this.cameraController.CameraModel.IsAfterEC412 ? (this.cameraController.CameraModel.EvfMode != 2) : true;
             }
+            else if (this.propertyList.CurrentValue == 0x83 || this.propertyList.CurrentValue == 0x84)
+            {
+                this.olc.CurrentValue = this.afMode;
+                this.propertyList.CurrentValue = this.afMode;
+            }
 
             this.updateButton();
 
