@@ -246,6 +246,11 @@ namespace BellaLin
             }
             if (e.PropertyID == PropID_HighlightTonePriority)
             {
+                if (InvokeRequired)
+                {
+                    BeginInvoke(new PropertyChangedEventHandler(updateValue), sender, e);
+                    return;
+                }
                 uint ht = (uint)e.Data;
                 numberOLC((int)ht);
                 olc.UpdateList();
