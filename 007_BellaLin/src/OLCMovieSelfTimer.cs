@@ -129,6 +129,8 @@ namespace BellaLin {
             updateButton();
         }
         public override void next() {
+            if (cameraController == null)
+                return;
             uint val = propertyList.next();
             olc.CurrentValue = val;
             this.Invalidate();
