@@ -104,8 +104,7 @@ namespace BellaLin
 
         /// <summary>
         /// Registers the icon images again for values 1 and 3 to match card presence and the
-        /// JPEG-only setting, then refreshes the list. Value 1 keeps its no-card images after a
-        /// card is inserted, because nothing here sets them back.
+        /// JPEG-only setting, then refreshes the list.
         /// </summary>
         private void checkMediaStatus(CameraModel model)
         {
@@ -117,6 +116,13 @@ namespace BellaLin
                 olc.addMouseOver(1, new string[] { loc_base, "EU_SAVE_NOCARD_R" });
                 olc.addFocused(1, new string[] { loc_base, "EU_SAVE_NOCARD_C" });
                 olc.addDisable(1, new string[] { loc_base, "EU_SAVE_NOCARD_D" });
+            }
+            else
+            {
+                olc.addNormal(1, new string[] { loc_base, "EU_SAVE_CARD_N" });
+                olc.addMouseOver(1, new string[] { loc_base, "EU_SAVE_CARD_R" });
+                olc.addFocused(1, new string[] { loc_base, "EU_SAVE_CARD_C" });
+                olc.addDisable(1, new string[] { loc_base, "EU_SAVE_CARD_D" });
             }
             if (noCard)
             {
