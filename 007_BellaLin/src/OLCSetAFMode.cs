@@ -273,6 +273,12 @@ namespace BellaLin
         {
             base.OnClosed(e);
 
+            if (cameraController != null)
+            {
+                cameraController.CameraModel.PropertyChanged -= new PropertyChangedEventHandler(updateValue);
+                cameraController.CameraModel.PropertyDescChanged -= new PropertyDescChangedEventHandler(updateList);
+            }
+
             if (loadValue != currentValue)
             {
                 // Sends the value as a 4-byte property, and only when it differs from the value
