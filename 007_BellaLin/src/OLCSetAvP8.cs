@@ -192,7 +192,7 @@ namespace BellaLin
         /// Subscribes to the camera model and builds descLabels in the camera's own PropDesc order.
         /// The rule after this is that slider position i always stands for descLabels[i]. Codes
         /// missing from the labels table are skipped, so descLabels can end up shorter than
-        /// NumElements while Maximum still counts every element.
+        /// NumElements, and Maximum is then trimmed to the last index of descLabels.
         /// </summary>
         public void SetCameraController(CameraController cameraController)
         {
@@ -220,6 +220,7 @@ namespace BellaLin
                     }
                 }
             }
+            trackBar1.Maximum = descLabels.Count - 1;
             // If no allowed code matched the table, descLabels is empty and indexing [0] throws.
             labelMin.Text = this.descLabels[0].label;
             labelMax.Text = this.descLabels[this.descLabels.Count - 1].label;
