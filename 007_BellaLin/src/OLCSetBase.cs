@@ -86,19 +86,25 @@ namespace BellaLin
         {
             base.OnLoad(e);
 
-            // Keeps the form inside 0..max on each axis. For example, a right edge of 1950 with
+            // Keeps the form inside min..max on each axis. For example, a right edge of 1950 with
             // max 1920 shifts the form left by 30.
             int maxHeight = 0;
             int maxWidth = 0;
+            int minTop = 0;
+            int minLeft = 0;
             if (SystemInformation.MonitorCount > 1)
             {
-                maxHeight = SystemInformation.VirtualScreen.Height;
-                maxWidth = SystemInformation.VirtualScreen.Width;
+                maxHeight = SystemInformation.VirtualScreen.Bottom;
+                maxWidth = SystemInformation.VirtualScreen.Right;
+                minTop = SystemInformation.VirtualScreen.Top;
+                minLeft = SystemInformation.VirtualScreen.Left;
             }
             else
             {
-                maxHeight = (Screen.GetBounds(this).Height);
-                maxWidth = (Screen.GetBounds(this).Width);
+                maxHeight = (Screen.GetBounds(this).Bottom);
+                maxWidth = (Screen.GetBounds(this).Right);
+                minTop = (Screen.GetBounds(this).Top);
+                minLeft = (Screen.GetBounds(this).Left);
             }
 
             Point p = this.Location;
@@ -106,9 +112,9 @@ namespace BellaLin
             {
                 p.X -= (this.Bounds.Right - maxWidth);
             }
-            if (this.Bounds.Left < 0)
+            if (this.Bounds.Left < minLeft)
             {
-                p.X = 0;
+                p.X = minLeft;
             }
             if (this.Bounds.Bottom > maxHeight)
             {
@@ -116,9 +122,9 @@ namespace BellaLin
             }
             // Checked after the bottom edge, so the top edge wins when the form is taller than the
             // screen.
-            if (this.Bounds.Top < 0)
+            if (this.Bounds.Top < minTop)
             {
-                p.Y = 0;
+                p.Y = minTop;
             }
             this.Location = p;
 
