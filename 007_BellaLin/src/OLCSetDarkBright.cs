@@ -321,6 +321,10 @@ namespace BellaLin
             if (disposing && (components != null)) {
                 components.Dispose();
             }
+            if (disposing && this.cameraController != null) {
+                this.cameraController.CameraModel.PropertyChanged -= updateValue;
+                this.cameraController.CameraModel.PropertyDescChanged -= updateList;
+            }
             base.Dispose(disposing);
         }
 
