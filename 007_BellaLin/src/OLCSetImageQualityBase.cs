@@ -113,11 +113,10 @@ namespace BellaLin {
                 for (int i = 0; i < array.Length; i++) {
                     array[i] = false;
                 }
-                // At most buttons.Length entries of the list are checked, and only the first
-                // NumElements of those. If a list holds more entries than there are buttons, the
-                // extra ones are never looked at. For example, with 3 elements, only buttons
+                // Each of the first NumElements entries of the list is checked, however many
+                // buttons there are. For example, with 3 elements, only buttons
                 // tagged with one of those 3 values end up visible.
-                for (int j = 0; j < this.buttons.Length; j++) {
+                for (int j = 0; j < propertyDesc.NumElements; j++) {
                     if (j < propertyDesc.NumElements) {
                         uint num = (uint)propertyDesc.PropDesc[j];
                         for (int k = 0; k < this.buttons.Length; k++) {
@@ -785,6 +784,10 @@ namespace BellaLin {
         }
 
         protected override void Dispose(bool disposing) {
+            if (disposing && this.cameraController != null) {
+                this.cameraController.CameraModel.PropertyChanged -= new PropertyChangedEventHandler(this.updateValue);
+                this.cameraController.CameraModel.PropertyDescChanged -= new PropertyDescChangedEventHandler(this.updateList);
+            }
             if (disposing && this.components != null) {
                 this.components.Dispose();
             }
