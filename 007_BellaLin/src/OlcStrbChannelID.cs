@@ -275,13 +275,17 @@ namespace BellaLin
                 // the list empty, so no values get images.
                 if (e.PropertyDesc.NumElements == 3)
                 {
-                    // A step of zero or less never reaches max, so the loop never ends. Also, if
-                    // max is int.MaxValue the counter overflows and the loop never ends.
-                    for (int i = e.PropertyDesc.PropDesc[0];
+                    // A step of zero or less adds only min. The counter is a long, so a max of
+                    // int.MaxValue cannot overflow it.
+                    for (long i = e.PropertyDesc.PropDesc[0];
                              i <= e.PropertyDesc.PropDesc[1];
                              i += e.PropertyDesc.PropDesc[2])
                     {
-                        list.Add(i);
+                        list.Add((int)i);
+                        if (e.PropertyDesc.PropDesc[2] <= 0)
+                        {
+                            break;
+                        }
                     }
                 }
                 // The list is rebuilt before createOlc, so the image sets always match the current
