@@ -107,13 +107,23 @@ namespace BellaLin
             {
                 if (this.propertyList.AvailableList.Count < 1 && this.FebAvailableList.Count < 1)
                 {
-                    this.Enabled = false;
+                    setEnabledState(false);
                 }
                 else
                 {
-                    this.Enabled = true;
+                    setEnabledState(true);
                 }
             }
+        }
+
+        private void setEnabledState(bool value)
+        {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new Action<bool>(setEnabledState), new Object[] { value });
+                return;
+            }
+            this.Enabled = value;
         }
 
         protected override void propertyChanged(object sender, PropertyChangedEventArgs e)
