@@ -69,8 +69,9 @@ namespace BellaLin
         }
 
         /// <summary>
-        /// Any flash status other than NON counts as busy. setProperty sets LOCK itself, and only a
-        /// later change of property 8193 reports a new status that can clear it.
+        /// Any flash status other than NON counts as busy. setProperty sets LOCK itself and clears it
+        /// if UILock fails; otherwise only a later change of property 8193 reports a new status that
+        /// can clear it.
         /// </summary>
         public bool IsBusy { get { return (flashStatus != EDSDK.FlashSettingStatus.NON); } }
 
@@ -128,6 +129,10 @@ namespace BellaLin
             {
                 cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(propID, 0, 4, val));
             }
+            else
+            {
+                flashStatus = EDSDK.FlashSettingStatus.NON;
+            }
         }
 
         /// <summary>
@@ -147,6 +152,10 @@ namespace BellaLin
                 {
                     cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(propID[i], (i == propID.Count - 1 ? 0 : 0x8000), 4, val[i]));
                 }
+            }
+            else
+            {
+                flashStatus = EDSDK.FlashSettingStatus.NON;
             }
         }
         #endregion
