@@ -211,7 +211,8 @@ namespace BellaLin
 			// camera on MouseUp, so dragging does not flood it with writes.
 			if ((Control.MouseButtons & (MouseButtons.Left | MouseButtons.Right)) != 0)
 			{
-				updateText(availableList[trackBar1.Value], true);
+				if (availableList != null && trackBar1.Value < availableList.Count)
+					updateText(availableList[trackBar1.Value], true);
 				return;
 			}
 			valueChanged();
@@ -219,8 +220,9 @@ namespace BellaLin
 
 		private void valueChanged()
 		{
-			// availableList must have been filled by updateList; before that, indexing it would
-			// fail.
+			// availableList is filled by updateList; until then there is nothing to send.
+			if (availableList == null || trackBar1.Value >= availableList.Count)
+				return;
 			if (availableList[trackBar1.Value] != currentValue)
 			{
 				setProperty(propertyID, availableList[trackBar1.Value]);
