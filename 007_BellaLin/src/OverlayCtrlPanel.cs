@@ -411,9 +411,9 @@ namespace BellaLin
                 uint error;
 
                 // CR2/CR3/HIFの場合はEdsImageToolsでサムネイルを回転させる
-                if ((Path.GetExtension(this.openFileDialog1.FileName) == ".CR2")
-                    || (Path.GetExtension(this.openFileDialog1.FileName) == ".CR3")
-                    || (Path.GetExtension(this.openFileDialog1.FileName) == ".HIF"))
+                if ((Path.GetExtension(this.openFileDialog1.FileName).ToUpper() == ".CR2")
+                    || (Path.GetExtension(this.openFileDialog1.FileName).ToUpper() == ".CR3")
+                    || (Path.GetExtension(this.openFileDialog1.FileName).ToUpper() == ".HIF"))
                 {
                     // Raw and HIF files are read through EdsImageTools. The embedded preview is
                     // tried first. For any other failure than the one answered on the next line,
