@@ -314,8 +314,9 @@ namespace BellaLin
 
             if (cameraController != null)
             {
-                // The Warning handler is not detached here, so updateWarning can still run after
+                // The Warning handler is detached here as well, so updateWarning does not run after
                 // close.
+                this.cameraController.CameraModel.Warning -= new WarningEventHandler(updateWarning);
                 this.cameraController.CameraModel.PropertyChanged -= new PropertyChangedEventHandler(this.cameraPropertyChangedEventHandler);
                 this.cameraController.CameraModel.SpecialPropertyChanged -= new SpecialPropertyChangedEventHandler(this.cameraSpecialPropertyChangedEventHandler);
                 this.cameraController.CameraModel.AfOnResult -= new VirtualCameraEventHandler(this.afOnResult);
