@@ -377,7 +377,10 @@ namespace BellaLin
                 // it.
                 oldColor = this.BackColor;
                 this.BackColor = Color.Black;
-                FocusChanged(this, EventArgs.Empty);
+                if (FocusChanged != null)
+                {
+                    FocusChanged(this, EventArgs.Empty);
+                }
                 this.Invalidate();
             }
         }
