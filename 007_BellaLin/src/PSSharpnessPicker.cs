@@ -439,7 +439,10 @@ namespace BellaLin
 			this.drawFocus = true;
 			oldColor = this.BackColor;
 			this.BackColor = Color.Black;
-			this.FocusChanged(this, EventArgs.Empty);
+			if (this.FocusChanged != null)
+			{
+				this.FocusChanged(this, EventArgs.Empty);
+			}
 			this.Invalidate();
 		}
 
