@@ -192,6 +192,10 @@ namespace BellaLin
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing && this.cameraController != null)
+            {
+                this.cameraController.CameraModel.PropertyChanged -= updateValue;
+            }
             if (disposing && components != null)
             {
                 components.Dispose();
