@@ -200,7 +200,8 @@ namespace BellaLin
 
         private void comboPreRecTime_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (comboPreRecTime.SelectedIndex != (int)cameraController.CameraModel.PreRecTime)
+            if (comboPreRecTime.SelectedIndex != (int)cameraController.CameraModel.PreRecTime
+                && comboPreRecTime.SelectedIndex < preRecTimeList.AvailableList.Count)
             {
                 // The index maps to AvailableList, so combo items and AvailableList must stay in
                 // the same order. The Contains dedupe in updatePreRecTimeComboBox can shift that
