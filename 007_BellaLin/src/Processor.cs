@@ -158,7 +158,7 @@ namespace BellaLin
                         }
                         else
                         {
-                            if (captureEndCommand != null && captureEndCommand.execute())
+                            if (captureEndCommand == null || captureEndCommand.execute())
                             {
                                 break;
                             }
