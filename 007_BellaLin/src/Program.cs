@@ -24,6 +24,7 @@ namespace BellaLin
         Processor processor;
         System.Threading.ManualResetEvent completeEvent = null;
         uint err = 0;
+        bool commandStored = false;
 
         /// <summary>
         /// The processor is given its close, end and terminate commands up front, so those exist
@@ -60,6 +61,7 @@ namespace BellaLin
             if (callback != null)
             {
                 command.Complete += callback;
+                commandStored = true;
             }
             this.processor.Command = command;
         }
@@ -403,8 +405,12 @@ namespace BellaLin
             System.Threading.ManualResetEvent tmp = completeEvent = new System.Threading.ManualResetEvent(false);
             using (tmp)
             {
+                commandStored = false;
                 actionPerformed(action, e, new System.AsyncCallback(completeCallback));
-                completeEvent.WaitOne();
+                if (commandStored)
+                {
+                    completeEvent.WaitOne();
+                }
             }
 
             return err;
