@@ -503,6 +503,9 @@ namespace BellaLin
 			}
 			if (sender == null)
 			{
+				tempName = null;
+				getImageThread = null;
+				this.BeginInvoke(new EventHandler(decode), new Object[] { this, EventArgs.Empty });
 				return;
 			}
 			if (((Bitmap)sender).PixelFormat == PixelFormat.Format48bppRgb)
