@@ -72,8 +72,8 @@ namespace BellaLin
 
 
     /// <summary>
-    /// Accepts the spaceless names, while GetData writes "NonAF Halfway" with a space, so those
-    /// recorded lines fail to parse back.
+    /// Accepts the spaceless names as well as the spaced forms that GetData writes, such as
+    /// "NonAF Halfway".
     /// </summary>
     public override bool SetParam(string text)
     {
@@ -92,10 +92,12 @@ namespace BellaLin
           return true;
 
         case "NonAFHalfway":
+        case "NonAF Halfway":
           SetArgs(new SendCommandEventArgs(65537));
           return true;
 
         case "NonAFCompletely":
+        case "NonAF Completely":
           SetArgs(new SendCommandEventArgs(65539));
           return true;
 
