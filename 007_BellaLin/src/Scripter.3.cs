@@ -926,7 +926,7 @@ namespace BellaLin {
 				param = 2;
 			}
 			if (text.Contains("M") && !text.Contains("M1") && !text.Contains("M2")) {
-				param = 5;
+				param = 1;
 			}
 			if (text.Contains("S1")) {
 				param = 14;
