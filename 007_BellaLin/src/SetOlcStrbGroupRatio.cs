@@ -381,7 +381,7 @@ namespace BellaLin
                     // In TO_SUBJECT mode only the ALL and BUILTIN_ALL buttons get a text label.
                     // offsetY keeps its default of 0, so the BUILTIN_ALL label sits 60 px in from
                     // the left.
-                    if (displayAll == (int)EDSDKLib.EdsCFParse.EdsCFBase.AllDisp.TO_SUBJECT)
+                    if (displayAll == (int)EDSDKLib.EdsCFParse.EdsCFBase.AllDisp.TO_SUBJECT && this.buttons[i].Tag != null)
 					{
 						switch ((int)this.buttons[i].Tag)
 						{
