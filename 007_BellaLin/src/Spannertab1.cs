@@ -588,7 +588,7 @@ namespace BellaLin
       if (this.openForm == null)
       {
         AnalyticsManager.Instance.FlagOn(AnalyticsManager.AnalyticsLabel.RemoteRecordFuncCard);
-        if (this.cameraController.CameraModel.IsSupportLvQualitySetting)
+        if (this.cameraController.CameraModel.getRecordingFuncDesc(0x01000470u).NumElements > 0)
         {
           using (RecordFuncAndCardFolderSelDlg LVForm = new RecordFuncAndCardFolderSelDlg())
           {
