@@ -29,6 +29,11 @@ namespace BellaLin
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			base.OnPaint(e);
+			if (!string.IsNullOrEmpty(this.str_status))
+			{
+				TextRenderer.DrawText(e.Graphics, this.str_status, this.Font, this.ClientRectangle, this.ForeColor,
+					TextFormatFlags.Bottom | TextFormatFlags.HorizontalCenter | TextFormatFlags.WordBreak);
+			}
 		}
 
 		/// <summary>
