@@ -1769,9 +1769,13 @@ namespace BellaLin
                 {
                     InitOperationParameter(OPERATION.OP_W_SET);
                 }
+                else
+                {
+                    stroboLastError = EDSDK.EDS_ERR_OK;
+                    return stroboLastError;
+                }
 
-                // UILock is requested even when neither flag is set, in which case the operation
-                // from the previous run is kept.
+                // UILock is requested only when one of the flags is set.
                 stroboLastError = EDSDK.EDS_ERR_OK;
                 this.cameraController.actionPerformed("UILock", new UILockedEventArgs(), UILockCallback);
             }
@@ -2574,9 +2578,8 @@ namespace BellaLin
                     byte bTragetFlash = (byte)targetFlash;
                     err |= parser.SetProperty(EdsCFParse.PROPID_TargetFlash, 0, bTragetFlash);
                     err |= parser.SetProperty(EdsCFParse.PROPID_StroboType, 0, (byte)strobotype);
-                    // This plain assignment replaces the accumulated error with the title write
-                    // result.
-                    if (this.settingTitle != null) { err = parser.SetProperty(EdsCFParse.PROPID_SettingTitle, 0, this.SettingTitle); };
+                    // The title write result is combined with the accumulated error.
+                    if (this.settingTitle != null) { err |= parser.SetProperty(EdsCFParse.PROPID_SettingTitle, 0, this.SettingTitle); };
 
                     // The file is committed to disk only when every write succeeded.
                     if (err == EDSDK.EDS_ERR_OK)
