@@ -556,6 +556,7 @@ namespace BellaLin
                         parser.SetProperty(EDSDK.kEdsPropID_Strobo_Syncro_Timing, 0, syncroTiming);
                         parser.SetProperty(EDSDK.kEdsPropID_Strobo_Zoom_Value, 0, zoomValue);
                         parser.SetProperty(EDSDK.kEdsPropID_Strobo_Flash_Output, 0, flashOutput);
+                        parser.SetProperty(EDSDK.kEdsPropID_Strobo_Flash_Output_Level, 0, flashOutputLevel);
                         parser.SetProperty(EDSDK.kEdsPropID_Strobo_Numbers_Flash_Zoom, 0, flashCount);
                         parser.SetProperty(EDSDK.kEdsPropID_Strobo_Flash_Frequency, 0, flashFrequency);
                         // The phase is set before sending, so the reply is routed through the
