@@ -860,9 +860,9 @@ namespace BellaLin
 				{
 					if (cfn[i].id == cfnEx)
 					{
-						if (cfn[i].value == null)
+						if (cfn[i].value == null || cfn[i].value.Length != size / 4)
 						{
-						    // The array is sized once from the first payload. For example, 4 bytes
+						    // The array is sized from the payload, again whenever its length changes. For example, 4 bytes
 						    // gives 1 int and 12 bytes gives 3 ints; any trailing bytes beyond a
 						    // multiple of 4 are not copied.
 						    cfn[i].value = new int[size / 4];

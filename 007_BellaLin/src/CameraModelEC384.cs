@@ -91,7 +91,7 @@ namespace BellaLin {
                 CFnEx id = (CFnEx)param;
                 for( int i = 0; i < cfn.Length; i++ ) {
                     if( cfn[i].id == id ) {
-                        if( cfn[i].value == null ) {
+                        if( cfn[i].value == null || cfn[i].value.Length != size / sizeof( int ) ) {
                             cfn[i].value = new int[size / sizeof( int )];
                         }
                         Marshal.Copy( ptr, cfn[i].value, 0, size / sizeof( int ) );

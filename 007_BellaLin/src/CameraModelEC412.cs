@@ -633,11 +633,10 @@ namespace BellaLin
 				{
 					if (cfn[i].id == id)
 					{
-						if (cfn[i].value == null)
+						if (cfn[i].value == null || cfn[i].value.Length != size / 4)
 						{
-							// The array is sized only on the first write. A later call with a
-							// larger size would copy past its end, so every write for one function
-							// is expected to carry the same size as the first.
+							// The array is sized on the first write and again whenever a later
+							// call carries a different size, so the copy always fits.
 							cfn[i].value = new int[size / 4];
 						}
 						// The copy length is size / 4, so trailing bytes beyond a whole Int32 are

@@ -736,10 +736,9 @@ namespace BellaLin
                         {
                             if (this.cfn[n].id == id)
                             {
-                                // The array is sized only on first receipt. Later updates copy
-                                // into the existing array, which assumes the camera keeps sending
-                                // the same size.
-                                if (this.cfn[n].value == null)
+                                // The array is sized on first receipt and again whenever the camera
+                                // sends a different size; otherwise updates copy into it.
+                                if (this.cfn[n].value == null || this.cfn[n].value.Length != size / 4)
                                     this.cfn[n].value = new int[size / 4];    // サイズが足りなかったら
                                 // Only whole 4-byte words are copied. With size 10, 2 ints are
                                 // copied and the last 2 bytes are dropped.

@@ -223,13 +223,12 @@ namespace BellaLin
                 {
                     if (cfn[i].id == prm)
                     {
-                        if (cfn[i].value == null)
+                        if (cfn[i].value == null || cfn[i].value.Length != size / 4)
                         {
                             // 初回の定義はサイズから生成。
                             cfn[i].value = new int[size / 4];
                         }
-                        // Copies size / 4 ints into the existing array; a later call with a larger
-                        // size than the first one overruns it and throws.
+                        // Copies size / 4 ints into an array of that length.
                         Marshal.Copy(ptr, cfn[i].value, 0, size / 4);
                         // Only entries built with an access name raise a change notification.
                         if (cfn[i].access != "")

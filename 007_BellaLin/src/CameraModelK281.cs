@@ -286,7 +286,7 @@ namespace BellaLin
                 for (int i = 0; i < cfn.Length; ++i) {
                     if (cfn[i].id == id) {
                         //IntPtrから値を設定
-                        if (cfn[i].value == null) { cfn[i].value = new int[size/4]; }
+                        if (cfn[i].value == null || cfn[i].value.Length != size/4) { cfn[i].value = new int[size/4]; }
                         // size/4 drops any trailing bytes; for example, a size of 10 copies 2
                         // words.
                         Marshal.Copy(ptr, cfn[i].value, 0, size / 4);

@@ -503,7 +503,7 @@ namespace BellaLin {
 				CFnEx id = (CFnEx)param;
 				for( int i = 0; i < cfn.Length; i++ ) {
 					if( cfn[i].id == id ) {
-						if( cfn[i].value == null ) cfn[i].value = new int[size / 4];
+						if( cfn[i].value == null || cfn[i].value.Length != size / 4 ) cfn[i].value = new int[size / 4];
 						Marshal.Copy(ptr, cfn[i].value, 0, size / 4);
 						if( cfn[i].access != "" ) {
 							access = cfn[i].access;

@@ -568,11 +568,10 @@ namespace BellaLin
                     {
                         continue;
                     }
-                    if (cfn[i].value == null)
+                    if (cfn[i].value == null || cfn[i].value.Length != size / 4)
                     {
-                        // The array length is fixed on first download as size/4 ints. For example,
-                        // 8 bytes gives 2 ints. A later call with a larger size would overrun
-                        // Marshal.Copy, so size must stay the same for a given ID.
+                        // The array length is size/4 ints, set on first download and again when
+                        // the size changes. For example, 8 bytes gives 2 ints.
                         cfn[i].value = new int[size / 4];
                     }
                     Marshal.Copy(ptr, cfn[i].value, 0, size / 4);

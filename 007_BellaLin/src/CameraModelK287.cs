@@ -217,12 +217,12 @@ namespace BellaLin
                 {
                     if (cfn[i].id == prm)
                     {
-                        if (cfn[i].value == null)
+                        if (cfn[i].value == null || cfn[i].value.Length != size / 4)
                         {
                             // 初回の定義はサイズから生成。
                             cfn[i].value = new int[size / 4];
                         }
-                        // A later size larger than the first one overruns the array and throws.
+                        // A later, different size gets a new array of that length.
                         Marshal.Copy(ptr, cfn[i].value, 0, size/4);
                         if (cfn[i].access != "")
                             access = cfn[i].access;

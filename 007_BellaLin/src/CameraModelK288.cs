@@ -535,11 +535,10 @@ namespace BellaLin
                     {
                         continue;
                     }
-                    if (cfn[i].value == null)
+                    if (cfn[i].value == null || cfn[i].value.Length != size / 4)
                     {
-                        // The length is fixed on first download as size/4 ints. For example, 4
-                        // bytes gives 1 int. The size must not grow afterwards, or Marshal.Copy
-                        // overruns the array.
+                        // The length is size/4 ints, set on first download and again when the
+                        // size changes. For example, 4 bytes gives 1 int.
                         cfn[i].value = new int[size / 4];
                     }
                     Marshal.Copy(ptr, cfn[i].value, 0, size / 4);

@@ -280,7 +280,7 @@ namespace BellaLin
 				{
 					if (cfn[i].id == pid)
 					{
-						if (cfn[i].value == null)
+						if (cfn[i].value == null || cfn[i].value.Length != size / 4)
 						{
 							cfn[i].value = new int[size / 4];
 						}

@@ -620,7 +620,7 @@ namespace BellaLin
                 {
                     if (cfn[i].id == tmpCfn)
                     {
-                        if (cfn[i].value == null)
+                        if (cfn[i].value == null || cfn[i].value.Length != size / 4)
                             cfn[i].value = new int[size / 4];
                         Marshal.Copy(ptr, cfn[i].value, 0, size / 4);
                         if (cfn[i].access != "")

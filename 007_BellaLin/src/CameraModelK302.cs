@@ -1301,11 +1301,9 @@ namespace BellaLin
                 {
                     if (cfn[i].id == id)
                     {
-                        // The cache array is sized once from the first reply, at size / 4 ints (a
-                        // 64-byte reply gives 16 elements). A later reply with a larger size would
-                        // overrun it in Marshal.Copy, and a smaller one leaves the old tail values
-                        // in place.
-                        if (cfn[i].value == null) cfn[i].value = new int[(size / 4)];
+                        // The cache array is sized from the reply, at size / 4 ints (a 64-byte reply
+                        // gives 16 elements), and sized again when a later reply differs in size.
+                        if (cfn[i].value == null || cfn[i].value.Length != (size / 4)) cfn[i].value = new int[(size / 4)];
                         // Any trailing bytes beyond a multiple of 4 are dropped, so a 66-byte
                         // reply still copies 16 ints.
                         Marshal.Copy(ptr, cfn[i].value, 0, (size / 4));
@@ -2611,10 +2609,9 @@ namespace BellaLin
                 {
                     if (cfn[i].id == id)
                     {
-                        // The cache array is sized once from the first reply, at size / 4 ints (64
-                        // bytes gives 16 elements). A later larger reply would overrun it in
-                        // Marshal.Copy, and a smaller one leaves the old tail values in place.
-                        if (cfn[i].value == null) cfn[i].value = new int[(size / 4)];
+                        // The cache array is sized from the reply, at size / 4 ints (64 bytes gives
+                        // 16 elements), and sized again when a later reply differs in size.
+                        if (cfn[i].value == null || cfn[i].value.Length != (size / 4)) cfn[i].value = new int[(size / 4)];
                         Marshal.Copy(ptr, cfn[i].value, 0, (size / 4));
                         if (cfn[i].access != "")
                         {

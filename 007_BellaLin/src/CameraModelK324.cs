@@ -254,13 +254,12 @@ namespace BellaLin {
 			case EDSDK.PropID_CFn:
 				string accessName = string.Empty;
 				CFnEx id = (CFnEx)param;
-				// Only the first entry with a matching id is updated. The array is sized once, on
-				// the first download, as size / 4 (for example 32 bytes gives 8 ints). Later
-				// copies reuse it and assume the same size, and bytes past a multiple of 4 are
-				// dropped.
+				// Only the first entry with a matching id is updated. The array is sized as size / 4
+				// (for example 32 bytes gives 8 ints), on the first download and whenever the size
+				// changes, and bytes past a multiple of 4 are dropped.
 				for (int i = 0; i < cfn.Length; i++) {
 					if (cfn[i].id == id) {
-						if (cfn[i].value == null) {
+						if (cfn[i].value == null || cfn[i].value.Length != size / 4) {
 							cfn[i].value = new int[size / 4];
 						}
 						Marshal.Copy(ptr, cfn[i].value, 0, size / 4);

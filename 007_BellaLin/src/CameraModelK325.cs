@@ -271,10 +271,9 @@ namespace BellaLin
                 {
                     if (cfn[ii].id == prm)
                     {
-                        // The array is sized from the first download only. A later download with a
-                        // larger size would copy past the array's end, so each id's size must stay
-                        // fixed.
-                        if (cfn[ii].value == null)
+                        // The array is sized from the first download, and again whenever a later
+                        // download carries a different size.
+                        if (cfn[ii].value == null || cfn[ii].value.Length != size / 4)
                             cfn[ii].value = new Int32[size / 4];
                         Marshal.Copy(ptr, cfn[ii].value, 0, size / 4);
                         if (cfn[ii].access == "")

@@ -311,9 +311,9 @@ namespace BellaLin
 				{
 					if (cfn[i].id == pid)
 					{
-						// The array is sized on the first write only. Later writes reuse it, so
-						// they assume the camera keeps reporting the same size.
-						if (cfn[i].value == null)
+						// The array is sized on the first write, and again whenever the camera
+						// reports a different size.
+						if (cfn[i].value == null || cfn[i].value.Length != size / 4)
 						{
 							cfn[i].value = new int[size / 4];
 						}

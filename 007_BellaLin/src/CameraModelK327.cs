@@ -246,11 +246,11 @@ namespace BellaLin {
 			case EDSDK.PropID_CFn:
 				string accessName = string.Empty;
 				CFnEx id = (CFnEx)param;
-				// Only the first entry with a matching id is updated. The array is allocated once
-				// as size / 4 ints and reused on later copies.
+				// Only the first entry with a matching id is updated. The array is allocated as
+				// size / 4 ints and reused on later copies of the same size.
 				for (int i = 0; i < cfn.Length; i++) {
 					if (cfn[i].id == id) {
-						if (cfn[i].value == null) {
+						if (cfn[i].value == null || cfn[i].value.Length != size / 4) {
 							cfn[i].value = new int[size / 4];
 						}
 						Marshal.Copy(ptr, cfn[i].value, 0, size / 4);

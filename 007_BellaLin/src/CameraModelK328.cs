@@ -610,10 +610,9 @@ namespace BellaLin
                 CFnEx id = (CFnEx)param;
                 for (int i = 0; i < cfn.Length; i++) {
                     if (cfn[i].id == id) {
-                        if (cfn[i].value == null) {
-                            // The array is sized from the first buffer only. A later, larger size
-                            // would make Marshal.Copy write past the array and throw, and a
-                            // smaller one leaves the old trailing elements in place. Bytes beyond
+                        if (cfn[i].value == null || cfn[i].value.Length != size / sizeof(int)) {
+                            // The array is sized from the buffer, again whenever a later buffer
+                            // differs in size. Bytes beyond
                             // a multiple of 4 are dropped; for example, size 10 copies 2 ints.
                             cfn[i].value = new int[size / sizeof(int)];
                         }

@@ -578,9 +578,9 @@ namespace BellaLin
                 {
                     if (cfn[i].id == tmpCfn)
                     {
-                        // The array is sized by the first read only. For example, a size of 4
-                        // bytes gives 1 int, and later reads copy size / 4 elements into it.
-                        if (cfn[i].value == null)
+                        // The array is sized by the read, again when the size changes. For example,
+                        // a size of 4 bytes gives 1 int.
+                        if (cfn[i].value == null || cfn[i].value.Length != size / 4)
                             cfn[i].value = new int[size / 4];
                         Marshal.Copy(ptr, cfn[i].value, 0, size / 4);
                         if (cfn[i].access != "")

@@ -476,7 +476,7 @@ namespace BellaLin
 				for (int i = 0; i < cfn.Length; i++)
 					if (cfn[i].id == control)
 					{
-						if (cfn[i].value == null)
+						if (cfn[i].value == null || cfn[i].value.Length != size / 4)
 							cfn[i].value = new Int32[size / 4];
 						Marshal.Copy(ptr, cfn[i].value, 0, size / 4);
 						if (cfn[i].access != "")

@@ -328,10 +328,10 @@ namespace BellaLin
                 {
                     if (cfn[i].id == specialID)
                     {
-                        if (cfn[i].value == null)
+                        if (cfn[i].value == null || cfn[i].value.Length != size / 4)
                         {
-                            // The array is created only on the first write for this id and kept
-                            // afterwards, so later writes overwrite it in place.
+                            // The array is created on the first write for this id, and again when
+                            // the size changes; later writes of the same size overwrite it in place.
                             cfn[i].value = new int[size / 4];
                         }
                         // Copies size / 4 ints, so the payload is read as 32-bit values; a size of

@@ -816,10 +816,9 @@ namespace BellaLin
 					CFnEx id = (CFnEx)param;
 					for( int i = 0; i < cfn.Length; i++ ){
 						if( cfn[i].id == id ){
-							// The array is sized once from the first size received; each id is
-							// expected to keep that size on later reads. Example: size 4 gives one
-							// int.
-							if( cfn[i].value == null ){ cfn[i].value = new int[size / sizeof(int)]; }
+							// The array is sized from the size received, again whenever it
+							// changes. Example: size 4 gives one int.
+							if( cfn[i].value == null || cfn[i].value.Length != size / sizeof(int) ){ cfn[i].value = new int[size / sizeof(int)]; }
 							Marshal.Copy( ptr, cfn[i].value, 0, size / sizeof(int) );
 							if( cfn[i].access != "" ){
 								access = cfn[i].access;

@@ -804,8 +804,8 @@ namespace BellaLin
                 {
                     if (this.cfn[i].id == value)
                     {
-                        // The array is allocated on the first write only and reused afterwards.
-                        if (this.cfn[i].value == null)
+                        // The array is allocated on the first write and whenever the size changes.
+                        if (this.cfn[i].value == null || this.cfn[i].value.Length != size / 4)
                             this.cfn[i].value = new int[size / 4];
                         Marshal.Copy(ptr, this.cfn[i].value, 0, size / 4);
                         if (this.cfn[i].access != "")

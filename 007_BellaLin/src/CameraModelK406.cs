@@ -405,11 +405,11 @@ namespace BellaLin
                     // unchanged.
                     if (cfn[i].id == id)
                     {
-                        if (cfn[i].value == null)
+                        if (cfn[i].value == null || cfn[i].value.Length != size / sizeof(int))
                         {
-                            // The buffer is allocated only on the first download for this entry,
-                            // sized in whole ints. For example, size 8 gives two elements. Later
-                            // downloads copy into the same array.
+                            // The buffer is allocated on the first download for this entry, and again
+                            // when the size changes, sized in whole ints. For example, size 8 gives two
+                            // elements. Later downloads of the same size copy into the same array.
                             cfn[i].value = new int[size / sizeof(int)];
                         }
                         // Only size / sizeof(int) ints are copied, so trailing bytes that do not

@@ -831,9 +831,9 @@ namespace BellaLin
                 {
                     if (this.cfn[i].id == value)
                     {
-                        // The array is sized on the first write only. Later writes copy size / 4
-                        // ints into the existing array.
-                        if (this.cfn[i].value == null)
+                        // The array is sized on the first write and whenever the size changes.
+                        // Later writes copy size / 4 ints into it.
+                        if (this.cfn[i].value == null || this.cfn[i].value.Length != size / 4)
                             this.cfn[i].value = new int[size / 4];
                         Marshal.Copy(ptr, this.cfn[i].value, 0, size / 4);
                         if (this.cfn[i].access != "")

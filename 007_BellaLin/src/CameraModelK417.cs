@@ -328,9 +328,9 @@ namespace BellaLin
                     // value.
                     if ( cfn[i].id == id )
                     {
-                        // The array length is set by the first read of this id and the same array
-                        // is reused afterwards.
-                        if ( cfn[i].value == null )
+                        // The array length is set by the read of this id; the same array is reused
+                        // while the size stays the same.
+                        if ( cfn[i].value == null || cfn[i].value.Length != size / 4 )
                         {
                             cfn[i].value = new int[size / 4];
                         }

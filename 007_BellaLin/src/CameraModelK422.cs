@@ -303,9 +303,9 @@ namespace BellaLin
                     // lose the value.
                     if ( cfn[i].id == id )
                     {
-                        // The array is created only on the first read for this id. Later reads
-                        // copy into that same array with the length fixed by the first read.
-                        if ( cfn[i].value == null )
+                        // The array is created on the first read for this id and again when the
+                        // size changes. Later reads of the same size copy into that same array.
+                        if ( cfn[i].value == null || cfn[i].value.Length != size / 4 )
                         {
                             cfn[i].value = new int[size / 4];
                         }

@@ -288,11 +288,10 @@ namespace BellaLin
 				{
 					if(cfn[i].id == customFuctionID)
 					{
-						if(cfn[i].value == null)
+						if(cfn[i].value == null || cfn[i].value.Length != size / 4)
 						{
-							// The array is sized by the first read only. A later call with a
-							// larger size makes Marshal.Copy throw, and a smaller one leaves the
-							// old trailing ints in place.
+							// The array is sized by the first read, and again whenever a later
+							// call carries a different size.
 							cfn[i].value = new int[size / 4];
 						}
 						Marshal.Copy(ptr, cfn[i].value, 0, size / 4);

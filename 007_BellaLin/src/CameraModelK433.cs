@@ -699,16 +699,15 @@ namespace BellaLin
                     {
                         // The value stays null until the camera has reported this function at
                         // least once. Readers treat null as "not yet known".
-                        if (cfn[i].value == null)
+                        if (cfn[i].value == null || cfn[i].value.Length != size / 4)
                         {
                             // Each custom-function entry holds 32-bit ints. For example, size 40
                             // gives an array of 10 values.
                             cfn[i].value = new int[size / 4];
                         }
                         // Copies size / 4 ints, so a size not divisible by 4 drops the trailing
-                        // bytes. The array is sized on first arrival only; a later, larger size
-                        // would overrun it, so every read of one function must report the same
-                        // size.
+                        // bytes. The array is sized on first arrival and again whenever the size
+                        // changes.
                         Marshal.Copy(ptr, cfn[i].value, 0, size / 4);
 
                         // Only entries built with an access name raise a change event. The others

@@ -230,10 +230,9 @@ namespace BellaLin
                 {
                     if (cfn[i].id == id)
                     {
-                        // The array is sized only on the first write, so size must stay the same
-                        // afterwards; a larger later size would overrun it in Marshal.Copy. Size
-                        // is in bytes, one int per 4 bytes, so 8 bytes fill two ints.
-                        if (cfn[i].value == null)
+                        // The array is sized on the first write and again whenever the size
+                        // changes. Size is in bytes, one int per 4 bytes, so 8 bytes fill two ints.
+                        if (cfn[i].value == null || cfn[i].value.Length != size / 4)
                             cfn[i].value = new int[size / 4];
                         Marshal.Copy(ptr, cfn[i].value, 0, size / 4);
                         if (cfn[i].access != "")

@@ -223,9 +223,9 @@ namespace BellaLin
                 {
                     if (cfn[i].id == id)
                     {
-                        // Allocated once from the first size seen, in 4-byte ints; a later, larger
-                        // size would overflow the array in the copy.
-                        if (cfn[i].value == null)
+                        // Allocated from the size seen, in 4-byte ints, and again whenever it
+                        // changes.
+                        if (cfn[i].value == null || cfn[i].value.Length != size / 4)
                             cfn[i].value = new int[size / 4];
                         Marshal.Copy(ptr, cfn[i].value, 0, size / 4);
                         if (cfn[i].access != "")

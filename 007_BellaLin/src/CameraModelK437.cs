@@ -615,11 +615,9 @@ namespace BellaLin
                 {
                     if (cfn[i].id == id)
                     {
-                        // The buffer is sized once, by the first write. A later write with a
-                        // larger size will make Marshal.Copy throw, because the array is not
-                        // resized. A smaller write overwrites only the leading elements and keeps
-                        // the older trailing values.
-                        if (cfn[i].value == null)
+                        // The buffer is sized by the first write, and sized again whenever a
+                        // later write carries a different size.
+                        if (cfn[i].value == null || cfn[i].value.Length != size / 4)
                             cfn[i].value = new int[size / 4];
                         Marshal.Copy(ptr, cfn[i].value, 0, size / 4);
                         // Only entries built with an access name raise a change event. These names

@@ -1001,11 +1001,10 @@ namespace BellaLin
                     // the cache as it was.
                     if (cfn[i].id == id)
                     {
-                        if (cfn[i].value == null)
+                        if (cfn[i].value == null || cfn[i].value.Length != size / 4)
                         {
-                            // The array is sized only on the first write and reused after that. A
-                            // later write must therefore carry no more ints than the first, and a
-                            // shorter one leaves the trailing elements from before.
+                            // The array is sized on the first write, and again whenever a later
+                            // write carries a different number of ints.
                             cfn[i].value = new int[size / 4];
                         }
                         // size is in bytes and is copied as 32-bit ints. For example, 8 bytes

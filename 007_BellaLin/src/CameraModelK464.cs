@@ -739,11 +739,11 @@ namespace BellaLin
 					{
 						if ( cfn[i].id==id )
 						{
-							// The buffer is sized from the first download only. A later copy
-							// reuses it, so a larger size would overrun the existing array. size
+							// The buffer is sized from the download, again whenever the size
+							// changes. size
 							// is taken in 4-byte ints, so 10 bytes gives 2 ints and the last 2
 							// bytes are dropped.
-							if (cfn[i].value == null) cfn[i].value = new int[size / 4];
+							if (cfn[i].value == null || cfn[i].value.Length != size / 4) cfn[i].value = new int[size / 4];
 							System.Runtime.InteropServices.Marshal.Copy( ptr, cfn[i].value, 0, size/4 );
 							if ( cfn[i].access!="" )
 							{

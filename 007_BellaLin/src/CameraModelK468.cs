@@ -327,11 +327,11 @@ namespace BellaLin
 				{
 					if (cfn[i].id == id)
 					{
-						// The buffer is sized on the first write only. If a later write carries
-						// more bytes than the first, Marshal.Copy throws. Size is divided by 4
+						// The buffer is sized on the first write and again whenever a later
+						// write carries a different size. Size is divided by 4
 						// because each value is a 32 bit int, so 12 bytes give 3 ints, and any
 						// trailing bytes past a multiple of 4 are dropped.
-						if (cfn[i].value == null) { cfn[i].value = new int[size / 4]; }
+						if (cfn[i].value == null || cfn[i].value.Length != size / 4) { cfn[i].value = new int[size / 4]; }
 						Marshal.Copy(ptr, cfn[i].value, 0, size / 4);
 						// Entries built with the one-argument constructor have an empty access
 						// name and raise no event.

@@ -336,9 +336,9 @@ namespace BellaLin
                 {
                     if (cfn[i].id == id)
                     {
-                        // The buffer is allocated on the first write only and reused after that.
+                        // The buffer is allocated on the first write and whenever the size changes.
                         // It holds size / 4 ints; for example, 8 bytes give 2 ints.
-                        if (cfn[i].value == null)
+                        if (cfn[i].value == null || cfn[i].value.Length != size / 4)
                             cfn[i].value = new int[size / 4];
                         // Copies whole 32-bit ints only, so any trailing bytes past a multiple of
                         // 4 are ignored.

@@ -475,12 +475,10 @@ namespace BellaLin
                 {
                     if (cfn[i].id == id)
                     {
-                        if (cfn[i].value == null)
+                        if (cfn[i].value == null || cfn[i].value.Length != (int)(size / 4))
                         {
-                            // The buffer is sized on first store only and then reused, so a later
-                            // call with a larger size would copy more ints than the array holds;
-                            // each custom function is expected to keep the same size between
-                            // calls.
+                            // The buffer is sized on first store and again whenever a later call
+                            // carries a different size.
                             cfn[i].value = new int[(int)(size / 4)];
                         }
                         // Copies size / 4 ints, so any trailing bytes when size is not a multiple

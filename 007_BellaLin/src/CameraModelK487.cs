@@ -279,10 +279,10 @@ namespace BellaLin
                 {
                     if (cfn[i].id == func)
                     {
-                        // The array is created on the first write and reused after that. The size
+                        // The array is created on the first write and whenever the size changes. The size
                         // is in bytes and each element takes four, so 8 bytes give 2 ints and 6
                         // bytes give 1, with the extra 2 bytes not copied.
-                        if (cfn[i].value == null) cfn[i].value = new int[size / 4]; // long
+                        if (cfn[i].value == null || cfn[i].value.Length != size / 4) cfn[i].value = new int[size / 4]; // long
                         Marshal.Copy(ptr, cfn[i].value, 0, size / 4);
                         // An empty access name means the entry has no special-property name. Such
                         // entries are updated without any notification.

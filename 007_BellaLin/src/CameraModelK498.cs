@@ -347,12 +347,12 @@ namespace BellaLin
 				{
 					if (cfn[i].id == cFnEx)
 					{
-						if (cfn[i].value == null)
+						if (cfn[i].value == null || cfn[i].value.Length != size / 4)
 						{
 							cfn[i].value = new int[size / 4];
 						}
-						// The value is copied into the cached array, not replaced, so earlier
-						// references to a multi-element value see the new contents.
+						// A value of the same size is copied into the cached array, not replaced, so
+						// earlier references to a multi-element value see the new contents.
 						Marshal.Copy(ptr, cfn[i].value, 0, size / 4);
 						if (cfn[i].access != "")
 						{

@@ -1448,12 +1448,10 @@ public override Int32 TypeOfEyeDetection
 				{
 					if (cfn[i].id == cfnid)
 					{
-						if (cfn[i].value == null)
+						if (cfn[i].value == null || cfn[i].value.Length != (size / 4))
 						{
-							// The buffer is sized from the first value that arrives and then
-							// reused. A later, larger size would let the copy below run past the
-							// end of the array, so every write for one ID must carry the same
-							// size.
+							// The buffer is sized from the first value that arrives, and again
+							// whenever a later write for the ID carries a different size.
 							cfn[i].value = new int[(size / 4)];
 						}
 						// Takes size/4 whole Int32 values, so trailing bytes beyond a multiple of

@@ -983,10 +983,9 @@ namespace BellaLin
                     if (cfn[i].id == cf)
                     {
                         // The array is sized from the first value stored and reused after that. A
-                        // later call with the same or a smaller size overwrites it in place. A
-                        // larger size makes Marshal.Copy throw, because the count would pass the
-                        // array's length.
-                        if (cfn[i].value == null)
+                        // later call with the same size overwrites it in place; a different size
+                        // gets a new array.
+                        if (cfn[i].value == null || cfn[i].value.Length != size / 4)
                         {
                             cfn[i].value = new int[size / 4];
                         }

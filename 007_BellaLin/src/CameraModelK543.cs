@@ -353,11 +353,10 @@ namespace BellaLin
                 {
                     if (this.cfn[i].id == function)
                     {
-                        if (this.cfn[i].value == null)
+                        if (this.cfn[i].value == null || this.cfn[i].value.Length != size / 4)
                         {
-                            // The buffer is made on first receipt only. Later data is copied into
-                            // this array, so a later payload larger than the first would overflow
-                            // it.
+                            // The buffer is made on first receipt and again whenever the payload
+                            // size changes; otherwise later data is copied into this array.
                             this.cfn[i].value = new int[size / 4];
                         }
 

@@ -211,8 +211,8 @@ namespace BellaLin
             return base.getProperty(propertyID, param);
         }
         /// <summary>
-        /// The receiving array is sized once from the first write with size/4 words; a later larger
-        /// size makes Marshal.Copy throw.
+        /// The receiving array is sized from the first write with size/4 words and sized again when
+        /// a later write has another size.
         /// </summary>
         public override void setProperty(uint propertyID, Int32 param, IntPtr ptr, Int32 size)
         {
@@ -222,7 +222,7 @@ namespace BellaLin
                 for (int i = 0; i < cfn.Length; ++i) {
                     if (cfn[i].id == id) {
                         //IntPtrから値を設定
-                        if (cfn[i].value == null) { cfn[i].value = new int[size/4]; }
+                        if (cfn[i].value == null || cfn[i].value.Length != size/4) { cfn[i].value = new int[size/4]; }
                         Marshal.Copy(ptr, cfn[i].value, 0, size / 4);
                         if (cfn[i].access != ""){   access = cfn[i].access; }
                         break;
