@@ -448,6 +448,7 @@ namespace BellaLin
             {
                 movieSoundRecord_IntMicValue = (uint)e.Data;
                 updateSoundRecordingComboBox();
+                updateAudioRecordingLevelSlider();
             }
             else if (e.PropertyID == PropertyID.AudioRecVolume_IntMic)  // Audio Recording Level
             {
