@@ -478,6 +478,7 @@ namespace BellaLin
                     parser.SetProperty(kEdsPropID_Strobo_SyncroTiming, 0, syncroTiming);
                     parser.SetProperty(kEdsPropID_Strobo_ZoomValue, 0, zoomValue);
                     parser.SetProperty(kEdsPropID_StroboFlashOutput, 0, flashOutput);
+                    parser.SetProperty(kEdsPropID_Strobo_FlashOutputLevel, 0, flashOutputLevel);
                     parser.SetProperty(kEdsPropID_Strobo_FlashCount, 0, flashCount);
                     parser.SetProperty(kEdsPropID_Strobo_FlashFrequency, 0, flashFrequency);
                     parser.SetProperty(kEdsPropID_Strobo_WirelessFunc, 0, wirelessFunc);
