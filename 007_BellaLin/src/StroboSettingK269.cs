@@ -75,7 +75,8 @@ namespace BellaLin {
             if (this.IsBusy) {
                 return;
             }
-            // Marks the form busy until a status of 0 arrives through flashPropertyChanged.
+            // Marks the form busy until a status of 0 arrives through flashPropertyChanged or the
+            // UI lock fails.
             flashStatus = EDSDK.FlashSettingStatus.LOCK;
             targetFlash = -1;
             testTarget = 1;
@@ -83,6 +84,8 @@ namespace BellaLin {
             if (cameraController.actionPerformedSync("UILock", new UILockedEventArgs()) == EDSDK.EDS_ERR_OK) {
                 cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(0x201E
                     , 0, 4, testTarget), null);
+            } else {
+                flashStatus = EDSDK.FlashSettingStatus.NON;
             }
         }
 

@@ -362,7 +362,7 @@ namespace BellaLin
             {
                 flashStatus = EDSDKLib.EDSDK.FlashSettingStatus.LOCK;
                 // The property is written only if the UI lock succeeded. When the lock fails,
-                // flashStatus stays LOCK until the next status event arrives.
+                // nothing is sent, so no status event will clear LOCK and it is cleared here.
                 if (cameraController.actionPerformedSync("UILock", new UILockedEventArgs()) == EDSDKLib.EDSDK.EDS_ERR_OK)
                 {
                     cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(
@@ -371,6 +371,10 @@ namespace BellaLin
                             4,
                             comboBoxBuiltInFlashMode.SelectedIndex)
                     , null);
+                }
+                else
+                {
+                    flashStatus = EDSDKLib.EDSDK.FlashSettingStatus.NORMAL_STATE;
                 }
             }
         }
