@@ -96,10 +96,9 @@ namespace BellaLin
 
                         try
                         {
+                            // Reading the label checks that the volume can be reached; an
+                            // exception rejects the folder.
                             string name = di.VolumeLabel;
-                            // Writing the label back unchanged checks that the volume accepts
-                            // writes; an exception rejects the folder.
-                            di.VolumeLabel = name;
                         }
                         catch
                         {
