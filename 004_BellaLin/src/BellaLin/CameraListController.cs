@@ -92,6 +92,11 @@ namespace BellaLin
                     }
                 }
             }// for:Detect
+            if (deviceList != IntPtr.Zero)
+            {
+                EDSDK.EdsRelease(deviceList);
+                deviceList = IntPtr.Zero;
+            }
             return cameraFromPort;
         }
 
