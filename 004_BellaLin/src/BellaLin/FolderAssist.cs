@@ -139,7 +139,7 @@ namespace BellaLin
                     // Example: C:\Windows* gives prefix C:\Windows at index 10. C:\Windows\Temp is
                     // cut at the first backslash from index 10 to C:\Windows and matches.
                     // C:\WindowsApps has no backslash there, stays whole and does not match. The
-                    // comparison is case-sensitive.
+                    // comparison ignores case.
                     foreach (string oPath in disablePaths)
                     {
                         string checkPath = folder;
@@ -157,7 +157,7 @@ namespace BellaLin
                             }
                         }
 
-                        if (checkPath == comparePath)
+                        if (String.Equals(checkPath, comparePath, StringComparison.OrdinalIgnoreCase))
                         {
                             pathBool = false;
                             break;
