@@ -179,9 +179,16 @@ namespace ENST
         /// Each list is copied into an array because the serializers are built for array types.
         /// FileMode.Create truncates any existing file. All three files use the same key and IV as
         /// RestoreData, so they can be read back.
+        /// When the key can't be read, no file is written.
         /// </summary>
         private static void SaveData()
         {
+            byte[] key;
+            byte[] iv;
+            if (NIFParseWrap.GetAESKey(out key, out iv) != NIFParseWrap.ErrorCode.EDS_ERR_OK)
+            {
+                return;
+            }
             FileManager fm = new FileManager();
             string path = fm.GetUserDataPath();
 
@@ -192,9 +199,6 @@ namespace ENST
             settingSerializer.Serialize(settingms, setting);
 
             var settingfs = new FileStream(path + "SettingData.bin", FileMode.Create, FileAccess.Write);
-            byte[] key;
-            byte[] iv;
-            NIFParseWrap.GetAESKey(out key, out iv);
             byte[] encryptData = EncryptData(settingms, key, iv);
             settingfs.Write(encryptData, 0, encryptData.Length);
             settingms.Close();
