@@ -218,6 +218,24 @@ namespace BellaLin.Tests
         }
 
         [Fact]
+        public void FlickerDialogKeepsItsSettingWhenALensIsMounted()
+        {
+            Open();
+            int before = -2, after = -2;
+            Dialog<FlickerlessSettingDlg>("CameraTab3", CameraTab3.MenuList.Flicker, d =>
+            {
+                ComboBox hiFreq = Field<ComboBox>(d, "comboHiFreqFlicker");
+                before = hiFreq.SelectedIndex;
+                EDSDK.EdsSetPropertyData(Camera, 0x010004B2, 0, 4, 1u);                     // a VR lens mounted while the dialog is open
+                Pump(() => Field<CameraController>(menu, "controller").CameraModel.VRLensInfo == 1);
+                Pump(() => false, 500);
+                after = hiFreq.SelectedIndex;
+            });
+            EDSDK.EdsSetPropertyData(Camera, 0x010004B2, 0, 4, 0u);                          // the lens off again
+            Assert.Equal(before, after);
+        }
+
+        [Fact]
         public void PreRecordingDialogOfTheThirdTab()
         {
             Open(K495);
@@ -324,10 +342,12 @@ namespace BellaLin.Tests
             }
         }
 
-        [Fact]
-        public void RecordingFunctionAndCardFromTheSetUpTab()
+        [Theory]
+        [InlineData(0u)]
+        [InlineData(K269)]                                                                  // a body without the live-view quality setting
+        public void RecordingFunctionAndCardFromTheSetUpTab(uint model)
         {
-            Open();
+            Open(model);
             try
             {
                 Dialog<RecordFuncAndCardFolderSelDlg>("spannerTab1", SpannerTab1.MenuList.RecordFunc, d =>

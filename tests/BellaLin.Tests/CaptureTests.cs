@@ -378,6 +378,13 @@ namespace BellaLin.Tests
             LvFocusPanel focus = Field<LvFocusPanel>(Field<LVControlPanel>(liveView, "lvCtrlPanel"), "focusPanel");
             Field<Button>(focus, "btnNear3").PerformClick();
             Assert.True(Pump(() => frame.FocusInfo.focusPoint[0].justFocus == 0));
+            // A focus key drives the lens once; a key that is no drive key drives nothing.
+            int drives = 0;
+            controller.ActionPerformedMonitor += (action, e) => { if (e is SendCommandEventArgs c && c.Command == EDSDK.CameraCommand_DriveLensEvf) drives++; };
+            Invoke(liveView, "OnKeyDown", new KeyEventArgs(Keys.I));
+            Invoke(liveView, "OnKeyDown", new KeyEventArgs(Keys.Q));
+            Pump(() => false, 500);
+            Assert.Equal(1, drives);
             Field<LVControlPanel>(liveView, "lvCtrlPanel").AfOn();
             Assert.True(Pump(() => frame.FocusInfo.focusPoint[0].justFocus == 1));
             Field<LVControlPanel>(liveView, "lvCtrlPanel").AfOff();

@@ -31,4 +31,20 @@ public class SettingSetsTests(Enst enst)
         Assert.DoesNotContain("Field", File.ReadAllText(data));
         Assert.Equal("Field-ftp", Set("Field")!.NifData.Data.Nset.ActsBox.Single().Anme);
     }
+
+    [Fact]
+    public async Task EntriesKeptWhenSettingsFileIsMissing()
+    {
+        await enst.NewSet("Kept");
+        await enst.Host.CloseAsync();
+        File.Delete(Path.Combine(enst.Root, @"config\Selnevel_Inc_IC\EU\ENST\SettingData.bin"));
+        DataManager.Instance.SettingDataStore.DataList.Clear();
+        DataManager.Instance.NwstBoxDataStore.DataList.Clear();
+        DataManager.Instance.ActsBoxDataStore.DataList.Clear();
+
+        // The connection and function entries still load, and so are saved again on exit.
+        await enst.Restart(false);
+        Assert.Contains(DataManager.Instance.NwstBoxDataStore.DataList, n => n.Nmme == "Kept-net");
+        Assert.Contains(DataManager.Instance.ActsBoxDataStore.DataList, a => a.Anme == "Kept-ftp");
+    }
 }

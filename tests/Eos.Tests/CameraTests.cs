@@ -52,6 +52,22 @@ namespace Eos.Tests
         }
 
         [Fact]
+        public void SlotReadWhileTheLayerRunsQueuedWritesReturns()
+        {
+            EOSCamera camera = Connect();
+            byte[] written = NifParseTests.NewSettingFile("Office", 2, 7), read = null;
+            camera.setWftData(1, true, written, null);
+            // Each queued write runs on the layer's thread and makes it read the lists again; the
+            // read sent meanwhile waits for that work without blocking it.
+            for (int i = 0; i < 1000; i++)
+            {
+                camera.setWftData(1, false, written, null);
+                if (i % 20 == 19) Assert.Equal(0, camera.getWftData(1, true, (err, data) => read = data).ErrorID);
+            }
+            Assert.Equal(written, read);
+        }
+
+        [Fact]
         public void SlotListFollowsWhatIsWrittenAndSelected()
         {
             EOSCamera camera = Connect();

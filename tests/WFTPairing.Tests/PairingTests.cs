@@ -123,6 +123,20 @@ namespace WFTPairing.Tests
         }
 
         [Fact]
+        public void OldKeyWithoutTargetIdMovesAndAPairingIdIsMade()
+        {
+            using (RegistryKey old = Registry.LocalMachine.CreateSubKey(OldKey))
+                old.SetValue("SearchInterval", 30, RegistryValueKind.DWord);
+            Regist regist = new Regist();
+            regist.Move();
+            regist.Make();
+
+            Assert.Null(Registry.LocalMachine.OpenSubKey(OldKey));
+            Assert.Equal(30, Registry.LocalMachine.OpenSubKey(NewKey).GetValue("SearchInterval"));
+            Assert.Matches("^\\{[0-9A-F-]{36}\\}$", Settings.Default.PairingUUID);
+        }
+
+        [Fact]
         public void StartAllowsTheDetectorAndMakesPublicNetworksPrivate()
         {
             string state = Path.Combine(Folder, "networkfirewall-standin.txt");
