@@ -50,31 +50,25 @@ namespace WFTPairing
             if (regkeyForOld != null)
             {
                 RegistryKey regkeyForNew = Registry.LocalMachine.CreateSubKey(regKeyName);
-                if (regkeyForOld.GetValue(regNameService, null) != null)
-                    regkeyForNew.SetValue(
-                        regNameService,
-                        regkeyForOld.GetValue(regNameService, null),
-                        RegistryValueKind.String);
-                if (regkeyForOld.GetValue(regNamePinInterval, null) != null)
-                    regkeyForNew.SetValue(
-                        regNamePinInterval,
-                        regkeyForOld.GetValue(regNamePinInterval, null),
-                        RegistryValueKind.DWord);
-                if (regkeyForOld.GetValue(regNameSearchInterval, null) != null)
-                    regkeyForNew.SetValue(
-                        regNameSearchInterval,
-                        regkeyForOld.GetValue(regNameSearchInterval, null),
-                        RegistryValueKind.DWord);
-                if (regkeyForOld.GetValue(regNameTargetID, null) != null)
-                    regkeyForNew.SetValue(
-                        regNameTargetID,
-                        regkeyForOld.GetValue(regNameTargetID, null),
-                        RegistryValueKind.MultiString);
+                CopyValue(regkeyForOld, regkeyForNew, regNameService, RegistryValueKind.String);
+                CopyValue(regkeyForOld, regkeyForNew, regNamePinInterval, RegistryValueKind.DWord);
+                CopyValue(regkeyForOld, regkeyForNew, regNameSearchInterval, RegistryValueKind.DWord);
+                CopyValue(regkeyForOld, regkeyForNew, regNameTargetID, RegistryValueKind.MultiString);
                 regkeyForNew.Close();
 
                 regkeyForOld.Close();
                 Registry.LocalMachine.DeleteSubKey(regOldKeyName);
             }
+        }
+
+        /// <summary>
+        /// A value that the old key lacks is not written: SetValue refuses null.
+        /// </summary>
+        private static void CopyValue(RegistryKey from, RegistryKey to, string name, RegistryValueKind kind)
+        {
+            object value = from.GetValue(name, null);
+            if (value != null)
+                to.SetValue(name, value, kind);
         }
     }
 }
