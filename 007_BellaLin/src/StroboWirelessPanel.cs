@@ -28,6 +28,7 @@ namespace BellaLin {
     private System.Windows.Forms.PictureBox pictLavel_1;
     private System.Windows.Forms.PictureBox pictLavel_2;
     private System.Windows.Forms.PictureBox pictLavel_3;
+    private System.Windows.Forms.PictureBox pictLavel_4;
     private OlcStrbExpCompensation olcStrbExpCompensationBuiltIn;
     private OlcStrbRatio olcStrbRatioExt_BuiltIn;
     private OlcStrbExpCompensation olcStrbExpCompExternal;
@@ -84,6 +85,7 @@ namespace BellaLin {
       this.pictLavel_1.Visible = false;
       this.pictLavel_2.Visible = false;
       this.pictLavel_3.Visible = false;
+      this.pictLavel_4.Visible = false;
       this.olcStrbExpCompensationC.Visible = false;
       this.olcStrbExpCompensationAB.Visible = false;
       this.olcStrbRatioAB.Visible = false;
@@ -140,10 +142,9 @@ namespace BellaLin {
                                     olcStrbRatioAB, olcStrbRatioExt_BuiltIn, 
                                     olcStrbExpCompensationAB, olcStrbExpCompensationC, olcStrbExpCompExternal
                                   };
-      // Caption slots match locs by index. Index 3 reuses pictLavel_3, so a fourth shown item
-      // replaces that picture's image, and the picture stays where it was placed.
-      Control[] lctrlLavel = { pictLavel_1, pictLavel_2, pictLavel_3, pictLavel_3 };
-      // Only four slots exist. A fifth item with values would index past both arrays.
+      // Caption slots match locs by index.
+      Control[] lctrlLavel = { pictLavel_1, pictLavel_2, pictLavel_3, pictLavel_4 };
+      // Only four slots exist. Items with values beyond them stay hidden.
       Point[] locs = new Point[]{ new Point( 70,  65)
                                 , new Point( 70,  99)
                                 , new Point( 70, 133)
@@ -161,7 +162,7 @@ namespace BellaLin {
 
       foreach (OlcStrbItem ctrl in lctrlStrb) {
         // A null list and an empty list are both treated as "camera does not offer this setting".
-        bool showLavelCtrl = (ctrl.AvailableList != null) && (0 < ctrl.AvailableList.Count) && enable;
+        bool showLavelCtrl = (ctrl.AvailableList != null) && (0 < ctrl.AvailableList.Count) && enable && (ctrlNo < locs.Length);
         if (showLavelCtrl) {
           lctrlLavel[ctrlNo].Visible = true;
 
@@ -228,6 +229,7 @@ namespace BellaLin {
       this.pictLavel_1 = new System.Windows.Forms.PictureBox();
       this.pictLavel_2 = new System.Windows.Forms.PictureBox();
       this.pictLavel_3 = new System.Windows.Forms.PictureBox();
+      this.pictLavel_4 = new System.Windows.Forms.PictureBox();
       this.olcStrbExpCompExternal = new BellaLin.OlcStrbExpCompensation();
       this.olcStrbRatioExt_BuiltIn = new BellaLin.OlcStrbRatio();
       this.olcStrbExpCompensationBuiltIn = new BellaLin.OlcStrbExpCompensation();
@@ -248,6 +250,7 @@ namespace BellaLin {
       ((System.ComponentModel.ISupportInitialize)(this.pictLavel_1)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.pictLavel_2)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.pictLavel_3)).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)(this.pictLavel_4)).BeginInit();
       this.SuspendLayout();
       // 
       // pictLavelChannel
@@ -304,6 +307,16 @@ namespace BellaLin {
       this.pictLavel_3.Size = new System.Drawing.Size(55, 32);
       this.pictLavel_3.TabIndex = 40;
       this.pictLavel_3.TabStop = false;
+      // 
+      // pictLavel_4
+      // 
+      this.pictLavel_4.BackColor = System.Drawing.Color.Transparent;
+      this.pictLavel_4.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+      this.pictLavel_4.Location = new System.Drawing.Point(14, 170);
+      this.pictLavel_4.Name = "pictLavel_4";
+      this.pictLavel_4.Size = new System.Drawing.Size(55, 32);
+      this.pictLavel_4.TabIndex = 40;
+      this.pictLavel_4.TabStop = false;
       // 
       // olcStrbExpCompExternal
       // 
@@ -490,6 +503,7 @@ namespace BellaLin {
       this.Controls.Add(this.olcStrbExpCompExternal);
       this.Controls.Add(this.olcStrbRatioExt_BuiltIn);
       this.Controls.Add(this.olcStrbExpCompensationBuiltIn);
+      this.Controls.Add(this.pictLavel_4);
       this.Controls.Add(this.pictLavel_3);
       this.Controls.Add(this.pictLavel_2);
       this.Controls.Add(this.pictLavel_1);
@@ -514,6 +528,7 @@ namespace BellaLin {
       ((System.ComponentModel.ISupportInitialize)(this.pictLavel_1)).EndInit();
       ((System.ComponentModel.ISupportInitialize)(this.pictLavel_2)).EndInit();
       ((System.ComponentModel.ISupportInitialize)(this.pictLavel_3)).EndInit();
+      ((System.ComponentModel.ISupportInitialize)(this.pictLavel_4)).EndInit();
       this.ResumeLayout(false);
       this.PerformLayout();
 
