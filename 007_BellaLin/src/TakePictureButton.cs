@@ -536,7 +536,7 @@ namespace BellaLin
 		 */
         public void PerformReleaseOFF()
         {
-            if (this.isSw1Sw2Cntl)
+            if (this.isSw1Sw2Cntl || ((this.switchStatus & 0xff) == 3))
             {
                 if (this.cameraController.CameraModel.IsBulbMode && this.cameraController.CameraModel.IsSupportBulb)
                 {
