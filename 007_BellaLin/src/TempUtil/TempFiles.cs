@@ -20,6 +20,7 @@ namespace TempUtil
         private string _pf3Path;
         private string _eu3_pf3Path;
         DateTime _pf3LastWrite;
+        DateTime _eu3_pf3LastWrite;
         private string _baseICC;
         private string _pfICC;
 
@@ -43,6 +44,7 @@ namespace TempUtil
             //最終更新日時初期化
             _cr2LastWrite = new DateTime(2011, 10, 31);
             _pf3LastWrite = new DateTime(2011, 10, 31);
+            _eu3_pf3LastWrite = new DateTime(2011, 10, 31);
         }
 
         /// <summary>
@@ -184,11 +186,10 @@ namespace TempUtil
             }
             else if (ftype == tempFType.EU3_PF3)
             {
-                // EU3_PF3 reads and overwrites the same stored time as PF3, so checking one of the
-                // two alters the result of checking the other.
-                oldLWrite = _pf3LastWrite;
+                // EU3_PF3 keeps its own stored time, separate from PF3.
+                oldLWrite = _eu3_pf3LastWrite;
                 newLWrite = File.GetLastWriteTime(_eu3_pf3Path);
-                _pf3LastWrite = newLWrite;
+                _eu3_pf3LastWrite = newLWrite;
             }
 
             // Strictly newer only: an equal timestamp means no change. The stored time is
