@@ -340,13 +340,12 @@ namespace BellaLin
                 {
                     save();
                 }
+            }
 
-                // The PropertyChanged handler is detached here, after an OK close has passed every
-                // check.
-                if (this.cameraController != null)
-                {
-                    this.cameraController.CameraModel.PropertyChanged -= updateValue;
-                }
+            // The PropertyChanged handler is detached here, for any close that goes ahead.
+            if (!e.Cancel && this.cameraController != null)
+            {
+                this.cameraController.CameraModel.PropertyChanged -= updateValue;
             }
         }
 
