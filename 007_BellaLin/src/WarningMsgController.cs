@@ -216,7 +216,8 @@ namespace BellaLin
                     warningStatus[(int)Warning.CardWriteProtected] = true;
                     break;
                 case 0x8D09:
-                    warningStatus[(int)Warning.Crop] = true;
+                    if (messageMap.ContainsKey(Warning.Crop))
+                        warningStatus[(int)Warning.Crop] = true;
                     break;
                 case 0x8D0A:
                     warningStatus[(int)Warning.StrobeBusy] = true;
