@@ -432,6 +432,8 @@ namespace BellaLin {
                         // The stream handle is passed by pointer size. Mode 20 is used here and 10
                         // in btnLoad; keep the two paired.
                         EDSDK.EdsSetPropertyData(cameraController.CameraModel.Flash, 0x2100, 20, Marshal.SizeOf(typeof(IntPtr)), stream.StreamRef);
+                    } else {
+                        cameraController.actionPerformed("UIUnLock", new UILockedEventArgs());
                     }
                     // Disposed whether or not the file stream was created.
                     stream.Dispose();
@@ -463,6 +465,7 @@ namespace BellaLin {
                         }
                         stream.Dispose();
                         if (err != EDSDK.EDS_ERR_OK) {
+                            cameraController.actionPerformed("UIUnLock", new UILockedEventArgs());
                             MessageBox.Show(this, StringTable.MSG_INVALID_FILE_VERSION, "EOS Utility");
                         }
                     }
