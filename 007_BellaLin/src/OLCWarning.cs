@@ -212,8 +212,8 @@ namespace BellaLin
             this.cameraController.CameraModel.SpecialPropertyChanged += new SpecialPropertyChangedEventHandler(this.specialPropertyEventHandler);
             this.typeOfRelease  = this.cameraController.CameraModel.TypeOfRelease;
 			// Crop has no entry in the constructor. Only these three values add it, and Add throws
-			// if this method runs a second time with one of them. Without an entry, a Crop flag
-			// makes updateText throw KeyNotFoundException.
+			// if this method runs a second time with one of them. Without an entry, no Crop flag
+			// is set.
 			switch ( this.cameraController.CameraModel.TypeOfPhotoInMovieFailerMsg )
 			{
 			case CameraModel.phtoInMovieFailerMsg.Crop:
@@ -328,7 +328,8 @@ namespace BellaLin
 				// クロップ
 				case 36105:
 				{
-					this.warningStatus[(int)Warning.Crop] = true;
+					if (this.messageMap.ContainsKey(Warning.Crop))
+						this.warningStatus[(int)Warning.Crop] = true;
 				}
 				break;
 
