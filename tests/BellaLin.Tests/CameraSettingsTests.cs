@@ -273,6 +273,13 @@ namespace BellaLin.Tests
             Invoke(firing, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
             int value = 0;
             Assert.True(Pump(() => EDSDK.EdsGetPropertyData(model.Flash, 0x200D, 0, out value) == 0 && value == 1 && !firing.IsBusy && model.UILockCount == 0));
+
+            On<Form>(() => Click(Field<Button>(window, "btnSave")), save =>                          // saved where no file can be made
+            {
+                save.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle != ComboBoxStyle.DropDownList && c.Text == "").Text = "/proc/flash.eff";
+                save.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+            }, f => f.GetType().Assembly == typeof(Form).Assembly);                                    // the file dialog
+            Assert.True(Pump(() => model.UILockCount == 0));
             window.Close();
         }
 
