@@ -11,16 +11,16 @@ public class FileTests(Enst enst)
         await enst.NewSet("Nif");
         string file = Path.Combine(enst.SaveFolder, NifFileManager.DefaultNifFileName);
         await enst.Click("TopFile_Button_Save_NWST_File");
-        Assert.EndsWith("COMMON_Msg_Success", enst.Alerts.Last());
+        await enst.Until(() => enst.Alerts.Last().EndsWith("COMMON_Msg_Success"));   // the file is written and read after the click returns
         Assert.Equal(24 + DataManager.Instance.SettingDataStore.SelectedData!.Binary.Length, new FileInfo(file).Length);
 
         // Opening it while the same set is there adds nothing; after deleting the set it comes back.
         enst.Host.PickFile = o => file;
         await enst.Click("TopFile_Button_Open_NWST_File");
-        Assert.EndsWith("TopFile_Msg_AlreadyRegisterd", enst.Alerts.Last());
+        await enst.Until(() => enst.Alerts.Last().EndsWith("TopFile_Msg_AlreadyRegisterd"));
         await enst.Click("COMMON_Button_DeleteSetting");
         await enst.Click("TopFile_Button_Open_NWST_File");
-        Assert.EndsWith("COMMON_Msg_Success", enst.Alerts.Last());
+        await enst.Until(() => enst.Alerts.Last().EndsWith("COMMON_Msg_Success"));
         SettingData opened = DataManager.Instance.SettingDataStore.SelectedData!;
         Assert.Equal(("Nif", "Nif-ftp", file), (opened.Name, opened.NifData.Data.Nset.ActsBox.Single().Anme, opened.Path));
     }
