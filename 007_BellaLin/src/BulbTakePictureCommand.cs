@@ -31,7 +31,7 @@ namespace BellaLin
         /// </summary>
         public override bool execute()
         {
-            uint err = (uint)EDSDK.EDS_ERR_OK;
+            uint err = EDSDK.EDS_ERR_OK;
             bool uiLocked = false;
 
             // On bulb start the UI is locked before the shutter opens, and that lock is undone if

@@ -18,7 +18,7 @@ namespace BellaLin
 		public override bool execute()
 		{
 			int button = (param == 1) ? EDSDK.CameraCommand_ShutterButton_Halfway : EDSDK.CameraCommand_ShutterButton_OFF;
-			uint err = EDSDK.EdsSendCommand(model.Camera, (uint)EDSDK.CameraCommand_PressShutterButton, button);
+			uint err = EDSDK.EdsSendCommand(model.Camera, EDSDK.CameraCommand_PressShutterButton, button);
 			if (err == EDSDK.EDS_ERR_OK)
 			{
 				model.IsAFOn = (param == 1);

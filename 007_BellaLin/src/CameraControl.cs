@@ -468,7 +468,7 @@ namespace BellaLin
 			uint device = model.EvfOutputDevice;
 			// The HDR bit is cleared before the check and before the new value is built, so ending
 			// live view never writes HDR back to the camera.
-			device = device & (~(uint)EDSDK.EvfOutputDevice_HDR);
+			device = device & (~EDSDK.EvfOutputDevice_HDR);
 
 			// Live view is not going to the PC or to movie output, so there is nothing to end.
 			if ((device & EDSDK.EvfOutputDevice_PC) == 0 && (device & EDSDK.EvfOutputDevice_Movie) == 0)
@@ -505,11 +505,11 @@ namespace BellaLin
 					{
 						if (AppSettings.Default.LvResolution == Define.SELNEVEL_LV_RESOLUTION_ID_L)
 						{
-							tmpUseFeature = device & (~(uint)EDSDK.EvfOutputDevice_BigTFT);
+							tmpUseFeature = device & (~EDSDK.EvfOutputDevice_BigTFT);
 						}
 						if (AppSettings.Default.LvResolution == Define.SELNEVEL_LV_RESOLUTION_ID_FHD)
 						{
-							tmpUseFeature = device & (~(uint)EDSDK.EvfOutputDevice_FullHDTFT);
+							tmpUseFeature = device & (~EDSDK.EvfOutputDevice_FullHDTFT);
 						}
 						isSyncEndApplied = true;
 					}
@@ -521,11 +521,11 @@ namespace BellaLin
 			{
 				if (AppSettings.Default.LvResolution == Define.SELNEVEL_LV_RESOLUTION_ID_L)
 				{
-					tmpUseFeature = device & (~(uint)EDSDK.EvfOutputDevice_NormalTFT);
+					tmpUseFeature = device & (~EDSDK.EvfOutputDevice_NormalTFT);
 				}
 				if (AppSettings.Default.LvResolution == Define.SELNEVEL_LV_RESOLUTION_ID_FHD)
 				{
-					tmpUseFeature = device & (~(uint)EDSDK.EvfOutputDevice_HighTFT);
+					tmpUseFeature = device & (~EDSDK.EvfOutputDevice_HighTFT);
 				}
 			}
 

@@ -39,7 +39,7 @@ namespace BellaLin
         public const uint HdrVAHdrPq = 1;
         public const uint HdrVAHdrHLG = 2;
         public const uint kHdrVAManual = 3;
-        public const uint kHiIsoNrMultiShotNoiseReduction = (uint)EDSDK.EdsHiIsoSetNR.kEdsHiIsoSetNRMulti;
+        public const uint kHiIsoNrMultiShotNoiseReduction = EDSDK.EdsHiIsoSetNR.kEdsHiIsoSetNRMulti;
         public const uint kSilentShutterSettingDisable = 0;
         public const uint kSilentShutterSettingEnable = 1;
         public const uint kDriveCustomHighSpeedContinuous = 0x18;

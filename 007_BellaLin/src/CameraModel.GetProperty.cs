@@ -750,26 +750,26 @@ namespace BellaLin
             switch (propertyID)
             {
                 //Common
-                case (uint)EDSDK.PropID_AEMode:
+                case EDSDK.PropID_AEMode:
                     return this.AEMode;
-                case (uint)EDSDK.PropID_Tv:
+                case EDSDK.PropID_Tv:
                     return this.Tv;
-                case (uint)EDSDK.PropID_Av:
+                case EDSDK.PropID_Av:
                     return this.Av;
-                case (uint)EDSDK.PropID_ISOSpeed:
+                case EDSDK.PropID_ISOSpeed:
                     return this.Iso;
-                case (uint)EDSDK.PropID_MeteringMode:
+                case EDSDK.PropID_MeteringMode:
                     return this.MeteringMode;
-                case (uint)EDSDK.PropID_ExposureCompensation:
+                case EDSDK.PropID_ExposureCompensation:
                     return this.ExposureCompensation;
                 // Some property IDs are written as raw hex codes rather than EDSDK constants. Each
                 // code must match the value used by the code that sets the property, otherwise the
                 // lookup silently returns null.
                 case 0x0100041C:
                     return this.BrightnessOfCA;
-                case (uint)EDSDK.PropID_WhiteBalance:
+                case EDSDK.PropID_WhiteBalance:
                     return this.WB;
-                case (uint)EDSDK.PropID_ColorTemperature:
+                case EDSDK.PropID_ColorTemperature:
                     return this.colorTemperature;
                 // The codes 0x202 to 0x204 are kept apart from PropID_ColorTemperature, each
                 // backed by its own field. The live-view variants at 0x205 to 0x207 follow the
@@ -780,17 +780,17 @@ namespace BellaLin
                     return this.colorTemperature3;
                 case 0x204:
                     return this.colorTemperature4;
-                case (uint)EDSDK.PropID_DriveMode:
+                case EDSDK.PropID_DriveMode:
                     return this.DriveMode;
-                case (uint)EDSDK.PropID_BatteryLevel:
+                case EDSDK.PropID_BatteryLevel:
                     return this.BatteryLevel;
-                case (uint)EDSDK.PropID_BatteryQuality:
+                case EDSDK.PropID_BatteryQuality:
                     return this.BatteryQuality;
-                case (uint)EDSDK.PropID_AvailableShots:
+                case EDSDK.PropID_AvailableShots:
                     return this.AvailableShots;
-                case (uint)EDSDK.PropID_AFMode:
+                case EDSDK.PropID_AFMode:
                     return this.afMode;
-                case (uint)EDSDK.PropID_Evf_AFMode:
+                case EDSDK.PropID_Evf_AFMode:
                     return this.evfAfMode;
                 case 0x41B:
                     return this.programShift;
@@ -798,9 +798,9 @@ namespace BellaLin
                     return this.evfMovieSize;
                 case 0x108:
                     return this.wbShift;
-                case (uint)EDSDK.PropID_ImageQuality:
+                case EDSDK.PropID_ImageQuality:
                     return this.imageQuality;
-                case (uint)EDSDK.PropID_PictureStyle:
+                case EDSDK.PropID_PictureStyle:
                     // The sub-parameter selects the slot: 0 is the picture style currently in use,
                     // and 33, 34 and 35 are the three user-defined slots. Any other value falls
                     // through to the null return.
@@ -821,7 +821,7 @@ namespace BellaLin
                         return this.PictureStyleUser3;
                     }
                     break;
-                case (uint)EDSDK.PropID_JpegQuality:
+                case EDSDK.PropID_JpegQuality:
                     // The sub-parameter is compared against the Const.EdsJpegQuality values cast
                     // to int, so each JPEG size keeps its own quality field. A size not listed
                     // here returns null.
@@ -859,48 +859,48 @@ namespace BellaLin
                     return this.ModelID;
                 case 0x40B:
                     return this.BracketMode;
-                case (uint)EDSDK.PropID_AEBracket:
+                case EDSDK.PropID_AEBracket:
                     return this.AEBracket;
-                case (uint)EDSDK.PropID_SaveTo:
+                case EDSDK.PropID_SaveTo:
                     return this.SaveTo;
-                case (uint)EDSDK.PropID_FirmwareVersion:
+                case EDSDK.PropID_FirmwareVersion:
                     return this.FirmVersion;
-                case (uint)EDSDK.PropID_OwnerName:
+                case EDSDK.PropID_OwnerName:
                     return this.OwnerName;
-                case (uint)EDSDK.PropID_Artist:
+                case EDSDK.PropID_Artist:
                     return this.Artist;
-                case (uint)EDSDK.PropID_Copyright:
+                case EDSDK.PropID_Copyright:
                     return this.Copyright;
-                case (uint)EDSDK.PropID_TransferCaption:
+                case EDSDK.PropID_TransferCaption:
                     return (param >= 0 && param < transferCaption.Length) ? transferCaption[param] : null;
-                case (uint)EDSDK.PropID_ProductName:
+                case EDSDK.PropID_ProductName:
                     return this.ProductName;
-                case (uint)EDSDK.PropID_LensName:
+                case EDSDK.PropID_LensName:
                     return this.LensName;
                 case 0x01000211:
                     return this.LensID;
-                case (uint)EDSDK.PropID_DateTime:
+                case EDSDK.PropID_DateTime:
                     return this.DateTime;
                 case 0x01000013:
                     return this.BatteryName;
-                case (uint)EDSDK.PropID_CurrentStorage:
+                case EDSDK.PropID_CurrentStorage:
                     return this.currentStorage;
-                case (uint)EDSDK.PropID_CurrentFolder:
+                case EDSDK.PropID_CurrentFolder:
                     return this.currentFolder;
-                case (uint)EDSDK.PropID_BodyIDEx:
+                case EDSDK.PropID_BodyIDEx:
                     return this.BodyIDEx;
                 // The UUID uses this low code rather than an EDSDK constant.
                 case 0x65:
                     return this.UUID;
-                case (uint)EDSDK.PropID_Evf_OutputDevice:
+                case EDSDK.PropID_Evf_OutputDevice:
                     return this.EvfOutputDevice;
-                case (uint)EDSDK.PropID_Evf_Mode:
+                case EDSDK.PropID_Evf_Mode:
                     return this.EvfMode;
                 case 0x01000513:
                     return this.EvfViewType;
-                case (uint)EDSDK.PropID_Evf_WhiteBalance:
+                case EDSDK.PropID_Evf_WhiteBalance:
                     return this.EvfWhiteBalance;
-                case (uint)EDSDK.PropID_Evf_ColorTemperature:
+                case EDSDK.PropID_Evf_ColorTemperature:
                     return this.EvfColorTemperature;
                 case 0x205:
                     return this.EvfColorTemperature2;
@@ -910,11 +910,11 @@ namespace BellaLin
                     return this.EvfColorTemperature4;
                 case 0x01000505:
                     return this.EvfSharpness;
-                case (uint)EDSDK.PropID_Evf_DepthOfFieldPreview:
+                case EDSDK.PropID_Evf_DepthOfFieldPreview:
                     return this.EvfDepthOfFieldPreview;
                 case 0x01000514:
                     return this.EvfMirrorDownStatus;
-                case (uint)EDSDK.PropID_Evf_ClickWBCoeffs:
+                case EDSDK.PropID_Evf_ClickWBCoeffs:
                     return this.EvfClickWBCoeffs;
 
                 case 0x01000201:
@@ -941,7 +941,7 @@ namespace BellaLin
                         return this.pcWBData5;
                     }
                     break;
-                case (uint)EDSDK.PropID_ManualWhiteBalanceData:
+                case EDSDK.PropID_ManualWhiteBalanceData:
                     // Only the Measurement and Shot sub-parameters from
                     // EDSDK.EdsManualWhiteBalance are answered; any other value returns null.
                     if (param == (int)EDSDK.EdsManualWhiteBalance.Measurement)
@@ -970,7 +970,7 @@ namespace BellaLin
                         return this.pictureStyleUserParam3;
                     }
                     break;
-                case (uint)EDSDK.PropID_PictureStyleDesc:
+                case EDSDK.PropID_PictureStyleDesc:
                     // Preset styles use codes 129 to 136, and user styles use 33 to 35. The branch
                     // order does not matter because the codes do not overlap. A code outside both
                     // ranges returns null.
@@ -1020,17 +1020,17 @@ namespace BellaLin
                     }
                     break;
 
-                case (uint)EDSDK.PropID_MyMenu:
+                case EDSDK.PropID_MyMenu:
                     return this.myMenu;
                 case 0x20:
                     return this.hdDirectoryStructure;
                 case 0x01000021:
                     return this.WFTStatus;
-                case (uint)EDSDK.PropID_Record:
+                case EDSDK.PropID_Record:
                     return this.record;
-                case (uint)EDSDK.PropID_LensStatus:
+                case EDSDK.PropID_LensStatus:
                     return this.LensStatus;
-                case (uint)EDSDK.PropID_TempStatus:
+                case EDSDK.PropID_TempStatus:
                     return this.TempStatus;
                 case 0x0F:
                     return this.QuickReviewTime;
@@ -1064,7 +1064,7 @@ namespace BellaLin
                     return this.mirrorUpStatus;
                 case 0x01000422:
                     return this.movieSwStatus;
-                case (uint)EDSDK.PropID_MovieParam:
+                case EDSDK.PropID_MovieParam:
                     return this.movieParam;
                 case 0x011004C6:
                     return this.movieParamEx;
@@ -1074,7 +1074,7 @@ namespace BellaLin
                     return this.aeModeMovie;
                 case 0x01000014:
                     return this.errorNum;
-                case (uint)EDSDK.PropID_Aspect:
+                case EDSDK.PropID_Aspect:
                     return this.aspect;
                 case 0x01000432:
                     return this.stroboDispState;
@@ -1082,7 +1082,7 @@ namespace BellaLin
                     return this.ettl2Mode;
                 case 0x01000434:
                     return this.builtinStroboMode;
-                case (uint)EDSDK.PropID_AEModeSelect:
+                case EDSDK.PropID_AEModeSelect:
                     return this.aeModeSelect;
                 case 0x01000437:
                     return this.aeModeCustom;
@@ -1106,9 +1106,9 @@ namespace BellaLin
                     return this.hdrSetting;
                 case 0x01000457:
                     return this.focusShiftSetting;
-                case (uint)EDSDK.PropID_UTCTime:
+                case EDSDK.PropID_UTCTime:
                     return this.utcTime;
-                case (uint)EDSDK.PropID_SummerTimeSetting:
+                case EDSDK.PropID_SummerTimeSetting:
                     return this.summerTime;
                 case 0x01000017:
                     return this.timeZone;

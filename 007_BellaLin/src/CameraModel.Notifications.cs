@@ -484,15 +484,15 @@ using EDSDKLib;
 				// pressed fully and then released, and only the press result is reported; the
 				// release result is ignored.
 				if (TypeOfRelease == (int)ShutterButtonType.Normal) {
-					err = EDSDK.EdsSendCommand(camera, (uint)EDSDK.CameraCommand_TakePicture, 0);
+					err = EDSDK.EdsSendCommand(camera, EDSDK.CameraCommand_TakePicture, 0);
 				} else {
 					int param = EDSDK.CameraCommand_ShutterButton_Completely;
 					// Outside the Custom AE mode, with RemoteMF on, the extra bit is added to the
 					// full-press parameter; the same rule is used when starting a bulb exposure.
 					if ((AEMode != EDSDK.AEMode.Custom) && (OLCAFMode.RemoteMF != 0))
 						param |= 0x00010000;
-					err = EDSDK.EdsSendCommand(camera, (uint)EDSDK.CameraCommand_PressShutterButton, param);
-					EDSDK.EdsSendCommand(camera, (uint)EDSDK.CameraCommand_PressShutterButton, EDSDK.CameraCommand_ShutterButton_OFF);
+					err = EDSDK.EdsSendCommand(camera, EDSDK.CameraCommand_PressShutterButton, param);
+					EDSDK.EdsSendCommand(camera, EDSDK.CameraCommand_PressShutterButton, EDSDK.CameraCommand_ShutterButton_OFF);
 				}
 			}
 			if (TakePictureResult != null) {
@@ -516,7 +516,7 @@ using EDSDKLib;
 					int param = EDSDK.CameraCommand_ShutterButton_Completely;
 					if ((AEMode != EDSDK.AEMode.Custom) && (OLCAFMode.RemoteMF != 0))
 						param |= 0x00010000;
-					err = EDSDK.EdsSendCommand(camera, (uint)EDSDK.CameraCommand_PressShutterButton, param);
+					err = EDSDK.EdsSendCommand(camera, EDSDK.CameraCommand_PressShutterButton, param);
 				}
 
 				if (err == EDSDK.EDS_ERR_OK) {
@@ -526,7 +526,7 @@ using EDSDKLib;
 				if (TypeOfRelease == (int)ShutterButtonType.Normal) {
 					err = EDSDK.EdsSendCommand(camera, EDSDK.CameraCommand_BulbEnd, 0);
 				} else
-					err = EDSDK.EdsSendCommand(camera, (uint)EDSDK.CameraCommand_PressShutterButton, EDSDK.CameraCommand_ShutterButton_OFF);
+					err = EDSDK.EdsSendCommand(camera, EDSDK.CameraCommand_PressShutterButton, EDSDK.CameraCommand_ShutterButton_OFF);
 				this.IsBulb = false;
 			}
 
@@ -539,7 +539,7 @@ using EDSDKLib;
 		public virtual UInt32 ReleaseSwitch(int sw)
 		{
 			UInt32 err = EDSDK.EDS_ERR_OK;
-			err = EDSDK.EdsSendCommand(camera, (uint)EDSDK.CameraCommand_PressShutterButton, sw);
+			err = EDSDK.EdsSendCommand(camera, EDSDK.CameraCommand_PressShutterButton, sw);
 
 			bool changeBulb = false;
 			// Only the low byte holds the button state; the upper bits carry flags such as the
@@ -554,7 +554,7 @@ using EDSDKLib;
 					// below.
 					if (this.BulbTimer.setting != 0) {
 						sw = 0;
-						err = EDSDK.EdsSendCommand(camera, (uint)EDSDK.CameraCommand_PressShutterButton, sw);
+						err = EDSDK.EdsSendCommand(camera, EDSDK.CameraCommand_PressShutterButton, sw);
 					}
 				}
 			}
@@ -593,17 +593,17 @@ using EDSDKLib;
 
 		public virtual uint MovieSelectSwON()
 		{
-			return EDSDK.EdsSendCommand(camera, (uint)EDSDK.CameraCommand_MovieSelectSwON, 0);
+			return EDSDK.EdsSendCommand(camera, EDSDK.CameraCommand_MovieSelectSwON, 0);
 		}
 
 		public virtual uint MovieSelectSwOFF()
 		{
-			return EDSDK.EdsSendCommand(camera, (uint)EDSDK.CameraCommand_MovieSelectSwOFF, 0);
+			return EDSDK.EdsSendCommand(camera, EDSDK.CameraCommand_MovieSelectSwOFF, 0);
 		}
 
 		public virtual uint RequestRollingPitchinLevel(int OnOff)
 		{
-			return EDSDK.EdsSendCommand(camera, (uint)EDSDK.CameraCommand_RequestRollingPitchingLevel, OnOff);
+			return EDSDK.EdsSendCommand(camera, EDSDK.CameraCommand_RequestRollingPitchingLevel, OnOff);
 		}
 
 		public virtual uint GpsLoggingDataMode(int param)

@@ -245,7 +245,7 @@ namespace BellaLin
 				case EDSDK.PropID_AEModeSelect:				aeModeSelect = (uint)Marshal.PtrToStructure(ptr, typeof(uint)); break;
 				// Fills the existing aeModeCustom array with size/4 ints. That array must already
 				// hold at least size/4 elements, or Marshal.Copy throws.
-				case 0x01000437:							Marshal.Copy(ptr, aeModeCustom, 0, (int)(size / 4)); break;
+				case 0x01000437:							Marshal.Copy(ptr, aeModeCustom, 0, size / 4); break;
 
 				case EDSDK.PropID_Aspect:						aspect = (uint)Marshal.PtrToStructure(ptr, typeof(uint));					break;
 				case 0x01000427:								movieSoundRecord = (uint)Marshal.PtrToStructure(ptr, typeof(uint));			break;
