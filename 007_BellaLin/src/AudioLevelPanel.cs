@@ -211,8 +211,8 @@ namespace BellaLin
         {
             // The segments are 10 px apart starting at x 10. Segment 21 sits at x 10, p2 at 20,
             // and pN at 10 + (N-1)*10, so p22, segment 0, is at 220.
-            int wp = (int)10;
-            int margin = (int)10;
+            int wp = 10;
+            int margin = 10;
 
             int p2 = margin + wp;
             int p3 = p2 + wp;

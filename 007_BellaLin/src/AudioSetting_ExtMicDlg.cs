@@ -185,7 +185,7 @@ namespace BellaLin
                 // UIロック開始
                 if (cameraController.actionPerformedSync(
                      "UILock"
-                    , new UILockedEventArgs()) != (uint)EDSDK.EDS_ERR_OK)
+                    , new UILockedEventArgs()) != EDSDK.EDS_ERR_OK)
                 {
                     // If the camera does not grant the UI lock, the form closes before any
                     // controls are refreshed.
@@ -217,7 +217,7 @@ namespace BellaLin
             {
                 if (cameraController.actionPerformedSync(
                      "UIUnLock"
-                    , new UILockedEventArgs()) != (uint)EDSDK.EDS_ERR_OK)
+                    , new UILockedEventArgs()) != EDSDK.EDS_ERR_OK)
                 {
                     // If the camera refuses the unlock, the close is cancelled and the form stays
                     // open with the lock still held.
@@ -540,7 +540,7 @@ namespace BellaLin
         {
             // マイク入力が有効で、マイクの種別とモニター出力チャンネルの組み合わせが
             // 録音レベル設定可能な場合は設定可能。
-            if ((cameraController.CameraModel.MovieSoundRecord_ExtMic == (uint)EDSDK.ExtMic.Enable) && isEnableExtMicAudioRecLevelSetting())
+            if ((cameraController.CameraModel.MovieSoundRecord_ExtMic == EDSDK.ExtMic.Enable) && isEnableExtMicAudioRecLevelSetting())
             {
                 // The slider shows the camera model's current volume only when the external mic
                 // input is Enable and the mic type and monitor channel allow level setting. The
@@ -590,17 +590,17 @@ namespace BellaLin
                 // Masks are only considered for the 8bit and 10bit monitor channels. Mask1 covers
                 // a mic type that is not T4ch. Mask2 covers a T4ch mic type whose 3ch/4ch type is
                 // not T4ch. In every other case both masks are hidden.
-                if (cameraController.CameraModel.HeadphoneChannelRecMonitor == (uint)EDSDK.ChannelRecMonitor.Rec8bit ||
-                    cameraController.CameraModel.HeadphoneChannelRecMonitor == (uint)EDSDK.ChannelRecMonitor.Rec10bit)
+                if (cameraController.CameraModel.HeadphoneChannelRecMonitor == EDSDK.ChannelRecMonitor.Rec8bit ||
+                    cameraController.CameraModel.HeadphoneChannelRecMonitor == EDSDK.ChannelRecMonitor.Rec10bit)
                 {
-                    if (cameraController.CameraModel.MicType != (uint)EDSDK.MicType.T4ch)
+                    if (cameraController.CameraModel.MicType != EDSDK.MicType.T4ch)
                     {
                         labelAudioRecLevelMask1.Visible = true;
                         labelAudioRecLevelMask2.Visible = false;
                         return;
                     }
 
-                    if (cameraController.CameraModel.MicType_3ch4ch != (uint)EDSDK.MicType.T4ch)
+                    if (cameraController.CameraModel.MicType_3ch4ch != EDSDK.MicType.T4ch)
                     {
                         labelAudioRecLevelMask1.Visible = false;
                         labelAudioRecLevelMask2.Visible = true;
@@ -625,10 +625,10 @@ namespace BellaLin
             string ret = "";
             switch (param)
             {
-                case (uint)EDSDK.SoundRecord.Auto:
+                case EDSDK.SoundRecord.Auto:
                     ret = StringTable.STR_AUDIO_RECORDING_AUTO;
                     break;
-                case (uint)EDSDK.SoundRecord.Manual:
+                case EDSDK.SoundRecord.Manual:
                     ret = StringTable.STR_AUDIO_RECORDING_MANUAL;
                     break;
             }
@@ -646,13 +646,13 @@ namespace BellaLin
             string ret = "";
             switch (param)
             {
-                case (uint)EDSDK.ExtMicOnOff.Disable:
+                case EDSDK.ExtMicOnOff.Disable:
                     ret = StringTable.STR_WIRELESS_FUNCTION_DISABLE;
                     break;
-                case (uint)EDSDK.ExtMicOnOff.Enable:
+                case EDSDK.ExtMicOnOff.Enable:
                     ret = StringTable.STR_WIRELESS_FUNCTION_ENABLE;
                     break;
-                case (uint)EDSDK.ExtMicOnOff.Auto:
+                case EDSDK.ExtMicOnOff.Auto:
                     ret = StringTable.STR_AUDIO_RECORDING_AUTO;
                     break;
             }
@@ -826,24 +826,24 @@ namespace BellaLin
         {
             // マイクの種別とモニター出力チャンネルの組み合わせで設定可能か判断する。
 
-            bool isMageEnable6ch = ((cameraController.CameraModel.MicType == (uint)EDSDK.MicType.T4ch) &&
-                                    ((cameraController.CameraModel.HeadphoneChannelRecMonitor == (uint)EDSDK.ChannelRecMonitor.Rec2Ch) ||
-                                    (cameraController.CameraModel.HeadphoneChannelRecMonitor == (uint)EDSDK.ChannelRecMonitor.Rec2chStereo) ||
-                                    (cameraController.CameraModel.HeadphoneChannelRecMonitor == (uint)EDSDK.ChannelRecMonitor.Wide) ||
-                                    (cameraController.CameraModel.HeadphoneChannelRecMonitor == (uint)EDSDK.ChannelRecMonitor.Dubbing) ||
-                                    (cameraController.CameraModel.HeadphoneChannelRecMonitor == (uint)EDSDK.ChannelRecMonitor.Rec8bit) ||
-                                    (cameraController.CameraModel.HeadphoneChannelRecMonitor == (uint)EDSDK.ChannelRecMonitor.Rec10bit) ||
-                                    (cameraController.CameraModel.HeadphoneChannelRecMonitor == (uint)EDSDK.ChannelRecMonitor.Wide6ch)));
+            bool isMageEnable6ch = ((cameraController.CameraModel.MicType == EDSDK.MicType.T4ch) &&
+                                    ((cameraController.CameraModel.HeadphoneChannelRecMonitor == EDSDK.ChannelRecMonitor.Rec2Ch) ||
+                                    (cameraController.CameraModel.HeadphoneChannelRecMonitor == EDSDK.ChannelRecMonitor.Rec2chStereo) ||
+                                    (cameraController.CameraModel.HeadphoneChannelRecMonitor == EDSDK.ChannelRecMonitor.Wide) ||
+                                    (cameraController.CameraModel.HeadphoneChannelRecMonitor == EDSDK.ChannelRecMonitor.Dubbing) ||
+                                    (cameraController.CameraModel.HeadphoneChannelRecMonitor == EDSDK.ChannelRecMonitor.Rec8bit) ||
+                                    (cameraController.CameraModel.HeadphoneChannelRecMonitor == EDSDK.ChannelRecMonitor.Rec10bit) ||
+                                    (cameraController.CameraModel.HeadphoneChannelRecMonitor == EDSDK.ChannelRecMonitor.Wide6ch)));
 
             // 3ch4chモード時
-            bool isMageEnable4ch = ((cameraController.CameraModel.MicType_3ch4ch == (uint)EDSDK.MicType.T4ch) &&
-                                    ((cameraController.CameraModel.HeadphoneChannelRecMonitor == (uint)EDSDK.ChannelRecMonitor.Wide4ch) ||
-                                    (cameraController.CameraModel.HeadphoneChannelRecMonitor == (uint)EDSDK.ChannelRecMonitor.Wide34ch) ||
-                                    (cameraController.CameraModel.HeadphoneChannelRecMonitor == (uint)EDSDK.ChannelRecMonitor.WideBch34ch) ||
-                                    (cameraController.CameraModel.HeadphoneChannelRecMonitor == (uint)EDSDK.ChannelRecMonitor.WideAch34ch) ||
-                                    (cameraController.CameraModel.HeadphoneChannelRecMonitor == (uint)EDSDK.ChannelRecMonitor.Rec8bit) ||
-                                    (cameraController.CameraModel.HeadphoneChannelRecMonitor == (uint)EDSDK.ChannelRecMonitor.Rec10bit) ||
-                                    (cameraController.CameraModel.HeadphoneChannelRecMonitor == (uint)EDSDK.ChannelRecMonitor.Wide6ch)));
+            bool isMageEnable4ch = ((cameraController.CameraModel.MicType_3ch4ch == EDSDK.MicType.T4ch) &&
+                                    ((cameraController.CameraModel.HeadphoneChannelRecMonitor == EDSDK.ChannelRecMonitor.Wide4ch) ||
+                                    (cameraController.CameraModel.HeadphoneChannelRecMonitor == EDSDK.ChannelRecMonitor.Wide34ch) ||
+                                    (cameraController.CameraModel.HeadphoneChannelRecMonitor == EDSDK.ChannelRecMonitor.WideBch34ch) ||
+                                    (cameraController.CameraModel.HeadphoneChannelRecMonitor == EDSDK.ChannelRecMonitor.WideAch34ch) ||
+                                    (cameraController.CameraModel.HeadphoneChannelRecMonitor == EDSDK.ChannelRecMonitor.Rec8bit) ||
+                                    (cameraController.CameraModel.HeadphoneChannelRecMonitor == EDSDK.ChannelRecMonitor.Rec10bit) ||
+                                    (cameraController.CameraModel.HeadphoneChannelRecMonitor == EDSDK.ChannelRecMonitor.Wide6ch)));
 
             // Level setting is allowed when either the mic type or the 3ch/4ch type is T4ch and
             // the monitor channel is in the list for that type. 8bit, 10bit and Wide6ch are in
