@@ -1283,7 +1283,7 @@ namespace BellaLin
         /// </summary>
         public override object getProperty(UInt32 propertyID, int param)
         {
-            if (propertyID == (uint)PropertyIDEx.CameraSettings)
+            if (propertyID == PropertyIDEx.CameraSettings)
             {
                 CFnEx prm = (CFnEx)param;
                 return (getCastomFuctionValue(prm));
@@ -1298,7 +1298,7 @@ namespace BellaLin
         /// </summary>
         public override void setProperty(UInt32 propertyID, int param, IntPtr ptr, int size)
         {
-            if (propertyID == (uint)PropertyIDEx.CameraSettings)
+            if (propertyID == PropertyIDEx.CameraSettings)
             {
                 string access = String.Empty;
                 CFnEx prm = (CFnEx)param;
@@ -1346,18 +1346,18 @@ namespace BellaLin
             switch (specialProperty)
             {
                 case ("aspect"):
-                    return (downloadSpaeicalProperty(specialProperty, (uint)PropertyIDEx.CameraSettings, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION));
+                    return (downloadSpaeicalProperty(specialProperty, PropertyIDEx.CameraSettings, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION));
                 case ("IsButtonSwapDepthOfFieldPreview"):
                     return (0);
                 case ("IsButtonSwapAFON"):
                     return (0);
                 case ("bracketing sequence"):
-                    return (downloadSpaeicalProperty(specialProperty, (uint)PropertyIDEx.CameraSettings, (int)CFnEx.BRACKETING_SEQUENCE));
+                    return (downloadSpaeicalProperty(specialProperty, PropertyIDEx.CameraSettings, (int)CFnEx.BRACKETING_SEQUENCE));
                 case ("number of bracketed shots"):
-                    return (downloadSpaeicalProperty(specialProperty, (uint)PropertyIDEx.CameraSettings, (int)CFnEx.NUMBER_OF_BRACKETED_SHOTS));
+                    return (downloadSpaeicalProperty(specialProperty, PropertyIDEx.CameraSettings, (int)CFnEx.NUMBER_OF_BRACKETED_SHOTS));
                 #region IPTC_1
                 case ("iptc"):
-                    return (downloadSpaeicalProperty(specialProperty, (uint)PropertyIDEx.CameraSettings, (int)CFnEx.ADD_IPTC_INFORMATION));
+                    return (downloadSpaeicalProperty(specialProperty, PropertyIDEx.CameraSettings, (int)CFnEx.ADD_IPTC_INFORMATION));
                 #endregion IsSupportIPTC
                 default:
                     return 0;
@@ -1374,10 +1374,10 @@ namespace BellaLin
             switch (specialProperty)
             {
                 case ("aspect"):
-                    return (uploadSpecialProperty(specialProperty, (uint)PropertyIDEx.CameraSettings, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION, size, data));
+                    return (uploadSpecialProperty(specialProperty, PropertyIDEx.CameraSettings, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION, size, data));
                 #region IPTC_1
                 case ("iptc"):
-                    return (uploadSpecialProperty(specialProperty, (uint)PropertyIDEx.CameraSettings, (int)CFnEx.ADD_IPTC_INFORMATION, size, data));
+                    return (uploadSpecialProperty(specialProperty, PropertyIDEx.CameraSettings, (int)CFnEx.ADD_IPTC_INFORMATION, size, data));
                 #endregion IsSupportIPTC
                 default:
                     return 0;
@@ -1391,21 +1391,21 @@ namespace BellaLin
         /// </summary>
         private uint downloadSpaeicalProperty(string specialProperty, uint propertyID, int param)
         {
-            uint err = (uint)EDSDK.EDS_ERR_OK;
+            uint err = EDSDK.EDS_ERR_OK;
             int propertySize = 0;
             EDSDK.EdsDataType type = EDSDK.EdsDataType.Unknown;
-            if (err == (uint)EDSDK.EDS_ERR_OK)
+            if (err == EDSDK.EDS_ERR_OK)
             {
                 err = EDSDK.EdsGetPropertySize(Camera, propertyID, param, out type, out propertySize);
             }
-            if (err == (uint)EDSDK.EDS_ERR_OK)
+            if (err == EDSDK.EDS_ERR_OK)
             {
                 // AllocHGlobal throws on failure rather than returning an error code, so that case
                 // never reaches the err return.
                 IntPtr propertyPtr = Marshal.AllocHGlobal(propertySize);
                 {
                     err = EDSDK.EdsGetPropertyData(Camera, propertyID, param, propertySize, propertyPtr);
-                    if (err == (uint)EDSDK.EDS_ERR_OK)
+                    if (err == EDSDK.EDS_ERR_OK)
                     {
                         setProperty(propertyID, param, propertyPtr, propertySize);
                     }
@@ -1423,11 +1423,11 @@ namespace BellaLin
         /// </summary>
         private uint uploadSpecialProperty(string specialProperty, uint propertyID, int param, int size, object data)
         {
-            uint err = (uint)EDSDK.EDS_ERR_OK;
+            uint err = EDSDK.EDS_ERR_OK;
 
             #region 送信
 
-            if (err == (uint)EDSDK.EDS_ERR_OK)
+            if (err == EDSDK.EDS_ERR_OK)
             {
                 err = EDSDK.EdsSetPropertyData(Camera, propertyID, param, size, data);
             }

@@ -832,7 +832,7 @@ namespace BellaLin
 		{
 			// Custom function values come from the local cfn cache, not the base class. The param
 			// is the CFnEx id.
-			if (propertyID == (uint)EDSDK.PropID_CFn)
+			if (propertyID == EDSDK.PropID_CFn)
 			{
 				CFnEx cfnEx = (CFnEx)param;
 				return getCastomFuctionValue(cfnEx);
@@ -851,7 +851,7 @@ namespace BellaLin
 		/// <param name="size">プロパティデータサイズ</param>
 		public override void setProperty(uint propertyID, int param, IntPtr ptr, int size)
 		{
-			if (propertyID == (uint)EDSDK.PropID_CFn)
+			if (propertyID == EDSDK.PropID_CFn)
 			{
 			    // Stays empty for entries without an access name. For those, no event is raised.
 			    string access = string.Empty;
@@ -930,10 +930,10 @@ namespace BellaLin
 			{
 				// 露出シュミレーション
 				case "Live view exposure simulation":
-					return ((int)1);
+					return 1;
 				// アスペクト比情報
 				case "aspect":
-					return ((int)0);
+					return 0;
 				case "highlight tone priority":
 					return getCastomFuctionValue(CFnEx.HIGHLIGHT_TONE_PRIORITY);
 				case "expLevelInc":

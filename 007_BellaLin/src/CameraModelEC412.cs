@@ -715,7 +715,7 @@ namespace BellaLin
 			{
 				// Only "mirrorup" is uploaded. Other names return 0, the same as a successful SDK
 				// call.
-				return uploadSpaeicalProperty(specialProperty, 9, (int)1551, size, data);
+				return uploadSpaeicalProperty(specialProperty, 9, 1551, size, data);
 			}
 			return 0;
 		}
@@ -754,7 +754,7 @@ namespace BellaLin
 			}
 			// Unknown ids and unread functions both yield a boxed int 0, which keeps the (int)
 			// cast in IsMirrorUp from failing before the first download.
-			return (int)0;
+			return 0;
 		}
 
 		/// <summary>
@@ -810,12 +810,12 @@ namespace BellaLin
 				// The unmanaged buffer is freed on every path after allocation. setProperty copies
 				// out of it, so nothing keeps a pointer to it.
 				IntPtr inf = Marshal.AllocHGlobal(size);
-				err = EDSDK.EdsGetPropertyData(Camera, propertyID, param, (int)size, inf);
+				err = EDSDK.EdsGetPropertyData(Camera, propertyID, param, size, inf);
 				if (err == 0)
 				{
 					// This sends the value through the public setProperty, which applies any
 					// override and raises the change notification.
-					setProperty(propertyID,(Int32)param, inf, (int)size);
+					setProperty(propertyID,param, inf, size);
 				}
 				Marshal.FreeHGlobal(inf);
 			}

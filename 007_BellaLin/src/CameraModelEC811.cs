@@ -728,7 +728,7 @@ namespace BellaLin
             switch (propertyID)
             {
                 // Here the parameter is a custom-function ID, not an ordinary property parameter.
-                case (uint)PropConstEx.PropID_EC:   // EC専用プロパティから取得する
+                case PropConstEx.PropID_EC:   // EC専用プロパティから取得する
                     CFnEx id = (CFnEx)param;
                     // This is served from the cache only, with no EDSDK call.
                     return this.getCastomFuctionValue(id);
@@ -751,7 +751,7 @@ namespace BellaLin
             {
                 // Custom-function data stays in this class's table and is never passed to the base
                 // class.
-                case (uint)PropConstEx.PropID_EC:
+                case PropConstEx.PropID_EC:
                     {
                         // 自分の持ってる(アクセス対象の)ものを更新する
                         string specialProperty = string.Empty;
@@ -806,7 +806,7 @@ namespace BellaLin
                 // This reads the aspect custom function into the cache. setProperty then announces
                 // it under "aspect".
                 case "aspect":
-                    return this.downloadSpaeicalProperty(specialProperty, (uint)PropConstEx.PropID_EC, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION);
+                    return this.downloadSpaeicalProperty(specialProperty, PropConstEx.PropID_EC, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION);
                 // This is answered from the cache only. 1u means swapped, and EDS_ERR_OK, which is
                 // 0, means not swapped or not read yet.
                 case "IsButtonSwapDepthOfFieldPreview":
@@ -829,9 +829,9 @@ namespace BellaLin
                 case "bracketing sequence":
                     // Both bracketing reads refresh the cache and raise change events under their
                     // access names.
-                    return this.downloadSpaeicalProperty(specialProperty, (uint)PropConstEx.PropID_EC, (int)CFnEx.BRACKETING_SEQUENCE);
+                    return this.downloadSpaeicalProperty(specialProperty, PropConstEx.PropID_EC, (int)CFnEx.BRACKETING_SEQUENCE);
                 case "number of bracketed shots":
-                    return this.downloadSpaeicalProperty(specialProperty, (uint)PropConstEx.PropID_EC, (int)CFnEx.NUMBER_OF_BRACKETED_SHOTS);
+                    return this.downloadSpaeicalProperty(specialProperty, PropConstEx.PropID_EC, (int)CFnEx.NUMBER_OF_BRACKETED_SHOTS);
             }
             // Unknown names return success without any camera access.
             return EDSDK.EDS_ERR_OK;
@@ -853,7 +853,7 @@ namespace BellaLin
                 case "aspect":
                     // The value is sent to the camera only. The cached aspect stays as it was
                     // until it is downloaded again or an event arrives.
-                    return this.uploadSpecialProperty(specialProperty, (uint)PropConstEx.PropID_EC, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION, size, data);
+                    return this.uploadSpecialProperty(specialProperty, PropConstEx.PropID_EC, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION, size, data);
             }
             return EDSDK.EDS_ERR_OK;
         }

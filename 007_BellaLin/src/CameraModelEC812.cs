@@ -701,7 +701,7 @@ namespace BellaLin
             {
                 // For this property ID, the parameter carries a custom-function ID, not an
                 // ordinary property parameter.
-                case (uint)PropConstEx.PropID_EC:   // EC専用プロパティから取得する
+                case PropConstEx.PropID_EC:   // EC専用プロパティから取得する
                     CFnEx id = (CFnEx)param;
                     // This is answered from the local cache only, without a camera round trip.
                     return this.getCastomFuctionValue(id);
@@ -723,7 +723,7 @@ namespace BellaLin
             switch (propertyID)
             {
                 // Custom-function data is cached here. It is not passed to the base class.
-                case (uint)PropConstEx.PropID_EC:
+                case PropConstEx.PropID_EC:
                     {
                         // 自分の持ってる(アクセス対象の)ものを更新する
                         string specialProperty = string.Empty;
@@ -789,9 +789,9 @@ namespace BellaLin
                 case "mirrorup":
                     // This reads the value from the camera into the cache. setProperty then
                     // announces it under "mirrorup".
-                    return this.downloadSpaeicalProperty(specialProperty, (uint)PropConstEx.PropID_EC, (int)CFnEx.MIRROR_LOCKUP);
+                    return this.downloadSpaeicalProperty(specialProperty, PropConstEx.PropID_EC, (int)CFnEx.MIRROR_LOCKUP);
                 case "highlight tone priority":
-                    return this.downloadSpaeicalProperty(specialProperty, (uint)PropConstEx.PropID_EC, (int)CFnEx.HIGHLIGHT_TONE_PRIORITY);
+                    return this.downloadSpaeicalProperty(specialProperty, PropConstEx.PropID_EC, (int)CFnEx.HIGHLIGHT_TONE_PRIORITY);
             }
             // Unrecognised names are accepted as success without any camera access.
             return EDSDK.EDS_ERR_OK;
@@ -811,7 +811,7 @@ namespace BellaLin
                 case "mirrorup":
                     // The new value is only sent. The cache is not touched, so the cached value
                     // changes only after a later download or camera event.
-                    return this.uploadSpaeicalProperty(specialProperty, (uint)PropConstEx.PropID_EC, (int)CFnEx.MIRROR_LOCKUP, size, data);
+                    return this.uploadSpaeicalProperty(specialProperty, PropConstEx.PropID_EC, (int)CFnEx.MIRROR_LOCKUP, size, data);
             }
             // Unsupported names report success and send nothing.
             return EDSDK.EDS_ERR_OK;
@@ -906,7 +906,7 @@ namespace BellaLin
             {
                 // The size is already an int, so this cast does not change its value.
                 retError =
-                        EDSDK.EdsSetPropertyData(this.Camera, propertyID, param, (int)size, data);
+                        EDSDK.EdsSetPropertyData(this.Camera, propertyID, param, size, data);
             }
             return retError;
         }

@@ -250,7 +250,7 @@ namespace BellaLin {
         //------------------------------------------
         public override object getProperty(uint propertyID, int param) {
             if (propertyID == PropID_CustomFunc) {
-                switch ((int)param) {
+                switch (param) {
                     case (int)CFnEx.EXPOSURE_LEVEL_INCREMENTS:
                         return cfn_ExposureLevelIncrements;
                     case (int)CFnEx.ISOSPEED_SETTING_INCREMENTS:
@@ -381,7 +381,7 @@ namespace BellaLin {
                 // only then is a change event raised below.
                 String specialPropertySrting = String.Empty;
 
-                switch ((int)param) {
+                switch (param) {
                     case (int)CFnEx.EXPOSURE_LEVEL_INCREMENTS:
                         cfn_ExposureLevelIncrements = (int)Marshal.PtrToStructure(ptr, typeof(int));
                         break;

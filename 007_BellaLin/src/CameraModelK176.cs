@@ -446,7 +446,7 @@ namespace BellaLin
             get
             {
                 // Always 0 on this model; no CFn value backs it.
-                return (int)0;
+                return 0;
             }
         }
         public int CFn_MirrorLockup
@@ -488,7 +488,7 @@ namespace BellaLin
         /// </summary>
         public override object getProperty(UInt32 propertyID, int param)
         {
-            if (propertyID == (uint)PropID.CFn)
+            if (propertyID == PropID.CFn)
             {
                 switch ((CFnEx)param)
                 {
@@ -531,7 +531,7 @@ namespace BellaLin
             // Every CFn parameter is handled here and never reaches the base class. A parameter
             // not listed in the switch is dropped without being stored, and getProperty then
             // answers it from the base class.
-            if (propertyID == (uint)PropID.CFn)
+            if (propertyID == PropID.CFn)
             {
                 string propChangedEvent = String.Empty;
                 switch ((CFnEx)param)
@@ -613,15 +613,15 @@ namespace BellaLin
                 // not change what SpecialProperty returns.
                 case "Live view exposure simulation":
                     return this.downloadSpaeicalProperty(specialProperty,
-                                                    (uint)PropID.CFn,
+                                                    PropID.CFn,
                                                     (int)CFnEx.LIVE_VIEW_EXPOSURE_SIMULATION);
                 case "mirrorup":
                     return this.downloadSpaeicalProperty(specialProperty,
-                                                    (uint)PropID.CFn,
+                                                    PropID.CFn,
                                                     (int)CFnEx.MIRROR_LOCKUP);
                 case "highlight tone priority":
                     return this.downloadSpaeicalProperty(specialProperty,
-                                                    (uint)PropID.CFn,
+                                                    PropID.CFn,
                                                     (int)CFnEx.HIGHLIGHT_TONE_PRIORITY);
                 default:
                     return EDSDK.EDS_ERR_OK;
@@ -688,7 +688,7 @@ namespace BellaLin
             {
                 case "mirrorup":
                     return this.uploadSpaeicalProperty(specialProperty,
-                                                    (uint)PropID.CFn,
+                                                    PropID.CFn,
                                                     (int)CFnEx.MIRROR_LOCKUP,
                                                     size, data);
                 default:

@@ -468,7 +468,7 @@ namespace BellaLin
         /// </summary>
         public override object getProperty(UInt32 propertyID, int param)
         {
-            if (propertyID == (uint)PropID.CFn)
+            if (propertyID == PropID.CFn)
             {
                 switch ((CFnEx)param)
                 {
@@ -548,7 +548,7 @@ namespace BellaLin
         {
             // All CFn parameters end here without reaching the base class. Parameters absent from
             // the switch are neither stored nor forwarded.
-            if (propertyID == (uint)PropID.CFn)
+            if (propertyID == PropID.CFn)
             {
                 string propChangedEvent = String.Empty;
                 switch ((CFnEx)param)
@@ -678,19 +678,19 @@ namespace BellaLin
             {
                 case "Live view exposure simulation":
                     return this.downloadSpaeicalProperty(specialProperty,
-                                                    (uint)PropID.CFn,
+                                                    PropID.CFn,
                                                     (int)CFnEx.LIVE_VIEW_EXPOSURE_SIMULATION);
                 case "aspect":
                     return this.downloadSpaeicalProperty(specialProperty,
-                                                    (uint)PropID.CFn,
+                                                    PropID.CFn,
                                                     (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION);
                 case "mirrorup":
                     return this.downloadSpaeicalProperty(specialProperty,
-                                                    (uint)PropID.CFn,
+                                                    PropID.CFn,
                                                     (int)CFnEx.MIRROR_LOCKUP);
                 case "highlight tone priority":
                     return this.downloadSpaeicalProperty(specialProperty,
-                                                    (uint)PropID.CFn,
+                                                    PropID.CFn,
                                                     (int)CFnEx.HIGHLIGHT_TONE_PRIORITY);
                 default:
                     return EDSDK.EDS_ERR_OK;
@@ -707,12 +707,12 @@ namespace BellaLin
             {
                 case "Live view exposure simulation":
                     return this.uploadSpaeicalProperty(specialProperty,
-                                                    (uint)PropID.CFn,
+                                                    PropID.CFn,
                                                     (int)CFnEx.LIVE_VIEW_EXPOSURE_SIMULATION,
                                                     size, data);
                 case "aspect":
                     return this.uploadSpaeicalProperty(specialProperty,
-                                                    (uint)PropID.CFn,
+                                                    PropID.CFn,
                                                     (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION,
                                                     size, data);
                 default:

@@ -381,7 +381,7 @@ namespace BellaLin
         /// </summary>
         private uint downloadSpaeicalProperty(string specialProperty, uint propertyID, int param)
         {
-            uint err = (uint)EDSDK.EDS_ERR_OK;
+            uint err = EDSDK.EDS_ERR_OK;
             int readDataSize = 0;
             EDSDK.EdsDataType dataType = EDSDK.EdsDataType.Unknown;
             if (err == EDSDK.EDS_ERR_OK)
@@ -407,7 +407,7 @@ namespace BellaLin
         //通知設定
         private uint uploadSpaeicalProperty(string specialProperty, uint propertyID, int param, int size, object data)
         {
-            uint err = (uint)EDSDK.EDS_ERR_OK;
+            uint err = EDSDK.EDS_ERR_OK;
             if (err == EDSDK.EDS_ERR_OK)
             {
                 err = EDSDK.EdsSetPropertyData(Camera, propertyID, param, size, data);

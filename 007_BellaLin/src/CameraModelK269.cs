@@ -516,10 +516,10 @@ namespace BellaLin {
 					return this.downloadSpaeicalProperty(specialProperty, PropID_CustomFunction, (int)CFnEx.NUMBER_OF_BRACKETED_SHOTS);
 				case "IsButtonSwapDepthOfFieldPreview":
 					if( isCastomFuctionValue(CFnEx.CUSTOM_CONTROLS) == false ) return 0;
-					return ((((int[])getCastomFuctionValue(CFnEx.CUSTOM_CONTROLS))[7]) == (int)0) ? (uint)0 : (uint)1;
+					return ((((int[])getCastomFuctionValue(CFnEx.CUSTOM_CONTROLS))[7]) == 0) ? (uint)0 : (uint)1;
 				case "IsButtonSwapAFON":
 					if( isCastomFuctionValue(CFnEx.CUSTOM_CONTROLS) == false ) return 0;
-					return ((((int[])getCastomFuctionValue(CFnEx.CUSTOM_CONTROLS))[3]) == (int)0) ? (uint)0 : (uint)1;
+					return ((((int[])getCastomFuctionValue(CFnEx.CUSTOM_CONTROLS))[3]) == 0) ? (uint)0 : (uint)1;
 				default:
 					return 0;
 			}

@@ -231,8 +231,8 @@ namespace BellaLin
             case "Live view exposure simulation":	return (EvfViewType == 1) ? 1 : 0;
             // Gives 0 until the value has been downloaded; a multi-word setting is returned as an
             // int[].
-            case "aspect":							return (object)getCastomFuctionValue(CFnEx.ADD_ASPECT_RATIO_INFORMATION);
-            case "highlight tone priority":			return (object)getCastomFuctionValue(CFnEx.HIGHLIGHT_TONE_PRIORITY);
+            case "aspect":							return getCastomFuctionValue(CFnEx.ADD_ASPECT_RATIO_INFORMATION);
+            case "highlight tone priority":			return getCastomFuctionValue(CFnEx.HIGHLIGHT_TONE_PRIORITY);
             }
             return null;
         }
@@ -267,7 +267,7 @@ namespace BellaLin
         /// </summary>
         public override object getProperty(uint propertyID, Int32 param)
         {
-            if (propertyID == (uint)PropertyIDEx.CameraFunctionSetting) {
+            if (propertyID == PropertyIDEx.CameraFunctionSetting) {
                 CFnEx id = (CFnEx)param;
                 return getCastomFuctionValue(id);
             }
@@ -280,7 +280,7 @@ namespace BellaLin
         /// </summary>
         public override void setProperty(uint propertyID, Int32 param, IntPtr ptr, Int32 size)
         {
-            if (propertyID == (uint)PropertyIDEx.CameraFunctionSetting) {
+            if (propertyID == PropertyIDEx.CameraFunctionSetting) {
                 string access = string.Empty;
                 CFnEx id = (CFnEx)param;
                 for (int i = 0; i < cfn.Length; ++i) {
@@ -314,12 +314,12 @@ namespace BellaLin
         public override uint DownloadSpecialProperty(string specialProperty)
         {
             switch (specialProperty) {
-            case "Live view exposure simulation":	return downloadSpaeicalProperty(specialProperty, (uint)PropertyIDEx.CameraFunctionSetting, (int)CFnEx.LIVE_VIEW_EXPOSURE_SIMULATION);
-            case "aspect":							return downloadSpaeicalProperty(specialProperty, (uint)PropertyIDEx.CameraFunctionSetting, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION);
-            case "mirrorup":						return downloadSpaeicalProperty(specialProperty, (uint)PropertyIDEx.CameraFunctionSetting, (int)CFnEx.MIRROR_LOCKUP);
-            case "highlight tone priority":			return downloadSpaeicalProperty(specialProperty, (uint)PropertyIDEx.CameraFunctionSetting, (int)CFnEx.HIGHLIGHT_TONE_PRIORITY);
-            case "bracketing sequence":				return downloadSpaeicalProperty(specialProperty, (uint)PropertyIDEx.CameraFunctionSetting, (int)CFnEx.BRACKETING_SEQUENCE);
-            case "number of bracketed shots":		return downloadSpaeicalProperty(specialProperty, (uint)PropertyIDEx.CameraFunctionSetting, (int)CFnEx.NUMBER_OF_BRACKETED_SHOTS);
+            case "Live view exposure simulation":	return downloadSpaeicalProperty(specialProperty, PropertyIDEx.CameraFunctionSetting, (int)CFnEx.LIVE_VIEW_EXPOSURE_SIMULATION);
+            case "aspect":							return downloadSpaeicalProperty(specialProperty, PropertyIDEx.CameraFunctionSetting, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION);
+            case "mirrorup":						return downloadSpaeicalProperty(specialProperty, PropertyIDEx.CameraFunctionSetting, (int)CFnEx.MIRROR_LOCKUP);
+            case "highlight tone priority":			return downloadSpaeicalProperty(specialProperty, PropertyIDEx.CameraFunctionSetting, (int)CFnEx.HIGHLIGHT_TONE_PRIORITY);
+            case "bracketing sequence":				return downloadSpaeicalProperty(specialProperty, PropertyIDEx.CameraFunctionSetting, (int)CFnEx.BRACKETING_SEQUENCE);
+            case "number of bracketed shots":		return downloadSpaeicalProperty(specialProperty, PropertyIDEx.CameraFunctionSetting, (int)CFnEx.NUMBER_OF_BRACKETED_SHOTS);
             // This case reads only the cache and does not contact the camera; the value it returns
             // is a status code rather than an EDSDK error.
             case "IsButtonSwapAFON": {
@@ -330,7 +330,7 @@ namespace BellaLin
                 return (button != 0)?0x40002u:0u;	//AE-LOCKボタン無効
             }
             default:
-                return (uint)EDSDK.EDS_ERR_OK;
+                return EDSDK.EDS_ERR_OK;
             }
         }
         /// <summary>
@@ -340,11 +340,11 @@ namespace BellaLin
         public override uint UploadSpecialProperty(string specialProperty, int size, Object data)
         {
             switch (specialProperty) {
-            case "Live view exposure simulation":	return uploadSpaeicalProperty(specialProperty, (uint)PropertyIDEx.CameraFunctionSetting, (int)CFnEx.LIVE_VIEW_EXPOSURE_SIMULATION, size, data);
-            case "aspect":							return uploadSpaeicalProperty(specialProperty, (uint)PropertyIDEx.CameraFunctionSetting, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION, size, data);
-            case "mirrorup":						return uploadSpaeicalProperty(specialProperty, (uint)PropertyIDEx.CameraFunctionSetting, (int)CFnEx.MIRROR_LOCKUP, size, data);
+            case "Live view exposure simulation":	return uploadSpaeicalProperty(specialProperty, PropertyIDEx.CameraFunctionSetting, (int)CFnEx.LIVE_VIEW_EXPOSURE_SIMULATION, size, data);
+            case "aspect":							return uploadSpaeicalProperty(specialProperty, PropertyIDEx.CameraFunctionSetting, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION, size, data);
+            case "mirrorup":						return uploadSpaeicalProperty(specialProperty, PropertyIDEx.CameraFunctionSetting, (int)CFnEx.MIRROR_LOCKUP, size, data);
             default:
-                return (uint)EDSDK.EDS_ERR_OK;
+                return EDSDK.EDS_ERR_OK;
             }
         }
         /// <summary>
@@ -354,7 +354,7 @@ namespace BellaLin
         /// </summary>
         private uint downloadSpaeicalProperty(string specialProperty, uint propertyID, Int32 param)
         {
-            uint err = (uint)EDSDK.EDS_ERR_OK;
+            uint err = EDSDK.EDS_ERR_OK;
             int size = 0;
             EDSDK.EdsDataType dataType = EDSDK.EdsDataType.Unknown;
             if (err == EDSDK.EDS_ERR_OK) { err = EDSDK.EdsGetPropertySize(this.Camera, propertyID, param, out dataType, out size); }
@@ -373,7 +373,7 @@ namespace BellaLin
         /// </summary>
         private uint uploadSpaeicalProperty(string specialProperty, uint propertyID, Int32 param, int size, Object data)
         {
-            uint err = (uint)EDSDK.EDS_ERR_OK;
+            uint err = EDSDK.EDS_ERR_OK;
             if (err == EDSDK.EDS_ERR_OK) { err = EDSDK.EdsSetPropertyData(this.Camera, propertyID, param, size, data); }
             return err;
         }

@@ -344,7 +344,7 @@ namespace BellaLin
 					// Without a cached custom controls value, this returns OK, which is 0 and
 					// reads the same as "not swapped".
 					if (isCastomFuctionValue(CFnEx.CUSTOM_CONTROLS) == false)
-						rval = (uint)EDSDK.EDS_ERR_OK;
+						rval = EDSDK.EDS_ERR_OK;
 					else
 					{
 						int[] val = (int[])getCastomFuctionValue(CFnEx.CUSTOM_CONTROLS);
@@ -356,7 +356,7 @@ namespace BellaLin
 					break;
 				case "IsButtonSwapAFON":
 					if (isCastomFuctionValue(CFnEx.CUSTOM_CONTROLS) == false)
-						rval = (uint)EDSDK.EDS_ERR_OK;
+						rval = EDSDK.EDS_ERR_OK;
 					else
 					{
 						int[] val = (int[])getCastomFuctionValue(CFnEx.CUSTOM_CONTROLS);
@@ -372,7 +372,7 @@ namespace BellaLin
 					rval = downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, (int)CFnEx.NUMBER_OF_BRACKETED_SHOTS);
 					break;
 				default:
-					rval = (uint)EDSDK.EDS_ERR_OK;
+					rval = EDSDK.EDS_ERR_OK;
 					break;
 			}
 			return rval;
@@ -391,7 +391,7 @@ namespace BellaLin
 					rval = uploadSpecialProperty(specialProperty, EDSDK.PropID_CFn, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION, size, data);
 					break;
 				default:
-					rval = (uint)EDSDK.EDS_ERR_OK;
+					rval = EDSDK.EDS_ERR_OK;
 					break;
 			}
 			return rval;
@@ -403,18 +403,18 @@ namespace BellaLin
 		/// </summary>
 		private uint downloadSpaeicalProperty(string specialProperty, uint propertyID, int param)
 		{
-			uint err = (uint)EDSDK.EDS_ERR_OK;
+			uint err = EDSDK.EDS_ERR_OK;
 			int size = 0;
 			EDSDK.EdsDataType type = EDSDK.EdsDataType.Unknown;
-			if (err == (uint)EDSDK.EDS_ERR_OK)
+			if (err == EDSDK.EDS_ERR_OK)
 			{
 				err = EDSDK.EdsGetPropertySize(Camera, propertyID, param, out type, out size);
 			}
-			if (err == (uint)EDSDK.EDS_ERR_OK)
+			if (err == EDSDK.EDS_ERR_OK)
 			{
 				IntPtr ptr = System.Runtime.InteropServices.Marshal.AllocHGlobal(size);
-				err = EDSDK.EdsGetPropertyData(Camera, propertyID, param, (int)size, ptr);
-				if (err == (uint)EDSDK.EDS_ERR_OK)
+				err = EDSDK.EdsGetPropertyData(Camera, propertyID, param, size, ptr);
+				if (err == EDSDK.EDS_ERR_OK)
 					setProperty(propertyID, param, ptr, size);
 				System.Runtime.InteropServices.Marshal.FreeHGlobal(ptr);
 			}
@@ -422,10 +422,10 @@ namespace BellaLin
 		}
 		private uint uploadSpecialProperty(string specialProperty, uint propertyID, int param, int size, object data)
 		{
-			uint err = (uint)EDSDK.EDS_ERR_OK;
-			if (err == (uint)EDSDK.EDS_ERR_OK)
+			uint err = EDSDK.EDS_ERR_OK;
+			if (err == EDSDK.EDS_ERR_OK)
 			{
-				err = EDSDK.EdsSetPropertyData(Camera, (uint)propertyID, (int)param, (int)size, data);
+				err = EDSDK.EdsSetPropertyData(Camera, propertyID, param, size, data);
 			}
 			return (err);
 		}

@@ -657,7 +657,7 @@ namespace BellaLin
                 case "highlight tone priority":
                     return downloadSpaeicalProperty(specialProperty, 9, 0x203);
             }
-            return (UInt32)EDSDKLib.EDSDK.EDS_ERR_OK; ;
+            return EDSDKLib.EDSDK.EDS_ERR_OK; ;
         }
 
         public override object SpecialProperty(string specialProperty)
@@ -683,7 +683,7 @@ namespace BellaLin
         /// </summary>
         private UInt32 uploadSpaeicalProperty(string specialProperty, uint propertyID, int param, int size, object data)
         {
-            UInt32 err = (UInt32)EDSDKLib.EDSDK.EDS_ERR_OK;
+            UInt32 err = EDSDKLib.EDSDK.EDS_ERR_OK;
             if (err == EDSDKLib.EDSDK.EDS_ERR_OK)
             {
                 err = EDSDKLib.EDSDK.EdsSetPropertyData(Camera, propertyID, param, size, data);
@@ -701,7 +701,7 @@ namespace BellaLin
                 case "mirrorup":	// ミラーアップ
                     return uploadSpaeicalProperty(specialProperty, 9, 0x60F, size, data);
             }
-            return (UInt32)EDSDKLib.EDSDK.EDS_ERR_OK; ;
+            return EDSDKLib.EDSDK.EDS_ERR_OK; ;
         }
 
         /// <summary>
@@ -710,7 +710,7 @@ namespace BellaLin
         /// </summary>
         private UInt32 downloadSpaeicalProperty(string specialProperty, uint propertyID, int param)
         {
-            UInt32 err = (UInt32)EDSDKLib.EDSDK.EDS_ERR_OK;
+            UInt32 err = EDSDKLib.EDSDK.EDS_ERR_OK;
             int tmpSize = 0;
             EDSDKLib.EDSDK.EdsDataType tmpDataType = EDSDKLib.EDSDK.EdsDataType.Unknown;
             if (err == EDSDKLib.EDSDK.EDS_ERR_OK)
@@ -734,7 +734,7 @@ namespace BellaLin
         #endregion
         private UInt32 uploadSpecialProperty(string specialProperty, uint propertyID, int param, int size, object data)
         {
-            UInt32 err = (UInt32)EDSDKLib.EDSDK.EDS_ERR_OK;
+            UInt32 err = EDSDKLib.EDSDK.EDS_ERR_OK;
             if (err == EDSDKLib.EDSDK.EDS_ERR_OK)
             {
                 err = EDSDKLib.EDSDK.EdsSetPropertyData(Camera, propertyID, param, size, data);

@@ -1408,7 +1408,7 @@ namespace BellaLin
             {
                 // The buffer is sized from the SDK's own size reply and is freed whether the read
                 // succeeds or fails.
-                IntPtr pData = Marshal.AllocHGlobal((int)size);
+                IntPtr pData = Marshal.AllocHGlobal(size);
                 err = EDSDK.EdsGetPropertyData(Camera, propertyID, param, size, pData);
                 if (err == EDSDK.EDS_ERR_OK)
                 {
@@ -2733,7 +2733,7 @@ namespace BellaLin
             if (err == EDSDK.EDS_ERR_OK)
             {
                 // The buffer is freed whether the read succeeds or fails.
-                IntPtr pData = Marshal.AllocHGlobal((int)size);
+                IntPtr pData = Marshal.AllocHGlobal(size);
                 err = EDSDK.EdsGetPropertyData(Camera, propertyID, param, size, pData);
                 if (err == EDSDK.EDS_ERR_OK)
                 {

@@ -349,7 +349,7 @@ namespace BellaLin
 					rval = downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, (int)CFnEx.HIGHLIGHT_TONE_PRIORITY);
 					break;
 				default:
-					rval = (uint)EDSDK.EDS_ERR_OK;
+					rval = EDSDK.EDS_ERR_OK;
 					break;
 			}
 			return rval;
@@ -389,8 +389,8 @@ namespace BellaLin
 		/// </summary>
 		private uint uploadSpaeicalProperty(string specialProperty, uint propertyID, int param, int size, object data)
 		{
-			uint err = (uint)EDSDK.EDS_ERR_OK;
-			if (err == (uint)EDSDK.EDS_ERR_OK)
+			uint err = EDSDK.EDS_ERR_OK;
+			if (err == EDSDK.EDS_ERR_OK)
 			{
 				err = EDSDK.EdsSetPropertyData(Camera, propertyID, param, size, data);
 			}
@@ -408,7 +408,7 @@ namespace BellaLin
 					rval = uploadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, (int)CFnEx.MIRROR_LOCKUP, size, data);
 					break;
 				default:
-					rval = (uint)EDSDK.EDS_ERR_OK;
+					rval = EDSDK.EDS_ERR_OK;
 					break;
 			}
 			return rval;
@@ -422,18 +422,18 @@ namespace BellaLin
 		/// </summary>
 		private uint downloadSpaeicalProperty(string specialProperty, uint propertyID, int param)
 		{
-			uint err = (uint)EDSDK.EDS_ERR_OK;
+			uint err = EDSDK.EDS_ERR_OK;
 			int size = 0;
 			EDSDK.EdsDataType type = EDSDK.EdsDataType.Unknown;
-			if (err == (uint)EDSDK.EDS_ERR_OK)
+			if (err == EDSDK.EDS_ERR_OK)
 			{
 				err = EDSDK.EdsGetPropertySize(Camera, propertyID, param, out type, out size);
 			}
-			if (err == (uint)EDSDK.EDS_ERR_OK)
+			if (err == EDSDK.EDS_ERR_OK)
 			{
 				IntPtr ptr = System.Runtime.InteropServices.Marshal.AllocHGlobal(size);
-				err = EDSDK.EdsGetPropertyData(Camera, propertyID, param, (int)size, ptr);
-				if (err == (uint)EDSDK.EDS_ERR_OK)
+				err = EDSDK.EdsGetPropertyData(Camera, propertyID, param, size, ptr);
+				if (err == EDSDK.EDS_ERR_OK)
 					setProperty(propertyID, param, ptr, size);
 				System.Runtime.InteropServices.Marshal.FreeHGlobal(ptr);
 			}
@@ -441,10 +441,10 @@ namespace BellaLin
 		}
 		private uint uploadSpecialProperty(string specialProperty, uint propertyID, int param, int size, object data)
 		{
-			uint err = (uint)EDSDK.EDS_ERR_OK;
-			if (err == (uint)EDSDK.EDS_ERR_OK)
+			uint err = EDSDK.EDS_ERR_OK;
+			if (err == EDSDK.EDS_ERR_OK)
 			{
-				err = EDSDK.EdsSetPropertyData(Camera, (uint)propertyID, (int)param, (int)size, data);
+				err = EDSDK.EdsSetPropertyData(Camera, propertyID, param, size, data);
 			}
 			return (err);
 		}

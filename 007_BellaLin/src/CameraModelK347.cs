@@ -873,7 +873,7 @@ namespace BellaLin
 		{
 			switch( propertyID ){
 				//カスタムファンクション
-				case (uint)ModelProperty.CUSTOM_FUNC:
+				case ModelProperty.CUSTOM_FUNC:
 				{
 					// For custom functions, param carries the CFnEx id rather than an index.
 					CFnEx id = (CFnEx)param;
@@ -896,7 +896,7 @@ namespace BellaLin
 		{
 			switch( propertyID ){
 				//カスタムファンクション
-				case (uint)ModelProperty.CUSTOM_FUNC:
+				case ModelProperty.CUSTOM_FUNC:
 					//アクセスを登録
 					string access = string.Empty;
 					CFnEx id = (CFnEx)param;
@@ -938,9 +938,9 @@ namespace BellaLin
 			// also raises the change event; unknown names return success without doing anything.
 			switch( specialProperty ){
 				case "mirrorup":
-					return downloadSpaeicalProperty( specialProperty, (uint)ModelProperty.CUSTOM_FUNC, (int)CFnEx.MIRROR_LOCKUP );
+					return downloadSpaeicalProperty( specialProperty, ModelProperty.CUSTOM_FUNC, (int)CFnEx.MIRROR_LOCKUP );
 				case "highlight tone priority":
-					return downloadSpaeicalProperty( specialProperty, (uint)ModelProperty.CUSTOM_FUNC, (int)CFnEx.HIGHLIGHT_TONE_PRIORITY );
+					return downloadSpaeicalProperty( specialProperty, ModelProperty.CUSTOM_FUNC, (int)CFnEx.HIGHLIGHT_TONE_PRIORITY );
 				default:
 					return EDSDK.EDS_ERR_OK;
 			}
@@ -971,7 +971,7 @@ namespace BellaLin
 				case "expLevelInc":
 					return this.getCastomFuctionValue( CFnEx.EXPOSURE_LEVEL_INCREMENTS );
 				default:
-					return (object)null;
+					return null;
 			}
 		}
 
@@ -1002,7 +1002,7 @@ namespace BellaLin
 		{
 			switch( specialProperty ){
 			case "mirrorup":
-				return uploadSpaeicalProperty( specialProperty, (uint)ModelProperty.CUSTOM_FUNC, (int)CFnEx.MIRROR_LOCKUP, size, data );
+				return uploadSpaeicalProperty( specialProperty, ModelProperty.CUSTOM_FUNC, (int)CFnEx.MIRROR_LOCKUP, size, data );
 			default:
 				break;
 			}

@@ -295,7 +295,7 @@ namespace BellaLin
         {
             // SpecialDevice requests are answered from the local cfn cache without asking the
             // camera, and param holds the CFnEx id. Other properties go to the base class.
-            if (propertyID == (uint)PropertyID.SpecialDevice)
+            if (propertyID == PropertyID.SpecialDevice)
             {
                 CFnEx specialID = (CFnEx)param;
 
@@ -318,7 +318,7 @@ namespace BellaLin
         {
             // For SpecialDevice, param is read as the CFnEx id and the bytes at ptr replace the
             // cached value for that id.
-            if (propertyID == (uint)PropertyID.SpecialDevice)
+            if (propertyID == PropertyID.SpecialDevice)
             {
                 string specialName = string.Empty;
                 CFnEx specialID = (CFnEx)param;
@@ -373,7 +373,7 @@ namespace BellaLin
             switch (specialProperty)
             {
                 case "aspect":
-                    return (downloadSpaeicalProperty(specialProperty, (uint)PropertyID.SpecialDevice, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION));
+                    return (downloadSpaeicalProperty(specialProperty, PropertyID.SpecialDevice, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION));
                 case "IsButtonSwapDepthOfFieldPreview":
                     // The cast to int[] below relies on CUSTOM_CONTROLS having been stored with
                     // more than one element; this check only proves a value exists.
@@ -393,9 +393,9 @@ namespace BellaLin
                     }
                     return 0;
                 case "bracketing sequence":
-                    return (downloadSpaeicalProperty(specialProperty, (uint)PropertyID.SpecialDevice, (int)CFnEx.BRACKETING_SEQUENCE));
+                    return (downloadSpaeicalProperty(specialProperty, PropertyID.SpecialDevice, (int)CFnEx.BRACKETING_SEQUENCE));
                 case "number of bracketed shots":
-                    return (downloadSpaeicalProperty(specialProperty, (uint)PropertyID.SpecialDevice, (int)CFnEx.NUMBER_OF_BRACKETED_SHOTS));
+                    return (downloadSpaeicalProperty(specialProperty, PropertyID.SpecialDevice, (int)CFnEx.NUMBER_OF_BRACKETED_SHOTS));
             }
             // Unknown names return 0, which equals EDS_ERR_OK, so a caller sees success even
             // though nothing was read.
@@ -413,7 +413,7 @@ namespace BellaLin
             switch (specialProperty)
             {
                 case "aspect":
-                    return (uploadSpecialProperty(specialProperty, (uint)PropertyID.SpecialDevice, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION, size, data));
+                    return (uploadSpecialProperty(specialProperty, PropertyID.SpecialDevice, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION, size, data));
             }
             // Only "aspect" can be written back; any other name returns 0 without contacting the
             // camera.

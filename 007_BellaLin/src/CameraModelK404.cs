@@ -712,7 +712,7 @@ namespace BellaLin
 				case "highlight tone priority":
 					return this.getCastomFuctionValue( CFnEx.HIGHLIGHT_TONE_PRIORITY );
 				default:
-					return (object)null;
+					return null;
 			}
 		}
 		#endregion
@@ -788,7 +788,7 @@ namespace BellaLin
 			// base class.
 			switch( propertyID ){
 				//カスタムファンクション
-				case (uint)ModelProperty.CUSTOM_FUNC:
+				case ModelProperty.CUSTOM_FUNC:
 				{
 					CFnEx id = (CFnEx)param;
 					return getCastomFuctionValue( id );
@@ -810,7 +810,7 @@ namespace BellaLin
 		{
 			switch( propertyID ){
 				//カスタムファンクション
-				case (uint)ModelProperty.CUSTOM_FUNC:
+				case ModelProperty.CUSTOM_FUNC:
 					//アクセスを登録
 					string access = string.Empty;
 					CFnEx id = (CFnEx)param;
@@ -852,11 +852,11 @@ namespace BellaLin
 				case "Live view exposure simulation":
 					// This name loads the SET_BUTTON_WHEN_SHOOTING entry, but that entry has no
 					// access name, so no change event follows the read.
-					return downloadSpaeicalProperty( specialProperty, (uint)ModelProperty.CUSTOM_FUNC, (int)CFnEx.SET_BUTTON_WHEN_SHOOTING );
+					return downloadSpaeicalProperty( specialProperty, ModelProperty.CUSTOM_FUNC, (int)CFnEx.SET_BUTTON_WHEN_SHOOTING );
 				case "mirrorup":
-					return downloadSpaeicalProperty( specialProperty, (uint)ModelProperty.CUSTOM_FUNC, (int)CFnEx.MIRROR_LOCKUP );
+					return downloadSpaeicalProperty( specialProperty, ModelProperty.CUSTOM_FUNC, (int)CFnEx.MIRROR_LOCKUP );
 				case "highlight tone priority":
-					return downloadSpaeicalProperty( specialProperty, (uint)ModelProperty.CUSTOM_FUNC, (int)CFnEx.HIGHLIGHT_TONE_PRIORITY );
+					return downloadSpaeicalProperty( specialProperty, ModelProperty.CUSTOM_FUNC, (int)CFnEx.HIGHLIGHT_TONE_PRIORITY );
 				default:
 					return EDSDK.EDS_ERR_OK;
 			}
@@ -919,7 +919,7 @@ namespace BellaLin
 			// write.
 			switch( specialProperty ){
 			case "mirrorup":
-				return uploadSpaeicalProperty( specialProperty, (uint)ModelProperty.CUSTOM_FUNC, (int)CFnEx.MIRROR_LOCKUP, size, data );
+				return uploadSpaeicalProperty( specialProperty, ModelProperty.CUSTOM_FUNC, (int)CFnEx.MIRROR_LOCKUP, size, data );
 			default:
 				break;
 			}

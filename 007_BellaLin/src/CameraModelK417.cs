@@ -59,7 +59,7 @@ namespace BellaLin
                 {
                     IntPtr outValue = Marshal.AllocHGlobal( Marshal.SizeOf( typeof( uint ) ) );
                     IntPtr outWork = Marshal.AllocHGlobal( Marshal.SizeOf( typeof( int ) ) );
-                    if ( EDSDK.EdsGetCameraSupport( Camera, ( uint )EDSDK.EdsCameraSupport.CameraSupportID_IPTransfer, 0, 0, outValue, outWork ) == EDSDK.EDS_ERR_OK )
+                    if ( EDSDK.EdsGetCameraSupport( Camera, EDSDK.EdsCameraSupport.CameraSupportID_IPTransfer, 0, 0, outValue, outWork ) == EDSDK.EDS_ERR_OK )
                     {
                         int work = ( int )Marshal.PtrToStructure( outWork, typeof( int ) );
                         // Only a work value of exactly 1 marks the body as a Wi-Fi model.
@@ -181,7 +181,7 @@ namespace BellaLin
         public override uint MaxBracketValue { get { return 3; } }          // 最大ブラケット枚数（-3/-2/-1/0/1/2/3の7枚）S0101664
         public override DateTime MaxDate { get { return new DateTime( 2050, 12, 31, 23, 59, 59 ); } }  // 最大の日付日時
         public override DateTime MinDate { get { return new DateTime( 2017, 1, 1, 0, 0, 0 ); } }       // 最小の日付日時
-        public override int BatterySegment { get { return ( int )3; } }                                // バッテリー残量表示のセグメント数
+        public override int BatterySegment { get { return 3; } }                                // バッテリー残量表示のセグメント数
 
         #endregion プロパティー　撮影仕様系
 
@@ -300,7 +300,7 @@ namespace BellaLin
 
         public override object getProperty( uint propertyID, int param )
         {
-            if ( propertyID == ( uint )PropID.CustomFunc )
+            if ( propertyID == PropID.CustomFunc )
             {
                 CFnEx id = ( CFnEx )param;
                 return getCastomFuctionValue( id );
@@ -317,7 +317,7 @@ namespace BellaLin
         /// </summary>
         public override void setProperty( uint propertyID, int param, IntPtr ptr, int size )
         {
-            if ( propertyID == ( uint )PropID.CustomFunc )
+            if ( propertyID == PropID.CustomFunc )
             {
                 string accessStr = string.Empty;
                 CFnEx id = ( CFnEx )param;
@@ -368,10 +368,10 @@ namespace BellaLin
             switch ( specialProperty )
             {
                 case "mirrorup":
-                    return downloadSpaeicalProperty( specialProperty, ( uint )PropID.CustomFunc, ( int )CFnEx.MIRROR_LOCKUP );
+                    return downloadSpaeicalProperty( specialProperty, PropID.CustomFunc, ( int )CFnEx.MIRROR_LOCKUP );
 
                 case "highlight tone priority":
-                    return downloadSpaeicalProperty( specialProperty, ( uint )PropID.CustomFunc, ( int )CFnEx.HIGHLIGHT_TONE_PRIORITY );
+                    return downloadSpaeicalProperty( specialProperty, PropID.CustomFunc, ( int )CFnEx.HIGHLIGHT_TONE_PRIORITY );
 
                 default:
                     return EDSDK.EDS_ERR_OK;
@@ -397,7 +397,7 @@ namespace BellaLin
         {
             switch ( specialProperty )
             {
-                case "mirrorup":    return uploadSpaeicalProperty( specialProperty, ( uint )PropID.CustomFunc, ( int )CFnEx.MIRROR_LOCKUP, size, data );
+                case "mirrorup":    return uploadSpaeicalProperty( specialProperty, PropID.CustomFunc, ( int )CFnEx.MIRROR_LOCKUP, size, data );
                 default:
                     return EDSDK.EDS_ERR_OK;
             }

@@ -151,7 +151,7 @@ namespace BellaLin
         public override uint MaxBracketValue { get { return 2; } }          // 最大ブラケット枚数（-2/-1/0/1/2の5枚）S0100738
         public override DateTime MaxDate { get { return new DateTime(2050, 12, 31, 23, 59, 59); } }  // 最大の日付日時
         public override DateTime MinDate { get { return new DateTime(2018, 1, 1, 0, 0, 0); } }       // 最小の日付日時
-        public override int BatterySegment { get { return (int)3; } }                                // バッテリー残量表示のセグメント数
+        public override int BatterySegment { get { return 3; } }                                // バッテリー残量表示のセグメント数
 
         #endregion プロパティー：撮影仕様系
 
@@ -274,7 +274,7 @@ namespace BellaLin
         /// </summary>
         public override object getProperty( uint propertyID, int param )
         {
-            if ( propertyID == ( uint )PropID.CustomFunc )
+            if ( propertyID == PropID.CustomFunc )
             {
                 CFnEx id = ( CFnEx )param;
                 return getCastomFuctionValue( id );
@@ -291,7 +291,7 @@ namespace BellaLin
         /// </summary>
         public override void setProperty( uint propertyID, int param, IntPtr ptr, int size )
         {
-            if ( propertyID == ( uint )PropID.CustomFunc )
+            if ( propertyID == PropID.CustomFunc )
             {
                 string accessStr = string.Empty;
                 CFnEx id = ( CFnEx )param;
@@ -345,12 +345,12 @@ namespace BellaLin
             switch ( specialProperty )
             {
                 case "Live view exposure simulation":
-                    return downloadSpaeicalProperty( specialProperty, ( uint )PropID.CustomFunc, ( int )CFnEx.LIVE_VIEW_EXPOSURE_SIMULATION );
+                    return downloadSpaeicalProperty( specialProperty, PropID.CustomFunc, ( int )CFnEx.LIVE_VIEW_EXPOSURE_SIMULATION );
                 case "mirrorup":    
-                    return downloadSpaeicalProperty( specialProperty, ( uint )PropID.CustomFunc,( int )CFnEx.MIRROR_LOCKUP );
+                    return downloadSpaeicalProperty( specialProperty, PropID.CustomFunc,( int )CFnEx.MIRROR_LOCKUP );
                    
                 case "highlight tone priority":
-                    return downloadSpaeicalProperty( specialProperty, ( uint )PropID.CustomFunc, ( int )CFnEx.HIGHLIGHT_TONE_PRIORITY );
+                    return downloadSpaeicalProperty( specialProperty, PropID.CustomFunc, ( int )CFnEx.HIGHLIGHT_TONE_PRIORITY );
                 default:
                     return EDSDK.EDS_ERR_OK;
             }
@@ -406,7 +406,7 @@ namespace BellaLin
         {
             switch ( specialProperty )
             {
-                case "mirrorup": return uploadSpaeicalProperty( specialProperty, ( uint )PropID.CustomFunc, ( int )CFnEx.MIRROR_LOCKUP,size,data);
+                case "mirrorup": return uploadSpaeicalProperty( specialProperty, PropID.CustomFunc, ( int )CFnEx.MIRROR_LOCKUP,size,data);
                 default:
                     return EDSDK.EDS_ERR_OK;
             }

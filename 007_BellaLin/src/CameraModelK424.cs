@@ -265,7 +265,7 @@ namespace BellaLin
 		/// </summary>
 		public override object getProperty(uint propertyID, int param)
 		{
-			if(propertyID == (uint)PropID.Special)
+			if(propertyID == PropID.Special)
 			{
 				CFnEx customFuctionID = (CFnEx)param;
 
@@ -280,7 +280,7 @@ namespace BellaLin
 		/// </summary>
 		public override void setProperty(uint propertyID, int param, IntPtr ptr, int size)
 		{
-			if(propertyID == (uint)PropID.Special)
+			if(propertyID == PropID.Special)
 			{
 				string notifyID = string.Empty;
 				CFnEx customFuctionID = (CFnEx)param;
@@ -325,7 +325,7 @@ namespace BellaLin
 			switch(specialProperty)
 			{
 				case	"aspect":
-					return(downloadSpaeicalProperty(specialProperty, (uint)PropID.Special, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION));
+					return(downloadSpaeicalProperty(specialProperty, PropID.Special, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION));
 				case "IsButtonSwapDepthOfFieldPreview":
 					// With no CUSTOM_CONTROLS data, the lookup would return boxed 0 and the int[]
 					// cast would fail, so 0 is returned instead.
@@ -359,11 +359,11 @@ namespace BellaLin
 						return (0);
 					}
 				case "bracketing sequence":
-					return (downloadSpaeicalProperty(specialProperty, (uint)PropID.Special, (int)CFnEx.BRACKETING_SEQUENCE));
+					return (downloadSpaeicalProperty(specialProperty, PropID.Special, (int)CFnEx.BRACKETING_SEQUENCE));
 				case "number of bracketed shots":
-					return (downloadSpaeicalProperty(specialProperty, (uint)PropID.Special, (int)CFnEx.NUMBER_OF_BRACKETED_SHOTS));
+					return (downloadSpaeicalProperty(specialProperty, PropID.Special, (int)CFnEx.NUMBER_OF_BRACKETED_SHOTS));
 				case "iptc":
-					return (downloadSpaeicalProperty(specialProperty, (uint)PropID.Special, (int)CFnEx.ADD_IPTC_INFORMATION));
+					return (downloadSpaeicalProperty(specialProperty, PropID.Special, (int)CFnEx.ADD_IPTC_INFORMATION));
 
 			}
 			return(0);
@@ -378,9 +378,9 @@ namespace BellaLin
 			switch(specialProperty)
 			{
 				case	"aspect":
-					return(uploadSpecialProperty(specialProperty, (uint)PropID.Special, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION, size, data));
+					return(uploadSpecialProperty(specialProperty, PropID.Special, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION, size, data));
 				case "iptc":
-					return (uploadSpecialProperty(specialProperty, (uint)PropID.Special, (int)CFnEx.ADD_IPTC_INFORMATION, size, data));
+					return (uploadSpecialProperty(specialProperty, PropID.Special, (int)CFnEx.ADD_IPTC_INFORMATION, size, data));
 				default:
 					return (0);
 

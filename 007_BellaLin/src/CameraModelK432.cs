@@ -221,7 +221,7 @@ namespace BellaLin
 		/// </summary>
 		public override object getProperty(uint propertyID, int param)
 		{
-			if(propertyID == (uint)PropID.Special)
+			if(propertyID == PropID.Special)
 			{
 				CFnEx customFuctionID = (CFnEx)param;
 
@@ -237,7 +237,7 @@ namespace BellaLin
 		/// </summary>
 		public override void setProperty(uint propertyID, int param, IntPtr ptr, int size)
 		{
-			if(propertyID == (uint)PropID.Special)
+			if(propertyID == PropID.Special)
 			{
 				string notifyID = string.Empty;
 				CFnEx customFuctionID = (CFnEx)param;
@@ -279,11 +279,11 @@ namespace BellaLin
 			switch(specialProperty)
 			{
 				case	"Live view exposure simulation":
-					return(downloadSpaeicalProperty(specialProperty, (uint)PropID.Special, (int)CFnEx.LIVE_VIEW_EXPOSURE_SIMULATION));
+					return(downloadSpaeicalProperty(specialProperty, PropID.Special, (int)CFnEx.LIVE_VIEW_EXPOSURE_SIMULATION));
 				case	"mirrorup":
-					return(downloadSpaeicalProperty(specialProperty, (uint)PropID.Special, (int)CFnEx.MIRROR_LOCKUP));
+					return(downloadSpaeicalProperty(specialProperty, PropID.Special, (int)CFnEx.MIRROR_LOCKUP));
 				case	"highlight tone priority":
-					return(downloadSpaeicalProperty(specialProperty, (uint)PropID.Special, (int)CFnEx.HIGHLIGHT_TONE_PRIORITY));
+					return(downloadSpaeicalProperty(specialProperty, PropID.Special, (int)CFnEx.HIGHLIGHT_TONE_PRIORITY));
 			}
 			return(0);
 		}
@@ -340,7 +340,7 @@ namespace BellaLin
 			switch(specialProperty)
 			{
 				case	"mirrorup":
-					return(uploadSpaeicalProperty(specialProperty, (uint)PropID.Special, (int)CFnEx.MIRROR_LOCKUP, size, data));
+					return(uploadSpaeicalProperty(specialProperty, PropID.Special, (int)CFnEx.MIRROR_LOCKUP, size, data));
 			}
 			return(0);
 		}

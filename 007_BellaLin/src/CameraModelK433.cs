@@ -340,7 +340,7 @@ namespace BellaLin
         }
         public override int selfTimerIconIndex
         {
-            get { return (int)1; }
+            get { return 1; }
         }
 
         public override bool IsSupportOwnerName

@@ -690,9 +690,9 @@ namespace BellaLin
                 {
                     // The unmanaged buffer is freed on every path after a successful size query.
                     // If setProperty throws, though, FreeHGlobal is skipped and the buffer leaks.
-                    IntPtr ptr = Marshal.AllocHGlobal((int)size);
+                    IntPtr ptr = Marshal.AllocHGlobal(size);
 
-                    err = EDSDK.EdsGetPropertyData(Camera, propertyID, param, (int)size, ptr);
+                    err = EDSDK.EdsGetPropertyData(Camera, propertyID, param, size, ptr);
                     if (err == 0)
                     {
                         setProperty(propertyID, param, ptr, size);

@@ -977,7 +977,7 @@ namespace BellaLin
         {
             // For CustomFunction, param carries the CFnEx id and the value comes from the local
             // cache. The camera is not queried here.
-            if (propertyID == (uint)PropertyID.CustomFunction)
+            if (propertyID == PropertyID.CustomFunction)
             {
                 CFnEx id = (CFnEx)param;
 
@@ -988,7 +988,7 @@ namespace BellaLin
 
         public override void setProperty(uint propertyID, int param, IntPtr ptr, int size)
         {
-            if (propertyID == (uint)PropertyID.CustomFunction)
+            if (propertyID == PropertyID.CustomFunction)
             {
                 string notifyName = string.Empty;
                 CFnEx id = (CFnEx)param;
@@ -1043,7 +1043,7 @@ namespace BellaLin
                 case "aspect":
                     // Refreshes the cache through setProperty, so a successful download also
                     // raises the "aspect" change event.
-                    return downloadSpaeicalProperty(specialProperty, (uint)PropertyID.CustomFunction, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION);
+                    return downloadSpaeicalProperty(specialProperty, PropertyID.CustomFunction, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION);
                 case "IsButtonSwapDepthOfFieldPreview":
                     {
                         return 0;
@@ -1053,11 +1053,11 @@ namespace BellaLin
                         return 0;
                     }
                 case "bracketing sequence":
-                    return downloadSpaeicalProperty(specialProperty, (uint)PropertyID.CustomFunction, (int)CFnEx.BRACKETING_SEQUENCE);
+                    return downloadSpaeicalProperty(specialProperty, PropertyID.CustomFunction, (int)CFnEx.BRACKETING_SEQUENCE);
                 case "number of bracketed shots":
-                    return downloadSpaeicalProperty(specialProperty, (uint)PropertyID.CustomFunction, (int)CFnEx.NUMBER_OF_BRACKETED_SHOTS);
+                    return downloadSpaeicalProperty(specialProperty, PropertyID.CustomFunction, (int)CFnEx.NUMBER_OF_BRACKETED_SHOTS);
                 case "iptc":
-                    return downloadSpaeicalProperty(specialProperty, (uint)PropertyID.CustomFunction, (int)CFnEx.ADD_IPTC_INFORMATION);
+                    return downloadSpaeicalProperty(specialProperty, PropertyID.CustomFunction, (int)CFnEx.ADD_IPTC_INFORMATION);
                 default:
                     return 0;
             }
@@ -1070,9 +1070,9 @@ namespace BellaLin
             switch (specialProperty)
             {
                 case "aspect":
-                    return uploadSpecialProperty(specialProperty, (uint)PropertyID.CustomFunction, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION, size, data);
+                    return uploadSpecialProperty(specialProperty, PropertyID.CustomFunction, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION, size, data);
                 case "iptc":
-                    return uploadSpecialProperty(specialProperty, (uint)PropertyID.CustomFunction, (int)CFnEx.ADD_IPTC_INFORMATION, size, data);
+                    return uploadSpecialProperty(specialProperty, PropertyID.CustomFunction, (int)CFnEx.ADD_IPTC_INFORMATION, size, data);
                 default:
                     return 0;
             }

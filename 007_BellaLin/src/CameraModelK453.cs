@@ -453,7 +453,7 @@ namespace BellaLin
 				// The size comes from EdsGetPropertySize, so the buffer matches what
 				// EdsGetPropertyData will write.
 				ptr = Marshal.AllocHGlobal(size);
-				err = EDSDK.EdsGetPropertyData(Camera, propertyID, param, (int)size, ptr);
+				err = EDSDK.EdsGetPropertyData(Camera, propertyID, param, size, ptr);
 
 				if(err == 0) 
 					setProperty(propertyID, param, ptr, size);

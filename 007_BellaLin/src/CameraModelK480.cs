@@ -449,7 +449,7 @@ namespace BellaLin
 
             if (err == 0)
             {
-                IntPtr dataInfo = Marshal.AllocHGlobal((int)size);
+                IntPtr dataInfo = Marshal.AllocHGlobal(size);
 
                 /* 情報の取得 */
                 err = EDSDK.EdsGetPropertyData(Camera, propertyID, param, size, dataInfo);
@@ -474,7 +474,7 @@ namespace BellaLin
 
             if (err == 0)
             {
-                err = EDSDK.EdsSetPropertyData(Camera, propertyID, param, (int)size, data);
+                err = EDSDK.EdsSetPropertyData(Camera, propertyID, param, size, data);
             }
 
             return err;
