@@ -209,22 +209,22 @@ namespace BellaLin
                 // While the camera has not reported support, every read queries it again.
                 if (!this.isWifiModel)
                 {
-                    IntPtr p3 = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(uint)));
-                    IntPtr p4 = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(int)));
+                    IntPtr outValue = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(uint)));
+                    IntPtr outSupport = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(int)));
                     // Only the second output decides support, and only a value of 1 sets the flag.
                     // A failed call leaves it false.
-                    if (EDSDK.EdsGetCameraSupport(Camera, (uint)FunctionalID.SolreNix, 0, 0, p3, p4) == EDSDK.EDS_ERR_OK)
+                    if (EDSDK.EdsGetCameraSupport(Camera, (uint)FunctionalID.SolreNix, 0, 0, outValue, outSupport) == EDSDK.EDS_ERR_OK)
                     {
-                        uint v3 = (uint)Marshal.PtrToStructure(p3, typeof(uint));
-                        int v4 = (int)Marshal.PtrToStructure(p4, typeof(int));
-                        if (v4 == 1)
+                        uint value = (uint)Marshal.PtrToStructure(outValue, typeof(uint));
+                        int support = (int)Marshal.PtrToStructure(outSupport, typeof(int));
+                        if (support == 1)
                         {
                             this.isWifiModel = true;
                         }
                     }
                     // Both buffers are freed whether or not the query succeeded.
-                    Marshal.FreeHGlobal(p3);
-                    Marshal.FreeHGlobal(p4);
+                    Marshal.FreeHGlobal(outValue);
+                    Marshal.FreeHGlobal(outSupport);
                 }
                 return this.isWifiModel;
             }
