@@ -290,20 +290,20 @@ namespace BellaLin
 			// state.
 			if(movieSoundRecord_AccList != null) {
 				List<uint> tmpList = movieSoundRecord_AccList.AvailableList;
-				int num = movieSoundRecord_AccList.AvailableList.Count;
+				int count = movieSoundRecord_AccList.AvailableList.Count;
 
 				// 一旦クリア
 				comboSoundRecording.Items.Clear();
 
 				// 現在選択／利用可能なｵﾌﾟｼｮﾝが取得できていなければ無効表示
-				if(num < 1) {
+				if(count < 1) {
 					this.labelSoundRecording.Visible	= false;
 					this.comboSoundRecording.Visible	= false;
 					return;
 				}
 
 				// オプションが1つしかなければ無効表示
-				if(num < 2) {
+				if(count < 2) {
 					// With a single option the combo box shows the current value and is disabled,
 					// so it can be read but not changed.
 					string strDisp = getSoundRecordingString(movieSoundRecord_AccValue);
@@ -347,20 +347,20 @@ namespace BellaLin
 		{
 			if(windCut_AccList != null) {
 				List<uint> tmpList = windCut_AccList.AvailableList;
-				int num = windCut_AccList.AvailableList.Count;
+				int count = windCut_AccList.AvailableList.Count;
 
 				// 一旦クリア
 				comboWindCut.Items.Clear();
 
 				// 現在選択／利用可能なｵﾌﾟｼｮﾝが取得できていなければ無効表示
-				if(num < 1) {
+				if(count < 1) {
 					labelWindCut.Visible	= false;
 					comboWindCut.Visible	= false;
 					return;
 				}
 
 				// オプションが1つしかなければ無効表示
-				if(num < 2) {
+				if(count < 2) {
 					// uint.MaxValue is treated as having no value and shows an empty string.
 					// Otherwise the single-option case shows the raw number, not the On/Off text.
 					string strDisp = (windCut_AccValue == uint.MaxValue) ? "" : windCut_AccValue.ToString();
@@ -400,20 +400,20 @@ namespace BellaLin
 		{
 			if(attenuator_AccList != null) {
 				List<uint> tmpList = attenuator_AccList.AvailableList;
-				int num = attenuator_AccList.AvailableList.Count;
+				int count = attenuator_AccList.AvailableList.Count;
 
 				// 一旦クリア
 				comboAttenuator.Items.Clear();
 
 				// 現在選択／利用可能なｵﾌﾟｼｮﾝが取得できていなければ無効表示
-				if(num < 1) {
+				if(count < 1) {
 					labelAttenuator.Visible	= false;
 					comboAttenuator.Visible	= false;
 					return;
 				}
 
 				// オプションが1つしかなければ無効表示
-				if(num < 2) {
+				if(count < 2) {
 					// As with the wind filter, the single-option case shows the raw number, and
 					// uint.MaxValue shows an empty string.
 					string strDisp = (attenuator_AccValue == uint.MaxValue) ? "" : attenuator_AccValue.ToString();
