@@ -404,28 +404,28 @@ namespace BellaLin
         /// </summary>
         public override object SpecialProperty(string specialProperty)
         {
-            object obj;
+            object value;
 
             switch (specialProperty)
             {
                 case "Live view exposure simulation":
-                    obj = 1;
+                    value = 1;
                     break;
 
                 case "aspect":
-                    obj = 0;
+                    value = 0;
                     break;
 
                 case "highlight tone priority":
-                    obj = getCastomFuctionValue(CFnEx.HIGHLIGHT_TONE_PRIORITY);
+                    value = getCastomFuctionValue(CFnEx.HIGHLIGHT_TONE_PRIORITY);
                     break;
 
                 default:
-                    obj = null;
+                    value = null;
                     break;
             }
 
-            return obj;
+            return value;
         }
 
         public int CFn_AddAaspectRatioInformation
