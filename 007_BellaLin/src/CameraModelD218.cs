@@ -1066,16 +1066,14 @@ namespace BellaLin
         {
             get
             {
-                DateTime dt = new DateTime(2050, 12, 31, 23, 59, 59);
-                return (dt);
+                return new DateTime(2050, 12, 31, 23, 59, 59);
             }
         }
         public override DateTime MinDate
         {
             get
             {
-                DateTime dt = new DateTime(2022, 1, 1, 0, 0, 0);
-                return (dt);
+                return new DateTime(2022, 1, 1, 0, 0, 0);
             }
         }
         public override int BatterySegment

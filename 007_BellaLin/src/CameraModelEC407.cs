@@ -179,8 +179,7 @@ namespace BellaLin
             if (propertyID == EDSDK.PropID_CFn)
             {
                 CFnEx cfnex = (CFnEx)param;
-                object v = getCastomFuctionValue(cfnex);
-                return v;
+                return getCastomFuctionValue(cfnex);
             }
             return base.getProperty(propertyID, param);
         }

@@ -148,8 +148,7 @@ namespace BellaLin
                     {
                         // The value is boxed as an int, so callers receive 1 whatever the cached
                         // live view exposure simulation setting holds.
-                        object value = 1; // eos-kと同一とのこと
-                        return value;
+                        return 1; // eos-kと同一とのこと
                     }
                 case "aspect":
                     {

@@ -151,8 +151,7 @@ namespace BellaLin
                     {
                         // Derived from the live view type, not from the camera setting: an
                         // EvfViewType of 1 gives 1, and any other value gives 0.
-                        object value = EvfViewType == 1 ? 1 : 0; // eosh-s@step300開発側への問い合わせにて
-                        return value;
+                        return EvfViewType == 1 ? 1 : 0; // eosh-s@step300開発側への問い合わせにて
                     }
                 case "aspect":
                     {

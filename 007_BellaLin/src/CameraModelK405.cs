@@ -737,8 +737,7 @@ namespace BellaLin
         {
             get
             {
-                Color col = Color.FromArgb(0, 170, 0);
-                return col;
+                return Color.FromArgb(0, 170, 0);
             }
         }
 

@@ -762,8 +762,7 @@ namespace BellaLin
         {
             get
             {
-                Color col = Color.FromArgb(0, 170, 0);
-                return col;
+                return Color.FromArgb(0, 170, 0);
             }
         }
 
