@@ -51,7 +51,7 @@ namespace BellaLin
         //プロパティ取得
         public override object getProperty(uint propertyID, int param)
         {
-            if (propertyID == 0x00000009)
+            if (propertyID == EDSDK.PropID_CFn)
             {
                 // Switches on the raw param value, because item 0x00000508 is looked up by number
                 // here.
@@ -72,7 +72,7 @@ namespace BellaLin
         //プロパティ設定
         public override void setProperty(uint propertyID, int param, IntPtr ptr, int size)
         {
-            if (propertyID == 0x00000009)
+            if (propertyID == EDSDK.PropID_CFn)
             {
                 string specialProperty = string.Empty;
                 switch (param)

@@ -164,7 +164,7 @@ namespace BellaLin
         {
             // Property 0x00000009 is the custom-function group, and param selects the item. Any
             // item without a case here falls through to the base model.
-            if (propertyID == 0x00000009)
+            if (propertyID == EDSDK.PropID_CFn)
             {
                 switch ((CFnEx)param)
                 {
@@ -232,7 +232,7 @@ namespace BellaLin
         {
             // Values arrive as unmanaged memory filled by the SDK. Every case except
             // micro-adjustment reads one 32-bit int from ptr.
-            if (propertyID == 0x00000009)
+            if (propertyID == EDSDK.PropID_CFn)
             {
                 // Stays empty unless the changed item is one that listeners track. When empty, no
                 // event is raised.

@@ -544,7 +544,7 @@ namespace BellaLin
         public override object getProperty(uint propertyID, int param)
         {
             // 0x00000009 is the custom-function property, and param carries the CFnEx ID.
-            if (propertyID == 0x00000009)
+            if (propertyID == EDSDKLib.EDSDK.PropID_CFn)
             {
                 CFnEx id = (CFnEx)param;
                 return getCastomFuctionValue(id);
@@ -558,7 +558,7 @@ namespace BellaLin
         /// </summary>
         public override void setProperty(uint propertyID, int param, IntPtr ptr, int size)
         {
-            if (propertyID == 0x00000009)
+            if (propertyID == EDSDKLib.EDSDK.PropID_CFn)
             {
                 String no = String.Empty;
                 CFnEx id = (CFnEx)param;

@@ -511,7 +511,7 @@ namespace BellaLin
 
         public override object getProperty(uint propertyID, int param)
         {
-            if (propertyID == 0x00000009)
+            if (propertyID == EDSDKLib.EDSDK.PropID_CFn)
             {
                 CFnEx id = (CFnEx)param;
                 return getCastomFuctionValue(id);
@@ -525,7 +525,7 @@ namespace BellaLin
         /// </summary>
         public override void setProperty(uint propertyID, int param, IntPtr ptr, int size)
         {
-            if (propertyID == 0x00000009)
+            if (propertyID == EDSDKLib.EDSDK.PropID_CFn)
             {
                 String no = String.Empty;
                 CFnEx id = (CFnEx)param;

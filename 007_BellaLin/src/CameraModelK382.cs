@@ -296,7 +296,7 @@ namespace BellaLin
 		{
 			// Property 0x09 is served from the local cfn cache rather than the base class, with
 			// param taken as the custom-function id.
-			if(propertyID==0x09){
+			if(propertyID==EDSDK.PropID_CFn){
 				CFnEx key=(CFnEx)param;
 				return getCastomFuctionValue(key);
 			}
@@ -307,7 +307,7 @@ namespace BellaLin
 		{
 			// Custom-function payloads are cached here instead of going to the base class; an id
 			// not in cfn is ignored without error.
-			if(propertyID==0x09){
+			if(propertyID==EDSDK.PropID_CFn){
 				string access=String.Empty;
 				CFnEx key=(CFnEx)param;
 				for(int c=0;c<cfn.Length;c++){
