@@ -102,7 +102,7 @@ namespace BellaLin {
 				if (err != 0) {
 					// For CameraModelK252, error 0x81 is returned at once in LastError instead of
 					// being retried.
-					if (model is CameraModelK252 && err == 0x81) {
+					if (model is CameraModelK252 && err == EDSDK.EDS_ERR_DEVICE_BUSY) {
 						LastError = err;
 						return true;
 					}
@@ -110,7 +110,7 @@ namespace BellaLin {
 
 				// For other models, 0x81 means busy: the call is retried every 500 ms with no
 				// upper limit, so this loop blocks until the camera stops returning 0x81.
-				while (err == 0x81) {
+				while (err == EDSDK.EDS_ERR_DEVICE_BUSY) {
 					System.Threading.Thread.Sleep(500);
 					err = model.EnterDirectTranferMode();
 				}
