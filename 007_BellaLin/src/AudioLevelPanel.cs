@@ -173,7 +173,7 @@ namespace BellaLin
             {
                 updateLabelLR();
             }
-            if (e.PropertyID == 0x01000498)
+            if (e.PropertyID == EDSDKLib.EDSDK.PropID_HeadphoneChannelRecMonitor)
             {
                 updateLabelLR();
             }
