@@ -326,17 +326,17 @@ namespace BellaLin
             switch (specialProperty)
             {
                 case "aspect":
-                    return downloadSpaeicalProperty(specialProperty, 9, 2062);
+                    return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 2062);
                 case "IsButtonSwapDepthOfFieldPreview":
                     return 0;
                 case "IsButtonSwapAFON":
                     return 0;
                 case "bracketing sequence":
-                    return downloadSpaeicalProperty(specialProperty, 9, 261);
+                    return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 261);
                 case "number of bracketed shots":
-                    return downloadSpaeicalProperty(specialProperty, 9, 262);
+                    return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 262);
                 case "iptc":
-                    return downloadSpaeicalProperty(specialProperty, 9, 2069);
+                    return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 2069);
                 default:
                     return 0;
             }
@@ -351,9 +351,9 @@ namespace BellaLin
             switch (specialProperty)
             {
                 case "aspect":
-                    return uploadSpecialProperty(specialProperty, 9, 2062, size, data);
+                    return uploadSpecialProperty(specialProperty, EDSDK.PropID_CFn, 2062, size, data);
                 case "iptc":
-                    return uploadSpecialProperty(specialProperty, 9, 2069, size, data);
+                    return uploadSpecialProperty(specialProperty, EDSDK.PropID_CFn, 2069, size, data);
                 default:
                     return 0;
             }

@@ -695,11 +695,11 @@ namespace BellaLin
 				case "mirrorup":
 					// Property 9 with param 1551 downloads the mirror lock-up function.
 					// setProperty writes it into the cache and notifies "mirrorup" listeners.
-					return downloadSpaeicalProperty(specialProperty, 9, 1551);
+					return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 1551);
 				case "highlight tone priority":
 					// Param 515 is used here for highlight tone priority. The downloaded value
 					// goes through setProperty like any other property 9 write.
-					return downloadSpaeicalProperty(specialProperty, 9, 515);
+					return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 515);
 				default:
 					break;
 			}
@@ -715,7 +715,7 @@ namespace BellaLin
 			{
 				// Only "mirrorup" is uploaded. Other names return 0, the same as a successful SDK
 				// call.
-				return uploadSpaeicalProperty(specialProperty, 9, 1551, size, data);
+				return uploadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 1551, size, data);
 			}
 			return 0;
 		}

@@ -346,11 +346,11 @@ namespace BellaLin
                 case ("aspect"):
                     // The aspect param is given in decimal (2062), while the other params are in
                     // hex.
-                    return downloadSpaeicalProperty(specialProperty, 0x00000009, 2062);
+                    return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 2062);
                 case ("mirrorup"):
-                    return downloadSpaeicalProperty(specialProperty, 0x00000009, 0x0000060F);
+                    return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 0x0000060F);
                 case ("highlight tone priority"):
-                    return downloadSpaeicalProperty(specialProperty, 0x00000009, 0x00000203);
+                    return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 0x00000203);
                 case ("IsButtonSwapAFON"):
                     // This does not query the camera. It returns a fixed code when the
                     // AF-ON/AE-lock swap is enabled, and 0 when it is not.
@@ -368,9 +368,9 @@ namespace BellaLin
             switch (specialProperty)
             {
                 case ("aspect"):
-                    return uploadSpaeicalProperty(specialProperty, 0x00000009, 2062, size, data);
+                    return uploadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 2062, size, data);
                 case ("mirrorup"):
-                    return uploadSpaeicalProperty(specialProperty, 0x00000009, 0x0000060F, size, data);
+                    return uploadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 0x0000060F, size, data);
                 default:
                     return 0;
             }

@@ -252,11 +252,11 @@ namespace BellaLin
                 case "Live view exposure simulation":
                     // All three names read property 9; the third argument is the custom function
                     // id passed to the SDK.
-                    return downloadSpaeicalProperty(specialProperty, 9u, 2064);
+                    return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 2064);
                 case "mirrorup":
-                    return downloadSpaeicalProperty(specialProperty, 9u, 1551);
+                    return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 1551);
                 case "highlight tone priority":
-                    return downloadSpaeicalProperty(specialProperty, 9u, 515);
+                    return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 515);
                 default:
                     // Unknown names report success without doing anything.
                     return EDSDK.EDS_ERR_OK;
@@ -306,7 +306,7 @@ namespace BellaLin
             {
                 case "mirrorup":
                     // Only mirror lockup can be written; other names return success with no write.
-                    return uploadSpaeicalProperty(specialProperty, 9u, 1551, size, data);
+                    return uploadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 1551, size, data);
                 default:
                     return EDSDK.EDS_ERR_OK;
             }

@@ -608,15 +608,15 @@ namespace BellaLin
                     // Exposure simulation is still downloaded into the cache here, but
                     // SpecialProperty always reports 1 for it. 2064 is not in the cache table, so
                     // the data is discarded.
-                    err = downloadSpaeicalProperty(specialProperty, 0x00000009, 2064);
+                    err = downloadSpaeicalProperty(specialProperty, EDSDKLib.EDSDK.PropID_CFn, 2064);
                     break;
 
                 case "mirrorup":
-                    err = downloadSpaeicalProperty(specialProperty, 0x00000009, 1551);
+                    err = downloadSpaeicalProperty(specialProperty, EDSDKLib.EDSDK.PropID_CFn, 1551);
                     break;
 
                 case "highlight tone priority":
-                    err = downloadSpaeicalProperty(specialProperty, 0x00000009, 515);
+                    err = downloadSpaeicalProperty(specialProperty, EDSDKLib.EDSDK.PropID_CFn, 515);
                     break;
 
                 default:
@@ -682,7 +682,7 @@ namespace BellaLin
 
             if (specialProperty == "mirrorup")
             {
-                err = uploadSpaeicalProperty(specialProperty, 0x00000009, 1551, size, data);
+                err = uploadSpaeicalProperty(specialProperty, EDSDKLib.EDSDK.PropID_CFn, 1551, size, data);
             }
             else
             {

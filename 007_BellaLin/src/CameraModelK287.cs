@@ -244,11 +244,11 @@ namespace BellaLin
             switch (specialProperty)
             {
                 case "Live view exposure simulation":
-                    return downloadSpaeicalProperty(specialProperty, 9u, 2064);
+                    return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 2064);
                 case "mirrorup":
-                    return downloadSpaeicalProperty(specialProperty, 9u, 1551);
+                    return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 1551);
                 case "highlight tone priority":
-                    return downloadSpaeicalProperty(specialProperty, 9u, 515);
+                    return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 515);
                 // Nothing is read from the camera here; the check uses the cached
                 // SHUTTER_BUTTON_AF_ON_BUTTON value, so it should be downloaded beforehand.
                 case "IsButtonSwapAFON":
@@ -310,7 +310,7 @@ namespace BellaLin
             {
                 case "mirrorup":
                     // Only mirror lockup is writable; other names report success with no write.
-                    return uploadSpaeicalProperty(specialProperty, 9u, 1551, size, data);
+                    return uploadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 1551, size, data);
                 default:
                     return EDSDK.EDS_ERR_OK;
             }

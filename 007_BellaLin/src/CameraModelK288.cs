@@ -566,7 +566,7 @@ namespace BellaLin
             switch (specialProperty)
             {
                 case "Live view exposure simulation":
-                    err = downloadSpaeicalProperty(specialProperty, 0x00000009, 2064);
+                    err = downloadSpaeicalProperty(specialProperty, EDSDKLib.EDSDK.PropID_CFn, 2064);
                     break;
 
                 case "mirrorup":
@@ -576,7 +576,7 @@ namespace BellaLin
                     break;
 
                 case "highlight tone priority":
-                    err = downloadSpaeicalProperty(specialProperty, 0x00000009, 515);
+                    err = downloadSpaeicalProperty(specialProperty, EDSDKLib.EDSDK.PropID_CFn, 515);
                     break;
 
                 default:

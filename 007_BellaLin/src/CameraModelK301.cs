@@ -653,9 +653,9 @@ namespace BellaLin
             switch (specialProperty)
             {
                 case "mirrorup":
-                    return downloadSpaeicalProperty(specialProperty, 9, 0x60F);
+                    return downloadSpaeicalProperty(specialProperty, EDSDKLib.EDSDK.PropID_CFn, 0x60F);
                 case "highlight tone priority":
-                    return downloadSpaeicalProperty(specialProperty, 9, 0x203);
+                    return downloadSpaeicalProperty(specialProperty, EDSDKLib.EDSDK.PropID_CFn, 0x203);
             }
             return EDSDKLib.EDSDK.EDS_ERR_OK; ;
         }
@@ -699,7 +699,7 @@ namespace BellaLin
             switch (specialProperty)
             {
                 case "mirrorup":	// ミラーアップ
-                    return uploadSpaeicalProperty(specialProperty, 9, 0x60F, size, data);
+                    return uploadSpaeicalProperty(specialProperty, EDSDKLib.EDSDK.PropID_CFn, 0x60F, size, data);
             }
             return EDSDKLib.EDSDK.EDS_ERR_OK; ;
         }

@@ -299,7 +299,7 @@ namespace BellaLin
             switch (specialProperty)
             {
                 case "aspect":
-                    return downloadSpaeicalProperty(specialProperty, 9u, 2062);
+                    return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 2062);
                 case "IsButtonSwapDepthOfFieldPreview":
                     if (!isCastomFuctionValue(CFnEx.CUSTOM_CONTROLS))// カスタム機能の羅列している中に CUSTOM_CONTROLS が無い
                         return 0;
@@ -315,9 +315,9 @@ namespace BellaLin
                     else
                         return 0;
                 case "bracketing sequence":
-                    return downloadSpaeicalProperty(specialProperty, 9u, 261);
+                    return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 261);
                 case "number of bracketed shots":
-                    return downloadSpaeicalProperty(specialProperty, 9u, 262);
+                    return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 262);
                 default:
                     return 0;
             }
@@ -327,7 +327,7 @@ namespace BellaLin
             switch (specialProperty)
             {
                 case "aspect":
-                    return uploadSpecialProperty(specialProperty, 9u, 2062, size, data);
+                    return uploadSpecialProperty(specialProperty, EDSDK.PropID_CFn, 2062, size, data);
                 default:
                     return 0;
             }

@@ -612,9 +612,9 @@ namespace BellaLin
             switch (specialProperty)
             {
                 case "mirrorup":
-                    return downloadSpaeicalProperty(specialProperty, 9, 0x60F);
+                    return downloadSpaeicalProperty(specialProperty, EDSDKLib.EDSDK.PropID_CFn, 0x60F);
                 case "highlight tone priority":
-                    return downloadSpaeicalProperty(specialProperty, 9, 0x203);
+                    return downloadSpaeicalProperty(specialProperty, EDSDKLib.EDSDK.PropID_CFn, 0x203);
             }
             return EDSDKLib.EDSDK.EDS_ERR_OK; ;
         }
@@ -652,7 +652,7 @@ namespace BellaLin
             {
                 // Only mirror lock-up can be written back to the camera.
                 case "mirrorup":	// ミラーアップ
-                    return uploadSpaeicalProperty(specialProperty, 9, 0x60F, size, data);
+                    return uploadSpaeicalProperty(specialProperty, EDSDKLib.EDSDK.PropID_CFn, 0x60F, size, data);
             }
             return EDSDKLib.EDSDK.EDS_ERR_OK; ;
         }

@@ -339,7 +339,7 @@ namespace BellaLin
 		{
 			switch(specialProperty){
 				//撮影時情報に付随したアスペクトかどうか
-				case "aspect":		return downloadSpaeicalProperty(specialProperty,0x09,2062);
+				case "aspect":		return downloadSpaeicalProperty(specialProperty,EDSDK.PropID_CFn,2062);
 				case "IsButtonSwapDepthOfFieldPreview":
 					if(isCastomFuctionValue(CFnEx.CUSTOM_CONTROLS)){
 						// Element 0x07 of the custom-controls array is read as the depth-of-field
@@ -354,9 +354,9 @@ namespace BellaLin
 					}
 					return 0;
 				//ブラケット順序
-				case "bracketing sequence":	return downloadSpaeicalProperty(specialProperty,0x09,0x105);
+				case "bracketing sequence":	return downloadSpaeicalProperty(specialProperty,EDSDK.PropID_CFn,0x105);
 				//ブラケット回数
-				case "number of bracketed shots":	return downloadSpaeicalProperty(specialProperty,0x09,0x106);
+				case "number of bracketed shots":	return downloadSpaeicalProperty(specialProperty,EDSDK.PropID_CFn,0x106);
 			}
 			return 0;
 		}
@@ -367,7 +367,7 @@ namespace BellaLin
 			switch(specialProperty){
 				// Only "aspect" can be written back; every other name returns 0 as if it had
 				// succeeded.
-				case "aspect":			return uploadSpecialProperty(specialProperty,0x09,0x080E,size,data);
+				case "aspect":			return uploadSpecialProperty(specialProperty,EDSDK.PropID_CFn,0x080E,size,data);
 			}
 			return 0;
 		}

@@ -688,17 +688,17 @@ namespace BellaLin
             switch (specialProperty)
             {
                 case "aspect":
-                    return downloadSpaeicalProperty(specialProperty, 9, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION);
+                    return downloadSpaeicalProperty(specialProperty, EDSDKLib.EDSDK.PropID_CFn, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION);
                 case "IsButtonSwapDepthOfFieldPreview":
                     return (0);
                 case "IsButtonSwapAFON":
                     return (0);
                 case "bracketing sequence":
-                    return downloadSpaeicalProperty(specialProperty, 9, (int)CFnEx.BRACKETING_SEQUENCE);
+                    return downloadSpaeicalProperty(specialProperty, EDSDKLib.EDSDK.PropID_CFn, (int)CFnEx.BRACKETING_SEQUENCE);
                 case "number of bracketed shots":
-                    return downloadSpaeicalProperty(specialProperty, 9, (int)CFnEx.NUMBER_OF_BRACKETED_SHOTS);
+                    return downloadSpaeicalProperty(specialProperty, EDSDKLib.EDSDK.PropID_CFn, (int)CFnEx.NUMBER_OF_BRACKETED_SHOTS);
                 case "iptc":
-                    return downloadSpaeicalProperty(specialProperty, 9, (int)CFnEx.ADD_IPTC_INFORMATION);
+                    return downloadSpaeicalProperty(specialProperty, EDSDKLib.EDSDK.PropID_CFn, (int)CFnEx.ADD_IPTC_INFORMATION);
                 default:
                     break;
             }
@@ -714,9 +714,9 @@ namespace BellaLin
             switch (specialProperty)
             {
                 case "aspect":
-                    return uploadSpecialProperty(specialProperty, 9, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION, size, data);
+                    return uploadSpecialProperty(specialProperty, EDSDKLib.EDSDK.PropID_CFn, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION, size, data);
                 case "iptc":
-                    return uploadSpecialProperty(specialProperty, 9, (int)CFnEx.ADD_IPTC_INFORMATION, size, data);
+                    return uploadSpecialProperty(specialProperty, EDSDKLib.EDSDK.PropID_CFn, (int)CFnEx.ADD_IPTC_INFORMATION, size, data);
                 default:
                     break;
             }

@@ -643,7 +643,7 @@ namespace BellaLin
                     // Each download reads the value from the camera into the cfn cache through
                     // setProperty. For entries that have an access name, this also raises the
                     // change event.
-                    return downloadSpaeicalProperty(specialProperty, 9u, 2062);
+                    return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 2062);
                 case "IsButtonSwapDepthOfFieldPreview":
                     // This guard keeps the cast below from getting the boxed 0 that is returned
                     // for an unread value. Even with the guard, a value of one element still comes
@@ -657,9 +657,9 @@ namespace BellaLin
                     if (!isCastomFuctionValue(CFnEx.CUSTOM_CONTROLS)) return 0;
                     return ((int[])getCastomFuctionValue(CFnEx.CUSTOM_CONTROLS))[3] != 0 ? (uint)1 : (uint)0;
                 case "bracketing sequence":
-                    return downloadSpaeicalProperty(specialProperty, 9u, 261);
+                    return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 261);
                 case "number of bracketed shots":
-                    return downloadSpaeicalProperty(specialProperty, 9u, 262);
+                    return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 262);
             }
             return 0;
         }
@@ -668,7 +668,7 @@ namespace BellaLin
             switch(specialProperty)
             {
                 case "aspect":
-                    return uploadSpecialProperty(specialProperty, 9u, 2062, size, data);
+                    return uploadSpecialProperty(specialProperty, EDSDK.PropID_CFn, 2062, size, data);
             }
             return 0;
         }

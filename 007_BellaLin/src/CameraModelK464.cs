@@ -775,17 +775,17 @@ namespace BellaLin
 			switch ( specialProperty )
 			{
 				case "aspect":
-					return downloadSpaeicalProperty( specialProperty, 9, 2062 );
+					return downloadSpaeicalProperty( specialProperty, EDSDKLib.EDSDK.PropID_CFn, 2062 );
 				case "IsButtonSwapDepthOfFieldPreview":
 					return 0;
 				case "IsButtonSwapAFON":
 					return 0;
 				case "bracketing sequence":
-					return downloadSpaeicalProperty( specialProperty, 9, 261 );
+					return downloadSpaeicalProperty( specialProperty, EDSDKLib.EDSDK.PropID_CFn, 261 );
 				case "number of bracketed shots":
-					return downloadSpaeicalProperty( specialProperty, 9, 262 );
+					return downloadSpaeicalProperty( specialProperty, EDSDKLib.EDSDK.PropID_CFn, 262 );
 				case "iptc":
-					return downloadSpaeicalProperty( specialProperty, 9, 2069 );
+					return downloadSpaeicalProperty( specialProperty, EDSDKLib.EDSDK.PropID_CFn, 2069 );
 				default:
 					break;
 			}
@@ -799,9 +799,9 @@ namespace BellaLin
 			switch ( specialProperty )
 			{
 				case "aspect":
-					return uploadSpecialProperty( specialProperty, 9, 2062, size, data );
+					return uploadSpecialProperty( specialProperty, EDSDKLib.EDSDK.PropID_CFn, 2062, size, data );
 				case "iptc":
-					return uploadSpecialProperty( specialProperty, 9, 2069, size, data );
+					return uploadSpecialProperty( specialProperty, EDSDKLib.EDSDK.PropID_CFn, 2069, size, data );
 				default:
 					break;
 			}
