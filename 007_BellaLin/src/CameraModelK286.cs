@@ -560,7 +560,7 @@ namespace BellaLin
         {
             if (propertyID == EDSDKLib.EDSDK.PropID_CFn)
             {
-                String no = String.Empty;
+                String access = String.Empty;
                 CFnEx id = (CFnEx)param;
                 for (int i = 0; i < cfn.Length; i++)
                 {
@@ -577,16 +577,16 @@ namespace BellaLin
                     Marshal.Copy(ptr, cfn[i].value, 0, size / 4);
                     if (cfn[i].access != "")
                     {
-                        no = cfn[i].access;
+                        access = cfn[i].access;
                     }
                     break;
                 }
 
                 // Notification is raised only for entries that have an access name, and only after
                 // the cache is updated, so handlers read the new value.
-                if (no != String.Empty)
+                if (access != String.Empty)
                 {
-                    notifySpecialPropertyChanged(new SpecialPropertyChangedEventArgs(no, size, getProperty(propertyID, param)));
+                    notifySpecialPropertyChanged(new SpecialPropertyChangedEventArgs(access, size, getProperty(propertyID, param)));
                 }
                 // Custom-function writes never reach the base class, even when the ID is not in
                 // the table.

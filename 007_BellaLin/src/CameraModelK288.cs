@@ -527,7 +527,7 @@ namespace BellaLin
         {
             if (propertyID == EDSDKLib.EDSDK.PropID_CFn)
             {
-                String no = String.Empty;
+                String access = String.Empty;
                 CFnEx id = (CFnEx)param;
                 for (int i = 0; i < cfn.Length; i++)
                 {
@@ -544,14 +544,14 @@ namespace BellaLin
                     Marshal.Copy(ptr, cfn[i].value, 0, size / 4);
                     if (cfn[i].access != "")
                     {
-                        no = cfn[i].access;
+                        access = cfn[i].access;
                     }
                     break;
                 }
 
-                if (no != String.Empty)
+                if (access != String.Empty)
                 {
-                    notifySpecialPropertyChanged(new SpecialPropertyChangedEventArgs(no, size, getProperty(propertyID, param)));
+                    notifySpecialPropertyChanged(new SpecialPropertyChangedEventArgs(access, size, getProperty(propertyID, param)));
                 }
                 // Custom-function writes are always handled here and never passed to the base
                 // class.
