@@ -100,7 +100,7 @@ namespace BellaLin
         private void updateValue(object sender, PropertyChangedEventArgs e)
         {
             // AFモードの代入
-            if (e.PropertyID == 1028u)
+            if (e.PropertyID == EDSDKLib.EDSDK.PropID_AFMode)
             {
                 if (InvokeRequired)
                 {
@@ -114,7 +114,7 @@ namespace BellaLin
                 enableControl();
             }            
 
-            if (e.PropertyID == 1280u)
+            if (e.PropertyID == EDSDKLib.EDSDK.PropID_Evf_OutputDevice)
             {
                 if (InvokeRequired)
                 {
@@ -127,7 +127,7 @@ namespace BellaLin
             }
 
             // Only triggers a refresh of the enabled state; no value from this property is stored.
-            if (e.PropertyID == 1030u)
+            if (e.PropertyID == EDSDKLib.EDSDK.PropID_Tv)
             {
                 if (InvokeRequired)
                 {
@@ -139,7 +139,7 @@ namespace BellaLin
             }
 
             // AEモードの代入
-            if (e.PropertyID == 1024u)
+            if (e.PropertyID == EDSDKLib.EDSDK.PropID_AEMode)
             {
                 if (InvokeRequired)
                 {

@@ -78,7 +78,7 @@ namespace BellaLin
                 // These two property IDs are pulled directly through the model on the callback
                 // thread; all other IDs are queued as getproperty.
                 case EDSDK.PropertyEvent_PropertyChanged:
-                    if (inPropertyID == 1296u
+                    if (inPropertyID == EDSDK.PropID_Record
                         || inPropertyID == 8193u)
                     {
                         controller.CameraModel.DownloadProperty(inPropertyID, (int)inParam);
