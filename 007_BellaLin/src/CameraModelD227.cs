@@ -268,7 +268,7 @@ namespace BellaLin
         public override object getProperty(uint propertyID, int param)
         {
             // Here param is read as a CFnEx id, not as an ordinary EDSDK parameter.
-            if (propertyID == 9)
+            if (propertyID == EDSDK.PropID_CFn)
             {
                 CFnEx id = (CFnEx)param;
                 return getCastomFuctionValue(id);
@@ -284,7 +284,7 @@ namespace BellaLin
         /// </summary>
         public override void setProperty(uint propertyID, int param, IntPtr ptr, int size)
         {
-            if (propertyID == 9)
+            if (propertyID == EDSDK.PropID_CFn)
             {
                 string AccessStateName = string.Empty;
                 CFnEx id = (CFnEx)param;

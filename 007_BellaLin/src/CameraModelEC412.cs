@@ -580,7 +580,7 @@ namespace BellaLin
 		public override object getProperty(uint propertyID, Int32 param)
 		{
 			// カスタム機能設定値
-			if (propertyID == 9)
+			if (propertyID == EDSDK.PropID_CFn)
 			{
 				// For property 9 the param is read as a custom-function id. Ids not in the cfn
 				// table return 0.
@@ -625,7 +625,7 @@ namespace BellaLin
 		{
 			// Property 9 carries custom-function values. Only ids listed in cfn are cached, and
 			// any other id is ignored without notice.
-			if (propertyID == 9)
+			if (propertyID == EDSDK.PropID_CFn)
 			{
 				string access = string.Empty;
 				CFnEx id = (CFnEx)param;

@@ -201,7 +201,7 @@ namespace BellaLin
         {
             // Property 9 is served from the local cfn cache with param used as the CFnEx id; every
             // other property goes to the base class.
-            if (propertyID == 9u)
+            if (propertyID == EDSDK.PropID_CFn)
             {
                 CFnEx prm = (CFnEx)param;
                 return getCastomFuctionValue(prm);
@@ -212,7 +212,7 @@ namespace BellaLin
         public override void setProperty(uint propertyID, int param, IntPtr ptr, int size)
         {
             // Property 9 writes go only into the local cache; the base class never sees them.
-            if (propertyID == 9u)
+            if (propertyID == EDSDK.PropID_CFn)
             {
                 string access = string.Empty;
                 // Unlisted ids fall through the loop unchanged and raise no event.

@@ -196,7 +196,7 @@ namespace BellaLin
         {
             // Property 9 is answered from the cfn cache, with param used as the custom function
             // id.
-            if (propertyID == 9u)
+            if (propertyID == EDSDK.PropID_CFn)
             {
                 CFnEx prm = (CFnEx)param;
                 return getCastomFuctionValue(prm);
@@ -206,7 +206,7 @@ namespace BellaLin
 
         public override void setProperty(uint propertyID, int param, IntPtr ptr, int size)
         {
-            if (propertyID == 9u) 
+            if (propertyID == EDSDK.PropID_CFn) 
             {
                 string access = string.Empty;
                 // An id missing from the table is silently ignored and raises no event.

@@ -596,7 +596,7 @@ namespace BellaLin
         {
             // Property id 9 is the custom-function property, and param selects which function.
             // This is answered from the local cache and not from the base class.
-            if (propertyID == 9)
+            if (propertyID == EDSDKLib.EDSDK.PropID_CFn)
             {
                 CFnEx tmpCfn = (CFnEx)param;
                 return getCastomFuctionValue(tmpCfn);
@@ -612,7 +612,7 @@ namespace BellaLin
         public override void setProperty(uint propertyID, int param, IntPtr ptr, int size)
         {
             //カスタムファンクションのみオーバーラップする
-            if (propertyID == 9)
+            if (propertyID == EDSDKLib.EDSDK.PropID_CFn)
             {
                 string specialProperty = string.Empty;
                 CFnEx tmpCfn = (CFnEx)param;

@@ -249,7 +249,7 @@ namespace BellaLin
         /// </summary>
         public override object getProperty(uint propertyID, int param)
         {
-            if (propertyID == 9u)
+            if (propertyID == EDSDK.PropID_CFn)
             {
                 CFnEx prm = (CFnEx)param;
                 return getCastomFuctionValue(prm);
@@ -263,7 +263,7 @@ namespace BellaLin
         /// </summary>
         public override void setProperty(uint propertyID, int param, IntPtr ptr, int size)
         {
-            if (propertyID == 9u)
+            if (propertyID == EDSDK.PropID_CFn)
             {
                 string name = String.Empty;
                 CFnEx prm = (CFnEx)param;

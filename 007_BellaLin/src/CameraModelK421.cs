@@ -574,7 +574,7 @@ namespace BellaLin
         {
             // Property ID 9 is the custom-function property. Here param carries the CFnEx id
             // rather than an index.
-            if (propertyID == 9)
+            if (propertyID == EDSDKLib.EDSDK.PropID_CFn)
             {
                 // param is cast straight to CFnEx without a range check. Values that match no
                 // table entry read as 0.
@@ -589,7 +589,7 @@ namespace BellaLin
 
         override public void setProperty(uint propertyID, int param, System.IntPtr ptr, int size)
         {
-            if (propertyID == 9)
+            if (propertyID == EDSDKLib.EDSDK.PropID_CFn)
             {
                 String event_label = string.Empty;
                 CFnEx cfnId = (CFnEx)param;

@@ -596,7 +596,7 @@ namespace BellaLin
         {
             // Property 9 is routed to the cfn table, with param as the custom-function code. Every
             // other property falls through to the base class.
-            if (propertyID == 9u)
+            if (propertyID == EDSDK.PropID_CFn)
             {
                 CFnEx id = (CFnEx)param;
                 return getCastomFuctionValue(id);
@@ -605,7 +605,7 @@ namespace BellaLin
         }
         public override void setProperty(uint propertyID, int param, IntPtr ptr, int size)
         {
-            if (propertyID == 9u)
+            if (propertyID == EDSDK.PropID_CFn)
             {
                 string access = string.Empty;
                 CFnEx id = (CFnEx)param;
