@@ -950,13 +950,13 @@ namespace BellaLin
 						err = EDSDK.EdsSetPropertyData(model.Camera, EDSDK.PropID_ColorTemperature, 0, sizeof(uint), ColorTemp);
 						break;
 					case 24:
-						err = EDSDK.EdsSetPropertyData(model.Camera, 514u, 0, sizeof(uint), ColorTemp);
+						err = EDSDK.EdsSetPropertyData(model.Camera, EDSDK.PropID_ColorTemperature2, 0, sizeof(uint), ColorTemp);
 						break;
 					case 25:
-						err = EDSDK.EdsSetPropertyData(model.Camera, 515u, 0, sizeof(uint), ColorTemp);
+						err = EDSDK.EdsSetPropertyData(model.Camera, EDSDK.PropID_ColorTemperature3, 0, sizeof(uint), ColorTemp);
 						break;
 					case 26:
-						err = EDSDK.EdsSetPropertyData(model.Camera, 516u, 0, sizeof(uint), ColorTemp);
+						err = EDSDK.EdsSetPropertyData(model.Camera, EDSDK.PropID_ColorTemperature4, 0, sizeof(uint), ColorTemp);
 						break;
 					default:
 						break;

@@ -143,7 +143,7 @@ namespace BellaLin
                 chatteringTimer = null;
                 if (preValue == currentValue)
                 {
-                    controller.actionPerformed("getproperty", new PropertyChangedEventArgs(1280u, 0));
+                    controller.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDK.PropID_Evf_OutputDevice, 0));
                 }
             }
 

@@ -89,8 +89,8 @@ using EDSDKLib;
 				case EDSDK.PropID_CardExtension: cardExtensionDesc = desc; break;
 				case EDSDK.PropID_Movie_CardExtension: movieCardExtensionDesc = desc; break;
 
-				case 0x01000473: stillCurrentMediaDesc = desc; break;
-				case 0x01000474: movieCurrentMediaDesc = desc; break;
+				case EDSDK.PropID_StillCurrentMedia: stillCurrentMediaDesc = desc; break;
+				case EDSDK.PropID_MovieCurrentMedia: movieCurrentMediaDesc = desc; break;
 				case EDSDK.PropID_Digital_Zoom: digitalZoomDesc = desc; break;
 				case EDSDK.PropID_FacePriorityAE: facePriorityAEDesc = desc; break;
 				case EDSDK.PropID_PreRecShootingSetting: preRecSettingDesc = desc; break;
@@ -127,10 +127,10 @@ using EDSDKLib;
 				case EDSDK.PropID_CPNoiseReductionAutomatic: cpNoiseReductionAutomaticDesc = desc; break;
 				case EDSDK.PropID_CPSelectFileNum: cpSelectFileNumDesc = desc; break;
 				case EDSDK.PropID_CPFileProtect: cpFileProtectDesc = desc; break;
-				case 0x01000513: evfViewTypeDesc = desc; break;
-				case 0x010004CA: subRecFormatDesc = desc; break;
-				case 0x010004CB: movieFullPixelSettingDesc = desc; break;
-				case 0x010004C5: cinemaViewSettingDesc = desc; break;
+				case EDSDK.PropID_Evf_ViewType: evfViewTypeDesc = desc; break;
+				case EDSDK.PropID_SubRecFormat: subRecFormatDesc = desc; break;
+				case EDSDK.PropID_Movie_FullPixelSetting: movieFullPixelSettingDesc = desc; break;
+				case EDSDK.PropID_CinemaViewSetting: cinemaViewSettingDesc = desc; break;
 				case 0x010004CD: vrClearModeDesc = desc; break;
 			}
 
