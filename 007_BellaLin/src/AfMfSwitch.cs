@@ -53,8 +53,8 @@ namespace BellaLin
             camera = cameraController;
             // Requests the current values of 1028 and 1280 so afMode and outputDevice are filled
             // before the first click.
-            camera.actionPerformed("getproperty", new PropertyChangedEventArgs(1028u, 0));
-            camera.actionPerformed("getproperty", new PropertyChangedEventArgs(1280u, 0));
+            camera.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_AFMode, 0));
+            camera.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_Evf_OutputDevice, 0));
         }
         
         /// <summary>
@@ -75,7 +75,7 @@ namespace BellaLin
             // RemoteMF is 0x80 while manual focus is chosen and 0 for autofocus; requesting 1028
             // again makes the AF-mode handling refresh with the new flag.
             OLCAFMode.RemoteMF = (UInt32)((mf) ? 0x80 : 0);
-            camera.actionPerformed("getproperty", new PropertyChangedEventArgs(1028u, 0));
+            camera.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_AFMode, 0));
 
             // 遠隔AF/MF状態情報をレジストリに保存する
             AppSettings.Default.RemortMFSwitch = mf;

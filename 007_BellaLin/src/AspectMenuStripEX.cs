@@ -78,7 +78,7 @@ namespace BellaLin
             if (this.cameraController != null)
             {
                 // Clicks before SetCameraController are dropped without a request to the camera.
-                PropertyChangedEventArgs args = new PropertyChangedEventArgs(0x01000431u, 0, 4, aspect);
+                PropertyChangedEventArgs args = new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_AspectRatio, 0, 4, aspect);
                 this.cameraController.actionPerformed("setproperty", args);
             }
         }
@@ -86,7 +86,7 @@ namespace BellaLin
         
         private void propertyChangedEventHandler(object sender, PropertyChangedEventArgs e) 
         {
-            if (0x01000431u == e.PropertyID)
+            if (EDSDKLib.EDSDK.PropID_AspectRatio == e.PropertyID)
             {
                 // Camera events can arrive off the UI thread; the call is re-posted to the UI
                 // thread and finishes there.
@@ -109,7 +109,7 @@ namespace BellaLin
         /// <param name="e">引数</param>
         private void propertyDescChangedEventHandler(object sender, PropertyDescChangedEventArgs e)
         {
-            if (0x01000431u == e.PropertyID)
+            if (EDSDKLib.EDSDK.PropID_AspectRatio == e.PropertyID)
             {
                 if (this.InvokeRequired)
                 {
