@@ -714,7 +714,7 @@ namespace BellaLin
 			{
 				// This reads from the local custom-function cache instead of asking the base
 				// class.
-				case 9:
+				case EDSDKLib.EDSDK.PropID_CFn:
 					return getCastomFuctionValue((CFnEx)param);
 				default:
 					break;
@@ -729,7 +729,7 @@ namespace BellaLin
 			{
 				// For this property ID, param holds the CFnEx id. The value is kept in the local
 				// table and never passed to the base class.
-				case 9:			// カメラ固有プロパティ処理の場合
+				case EDSDKLib.EDSDK.PropID_CFn:			// カメラ固有プロパティ処理の場合
 				{
 					string access=String.Empty;
 					CFnEx id=(CFnEx)param;
