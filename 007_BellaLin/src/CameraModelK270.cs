@@ -71,7 +71,7 @@ namespace BellaLin
 		public override bool IsSupportEU1 { get { return false; } }
 		public override bool IsSupportImageModeLvAutoOff { get { return false; } }
 		public override bool IsSupportMeteringTvAv { get { return true; } }
-		public override bool IsSupportLensAdjust { get { return true; } }	//step300からexeで対応
+		public override bool IsSupportLensAdjust { get { return true; } }
 		public override bool IsDPlus { get { return true; } }
 		public override bool IsExposureComp2Step { get { return true; } }
 

@@ -67,7 +67,7 @@ namespace BellaLin
         public override bool IsSupportEU1 { get { return false; } }
         public override bool IsSupportImageModeLvAutoOff { get { return false; } }
 		public override bool IsSupportMeteringTvAv { get { return true; } }
-		public override bool IsSupportLensAdjust { get { return true; } }//step300からexeで対応
+		public override bool IsSupportLensAdjust { get { return true; } }
 		public override bool IsDPlus { get { return true; } }
         /// <summary>
         /// Reports false for 2-step exposure compensation; the comment on this line notes that the
@@ -151,7 +151,7 @@ namespace BellaLin
                     {
                         // Derived from the live view type, not from the camera setting: an
                         // EvfViewType of 1 gives 1, and any other value gives 0.
-                        return EvfViewType == 1 ? 1 : 0; // eosh-s@step300開発側への問い合わせにて
+                        return EvfViewType == 1 ? 1 : 0;
                     }
                 case "aspect":
                     {
