@@ -904,7 +904,6 @@ namespace BellaLin
             // 送る
             if (retError == EDSDK.EDS_ERR_OK)
             {
-                // The size is already an int, so this cast does not change its value.
                 retError =
                         EDSDK.EdsSetPropertyData(this.Camera, propertyID, param, size, data);
             }
