@@ -422,7 +422,7 @@ namespace BellaLin
         {
             // Property 9 is the custom-function property; param carries the CFnEx id rather than
             // an index.
-            if (propertyID == 9)
+            if (propertyID == PropID_CFn)
             {
                 CFnEx id = (CFnEx)param;
                 return getCastomFuctionValue(id);
@@ -466,7 +466,7 @@ namespace BellaLin
         }
         public override void setProperty(UInt32 propertyID, int param, IntPtr ptr, int size)
         {
-            if (propertyID == 9)
+            if (propertyID == PropID_CFn)
             {
                 string access = string.Empty;
                 CFnEx id = (CFnEx)param;
@@ -475,11 +475,11 @@ namespace BellaLin
                 {
                     if (cfn[i].id == id)
                     {
-                        if (cfn[i].value == null || cfn[i].value.Length != (int)(size / 4))
+                        if (cfn[i].value == null || cfn[i].value.Length != size / 4)
                         {
                             // The buffer is sized on first store and again whenever a later call
                             // carries a different size.
-                            cfn[i].value = new int[(int)(size / 4)];
+                            cfn[i].value = new int[size / 4];
                         }
                         // Copies size / 4 ints, so any trailing bytes when size is not a multiple
                         // of 4 are dropped; for example, size 10 copies 2 ints (8 bytes).
@@ -514,7 +514,7 @@ namespace BellaLin
             switch (specialProperty)
             {
                 case "aspect":
-                    return downloadSpaeicalProperty(specialProperty, 9, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION);
+                    return downloadSpaeicalProperty(specialProperty, PropID_CFn, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION);
                 // These button-swap names are accepted but read nothing from the camera for this
                 // model.
                 case "IsButtonSwapDepthOfFieldPreview":
@@ -522,11 +522,11 @@ namespace BellaLin
                 case "IsButtonSwapAFON":
                     return 0;
                 case "bracketing sequence":
-                    return downloadSpaeicalProperty(specialProperty, 9, (int)CFnEx.BRACKETING_SEQUENCE);
+                    return downloadSpaeicalProperty(specialProperty, PropID_CFn, (int)CFnEx.BRACKETING_SEQUENCE);
                 case "number of bracketed shots":
-                    return downloadSpaeicalProperty(specialProperty, 9, (int)CFnEx.NUMBER_OF_BRACKETED_SHOTS);
+                    return downloadSpaeicalProperty(specialProperty, PropID_CFn, (int)CFnEx.NUMBER_OF_BRACKETED_SHOTS);
                 case "iptc":
-                    return downloadSpaeicalProperty(specialProperty, 9, (int)CFnEx.ADD_IPTC_INFORMATION);
+                    return downloadSpaeicalProperty(specialProperty, PropID_CFn, (int)CFnEx.ADD_IPTC_INFORMATION);
                 default:
                     return 0;
             }
@@ -541,9 +541,9 @@ namespace BellaLin
             switch (specialProperty)
             {
                 case "aspect":
-                    return uploadSpecialProperty(specialProperty, 9, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION, size, data);
+                    return uploadSpecialProperty(specialProperty, PropID_CFn, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION, size, data);
                 case "iptc":
-                    return uploadSpecialProperty(specialProperty, 9, (int)CFnEx.ADD_IPTC_INFORMATION, size, data);
+                    return uploadSpecialProperty(specialProperty, PropID_CFn, (int)CFnEx.ADD_IPTC_INFORMATION, size, data);
                 default:
                     return 0;
             }
