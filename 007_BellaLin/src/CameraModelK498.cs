@@ -325,7 +325,7 @@ namespace BellaLin
 		/// </summary>
 		public override object getProperty(uint propertyID, int param)
 		{
-			if (propertyID == 9)
+			if (propertyID == PropID_CFn)
 			{
 				CFnEx id = (CFnEx)param;
 				return getCastomFuctionValue(id);
@@ -339,13 +339,13 @@ namespace BellaLin
 		/// </summary>
 		public override void setProperty(uint propertyID, int param, IntPtr ptr, int size)
 		{
-			if (propertyID == 9)
+			if (propertyID == PropID_CFn)
 			{
-				string text = string.Empty;
-				CFnEx cFnEx = (CFnEx)param;
+				string access = string.Empty;
+				CFnEx id = (CFnEx)param;
 				for (int i = 0; i < cfn.Length; i++)
 				{
-					if (cfn[i].id == cFnEx)
+					if (cfn[i].id == id)
 					{
 						if (cfn[i].value == null || cfn[i].value.Length != size / 4)
 						{
@@ -356,17 +356,17 @@ namespace BellaLin
 						Marshal.Copy(ptr, cfn[i].value, 0, size / 4);
 						if (cfn[i].access != "")
 						{
-							text = cfn[i].access;
+							access = cfn[i].access;
 						}
 						break;
 					}
 				}
-				if (text != string.Empty)
+				if (access != string.Empty)
 				{
 					// Only functions with a non-empty access name raise a change event; the others
 					// are cached silently. The event carries the value as read back through
 					// getProperty, so a single-element value arrives as a boxed int.
-					notifySpecialPropertyChanged(new SpecialPropertyChangedEventArgs(text, size, getProperty(propertyID, param)));
+					notifySpecialPropertyChanged(new SpecialPropertyChangedEventArgs(access, size, getProperty(propertyID, param)));
 				}
 			}
 			else
@@ -398,9 +398,9 @@ namespace BellaLin
 				}
 				return 0u;
 			case "mirrorup":
-				return downloadSpaeicalProperty(specialProperty, 9u, 1551);
+				return downloadSpaeicalProperty(specialProperty, PropID_CFn, (int)CFnEx.MIRROR_LOCKUP);
 			case "highlight tone priority":
-				return downloadSpaeicalProperty(specialProperty, 9u, 515);
+				return downloadSpaeicalProperty(specialProperty, PropID_CFn, (int)CFnEx.HIGHLIGHT_TONE_PRIORITY);
 			default:
 				return 0u;
 			}
@@ -431,12 +431,12 @@ namespace BellaLin
 
 		private uint uploadSpaeicalProperty(string specialProperty, uint propertyID, int param, int size, object data)
 		{
-			uint num = 0u;
-			if (num == 0)
+			uint err = 0u;
+			if (err == 0)
 			{
-				num = EDSDK.EdsSetPropertyData(Camera, propertyID, param, size, data);
+				err = EDSDK.EdsSetPropertyData(Camera, propertyID, param, size, data);
 			}
-			return num;
+			return err;
 		}
 
 		/// <summary>
@@ -447,7 +447,7 @@ namespace BellaLin
 		{
 			if (specialProperty == "mirrorup")
 			{
-				return uploadSpaeicalProperty(specialProperty, 9u, 1551, size, data);
+				return uploadSpaeicalProperty(specialProperty, PropID_CFn, (int)CFnEx.MIRROR_LOCKUP, size, data);
 			}
 			return 0u;
 		}
@@ -458,34 +458,34 @@ namespace BellaLin
 		/// </summary>
 		private uint downloadSpaeicalProperty(string specialProperty, uint propertyID, int param)
 		{
-			uint num = 0u;
-			int num2 = 0;
+			uint err = 0u;
+			int size = 0;
 			EDSDK.EdsDataType type = EDSDK.EdsDataType.Unknown;
-			if (num == 0)
+			if (err == 0)
 			{
-				num = EDSDK.EdsGetPropertySize(Camera, propertyID, param, out type, out num2);
+				err = EDSDK.EdsGetPropertySize(Camera, propertyID, param, out type, out size);
 			}
-			if (num == 0)
+			if (err == 0)
 			{
-				IntPtr intPtr = Marshal.AllocHGlobal(num2);
-				num = EDSDK.EdsGetPropertyData(Camera, propertyID, param, num2, intPtr);
-				if (num == 0)
+				IntPtr data = Marshal.AllocHGlobal(size);
+				err = EDSDK.EdsGetPropertyData(Camera, propertyID, param, size, data);
+				if (err == 0)
 				{
-					setProperty(propertyID, param, intPtr, num2);
+					setProperty(propertyID, param, data, size);
 				}
-				Marshal.FreeHGlobal(intPtr);
+				Marshal.FreeHGlobal(data);
 			}
-			return num;
+			return err;
 		}
 
 		private uint uploadSpecialProperty(string specialProperty, uint propertyID, int param, int size, object data)
 		{
-			uint num = 0u;
-			if (num == 0)
+			uint err = 0u;
+			if (err == 0)
 			{
-				num = EDSDK.EdsSetPropertyData(Camera, propertyID, param, size, data);
+				err = EDSDK.EdsSetPropertyData(Camera, propertyID, param, size, data);
 			}
-			return num;
+			return err;
 		}
 	}
 }
