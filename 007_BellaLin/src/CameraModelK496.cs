@@ -568,7 +568,7 @@ namespace BellaLin
 		{
 			get
 			{
-				return ((uint)3);
+				return 3;
 			}
 		}
 
@@ -677,7 +677,7 @@ namespace BellaLin
 		{
 			get
 			{
-				return (uint)64;
+				return 64;
 			}
 		}
 
@@ -685,7 +685,7 @@ namespace BellaLin
 		{
 			get
 			{
-				return (uint)160;
+				return 160;
 			}
 		}
 
@@ -694,7 +694,7 @@ namespace BellaLin
 			get
 			{
 				// The zero values for H1 and H2 mark no further extended ISO steps.
-				return (uint)0;
+				return 0;
 			}
 		}
 
@@ -702,7 +702,7 @@ namespace BellaLin
 		{
 			get
 			{
-				return (uint)0;
+				return 0;
 			}
 		}
 
@@ -829,7 +829,7 @@ namespace BellaLin
 			}
 			// An uncached or unknown id yields boxed 0 rather than null, so callers cannot tell
 			// "not yet read" from a stored zero. isCastomFuctionValue makes that distinction.
-			return ((int)0);
+			return 0;
 		}
 
 		/// <summary>
