@@ -252,22 +252,22 @@ namespace BellaLin
 
         public override int TypeOfMovieControl
         {
-            get { return (int)2; }
+            get { return 2; }
         }
 
         public override int TypeOfMovieParam
         {
-            get { return (int)1; }
+            get { return 1; }
         }
 
         public override int TypeOfMovieFrame
         {
-            get { return (int)1; }
+            get { return 1; }
         }
 
         public override int TypeOfMovie4KHQMode
         {
-            get { return (int)2; }
+            get { return 2; }
         }
 
         public override int TypeOfPictureStyleSetting
@@ -307,12 +307,12 @@ namespace BellaLin
 
         public override int EvfZoomStepX
         {
-            get { return (int)68; }
+            get { return 68; }
         }
 
         public override int EvfZoomStepY
         {
-            get { return (int)70; }
+            get { return 70; }
         }
 
         public override bool IsSupportDirectTransder
@@ -352,7 +352,7 @@ namespace BellaLin
 
         public override int TypeOfCopyright
         {
-            get { return (int)2; }
+            get { return 2; }
         }
 
         public override int TypeOfAFSelectFocusArea
@@ -392,7 +392,7 @@ namespace BellaLin
         }
 
         public override int TypeOfHdrSetting {
-            get { return (int)0x00; }
+            get { return 0x00; }
         }
 
         public override int TypeOfEvfAFLive_String
@@ -443,42 +443,42 @@ namespace BellaLin
 
         public override bool IsSupportMeteringTvAv
         {
-            get { return (bool)true; }
+            get { return true; }
         }
 
         public override bool IsExposureComp2Step
         {
-            get { return (bool)false; }
+            get { return false; }
         }
 
         public override bool IsSupportDevelopParam
         {
-            get { return (bool)false; }
+            get { return false; }
         }
 
         public override bool IsSupportPictureStyle
         {
-            get { return (bool)true; }
+            get { return true; }
         }
 
         public override int TypeOfLvZoom
         {
-            get { return (Int32)99; }
+            get { return 99; }
         }
 
         public override bool IsSupportCustomWB
         {
-            get { return (bool)false; }
+            get { return false; }
         }
 
         public override bool IsSupportColorMatrix
         {
-            get { return (bool)false; }
+            get { return false; }
         }
 
         public override bool IsSupportJpegQuality
         {
-            get { return (bool)false; }
+            get { return false; }
         }
 
         public override bool IsSupportWhiteBalanceShift
@@ -503,141 +503,141 @@ namespace BellaLin
 
         public override int TypeOfMovieRecFormatSetting
         {
-            get { return (int)2; }
+            get { return 2; }
         }
 
         public override int TypeOfColorModeSetting
         {
-            get { return (int)1; }
+            get { return 1; }
         }
 
         public override int TypeOfAudioSetting
         {
-            get { return (int)1; }
+            get { return 1; }
         }
 
         public override int selfTimerIconIndex
         {
-            get { return (int)1; }
+            get { return 1; }
         }
 
         public override bool IsSupportOwnerName
         {
-            get { return (bool)true; }
+            get { return true; }
         }
 
         public override bool IsSupportDateTime
         {
-            get { return (bool)true; }
+            get { return true; }
         }
 
         public override bool IsSupportFormatCard
         {
-            get { return (bool)false; }
+            get { return false; }
         }
 
         public override bool IsSupportPersonalFunction
         {
-            get { return (bool)false; }
+            get { return false; }
         }
 
         public override bool IsSupportLiveView
         {
-            get { return (bool)true; }
+            get { return true; }
         }
 
         public override bool IsSupportLensAdjust
         {
-            get { return (bool)true; }
+            get { return true; }
         }
 
         public override bool IsSupportFirmwareVersion
         {
-            get { return (bool)true; }
+            get { return true; }
         }
 
         public override bool IsSupportTransferCaption
         {
-            get { return (bool)true; }
+            get { return true; }
         }
 
         public override bool IsSupportAEB
         {
-            get { return (bool)true; }
+            get { return true; }
         }
 
         public override bool IsSupportAEBType
         {
-            get { return (bool)true; }
+            get { return true; }
         }
 
         public override bool IsSupportAfExecuteMode
         {
-            get { return (bool)true; }
+            get { return true; }
         }
 
         public override bool IsSupportMirrorUpSetting
         {
-            get { return (bool)true; }
+            get { return true; }
         }
 
         public override bool IsSupportImageModeLvSetting
         {
-            get { return (bool)true; }
+            get { return true; }
         }
 
         public override bool IsSupportPartialDownloadEx
         {
-            get { return (bool)true; }
+            get { return true; }
         }
 
         //EC-258 Add Start
         public override bool IsSupportPCHDDCapacityAutoUILock
         {
-            get { return (bool)true; }
+            get { return true; }
         }
         //EC-258 Add ENd
 
         public override bool IsSupportSyncEndLiveView
         {
-            get { return (bool)true; }
+            get { return true; }
         }
 
         public override bool IsSupportRating
         {
-            get { return (bool)true; }
+            get { return true; }
         }
 
         public override bool IsSupportDispInfo
         {
-            get { return (bool)true; }
+            get { return true; }
         }
 
         public override bool IsSupportAudioLevel
         {
-            get { return (bool)true; }
+            get { return true; }
         }
 
         public override bool IsSupportHDRSetting
         {
-            get { return (bool)true; }
+            get { return true; }
         }
 
         public override bool IsSupportFocusBKTSetting
         {
-            get { return (bool)true; }
+            get { return true; }
         }
 
         //EOS AllExpSim EC-130
         public override bool IsSupportAllExpSimOFF
         {
-            get { return (bool)true; }
+            get { return true; }
         }
 
         //EOS ローリングピッチング表示設定 EC-142
         public override bool IsSupportRollingPitchingLevel
         {
-            get { return (bool)true; }
+            get { return true; }
         }
 
         //EOS 画像クリップ設定
@@ -659,58 +659,58 @@ namespace BellaLin
 
         public override bool IsSupportMultiTvAF
         {
-            get { return (bool)true; }
+            get { return true; }
         }
 
         public override bool IsSupportPSEdit
         {
-            get { return (bool)false; }
+            get { return false; }
         }
 
         // EC-212 Add Start
         public override bool IsSupportCameraSupportCheck
         {
-            get { return (bool)true; }
+            get { return true; }
         }
 
         public override bool IsSupportIPTC
         {
-            get { return (bool)true; }
+            get { return true; }
         }
         // EC-212 Add End
 
         // EC-213 Add Start
         public override bool IsSupportShutterType
         {
-            get { return (bool)true; }
+            get { return true; }
         }
         // EC-213 Add End
 
         // EC-184 Add Start
         public override bool IsSupportAFOperationSetting
         {
-            get { return (bool)true; }
+            get { return true; }
         }
         // EC-184 Add End
 
         // EC-214 Add Start
         public override bool IsSupportLvQualitySetting
         {
-            get { return (bool)true; }
+            get { return true; }
         }
         // EC-214 Add End
 
         // EC-168 Add Start
         public override bool IsSupportPreRecSetting
         {
-            get { return (bool)true; }
+            get { return true; }
         }
         // EC-168 Add End
 
         // EC-167 Add Start
         public override bool IsSupportDigitalTelecon
         {
-            get { return (bool)true; }
+            get { return true; }
         }
         // EC-167 Add End
 
@@ -741,84 +741,84 @@ namespace BellaLin
         {
             // Large JPEG and RAW share the full 6960x4640 frame, which is 3:2. Middle at 4800x3200
             // and Small2 at 2400x1600 keep the same ratio.
-            get { return new Size((int)6960, (int)4640); }
+            get { return new Size(6960, 4640); }
         }
 
         public override Size MiddleJpegSize
         {
-            get { return new Size((int)4800, (int)3200); }
+            get { return new Size(4800, 3200); }
         }
 
         public override Size Middle1JpegSize
         {
             // A 0x0 size is returned for sizes this model does not define, so callers must treat
             // zero width as "none".
-            get { return new Size((int)0, (int)0); }
+            get { return new Size(0, 0); }
         }
 
         public override Size Middle2JpegSize
         {
-            get { return new Size((int)0, (int)0); }
+            get { return new Size(0, 0); }
         }
 
         public override Size SmallJpegSize
         {
             // This size is 3472x2320, which is close to, but not exactly, 3:2.
-            get { return new Size((int)3472, (int)2320); }
+            get { return new Size(3472, 2320); }
         }
 
         public override Size Small2JpegSize
         {
-            get { return new Size((int)2400, (int)1600); }
+            get { return new Size(2400, 1600); }
         }
 
         public override Size RawSize
         {
-            get { return new Size((int)6960, (int)4640); }
+            get { return new Size(6960, 4640); }
         }
 
         public override Size MiddleRawSize
         {
-            get { return new Size((int)0, (int)0); }
+            get { return new Size(0, 0); }
         }
 
         public override Size SmallRawSize
         {
-            get { return new Size((int)0, (int)0); }
+            get { return new Size(0, 0); }
         }
 
         public override uint IsoValueL
         {
             // ISO limits are in plain ISO numbers, with 64 as the low limit and 160 as IsoValueH.
             // The H1 and H2 values of 0 mean those steps are not defined for this model.
-            get { return (uint)64; }
+            get { return 64; }
         }
 
         public override uint IsoValueH
         {
-            get { return (uint)160; }
+            get { return 160; }
         }
 
         public override uint IsoValueH1
         {
-            get { return (uint)0; }
+            get { return 0; }
         }
 
         public override uint IsoValueH2
         {
-            get { return (uint)0; }
+            get { return 0; }
         }
 
         public override string VolumeLabelSlot1
         {
             // Slot 1 is labelled as a CFexpress card and slot 2 as an SD card. These strings are
             // shown as the card labels.
-            get { return (string)"CFe:"; }
+            get { return "CFe:"; }
         }
 
         public override string VolumeLabelSlot2
         {
-            get{ return (string)"SD:"; }
+            get{ return "SD:"; }
         }
 
         public override Color colorJustFocusQuickAf
@@ -954,7 +954,7 @@ namespace BellaLin
         {
             // For custom functions the answer always comes from the cfn cache. An id that has not
             // been loaded yet returns 0 rather than asking the base class.
-            if (propertyID == (UInt32)EDSDK.EdsPropertyID_CFn)
+            if (propertyID == EDSDK.EdsPropertyID_CFn)
             {
                 CFnEx id = (CFnEx)param;
                 return getCastomFuctionValue(id);
@@ -970,7 +970,7 @@ namespace BellaLin
         /// </summary>
         public override void setProperty(UInt32 propertyID, int param, IntPtr ptr, int size)
         {
-            if (propertyID == (UInt32)EDSDK.EdsPropertyID_CFn)
+            if (propertyID == EDSDK.EdsPropertyID_CFn)
             {
                 string specialPropertyStr = string.Empty;
                 CFnEx cf = (CFnEx)param;
@@ -1030,17 +1030,17 @@ namespace BellaLin
             switch (specialProperty)
             {
                 case "aspect":
-                    return downloadSpaeicalProperty(specialProperty, (UInt32)EDSDK.EdsPropertyID_CFn, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION);
+                    return downloadSpaeicalProperty(specialProperty, EDSDK.EdsPropertyID_CFn, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION);
                 case "IsButtonSwapDepthOfFieldPreview":
                     return 0;
                 case "IsButtonSwapAFON":
                     return 0;
                 case "bracketing sequence":
-                    return downloadSpaeicalProperty(specialProperty, (UInt32)EDSDK.EdsPropertyID_CFn, (int)CFnEx.BRACKETING_SEQUENCE);
+                    return downloadSpaeicalProperty(specialProperty, EDSDK.EdsPropertyID_CFn, (int)CFnEx.BRACKETING_SEQUENCE);
                 case "number of bracketed shots":
-                    return downloadSpaeicalProperty(specialProperty, (UInt32)EDSDK.EdsPropertyID_CFn, (int)CFnEx.NUMBER_OF_BRACKETED_SHOTS);
+                    return downloadSpaeicalProperty(specialProperty, EDSDK.EdsPropertyID_CFn, (int)CFnEx.NUMBER_OF_BRACKETED_SHOTS);
                 case "iptc":
-                    return downloadSpaeicalProperty(specialProperty, (UInt32)EDSDK.EdsPropertyID_CFn, (int)CFnEx.ADD_IPTC_INFORMATION);
+                    return downloadSpaeicalProperty(specialProperty, EDSDK.EdsPropertyID_CFn, (int)CFnEx.ADD_IPTC_INFORMATION);
 
                 default:
                     return 0;
@@ -1056,9 +1056,9 @@ namespace BellaLin
             switch (specialProperty)
             {
                 case "aspect":
-                    return uploadSpecialProperty(specialProperty, (UInt32)EDSDK.EdsPropertyID_CFn, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION, size, data);
+                    return uploadSpecialProperty(specialProperty, EDSDK.EdsPropertyID_CFn, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION, size, data);
                 case "iptc":
-                    return uploadSpecialProperty(specialProperty, (UInt32)EDSDK.EdsPropertyID_CFn, (int)CFnEx.ADD_IPTC_INFORMATION, size, data);
+                    return uploadSpecialProperty(specialProperty, EDSDK.EdsPropertyID_CFn, (int)CFnEx.ADD_IPTC_INFORMATION, size, data);
                 default:
                     return 0;
             }
