@@ -1420,7 +1420,7 @@ public override Int32 TypeOfEyeDetection
         /// <returns>プロパティ値の配列</returns>
         public override Object getProperty(UInt32 propertyID, Int32 param)
 		{
-			if (propertyID == (uint)CameraModel.MyEDSDK.PropertyID.CustomFunction)
+			if (propertyID == CameraModel.MyEDSDK.PropertyID.CustomFunction)
 			{
 				// Here param carries the custom-function ID rather than an ordinary parameter. Any
 				// int is cast, and IDs that are not in cfn yield 0.
@@ -1440,7 +1440,7 @@ public override Int32 TypeOfEyeDetection
         /// <param name="size">プロパティサイズ</param>
         public override void setProperty(UInt32 propertyID, Int32 param, IntPtr ptr, Int32 size)
 		{
-			if (propertyID == (uint)CameraModel.MyEDSDK.PropertyID.CustomFunction)
+			if (propertyID == CameraModel.MyEDSDK.PropertyID.CustomFunction)
 			{
 				string specialPropertyString=string.Empty;
 				CFnEx cfnid = (CFnEx)param;
@@ -1492,7 +1492,7 @@ public override Int32 TypeOfEyeDetection
 			switch (specialProperty)
 			{
                 case "aspect":
-                    return downloadSpaeicalProperty(specialProperty, (uint)CameraModel.MyEDSDK.PropertyID.CustomFunction, (Int32)CFnEx.ADD_ASPECT_RATIO_INFORMATION);
+                    return downloadSpaeicalProperty(specialProperty, CameraModel.MyEDSDK.PropertyID.CustomFunction, (Int32)CFnEx.ADD_ASPECT_RATIO_INFORMATION);
                 // These two names are accepted but do nothing, and they report 0 as if the call
                 // succeeded.
                 case "IsButtonSwapDepthOfFieldPreview":
@@ -1500,11 +1500,11 @@ public override Int32 TypeOfEyeDetection
                 case "IsButtonSwapAFON":
                     return 0;
                 case "bracketing sequence":
-                    return downloadSpaeicalProperty(specialProperty, (uint)CameraModel.MyEDSDK.PropertyID.CustomFunction, (Int32)CFnEx.BRACKETING_SEQUENCE);
+                    return downloadSpaeicalProperty(specialProperty, CameraModel.MyEDSDK.PropertyID.CustomFunction, (Int32)CFnEx.BRACKETING_SEQUENCE);
                 case "number of bracketed shots":
-                    return downloadSpaeicalProperty(specialProperty, (uint)CameraModel.MyEDSDK.PropertyID.CustomFunction, (Int32)CFnEx.NUMBER_OF_BRACKETED_SHOTS);
+                    return downloadSpaeicalProperty(specialProperty, CameraModel.MyEDSDK.PropertyID.CustomFunction, (Int32)CFnEx.NUMBER_OF_BRACKETED_SHOTS);
 				case "iptc":
-					return downloadSpaeicalProperty(specialProperty, (uint)CameraModel.MyEDSDK.PropertyID.CustomFunction, (Int32)CFnEx.ADD_IPTC_INFORMATION);
+					return downloadSpaeicalProperty(specialProperty, CameraModel.MyEDSDK.PropertyID.CustomFunction, (Int32)CFnEx.ADD_IPTC_INFORMATION);
 			}
 			// Unknown names also return 0, so a misspelled name is indistinguishable from success.
 			return 0;
@@ -1522,9 +1522,9 @@ public override Int32 TypeOfEyeDetection
 			switch (specialProperty)
 			{
                 case "aspect":
-                    return uploadSpecialProperty(specialProperty, (uint)CameraModel.MyEDSDK.PropertyID.CustomFunction, (Int32)CFnEx.ADD_ASPECT_RATIO_INFORMATION, size, data);
+                    return uploadSpecialProperty(specialProperty, CameraModel.MyEDSDK.PropertyID.CustomFunction, (Int32)CFnEx.ADD_ASPECT_RATIO_INFORMATION, size, data);
 				case "iptc":
-					return uploadSpecialProperty(specialProperty, (uint)CameraModel.MyEDSDK.PropertyID.CustomFunction, (Int32)CFnEx.ADD_IPTC_INFORMATION, size, data);
+					return uploadSpecialProperty(specialProperty, CameraModel.MyEDSDK.PropertyID.CustomFunction, (Int32)CFnEx.ADD_IPTC_INFORMATION, size, data);
 			}
 			// Only "aspect" and "iptc" can be written. Every other name returns 0 without
 			// contacting the camera.
@@ -1541,7 +1541,7 @@ public override Int32 TypeOfEyeDetection
 		/// <returns></returns>
 		private uint downloadSpaeicalProperty(string specialProperty, uint propertyID, Int32 param)
 		{
-			uint err = (uint)EDSDK.EDS_ERR_OK;
+			uint err = EDSDK.EDS_ERR_OK;
 			int size = 0;
 			EDSDK.EdsDataType dataType = EDSDK.EdsDataType.Unknown;
 
@@ -1579,7 +1579,7 @@ public override Int32 TypeOfEyeDetection
 		/// <returns></returns>
 		private uint uploadSpecialProperty(string specialProperty, uint propertyID, Int32 param, Int32 size, object data)
 		{
-			uint err = (uint)EDSDK.EDS_ERR_OK;
+			uint err = EDSDK.EDS_ERR_OK;
 
 			if (err == EDSDK.EDS_ERR_OK)
 			{
