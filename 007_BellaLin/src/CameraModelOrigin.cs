@@ -169,7 +169,7 @@ namespace BellaLin
             // ブルブ中に転送が必要となる可能性のある物は、ここに条件を追加してください
             if (IsBulb)
             {
-                ret = 0x81;
+                ret = EDSDK.EDS_ERR_DEVICE_BUSY;
             }
 
             // IDs with bit 0x2000 set go to the flash handle. For example, 0x2001 goes to
@@ -219,7 +219,7 @@ namespace BellaLin
                     // other error returns without sending the capacity.
                     while ((ret = this.UILock(0)) != EDSDK.EDS_ERR_OK)
                     {
-                        if (ret != 0x81)
+                        if (ret != EDSDK.EDS_ERR_DEVICE_BUSY)
                         {
                             return ret;
                         }
@@ -254,7 +254,7 @@ namespace BellaLin
         /// </summary>
         public virtual uint StartDownloadSequence()
         {
-            uint ret = 0x81; // DeviceBusy
+            uint ret = EDSDK.EDS_ERR_DEVICE_BUSY; // DeviceBusy
             if (this.lockCount == 0)
             {
                 return ret;
@@ -267,7 +267,7 @@ namespace BellaLin
         /// </summary>
         public virtual uint EndDownloadSequence()
         {
-            uint ret = 0x81; // DeviceBusy
+            uint ret = EDSDK.EDS_ERR_DEVICE_BUSY; // DeviceBusy
             if (this.lockCount == 0)
             {
                 return ret;
@@ -338,28 +338,28 @@ namespace BellaLin
                     switch (DispInfoID)
                     {
                         case EDSDK.EdsDispInfoID.STATE:
-                            disp_info = (object)this.disp_state;
+                            disp_info = this.disp_state;
                             break;
                         case EDSDK.EdsDispInfoID.TV:
-                            disp_info = (object)this.disp_tv;
+                            disp_info = this.disp_tv;
                             break;
                         case EDSDK.EdsDispInfoID.AV:
-                            disp_info = (object)this.disp_av;
+                            disp_info = this.disp_av;
                             break;
                         case EDSDK.EdsDispInfoID.ISO:
-                            disp_info = (object)this.disp_iso;
+                            disp_info = this.disp_iso;
                             break;
                         case EDSDK.EdsDispInfoID.MESCOMP:
-                            disp_info = (object)this.disp_mescomp;
+                            disp_info = this.disp_mescomp;
                             break;
                         case EDSDK.EdsDispInfoID.COMPDOT:
-                            disp_info = (object)this.disp_compdot;
+                            disp_info = this.disp_compdot;
                             break;
                         case EDSDK.EdsDispInfoID.COWNTDOWN:
-                            disp_info = (object)this.disp_countdown;
+                            disp_info = this.disp_countdown;
                             break;
                         case EDSDK.EdsDispInfoID.AEB:
-                            disp_info = (object)this.disp_aeb;
+                            disp_info = this.disp_aeb;
                             break;
                     }
                     this.DispInfoChanged(this, new DispInfoChangedEventArgs(DispInfoID, identifier, infoSize, disp_info));
