@@ -253,7 +253,7 @@ namespace BellaLin
             case "highlight tone priority":		return downloadSpaeicalProperty(specialProperty, (uint)PropertyIDEx.CameraFunctionSetting, (int)CFnEx.HIGHLIGHT_TONE_PRIORITY);
             case "select af area selec mode":	return downloadSpaeicalProperty(specialProperty, (uint)PropertyIDEx.CameraFunctionSetting, (int)CFnEx.SELECT_AF_AREA_SELEC_MODE);
             case "IsButtonSwapDepthOfFieldPreview":{
-                uint err = (uint)EDSDK.EDS_ERR_OK;
+                uint err = EDSDK.EDS_ERR_OK;
                 // If CUSTOM_CONTROLS has not been downloaded or holds one word, the lookup returns
                 // a boxed int, which this cast turns into null, so the null check skips it.
                 int[] func = getCastomFuctionValue(CFnEx.CUSTOM_CONTROLS) as int[];
@@ -265,7 +265,7 @@ namespace BellaLin
                 return err;
             }
             case "IsButtonSwapAFON": {
-                uint err = (uint)EDSDK.EDS_ERR_OK;
+                uint err = EDSDK.EDS_ERR_OK;
                 int[] func = getCastomFuctionValue(CFnEx.CUSTOM_CONTROLS) as int[];
                 if (func != null) {
                     // Word 3 of the same array controls the AF-ON button.
@@ -274,7 +274,7 @@ namespace BellaLin
                 return err;
             }
             default:
-                return (uint)EDSDK.EDS_ERR_OK;
+                return EDSDK.EDS_ERR_OK;
             }
         }
         /// <summary>
@@ -287,7 +287,7 @@ namespace BellaLin
             case "aspect":						return uploadSpecialProperty(specialProperty, (uint)PropertyIDEx.CameraFunctionSetting, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION, size, data);
             case "mirrorup":					return uploadSpecialProperty(specialProperty, (uint)PropertyIDEx.CameraFunctionSetting, (int)CFnEx.MIRROR_LOCKUP, size, data);
             default:
-                return (uint)EDSDK.EDS_ERR_OK;
+                return EDSDK.EDS_ERR_OK;
             }
         }
         /// <summary>
@@ -296,7 +296,7 @@ namespace BellaLin
         /// </summary>
         private uint downloadSpaeicalProperty(string specialProperty, uint propertyID, Int32 param)
         {
-            uint err = (uint)EDSDK.EDS_ERR_OK;
+            uint err = EDSDK.EDS_ERR_OK;
             int size = 0;
             EDSDK.EdsDataType dataType = EDSDK.EdsDataType.Unknown;
             if (err == EDSDK.EDS_ERR_OK) { err = EDSDK.EdsGetPropertySize(this.Camera, propertyID, param, out dataType, out size); }
@@ -310,7 +310,7 @@ namespace BellaLin
         }
         private uint uploadSpecialProperty(string specialProperty, uint propertyID, Int32 param, int size, Object data)
         {
-            uint err = (uint)EDSDK.EDS_ERR_OK;
+            uint err = EDSDK.EDS_ERR_OK;
             if (err == EDSDK.EDS_ERR_OK) { err = EDSDK.EdsSetPropertyData(this.Camera, propertyID, param, size, data); }
             return err;
         }
