@@ -163,13 +163,13 @@ namespace BellaLin
                 // The item order differs from the desc order when the click mode is present, so
                 // the index must be mapped before the desc is read.
                 int value = wbDesc.PropDesc[getIndex((int)INDEX_ADJUST_TYPE.ITEMS_TO_DESC, i)];
-                cameraController.actionPerformed(CMD_SET_PROPERTY, new PropertyChangedEventArgs((uint)EDSDK.PropID_EVF_WhiteBalance, 0, sizeof(uint), value));
+                cameraController.actionPerformed(CMD_SET_PROPERTY, new PropertyChangedEventArgs(EDSDK.PropID_EVF_WhiteBalance, 0, sizeof(uint), value));
 
                 notifyLVWhiteBalanceChange(new LVWhiteBalanceChangeEventArgs(value));
             }
             else if (this.SelectedItem.Equals(StringTable.STR_WB_CLICK))
             {
-                cameraController.actionPerformed(CMD_SET_PROPERTY, new PropertyChangedEventArgs((uint)EDSDK.PropID_EVF_WhiteBalance, 0, sizeof(uint), WB_CLICK_FLAG));
+                cameraController.actionPerformed(CMD_SET_PROPERTY, new PropertyChangedEventArgs(EDSDK.PropID_EVF_WhiteBalance, 0, sizeof(uint), WB_CLICK_FLAG));
 
                 notifyLVWhiteBalanceChange(new LVWhiteBalanceChangeEventArgs(WB_CLICK_FLAG));
             }
@@ -177,7 +177,7 @@ namespace BellaLin
 
         private void propertyChangedEventHandler(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyID == (uint)EDSDK.PropID_EVF_WhiteBalance)
+            if (e.PropertyID == EDSDK.PropID_EVF_WhiteBalance)
             {
                 // Camera events may arrive on a worker thread. The call is marshalled to the UI
                 // thread and run again there.
@@ -193,7 +193,7 @@ namespace BellaLin
 
         private void propertyDescChangedEventHandler(object sender, PropertyDescChangedEventArgs e)
         {
-            if (e.PropertyID == (uint)EDSDK.PropID_WhiteBalance)
+            if (e.PropertyID == EDSDK.PropID_WhiteBalance)
             {
                 if (this.InvokeRequired)
                 {
@@ -210,7 +210,7 @@ namespace BellaLin
             // Otherwise only the still WB desc (PropID_WhiteBalance) rebuilds the list.
             if (cameraController.CameraModel.IsSupportWorldtime)
             {
-                if (e.PropertyID == (uint)EDSDK.PropID_EVF_WhiteBalance)
+                if (e.PropertyID == EDSDK.PropID_EVF_WhiteBalance)
                 {
                     if (this.InvokeRequired)
                     {
@@ -279,7 +279,7 @@ namespace BellaLin
                                 this.SelectedIndex = getIndex((int)INDEX_ADJUST_TYPE.DESC_TO_ITEMS, i);
                                 this.Invalidate();
                                 isSucceeded = true;
-                                cameraController.actionPerformed(CMD_SET_PROPERTY, new PropertyChangedEventArgs((uint)EDSDK.PropID_EVF_WhiteBalance, 0, sizeof(uint), cameraController.CameraModel.WB));
+                                cameraController.actionPerformed(CMD_SET_PROPERTY, new PropertyChangedEventArgs(EDSDK.PropID_EVF_WhiteBalance, 0, sizeof(uint), cameraController.CameraModel.WB));
                                 return;
                             }
                         }
