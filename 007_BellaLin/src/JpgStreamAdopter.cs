@@ -296,7 +296,7 @@ namespace BellaLin
         {
             switch (e.PropertyID)
             {
-                case (uint)EDSDK.PropID_Evf_OutputDevice:
+                case EDSDK.PropID_Evf_OutputDevice:
                     uint outputDevice = (uint)e.Data;
                     // Downloading starts when the output device value has bit 2 or bit 8 set.
                     if ((outputDevice & 2) != 0 || (outputDevice & 8) != 0)

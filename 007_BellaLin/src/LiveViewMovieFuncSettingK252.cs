@@ -48,7 +48,7 @@ namespace BellaLin
             // during that call already reaches updateList.
             this.cameraController.CameraModel.PropertyChanged += updateValue;
             this.cameraController.CameraModel.PropertyDescChanged += updateList;
-            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDK.PropID_Evf_Mode));
+            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(EDSDK.PropID_Evf_Mode));
             outputDevice = this.cameraController.CameraModel.EvfOutputDevice;
             // Both copies start equal, so OK sends nothing unless the user picks something else.
             evfMode = evfModeValue = this.cameraController.CameraModel.EvfMode;
