@@ -443,33 +443,33 @@ namespace BellaLin
             this.cameraController.CameraModel.PropertyDescExChanged += new PropertyDescExChangedEventHandler(updateListEx);
 
             //GetPropertyで得られるべきデータがカメラモデルに来ないこと(画面描画時に値が参照されるなど)が多いので、本来UIが期待する値をアップデートする処理を、一番最初に呼び出しておく
-            updateValue(this, new PropertyChangedEventArgs((uint)EDSDK.PropID_AEModeMovie, 0, this.cameraController.CameraModel.AEModeMovie));
+            updateValue(this, new PropertyChangedEventArgs(EDSDK.PropID_AEModeMovie, 0, this.cameraController.CameraModel.AEModeMovie));
             // This builds aeModeMovieList from the model's cached desc. A PropertyDescChanged for
             // the same property, for example in answer to the request below, replaces it.
-            updateList(this, new PropertyDescChangedEventArgs((uint)EDSDK.PropID_AEModeMovie, this.cameraController.CameraModel.AEModeMovieDesc));
+            updateList(this, new PropertyDescChangedEventArgs(EDSDK.PropID_AEModeMovie, this.cameraController.CameraModel.AEModeMovieDesc));
 
             // 値を取得
-            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDK.PropID_EVF_Mode));
-            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDK.PropID_EVF_ViewType));
-            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDK.PropID_MovieParam));
+            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(EDSDK.PropID_EVF_Mode));
+            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(EDSDK.PropID_EVF_ViewType));
+            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(EDSDK.PropID_MovieParam));
 
 
             // The Ex descs use a separate event and handler (updateListEx) because their elements
             // are 64-bit.
-            this.cameraController.actionPerformed("getpropertydescex", new PropertyDescExChangedEventArgs((uint)EDSDKLib.EDSDK.PropID_MovieParamEx));
-            this.cameraController.actionPerformed("getpropertydescex", new PropertyDescExChangedEventArgs((uint)EDSDKLib.EDSDK.PropID_MovieParamEx2nd));
+            this.cameraController.actionPerformed("getpropertydescex", new PropertyDescExChangedEventArgs(EDSDKLib.EDSDK.PropID_MovieParamEx));
+            this.cameraController.actionPerformed("getpropertydescex", new PropertyDescExChangedEventArgs(EDSDKLib.EDSDK.PropID_MovieParamEx2nd));
 
-            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDK.PropID_AEModeMovie));
-            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDK.PropID_MovieHFRSetting));
-            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDK.PropID_MovieCropMode));
-            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDK.PropID_Movie4KHQMode));
-            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDK.PropID_MovieContainer));
-            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDK.PropID_MainRecFormat));
+            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(EDSDK.PropID_AEModeMovie));
+            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(EDSDK.PropID_MovieHFRSetting));
+            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(EDSDK.PropID_MovieCropMode));
+            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(EDSDK.PropID_Movie4KHQMode));
+            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(EDSDK.PropID_MovieContainer));
+            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(EDSDK.PropID_MainRecFormat));
 
-            this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs((uint)EDSDKLib.EDSDK.PropID_MovieParamEx2nd, 0));
-            this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs((uint)0x010004CA, 0));
-            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)0x010004CA));
-            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDKLib.EDSDK.PropID_Value_Movie2nd));
+            this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_MovieParamEx2nd, 0));
+            this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDK.PropID_SubRecFormat, 0));
+            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(EDSDK.PropID_SubRecFormat));
+            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(EDSDKLib.EDSDK.PropID_Value_Movie2nd));
 
             // 現在の値を保持
             this.outputDevice = cameraController.CameraModel.EvfOutputDevice;
@@ -2100,7 +2100,7 @@ namespace BellaLin
                 {
                     // The size argument matches the value's width: 0x08 for the ulong
                     // MovieParamEx, 0x04 for the uint properties.
-                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_MovieParamEx, 0, 0x08, MovieParamExValue));
+                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDK.PropID_MovieParamEx, 0, 0x08, MovieParamExValue));
                 }
                 return;
             }
@@ -2143,7 +2143,7 @@ namespace BellaLin
                 }
                 if (flag2)
                 {
-                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_MovieParam, 0, 0x04, MovieParamValue));
+                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDK.PropID_MovieParam, 0, 0x04, MovieParamValue));
                 }
             }
         }
@@ -2194,7 +2194,7 @@ namespace BellaLin
                 }
                 if (flag2)
                 {
-                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_MovieParamEx2nd, 0, 0x08, MovieParamEx2ndValue));
+                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDK.PropID_MovieParamEx2nd, 0, 0x08, MovieParamEx2ndValue));
                 }
                 return;
             }
@@ -2236,7 +2236,7 @@ namespace BellaLin
                 }
                 if (flag2)
                 {
-                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_Value_Movie2nd, 0, 0x04, MovieParam2ndValue));
+                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDK.PropID_Value_Movie2nd, 0, 0x04, MovieParam2ndValue));
                 }
             }
         }
@@ -2261,7 +2261,7 @@ namespace BellaLin
                 movieCropModeValue = this.movieCropModeList.AvailableList[comboBox.SelectedIndex];
                 if (this.movieCropMode != this.movieCropModeValue)
                 {
-                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_MovieCropMode, 0, 0x04, this.movieCropModeValue));
+                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDK.PropID_MovieCropMode, 0, 0x04, this.movieCropModeValue));
                 }
             }
         }
@@ -2275,7 +2275,7 @@ namespace BellaLin
                 movieHFRSettingValue = this.movieHFRSettingList.AvailableList[comboBox.SelectedIndex];
                 if (this.movieHFRSetting != this.movieHFRSettingValue)
                 {
-                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_MovieHFRSetting, 0, 0x04, this.movieHFRSettingValue));
+                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDK.PropID_MovieHFRSetting, 0, 0x04, this.movieHFRSettingValue));
                 }
             }
         }
@@ -2289,7 +2289,7 @@ namespace BellaLin
                 movie4KHQModeValue = this.movie4KHQModeList.AvailableList[comboBox.SelectedIndex];
                 if (this.movie4KHQMode != this.movie4KHQModeValue)
                 {
-                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_Movie4KHQMode, 0, 0x04, this.movie4KHQModeValue));
+                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDK.PropID_Movie4KHQMode, 0, 0x04, this.movie4KHQModeValue));
                 }
             }
         }
@@ -2305,7 +2305,7 @@ namespace BellaLin
                 mainRecFormatValue = this.mainRecFormatList.AvailableList[comboBox.SelectedIndex];
                 if (this.mainRecFormat != this.mainRecFormatValue)
                 {
-                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_MainRecFormat, 0, 0x04, this.mainRecFormatValue));
+                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDK.PropID_MainRecFormat, 0, 0x04, this.mainRecFormatValue));
                 }
             }
         }
@@ -2997,7 +2997,7 @@ namespace BellaLin
                 this.movieContainerValue = MovieContainer.MP4;
                 if (this.movieContainer != this.movieContainerValue)
                 {
-                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_MovieContainer, 0, 0x04, this.movieContainerValue));
+                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDK.PropID_MovieContainer, 0, 0x04, this.movieContainerValue));
                 }
             }
 
@@ -3007,7 +3007,7 @@ namespace BellaLin
 
                 if (this.movieContainer != this.movieContainerValue)
                 {
-                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_MovieContainer, 0, 0x04, this.movieContainerValue));
+                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDK.PropID_MovieContainer, 0, 0x04, this.movieContainerValue));
                 }
             }
 
@@ -3048,17 +3048,17 @@ namespace BellaLin
                 // handlers send them immediately.
                 if (this.evfMode != this.evfModeValue)
                 {//液晶モニタの表示非表示 液晶ディスプレイの出力先を設定する場合に使用します。
-                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_EVF_Mode, 0, 0x04, this.evfModeValue));
+                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDK.PropID_EVF_Mode, 0, 0x04, this.evfModeValue));
                     this.cameraController.CameraModel.EvfMode = this.evfModeValue; //連打対策 Valueを設定
                 }
                 if (this.evfViewType != this.evfViewTypeValue)
                 {//液晶モニタ描画情報選択 液晶ディスプレイの出力先を設定する場合に使用します。
-                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_EVF_ViewType, 0, 0x04, this.evfViewTypeValue));
+                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDK.PropID_EVF_ViewType, 0, 0x04, this.evfViewTypeValue));
                 }
                 // ムービー撮影時AEモードが変更されたのでカメラに設定する
                 if (this.aeModeMovie != this.aeModeMovieValue)
                 {
-                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_AEModeMovie, 0, 0x04, aeModeMovieValue));
+                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDK.PropID_AEModeMovie, 0, 0x04, aeModeMovieValue));
                 }
                 
                 return;
