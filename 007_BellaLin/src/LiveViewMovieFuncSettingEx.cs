@@ -814,22 +814,22 @@ namespace BellaLin
         {
             // Any other TypeOfMovieControl value returns false, which disables the size, container
             // and format panels.
-            bool flag = false;
+            bool available = false;
 
             if(cameraController.CameraModel.TypeOfMovieControl == TypeOfMovieControlVal.Live)
             {
-                flag = (this.evfModeValue == LiveViewMovieCategory.IMAGE_MOIVE);
+                available = (this.evfModeValue == LiveViewMovieCategory.IMAGE_MOIVE);
             }
             else if (cameraController.CameraModel.TypeOfMovieControl == TypeOfMovieControlVal.Normal)
             {
-                flag = (cameraController.CameraModel.AEMode == (uint)ShootingMode.MOVIE);
+                available = (cameraController.CameraModel.AEMode == (uint)ShootingMode.MOVIE);
             }
             else if (cameraController.CameraModel.TypeOfMovieControl == TypeOfMovieControlVal.VideoSw)
             {
-                flag = (cameraController.CameraModel.MovieSwStatus == MovieSwVal.START);
+                available = (cameraController.CameraModel.MovieSwStatus == MovieSwVal.START);
             }
 
-            return flag;
+            return available;
         }
 
         /// <summary>ファイルコンテナー、動画記録フォーマット設定、プロキシ動画設定を実行可能にするかを判定する</summary>
@@ -838,12 +838,12 @@ namespace BellaLin
         {
             // True only with at least two choices. A list that has not been received yet (null)
             // gives false.
-            bool flag = false;
+            bool available = false;
             if (this.movieContainerList != null)
             {
-                flag = (this.movieContainerList.AvailableList.Count > 1);
+                available = (this.movieContainerList.AvailableList.Count > 1);
             }
-            return flag;
+            return available;
         }
 
         /// <summary>主系記録フォーマットを選択可能にするかを判定する</summary>
@@ -852,12 +852,12 @@ namespace BellaLin
         {
             // Same rule as IsAvailablePanelMovieContainer2, applied to the main recording format
             // list.
-            bool flag = false;
+            bool available = false;
             if (this.mainRecFormatList != null)
             {
-                flag = (this.mainRecFormatList.AvailableList.Count > 1);
+                available = (this.mainRecFormatList.AvailableList.Count > 1);
             }
-            return flag;
+            return available;
         }
 
 
@@ -870,25 +870,25 @@ namespace BellaLin
             // Live mode always allows it. Normal mode allows it only with output device 0 while
             // movie size is not editable, and never in ImageMode on a camera without an image-mode
             // LV setting. VideoSw mode allows it only while the movie switch is STOP.
-            bool flag = false;
+            bool available = false;
             if (cameraController.CameraModel.TypeOfMovieControl == TypeOfMovieControlVal.Live)
             {
-                flag = true;
+                available = true;
             }
             else if (cameraController.CameraModel.TypeOfMovieControl == TypeOfMovieControlVal.Normal)
             {
-                flag = ( (outputDevice == 0) && !IsAvailableMovieSizeSetting());
+                available = ( (outputDevice == 0) && !IsAvailableMovieSizeSetting());
                 if (cameraController.CameraModel.IsSupportImageModeLvSetting == false && cameraController.CameraModel.ImageMode == true)
                 { // ライブビュー設定は使用しないタイプかつImageModeなので、切り捨てる
-                    flag = false;
+                    available = false;
                 }
             }
             else if (cameraController.CameraModel.TypeOfMovieControl == TypeOfMovieControlVal.VideoSw)
             {
-                flag = (cameraController.CameraModel.MovieSwStatus == MovieSwVal.STOP);
+                available = (cameraController.CameraModel.MovieSwStatus == MovieSwVal.STOP);
             }
 
-            return flag;
+            return available;
         }
 
 
@@ -2087,16 +2087,16 @@ namespace BellaLin
                 }
                 // The value is sent only if it appears in the camera's full option list; otherwise
                 // just the dialog value changes.
-                bool flag2 = false;
+                bool listed = false;
                 foreach (ulong value in this.MovieParamExList.AvailableList)
                 {
                     if (value == MovieParamExValue)
                     {
-                        flag2 = true;
+                        listed = true;
                         break;
                     }
                 }
-                if (flag2)
+                if (listed)
                 {
                     // The size argument matches the value's width: 0x08 for the ulong
                     // MovieParamEx, 0x04 for the uint properties.
@@ -2132,16 +2132,16 @@ namespace BellaLin
                         this.MovieParamValue = this.MP4ParamList.AvailableList[comboBox.SelectedIndex];
                     }
                 }
-                bool flag2 = false;
+                bool listed = false;
                 foreach (uint value in this.MovieParamList.AvailableList)
                 {
                     if (value == MovieParamValue)
                     {
-                        flag2 = true;
+                        listed = true;
                         break;
                     }
                 }
-                if (flag2)
+                if (listed)
                 {
                     this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDK.PropID_MovieParam, 0, 0x04, MovieParamValue));
                 }
@@ -2183,16 +2183,16 @@ namespace BellaLin
                         MovieParamEx2ndValue = this.MP4ParamMovieParamEx2ndList.AvailableList[comboBox.SelectedIndex];
                     }
                 }
-                bool flag2 = false;
+                bool listed = false;
                 foreach (ulong value in this.MovieParamEx2ndList.AvailableList)
                 {
                     if (value == MovieParamEx2ndValue)
                     {
-                        flag2 = true;
+                        listed = true;
                         break;
                     }
                 }
-                if (flag2)
+                if (listed)
                 {
                     this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDK.PropID_MovieParamEx2nd, 0, 0x08, MovieParamEx2ndValue));
                 }
@@ -2225,16 +2225,16 @@ namespace BellaLin
                         this.MovieParam2ndValue = this.MP4Param2ndList.AvailableList[comboBox.SelectedIndex];
                     }
                 }
-                bool flag2 = false;
+                bool listed = false;
                 foreach (uint value in this.MovieParam2ndList.AvailableList)
                 {
                     if (value == MovieParam2ndValue)
                     {
-                        flag2 = true;
+                        listed = true;
                         break;
                     }
                 }
-                if (flag2)
+                if (listed)
                 {
                     this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDK.PropID_Value_Movie2nd, 0, 0x04, MovieParam2ndValue));
                 }
@@ -2568,8 +2568,8 @@ namespace BellaLin
             if (e.PropertyID == EDSDK.PropID_MovieParamEx)
             {
                 List<ulong> list = new List<ulong>(); // MovieParamExを含む全部のList
-                List<ulong> list2 = new List<ulong>(); // ムービー記録サイズに含まれるMovieParamExの選択肢（記録容器が.movしか含まない）
-                List<ulong> list3 = new List<ulong>(); // ムービー記録サイズに含まれるMovieParamExの選択肢（記録容器が.mp4・.avi・.wmvしか含まない）
+                List<ulong> movList = new List<ulong>(); // ムービー記録サイズに含まれるMovieParamExの選択肢（記録容器が.movしか含まない）
+                List<ulong> mp4List = new List<ulong>(); // ムービー記録サイズに含まれるMovieParamExの選択肢（記録容器が.mp4・.avi・.wmvしか含まない）
                 for (int i = 0; i < e.PropertyDesc.NumElements; i++)
                 {
                     list.Add((ulong)e.PropertyDesc.PropDesc[i]);               
@@ -2591,13 +2591,13 @@ namespace BellaLin
                     switch (LiveViewMovieFuncSettingEx.decodeMovieParamEx(i).container)
                     {
                         case LiveViewMovieContainer.MOVIE_FILE:
-                            list2.Add(i);
+                            movList.Add(i);
                             break;
                         case LiveViewMovieContainer.MP4FILE:
                         case LiveViewMovieContainer.AVIFILE:
                         case LiveViewMovieContainer.MLVFILE:
                         case LiveViewMovieContainer.WMVFILE:
-                            if (!list3.Contains(i))list3.Add(i);
+                            if (!mp4List.Contains(i))mp4List.Add(i);
 
                             break;
                         default:
@@ -2605,8 +2605,8 @@ namespace BellaLin
                     }
                 }
 
-                this.MovParamMovieParamExList.AvailableList = list2;
-                this.MP4ParamMovieParamExList.AvailableList = list3;
+                this.MovParamMovieParamExList.AvailableList = movList;
+                this.MP4ParamMovieParamExList.AvailableList = mp4List;
 
                 updateControl();
 
@@ -2614,8 +2614,8 @@ namespace BellaLin
             if (e.PropertyID == EDSDK.PropID_MovieParamEx2nd)
             {
                 List<ulong> list = new List<ulong>(); // MovieParamExを含む全部のList
-                List<ulong> list2 = new List<ulong>(); // ムービー記録サイズに含まれるMovieParamExの選択肢（記録容器が.movしか含まない）
-                List<ulong> list3 = new List<ulong>(); // ムービー記録サイズに含まれるMovieParamExの選択肢（記録容器が.mp4・.avi・.wmvしか含まない）
+                List<ulong> movList = new List<ulong>(); // ムービー記録サイズに含まれるMovieParamExの選択肢（記録容器が.movしか含まない）
+                List<ulong> mp4List = new List<ulong>(); // ムービー記録サイズに含まれるMovieParamExの選択肢（記録容器が.mp4・.avi・.wmvしか含まない）
                 for (int i = 0; i < e.PropertyDesc.NumElements; i++)
                 {
                     list.Add((ulong)e.PropertyDesc.PropDesc[i]);
@@ -2635,13 +2635,13 @@ namespace BellaLin
                     switch (LiveViewMovieFuncSettingEx.decodeMovieParamEx(i).container)
                     {
                         case LiveViewMovieContainer.MOVIE_FILE:
-                            list2.Add(i);
+                            movList.Add(i);
                             break;
                         case LiveViewMovieContainer.MP4FILE:
                         case LiveViewMovieContainer.AVIFILE:
                         case LiveViewMovieContainer.MLVFILE:
                         case LiveViewMovieContainer.WMVFILE:
-                            if (!list3.Contains(i)) list3.Add(i);
+                            if (!mp4List.Contains(i)) mp4List.Add(i);
 
                             break;
                         default:
@@ -2649,8 +2649,8 @@ namespace BellaLin
                     }
                 }
 
-                this.MovParamMovieParamEx2ndList.AvailableList = list2;
-                this.MP4ParamMovieParamEx2ndList.AvailableList = list3;
+                this.MovParamMovieParamEx2ndList.AvailableList = movList;
+                this.MP4ParamMovieParamEx2ndList.AvailableList = mp4List;
 
                 updateControl();
             }
@@ -2724,8 +2724,8 @@ namespace BellaLin
             if (e.PropertyID == EDSDK.PropID_MovieParam)
             {
                 List<uint> list = new List<uint>(); // MovieParamを含む全部のList
-                List<uint> list2 = new List<uint>(); // ムービー記録サイズに含まれるMovieParamの選択肢（記録容器が.movしか含まない）
-                List<uint> list3 = new List<uint>(); // ムービー記録サイズに含まれるMovieParamの選択肢（記録容器が.mp4・.avi・.wmvしか含まない）
+                List<uint> movList = new List<uint>(); // ムービー記録サイズに含まれるMovieParamの選択肢（記録容器が.movしか含まない）
+                List<uint> mp4List = new List<uint>(); // ムービー記録サイズに含まれるMovieParamの選択肢（記録容器が.mp4・.avi・.wmvしか含まない）
                 for (int i = 0; i < e.PropertyDesc.NumElements; i++)
                 {
                     list.Add((uint)e.PropertyDesc.PropDesc[i]);
@@ -2745,13 +2745,13 @@ namespace BellaLin
                     switch (LiveViewMovieFuncSettingEx.decodeMovieParam(i).container)
                     {
                         case LiveViewMovieContainer.MOVIE_FILE:
-                            list2.Add(i);
+                            movList.Add(i);
                             break;
                         case LiveViewMovieContainer.MP4FILE:
                         case LiveViewMovieContainer.AVIFILE:
                         case LiveViewMovieContainer.MLVFILE:
                         case LiveViewMovieContainer.WMVFILE:
-                            if(!list3.Contains(i))list3.Add(i);
+                            if(!mp4List.Contains(i))mp4List.Add(i);
 
                             break;
                         default:
@@ -2759,16 +2759,16 @@ namespace BellaLin
                     }
                 }
 
-                this.MovParamList.AvailableList = list2;
-                this.MP4ParamList.AvailableList = list3;
+                this.MovParamList.AvailableList = movList;
+                this.MP4ParamList.AvailableList = mp4List;
 
                 updateControl();
             }
             if (e.PropertyID == EDSDK.PropID_Value_Movie2nd)
             {
                 List<uint> list = new List<uint>(); // MovieParamを含む全部のList
-                List<uint> list2 = new List<uint>(); // ムービー記録サイズに含まれるMovieParamの選択肢（記録容器が.movしか含まない）
-                List<uint> list3 = new List<uint>(); // ムービー記録サイズに含まれるMovieParamの選択肢（記録容器が.mp4・.avi・.wmvしか含まない）
+                List<uint> movList = new List<uint>(); // ムービー記録サイズに含まれるMovieParamの選択肢（記録容器が.movしか含まない）
+                List<uint> mp4List = new List<uint>(); // ムービー記録サイズに含まれるMovieParamの選択肢（記録容器が.mp4・.avi・.wmvしか含まない）
                 for (int i = 0; i < e.PropertyDesc.NumElements; i++)
                 {
                     list.Add((uint)e.PropertyDesc.PropDesc[i]);
@@ -2788,13 +2788,13 @@ namespace BellaLin
                     switch (LiveViewMovieFuncSettingEx.decodeMovieParam(i).container)
                     {
                         case LiveViewMovieContainer.MOVIE_FILE:
-                            list2.Add(i);
+                            movList.Add(i);
                             break;
                         case LiveViewMovieContainer.MP4FILE:
                         case LiveViewMovieContainer.AVIFILE:
                         case LiveViewMovieContainer.MLVFILE:
                         case LiveViewMovieContainer.WMVFILE:
-                            if (!list3.Contains(i)) list3.Add(i);
+                            if (!mp4List.Contains(i)) mp4List.Add(i);
 
                             break;
                         default:
@@ -2802,8 +2802,8 @@ namespace BellaLin
                     }
                 }
 
-                this.MovParam2ndList.AvailableList = list2;
-                this.MP4Param2ndList.AvailableList = list3;
+                this.MovParam2ndList.AvailableList = movList;
+                this.MP4Param2ndList.AvailableList = mp4List;
 
                 updateControl();
             }
