@@ -186,40 +186,40 @@ namespace EDSDKLib
         {
             int cb = Marshal.SizeOf(typeof(uint));
             IntPtr ptr = Marshal.AllocHGlobal(cb);
-            uint num2 = EdsCfpGetPropertyData(inRef, inPropertyID, inParam, cb, ptr);
+            uint err = EdsCfpGetPropertyData(inRef, inPropertyID, inParam, cb, ptr);
             outPropertyData = (uint)Marshal.PtrToStructure(ptr, typeof(uint));
             Marshal.FreeHGlobal(ptr);
-            return num2;
+            return err;
         }
 
         public static uint EdsCfpGetPropertyData(IntPtr inRef, uint inPropertyID, int inParam, out byte outPropertyData)
         {
             int cb = Marshal.SizeOf(typeof(byte));
             IntPtr ptr = Marshal.AllocHGlobal(cb);
-            uint num2 = EdsCfpGetPropertyData(inRef, inPropertyID, inParam, cb, ptr);
+            uint err = EdsCfpGetPropertyData(inRef, inPropertyID, inParam, cb, ptr);
             outPropertyData = (byte)Marshal.PtrToStructure(ptr, typeof(byte));
             Marshal.FreeHGlobal(ptr);
-            return num2;
+            return err;
         }
 
         public static uint EdsCfpGetPropertyData(IntPtr inRef, uint inPropertyID, int inParam, out short outPropertyData)
         {
             int cb = Marshal.SizeOf(typeof(short));
             IntPtr ptr = Marshal.AllocHGlobal(cb);
-            uint num2 = EdsCfpGetPropertyData(inRef, inPropertyID, inParam, cb, ptr);
+            uint err = EdsCfpGetPropertyData(inRef, inPropertyID, inParam, cb, ptr);
             outPropertyData = (short)Marshal.PtrToStructure(ptr, typeof(short));
             Marshal.FreeHGlobal(ptr);
-            return num2;
+            return err;
         }
 
         public static uint EdsCfpGetPropertyData(IntPtr inRef, uint inPropertyID, int inParam, out EDSDK.EdsTime outPropertyData)
         {
             int cb = Marshal.SizeOf(typeof(EDSDK.EdsTime));
             IntPtr ptr = Marshal.AllocHGlobal(cb);
-            uint num2 = EdsCfpGetPropertyData(inRef, inPropertyID, inParam, cb, ptr);
+            uint err = EdsCfpGetPropertyData(inRef, inPropertyID, inParam, cb, ptr);
             outPropertyData = (EDSDK.EdsTime)Marshal.PtrToStructure(ptr, typeof(EDSDK.EdsTime));
             Marshal.FreeHGlobal(ptr);
-            return num2;
+            return err;
         }
 
         /// <summary>
@@ -229,34 +229,34 @@ namespace EDSDKLib
         public static uint EdsCfpGetPropertyData(IntPtr inRef, uint inPropertyID, int inParam, out string outPropertyData)
         {
             outPropertyData = string.Empty;
-            uint num = EdsCfpGetPropertySize(inRef, inPropertyID, inParam, out EDSDK.EdsDataType type, out int num3);
-            if (num == 0)
+            uint err = EdsCfpGetPropertySize(inRef, inPropertyID, inParam, out EDSDK.EdsDataType type, out int size);
+            if (err == 0)
             {
                 // The buffer is sized from the reported size, so this method puts no cap of its
                 // own on the string's length.
-                IntPtr ptr2 = Marshal.AllocHGlobal(num3);
-                num = EdsCfpGetPropertyData(inRef, inPropertyID, inParam, num3, ptr2);
-                if (num == 0)
+                IntPtr ptr = Marshal.AllocHGlobal(size);
+                err = EdsCfpGetPropertyData(inRef, inPropertyID, inParam, size, ptr);
+                if (err == 0)
                 {
                     // PtrToStringAnsi stops at the first null byte, so any bytes after it in the
                     // buffer are dropped.
-                    outPropertyData = Marshal.PtrToStringAnsi(ptr2);
+                    outPropertyData = Marshal.PtrToStringAnsi(ptr);
                 }
                 // Reached whether the data read succeeded or failed, so the buffer is released in
                 // both cases.
-                Marshal.FreeHGlobal(ptr2);
+                Marshal.FreeHGlobal(ptr);
             }
-            return num;
+            return err;
         }
 
         public static uint EdsCfpGetPropertyData(IntPtr inRef, uint inPropertyID, int inParam, out EDSDK.EdsPoint outPropertyData)
         {
             int cb = Marshal.SizeOf(typeof(EDSDK.EdsPoint));
             IntPtr ptr = Marshal.AllocHGlobal(cb);
-            uint num2 = EdsCfpGetPropertyData(inRef, inPropertyID, inParam, cb, ptr);
+            uint err = EdsCfpGetPropertyData(inRef, inPropertyID, inParam, cb, ptr);
             outPropertyData = (EDSDK.EdsPoint)Marshal.PtrToStructure(ptr, typeof(EDSDK.EdsPoint));
             Marshal.FreeHGlobal(ptr);
-            return num2;
+            return err;
         }
 
         /// <summary>
@@ -267,10 +267,10 @@ namespace EDSDKLib
         {
             int cb = Marshal.SizeOf(typeof(EdsCfpLensInfo));
             IntPtr ptr = Marshal.AllocHGlobal(cb);
-            uint num2 = EdsCfpGetPropertyData(inRef, inPropertyID, inParam, cb, ptr);
+            uint err = EdsCfpGetPropertyData(inRef, inPropertyID, inParam, cb, ptr);
             outPropertyData = (EdsCfpLensInfo)Marshal.PtrToStructure(ptr, typeof(EdsCfpLensInfo));
             Marshal.FreeHGlobal(ptr);
-            return num2;
+            return err;
         }
 
         /// <summary>
