@@ -60,11 +60,11 @@ namespace EDSDKLib
         /// </summary>
         public static uint EdsChGetHistory(out int[] outModelCount)
         {
-            var intPtr = Marshal.AllocHGlobal(200);
-            var result = EdsChGetHistory(intPtr, out int num);
-            outModelCount = new int[num];
-            Marshal.Copy(intPtr, outModelCount, 0, num);
-            Marshal.FreeHGlobal(intPtr);
+            var buffer = Marshal.AllocHGlobal(200);
+            var result = EdsChGetHistory(buffer, out int count);
+            outModelCount = new int[count];
+            Marshal.Copy(buffer, outModelCount, 0, count);
+            Marshal.FreeHGlobal(buffer);
             return result;
         }
 
