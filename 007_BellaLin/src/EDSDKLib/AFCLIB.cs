@@ -88,7 +88,7 @@ namespace EDSDKLib
             // returns -1 on failure.
             long size = 0;
             IntPtr reference;
-            bool flag = false;
+            bool sameFormat = false;
             uint err = EdsAFC.EdsAfcCreateRef(fileName, EDSDK.EdsFileCreateDisposition.OpenExisting, EDSDK.EdsAccess.Read, out reference);
             int inFreq = 0;
             int inBit = 0;
@@ -105,7 +105,7 @@ namespace EDSDKLib
                 // current length is the estimate.
                 if (inFreq == freq && inBit == bit && inCh == ch)
                 {
-                    flag = true;
+                    sameFormat = true;
                 }
             }
             // Taken when opening fails or the last property read fails. When opening fails,
@@ -115,7 +115,7 @@ namespace EDSDKLib
                 return -1;
             }
             EdsAFC.EdsAfcRelease(reference);
-            if (flag)
+            if (sameFormat)
             {
                 System.IO.FileInfo fi = new System.IO.FileInfo(fileName);
                 size = fi.Length;
