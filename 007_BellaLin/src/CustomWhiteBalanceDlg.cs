@@ -209,15 +209,15 @@ namespace BellaLin
             switch (propID) {
                 case PropID_WB_CustomData:
                     {
-                        string text;
-                        int num = e.Param;
+                        string rowText;
+                        int slot = e.Param;
                         EDSDK.EdsUsersetData userset;
 
                         // For Param 2 the row reads STR_CUSTOM_WHITE_BALANCE + "2(PC2):", followed
                         // by the setting text and caption or by STR_UNSETTING.
-                        text = StringTable.STR_CUSTOM_WHITE_BALANCE + num.ToString() + "(PC" + num.ToString() + "):";
+                        rowText = StringTable.STR_CUSTOM_WHITE_BALANCE + slot.ToString() + "(PC" + slot.ToString() + "):";
 
-                        switch (num) {
+                        switch (slot) {
                             case 1: userset = model.PcWbData1; break;
                             case 2: userset = model.PcWbData2; break;
                             case 3: userset = model.PcWbData3; break;
@@ -227,19 +227,19 @@ namespace BellaLin
                         }
 
                         if (userset.Valid == 1) {
-                            text += StringTable.STR_HAS_SETTING;
-                            text += "(";
-                            text += userset.szCaption;
-                            text += ")";
+                            rowText += StringTable.STR_HAS_SETTING;
+                            rowText += "(";
+                            rowText += userset.szCaption;
+                            rowText += ")";
                         }
                         else
-                            text += StringTable.STR_UNSETTING;
+                            rowText += StringTable.STR_UNSETTING;
 
-                        this.listPCSet.Items[num - 1] = text;
+                        this.listPCSet.Items[slot - 1] = rowText;
 
                         // Only the selected row updates the title, which in turn runs
                         // textTitle_TextChanged.
-                        if (num == (this.listPCSet.SelectedIndex + 1)) {
+                        if (slot == (this.listPCSet.SelectedIndex + 1)) {
                             if (userset.Valid == 1)
                                 this.textTitle.Text = userset.szCaption;
                             else
@@ -250,23 +250,23 @@ namespace BellaLin
 
                 case PropID_WB_ManualData:
                     {
-                        string text;
-                        int num = e.Param;
+                        string rowText;
+                        int slot = e.Param;
                         EDSDK.EdsUsersetData userset;
 
-                        text = StringTable.STR_WB_MANUAL + ":";
+                        rowText = StringTable.STR_WB_MANUAL + ":";
 
                         // Param is zero-based here; 0 maps to the single row 1, and any other
                         // value is ignored.
-                        num++;
-                        if (num == 1) {
+                        slot++;
+                        if (slot == 1) {
                             userset = model.ManualWbData1;
                         }
                         else {
                             return;
                         }
 
-                        this.listPCSet.Items[num - 1] = text;
+                        this.listPCSet.Items[slot - 1] = rowText;
                         this.textTitle.Text = "";
                         // Locks the title for manual white balance; btnOpen checks Enabled before
                         // filling in a caption.
