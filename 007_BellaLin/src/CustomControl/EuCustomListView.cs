@@ -359,17 +359,17 @@ namespace CustomControl
 				Image image = null;
 				if (i < Items.Count)
 				{
-					object obj = Items[i];
+					object entry = Items[i];
 					// Entries whose exact type is ListViewItem give text and icon; any other type
 					// is cast to string and throws if it is not one.
-					if (obj.GetType() == typeof(ListViewItem))
+					if (entry.GetType() == typeof(ListViewItem))
 					{
-						str = ((ListViewItem)obj).Text;
+						str = ((ListViewItem)entry).Text;
 						
 						// スモールアイコンがアイテムにひもづいていればアイテムイメージを取り出す
 						if(smallImageList != null)
 						{
-							int index = ((ListViewItem)obj).ImageIndex;
+							int index = ((ListViewItem)entry).ImageIndex;
 							if(index >= 0 && index < smallImageList.Images.Count)
 							{
 								image = smallImageList.Images[index];
@@ -383,7 +383,7 @@ namespace CustomControl
 					}
 					else
 					{
-						str = (string)obj;
+						str = (string)entry;
 					}
 				}
 				

@@ -76,14 +76,14 @@ namespace CustomControl
 				if(this.Pastable){
 					// GetDataObject reads the clipboard and so must run on an STA thread; the UI
 					// thread of a Forms app meets this.
-					System.Windows.Forms.IDataObject obj = System.Windows.Forms.Clipboard.GetDataObject();
+					System.Windows.Forms.IDataObject clipboardData = System.Windows.Forms.Clipboard.GetDataObject();
 					// If the clipboard has no text format, the paste is passed through unchecked.
-					if(obj.GetDataPresent(System.Windows.Forms.DataFormats.Text)){
+					if(clipboardData.GetDataPresent(System.Windows.Forms.DataFormats.Text)){
 						// Text must be one or more digits with nothing else. For example, "123"
 						// pastes, while "12a", "-5", an empty string or a trailing newline are
 						// dropped.
 						if(System.Text.RegularExpressions.Regex.IsMatch(
-							(string)obj.GetData(System.Windows.Forms.DataFormats.Text), @"^\d+$") == false) {
+							(string)clipboardData.GetData(System.Windows.Forms.DataFormats.Text), @"^\d+$") == false) {
 							return;
 						}
 					}
