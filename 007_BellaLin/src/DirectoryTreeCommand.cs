@@ -17,7 +17,7 @@ namespace BellaLin
         public override bool execute()
         {
             List<ObjectItemInfo> list;
-            IntPtr obj = IntPtr.Zero;
+            IntPtr volume = IntPtr.Zero;
             list = new List<ObjectItemInfo>();
             int count = 0;
             int n;
@@ -33,16 +33,16 @@ namespace BellaLin
                 {
                     if (err == EDSDKLib.EDSDK.EDS_ERR_OK)
                     {
-                        err = EDSDKLib.EDSDK.EdsGetChildAtIndex(model.Camera, n, out obj);
+                        err = EDSDKLib.EDSDK.EdsGetChildAtIndex(model.Camera, n, out volume);
                     }
                     if (err == EDSDKLib.EDSDK.EDS_ERR_OK)
                     {
                         ObjectItemInfo item = null;
                         EDSDKLib.EDSDK.EdsVolumeInfo info;
-                        err = EDSDKLib.EDSDK.EdsGetVolumeInfo(obj, out info);
+                        err = EDSDKLib.EDSDK.EdsGetVolumeInfo(volume, out info);
                         if (err == EDSDKLib.EDSDK.EDS_ERR_OK)
                         {
-                            item = new VolumeItemInfo(ObjectItemEvent.Created, obj, info);
+                            item = new VolumeItemInfo(ObjectItemEvent.Created, volume, info);
                             list.Add(item);
                             err = this.GetDirectoryTree(item, list);
                         }
@@ -83,19 +83,19 @@ namespace BellaLin
                 {
                     for (int n = 0; n < count; n++)
                     {
-                        IntPtr obj = IntPtr.Zero;
-                        err = EDSDKLib.EDSDK.EdsGetChildAtIndex(item.ObjectRef, n, out obj);
+                        IntPtr child = IntPtr.Zero;
+                        err = EDSDKLib.EDSDK.EdsGetChildAtIndex(item.ObjectRef, n, out child);
                         if (err == EDSDKLib.EDSDK.EDS_ERR_OK)
                         {
                             EDSDKLib.EDSDK.EdsDirectoryItemInfo dirInfo;
-                            err = EDSDKLib.EDSDK.EdsGetDirectoryItemInfo(obj, out dirInfo);
+                            err = EDSDKLib.EDSDK.EdsGetDirectoryItemInfo(child, out dirInfo);
                             if (err == EDSDKLib.EDSDK.EDS_ERR_OK)
                             {
                                 EDSDKLib.EDSDK.EdsFileAttribute attr;
                                 // A failed attribute read does not drop the item; only its error
                                 // code carries on.
-                                err = EDSDKLib.EDSDK.EdsGetAttribute(obj, out attr);
-                                ObjectItemInfo info = new ObjectItemInfo(ObjectItemEvent.Created, obj, dirInfo, attr, item.SourcePath);
+                                err = EDSDKLib.EDSDK.EdsGetAttribute(child, out attr);
+                                ObjectItemInfo info = new ObjectItemInfo(ObjectItemEvent.Created, child, dirInfo, attr, item.SourcePath);
                                 list.Add(info);
 
                                 if ((info != null) && (info.DirectoryInfo.isFolder != 0))
