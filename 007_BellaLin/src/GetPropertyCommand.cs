@@ -60,39 +60,39 @@ namespace BellaLin
                 {
                     if (err == EDSDK.EDS_ERR_OK)
                     {
-                        err = model.DownloadProperty(0x400, inParam);
+                        err = model.DownloadProperty(EDSDK.PropID_AEMode, inParam);
                     }
                     if (err == EDSDK.EDS_ERR_OK)
                     {
-                        err = model.DownloadProperty(0x406, inParam);
+                        err = model.DownloadProperty(EDSDK.PropID_Tv, inParam);
                     }
                     if (err == EDSDK.EDS_ERR_OK)
                     {
-                        err = model.DownloadProperty(0x405, inParam);
+                        err = model.DownloadProperty(EDSDK.PropID_Av, inParam);
                     }
                     if (err == EDSDK.EDS_ERR_OK)
                     {
-                        err = model.DownloadProperty(0x402, inParam);
+                        err = model.DownloadProperty(EDSDK.PropID_ISOSpeed, inParam);
                     }
                     if (err == EDSDK.EDS_ERR_OK)
                     {
-                        err = model.DownloadProperty(0x407, inParam);
+                        err = model.DownloadProperty(EDSDK.PropID_ExposureCompensation, inParam);
                     }
                     if (err == EDSDK.EDS_ERR_OK)
                     {
-                        err = model.DownloadProperty(0x403, inParam);
+                        err = model.DownloadProperty(EDSDK.PropID_MeteringMode, inParam);
                     }
                     if (err == EDSDK.EDS_ERR_OK)
                     {
-                        err = model.DownloadProperty(0x100, inParam);
+                        err = model.DownloadProperty(EDSDK.PropID_ImageQuality, inParam);
                     }
                     if (err == EDSDK.EDS_ERR_OK)
                     {
-                        err = model.DownloadProperty(0x401, inParam);
+                        err = model.DownloadProperty(EDSDK.PropID_DriveMode, inParam);
                     }
                     if (err == EDSDK.EDS_ERR_OK)
                     {
-                        err = model.DownloadProperty(0x106, inParam);
+                        err = model.DownloadProperty(EDSDK.PropID_WhiteBalance, inParam);
                     }
                 }
                 else
@@ -110,12 +110,12 @@ namespace BellaLin
             switch (err)
             {
                 case EDSDK.EDS_ERR_OK:
-                // Error 7 is ignored, and 129 is reported as a warning rather than an error.
-                case 7:
+                // Not supported is ignored, and busy is reported as a warning rather than an error.
+                case EDSDK.EDS_ERR_NOT_SUPPORTED:
                     break;
 
                 default:
-                    if (err == 129)
+                    if (err == EDSDK.EDS_ERR_DEVICE_BUSY)
                     {
                         model.notifyWarning(new WarningEventArgs(err));
                     }
