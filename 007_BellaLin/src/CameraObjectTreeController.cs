@@ -112,22 +112,22 @@ namespace BellaLin
         {
             try
             {
-                String s1 = Path.GetFileName(Path.GetDirectoryName(sourcePath));
-                String s2 = Path.GetFileName(sourcePath);
+                String folder = Path.GetFileName(Path.GetDirectoryName(sourcePath));
+                String file = Path.GetFileName(sourcePath);
                 Int32 foldernum;
-                if (s1.StartsWith("REEL_"))
+                if (folder.StartsWith("REEL_"))
                 {
                     // REEL folders pack the four digits after "REEL_" into the high 16 bits and
                     // three digits from position 7 of the file name into the low bits, e.g.
                     // "REEL_0012" and file number 034 give (12 << 16) + 34 = 786466.
-                    foldernum = (Int32.Parse(s1.Substring(5, 4)) << 16) + Int32.Parse(s2.Substring(7, 3));
+                    foldernum = (Int32.Parse(folder.Substring(5, 4)) << 16) + Int32.Parse(file.Substring(7, 3));
                 }
                 else
                 {
                     // Other folders use the leading three digits of the folder and the four digits
                     // after the fourth character of the file, e.g. folder "100xxxxx" and
                     // "xxxx0025.JPG" give (100 << 16) + 25 = 6553625.
-                    foldernum = (Int32.Parse(s1.Substring(0, 3)) << 16) + Int32.Parse(s2.Substring(4, 4));
+                    foldernum = (Int32.Parse(folder.Substring(0, 3)) << 16) + Int32.Parse(file.Substring(4, 4));
                 }
                 return foldernum;
             }
