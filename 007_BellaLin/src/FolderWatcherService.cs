@@ -95,16 +95,16 @@ namespace BellaLin
 				// Files are sorted per folder and appended before subfolders are walked, so the
 				// order is each folder's files by name, then its subfolders depth-first.
 				sl.Sort(nameSorter);
-				foreach (string s1 in sl) {
-					list.Add(s1);
+				foreach (string file in sl) {
+					list.Add(file);
 				}
 				if (IncludeSubdirectories)
 				{
-					foreach (DirectoryInfo di2 in di.GetDirectories())
+					foreach (DirectoryInfo subDir in di.GetDirectories())
 					{
 						// Recursion appends into the same list, so the returned count covers all
 						// levels.
-						ExistFiles(di2.FullName, ref list);
+						ExistFiles(subDir.FullName, ref list);
 					}
 				}
 			}
