@@ -284,11 +284,11 @@ namespace BellaLin
 							thread.Start();
 						}
 					}
-					foreach(ObjectItemInfo info2 in handleList)
+					foreach(ObjectItemInfo item in handleList)
 					{
 						// Item handles come from GetDirectoryTree and are owned by this dialog;
 						// they are released here whether or not the download finished.
-						EDSDK.EdsRelease(info2.ObjectRef);
+						EDSDK.EdsRelease(item.ObjectRef);
 					} 
 					Close();
 				}
@@ -363,11 +363,11 @@ namespace BellaLin
 							{
 								EDSDK.EdsFileAttribute attr;
 								err = EDSDK.EdsGetAttribute(itemRef, out attr);
-									ObjectItemInfo info2 = new ObjectItemInfo(ObjectItemEvent.Created, itemRef, info, attr, info.szFileName);
-									list.Add(info2);
-									if((info2 != null) && (info2.DirectoryInfo.isFolder != 0))
+									ObjectItemInfo item = new ObjectItemInfo(ObjectItemEvent.Created, itemRef, info, attr, info.szFileName);
+									list.Add(item);
+									if((item != null) && (item.DirectoryInfo.isFolder != 0))
 									{
-										err = GetDirectoryTree(info2.ObjectRef, list);
+										err = GetDirectoryTree(item.ObjectRef, list);
 									}
 							}
 
