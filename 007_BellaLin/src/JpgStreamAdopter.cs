@@ -654,11 +654,11 @@ namespace BellaLin
                     // the zoom rectangle size.
                     if ((AppSettings.Default.LvResolution == (uint)CameraModel.LV_RESOLUTION.FULL) && (decodeEvent.ZoomFactor == 5 || decodeEvent.ZoomFactor == 6 ) )
                     {
-                        Bitmap bitmap2 = new Bitmap(decodeEvent.ZoomRect.Width, decodeEvent.ZoomRect.Height);
-                        Graphics g = Graphics.FromImage(bitmap2);
+                        Bitmap scaled = new Bitmap(decodeEvent.ZoomRect.Width, decodeEvent.ZoomRect.Height);
+                        Graphics g = Graphics.FromImage(scaled);
                         g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.Default;
-                        g.DrawImage(bitmap, 0, 0, bitmap2.Width, bitmap2.Height);
-                        bitmap = bitmap2;
+                        g.DrawImage(bitmap, 0, 0, scaled.Width, scaled.Height);
+                        bitmap = scaled;
                     }
                     if ( (AppSettings.Default.LvResolution == (uint)CameraModel.LV_RESOLUTION.FULL) &&
                         (decodeEvent.ZoomFactor == 10 || decodeEvent.ZoomFactor == 15 || decodeEvent.ZoomFactor == 16))
@@ -687,11 +687,11 @@ namespace BellaLin
                         // For zoom 10, 15 or 16 the bitmap is scaled to the zoom rectangle times
                         // the ratio of the high to the low zoom step, e.g. x5/x10 gives a factor
                         // of 2.
-                        Bitmap bitmap2 = new Bitmap((int)(decodeEvent.ZoomRect.Width * (multiply / divide)), (int)(decodeEvent.ZoomRect.Height * (multiply / divide)));
-                        Graphics g = Graphics.FromImage(bitmap2);
+                        Bitmap scaled = new Bitmap((int)(decodeEvent.ZoomRect.Width * (multiply / divide)), (int)(decodeEvent.ZoomRect.Height * (multiply / divide)));
+                        Graphics g = Graphics.FromImage(scaled);
                         g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.Default;
-                        g.DrawImage(bitmap, 0, 0, bitmap2.Width, bitmap2.Height);
-                        bitmap = bitmap2;
+                        g.DrawImage(bitmap, 0, 0, scaled.Width, scaled.Height);
+                        bitmap = scaled;
                     }
 
 
