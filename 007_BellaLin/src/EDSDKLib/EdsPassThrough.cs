@@ -80,67 +80,67 @@ namespace EDSDKLib
         /// <summary>
         /// Operation Code constant definition
         /// </summary>
-        public const Int32 PtpOpe_UNDEFINED = (Int32)0x1000;
+        public const Int32 PtpOpe_UNDEFINED = 0x1000;
         /// <summary>
         /// Standard PTP operation codes lie in the 0x1000 range, and vendor extension codes below
         /// lie in the 0x9000 range.
         /// </summary>
-        public const Int32 PtpOpe_GET_DEVICEINFO = (Int32)0x1001;
-        public const Int32 PtpOpe_OPEN_SESSION = (Int32)0x1002;
-        public const Int32 PtpOpe_CLOSE_SESSION = (Int32)0x1003;
-        public const Int32 PtpOpe_GET_STORAGEIDS = (Int32)0x1004;
-        public const Int32 PtpOpe_GET_STORAGEINFO = (Int32)0x1005;
-        public const Int32 PtpOpe_GET_NUMOBJECTS = (Int32)0x1006;
-        public const Int32 PtpOpe_GET_OBJECTHANDLES = (Int32)0x1007;
-        public const Int32 PtpOpe_GET_OBJECTINFO = (Int32)0x1008;
-        public const Int32 PtpOpe_GET_OBJECT = (Int32)0x1009;
-        public const Int32 PtpOpe_GET_THUMB = (Int32)0x100A;
-        public const Int32 PtpOpe_DELETE_OBJECT = (Int32)0x100B;
-        public const Int32 PtpOpe_SEND_OBJECTINFO = (Int32)0x100C;
-        public const Int32 PtpOpe_SEND_OBJECT = (Int32)0x100D;
+        public const Int32 PtpOpe_GET_DEVICEINFO = 0x1001;
+        public const Int32 PtpOpe_OPEN_SESSION = 0x1002;
+        public const Int32 PtpOpe_CLOSE_SESSION = 0x1003;
+        public const Int32 PtpOpe_GET_STORAGEIDS = 0x1004;
+        public const Int32 PtpOpe_GET_STORAGEINFO = 0x1005;
+        public const Int32 PtpOpe_GET_NUMOBJECTS = 0x1006;
+        public const Int32 PtpOpe_GET_OBJECTHANDLES = 0x1007;
+        public const Int32 PtpOpe_GET_OBJECTINFO = 0x1008;
+        public const Int32 PtpOpe_GET_OBJECT = 0x1009;
+        public const Int32 PtpOpe_GET_THUMB = 0x100A;
+        public const Int32 PtpOpe_DELETE_OBJECT = 0x100B;
+        public const Int32 PtpOpe_SEND_OBJECTINFO = 0x100C;
+        public const Int32 PtpOpe_SEND_OBJECT = 0x100D;
         /// <summary>
         /// This one falls outside the sequential run above it, so a new code cannot be derived by
         /// incrementing the previous one.
         /// </summary>
-        public const Int32 PtpOpe_GET_PARTIALOBJECT = (Int32)0x101B;
+        public const Int32 PtpOpe_GET_PARTIALOBJECT = 0x101B;
 
         /// <summary>
         /// Vendor extension operations run in sequence from 0x9101 to 0x911F, with 0x91FE and
         /// 0x91FF set apart for message transmit and receive.
         /// </summary>
-        public const Int32 PtpOpe_DS_GET_STORAGEIDS = (Int32)0x9101;    // Get Storages Info IDs
-        public const Int32 PtpOpe_DS_GET_STORAGEINFO = (Int32)0x9102;   // Get Storage Info 
-        public const Int32 PtpOpe_DS_GET_OBJECTINFO = (Int32)0x9103;    // Get Object Info 
-        public const Int32 PtpOpe_DS_GET_OBJECT = (Int32)0x9104;        // Get Object
-        public const Int32 PtpOpe_DS_DELETE_OBJECT = (Int32)0x9105;     // Delete Object
-        public const Int32 PtpOpe_DS_FORMAT_STORE = (Int32)0x9106;      // Format Store
-        public const Int32 PtpOpe_DS_GET_PARTIALOBJECT = (Int32)0x9107; // Original PTP 
-        public const Int32 PtpOpe_DS_GET_DEVICEINFOEX = (Int32)0x9108;  // Get DeviceInfo Ex 
-        public const Int32 PtpOpe_DS_GET_OBJECTINFOEX = (Int32)0x9109;  // Get Object Info Ex 
-        public const Int32 PtpOpe_DS_GET_THUMB_EX = (Int32)0x910A;      // Get Object Thumb Ex 
-        public const Int32 PtpOpe_DS_SEND_PARTIAL_OBJECT = (Int32)0x910B;   // Send Partial Object 
-        public const Int32 PtpOpe_DS_SET_OBJECTATRIBUTES = (Int32)0x910C;   // Set Object Info 
-        public const Int32 PtpOpe_DS_GET_OBJECTTIME = (Int32)0x910D;        // Get Object Time 
-        public const Int32 PtpOpe_DS_SET_OBJECTTIME = (Int32)0x910E;        // Set Object Time 
-        public const Int32 PtpOpe_DS_REMOTE_RELEASE = (Int32)0x910F;        // Remote Release 
-        public const Int32 PtpOpe_DS_SET_DEVICEPROPVALUEEX = (Int32)0x9110; // Set Device Prop Value Ex 
-        public const Int32 PtpOpe_DS_SEND_OBJECTEX = (Int32)0x9111;         // Send Object Ex 
-        public const Int32 PtpOpe_DS_CREAGE_OBJECT = (Int32)0x9112;         // Create Object  
-        public const Int32 PtpOpe_DS_GET_REMOTEMODE = (Int32)0x9113;        // Get Remote Mode 
-        public const Int32 PtpOpe_DS_SET_REMOTEMODE = (Int32)0x9114;        // Set Remote Mode 
-        public const Int32 PtpOpe_DS_SET_EVENTMODE = (Int32)0x9115;         // Set Event Mode 
-        public const Int32 PtpOpe_DS_GET_EVENT = (Int32)0x9116;             // Get Event  
-        public const Int32 PtpOpe_DS_TRANFERCOMPLETE = (Int32)0x9117;       // Transfer Complete 
-        public const Int32 PtpOpe_DS_CANCELTRANSFER = (Int32)0x9118;        // Cancel Transfer 
-        public const Int32 PtpOpe_DS_RESETTRANSFER = (Int32)0x9119;         // Reset Transfer 
-        public const Int32 PtpOpe_DS_PCHDDCAPACITY = (Int32)0x911A;         // PC HDD Capacity  
-        public const Int32 PtpOpe_DS_SET_UILOCK = (Int32)0x911B;            // Set UILock 
-        public const Int32 PtpOpe_DS_RESET_UILOCK = (Int32)0x911C;          // Reset UILock 
-        public const Int32 PtpOpe_DS_KEEPDEVICE_ON = (Int32)0x911D;         // Keep Device On 
-        public const Int32 PtpOpe_DS_SET_NULLPACKETMODE = (Int32)0x911E;    // Set Null Packet Mode 
-        public const Int32 PtpOpe_DS_UPDATE_FIRMWARE = (Int32)0x911F;       // Update Firmware 
-        public const Int32 PtpOpe_DS_FAPI_MESSAGETX = (Int32)0x91FE;        // FAPI Transmit 
-        public const Int32 PtpOpe_DS_FAPI_MESSAGERX = (Int32)0x91FF;        // FAPI Receive 
+        public const Int32 PtpOpe_DS_GET_STORAGEIDS = 0x9101;    // Get Storages Info IDs
+        public const Int32 PtpOpe_DS_GET_STORAGEINFO = 0x9102;   // Get Storage Info 
+        public const Int32 PtpOpe_DS_GET_OBJECTINFO = 0x9103;    // Get Object Info 
+        public const Int32 PtpOpe_DS_GET_OBJECT = 0x9104;        // Get Object
+        public const Int32 PtpOpe_DS_DELETE_OBJECT = 0x9105;     // Delete Object
+        public const Int32 PtpOpe_DS_FORMAT_STORE = 0x9106;      // Format Store
+        public const Int32 PtpOpe_DS_GET_PARTIALOBJECT = 0x9107; // Original PTP 
+        public const Int32 PtpOpe_DS_GET_DEVICEINFOEX = 0x9108;  // Get DeviceInfo Ex 
+        public const Int32 PtpOpe_DS_GET_OBJECTINFOEX = 0x9109;  // Get Object Info Ex 
+        public const Int32 PtpOpe_DS_GET_THUMB_EX = 0x910A;      // Get Object Thumb Ex 
+        public const Int32 PtpOpe_DS_SEND_PARTIAL_OBJECT = 0x910B;   // Send Partial Object 
+        public const Int32 PtpOpe_DS_SET_OBJECTATRIBUTES = 0x910C;   // Set Object Info 
+        public const Int32 PtpOpe_DS_GET_OBJECTTIME = 0x910D;        // Get Object Time 
+        public const Int32 PtpOpe_DS_SET_OBJECTTIME = 0x910E;        // Set Object Time 
+        public const Int32 PtpOpe_DS_REMOTE_RELEASE = 0x910F;        // Remote Release 
+        public const Int32 PtpOpe_DS_SET_DEVICEPROPVALUEEX = 0x9110; // Set Device Prop Value Ex 
+        public const Int32 PtpOpe_DS_SEND_OBJECTEX = 0x9111;         // Send Object Ex 
+        public const Int32 PtpOpe_DS_CREAGE_OBJECT = 0x9112;         // Create Object  
+        public const Int32 PtpOpe_DS_GET_REMOTEMODE = 0x9113;        // Get Remote Mode 
+        public const Int32 PtpOpe_DS_SET_REMOTEMODE = 0x9114;        // Set Remote Mode 
+        public const Int32 PtpOpe_DS_SET_EVENTMODE = 0x9115;         // Set Event Mode 
+        public const Int32 PtpOpe_DS_GET_EVENT = 0x9116;             // Get Event  
+        public const Int32 PtpOpe_DS_TRANFERCOMPLETE = 0x9117;       // Transfer Complete 
+        public const Int32 PtpOpe_DS_CANCELTRANSFER = 0x9118;        // Cancel Transfer 
+        public const Int32 PtpOpe_DS_RESETTRANSFER = 0x9119;         // Reset Transfer 
+        public const Int32 PtpOpe_DS_PCHDDCAPACITY = 0x911A;         // PC HDD Capacity  
+        public const Int32 PtpOpe_DS_SET_UILOCK = 0x911B;            // Set UILock 
+        public const Int32 PtpOpe_DS_RESET_UILOCK = 0x911C;          // Reset UILock 
+        public const Int32 PtpOpe_DS_KEEPDEVICE_ON = 0x911D;         // Keep Device On 
+        public const Int32 PtpOpe_DS_SET_NULLPACKETMODE = 0x911E;    // Set Null Packet Mode 
+        public const Int32 PtpOpe_DS_UPDATE_FIRMWARE = 0x911F;       // Update Firmware 
+        public const Int32 PtpOpe_DS_FAPI_MESSAGETX = 0x91FE;        // FAPI Transmit 
+        public const Int32 PtpOpe_DS_FAPI_MESSAGERX = 0x91FF;        // FAPI Receive 
 
         /// <summary>
         /// Data direction constant definition
