@@ -232,7 +232,7 @@ namespace BellaLin
 					// the catch below reports it as a missing file.
 					UInt32 fileModelId = reader.ReadUInt32();
 					byte[] reserve0, fileVersion;
-					if (fileModelId == (UInt32)0x37582111)
+					if (fileModelId == 0x37582111)
 					{
 						reserve0 = reader.ReadBytes(12);
 						fileModelId = reader.ReadUInt32();

@@ -198,7 +198,7 @@ namespace BellaLin
                     return;
                 }
                 // AFが開始された場合ダイアログ閉じる
-                if ((uint)e.Data != (uint)0x04)
+                if ((uint)e.Data != 0x04)
                 {
                     Close();
                 }

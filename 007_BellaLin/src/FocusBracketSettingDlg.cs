@@ -88,7 +88,7 @@ namespace BellaLin
             comboSmoothing.Items.Add(new myComboBoxItem(0, StringTable.STR_HDR_ALIGN_DISABLE));
 
             // EDSDKの定義に依らず動作させるため、拡張分の値は固定値にて対応
-            if (focInfo.Version == (uint)3)
+            if (focInfo.Version == 3)
             {
                 comboFSFunction.Items.Add(new myComboBoxItem(1, StringTable.STR_HDR_ALIGN_ENABLE));         // Enable
                 comboFSFunction.Items.Add(new myComboBoxItem(0, StringTable.STR_HDR_ALIGN_DISABLE));        // Disable
@@ -139,7 +139,7 @@ namespace BellaLin
             labelStoroboWaitTime.Visible = false;   // 初期状態
             comboStoroboWaitTime.Visible = false;   // 初期状態
 
-            if (focInfo.Version == (uint)3)
+            if (focInfo.Version == 3)
             {
 
                 labelFSFunction.Visible = true;     // デバイスがVer.3の場合、常に表示
