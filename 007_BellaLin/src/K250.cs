@@ -173,10 +173,10 @@ namespace BellaLin
         public override object SpecialProperty(string specialProperty)
         {
             switch (specialProperty) {
-            case "aspect":							return (object)getCastomFuctionValue(CFnEx.ADD_ASPECT_RATIO_INFORMATION);
-            case "highlight tone priority":			return (object)getCastomFuctionValue(CFnEx.HIGHLIGHT_TONE_PRIORITY);
+            case "aspect":							return getCastomFuctionValue(CFnEx.ADD_ASPECT_RATIO_INFORMATION);
+            case "highlight tone priority":			return getCastomFuctionValue(CFnEx.HIGHLIGHT_TONE_PRIORITY);
             case "Live view exposure simulation":	return (EvfViewType == 1)?1:0;
-            case "select af area selec mode":		return (object)getCastomFuctionValue(CFnEx.SELECT_AF_AREA_SELEC_MODE);
+            case "select af area selec mode":		return getCastomFuctionValue(CFnEx.SELECT_AF_AREA_SELEC_MODE);
             }
             return null;
         }
