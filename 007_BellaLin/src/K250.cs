@@ -204,7 +204,7 @@ namespace BellaLin
         }
         public override object getProperty(uint propertyID, Int32 param)
         {
-            if (propertyID == (uint)PropertyIDEx.CameraFunctionSetting) {
+            if (propertyID == PropertyIDEx.CameraFunctionSetting) {
                 CFnEx id = (CFnEx)param;
                 return getCastomFuctionValue(id);
             }
@@ -216,7 +216,7 @@ namespace BellaLin
         /// </summary>
         public override void setProperty(uint propertyID, Int32 param, IntPtr ptr, Int32 size)
         {
-            if (propertyID == (uint)PropertyIDEx.CameraFunctionSetting) {
+            if (propertyID == PropertyIDEx.CameraFunctionSetting) {
                 string access = string.Empty;
                 CFnEx id = (CFnEx)param;
                 for (int i = 0; i < cfn.Length; ++i) {
@@ -248,10 +248,10 @@ namespace BellaLin
         public override uint DownloadSpecialProperty(string specialProperty)
         {
             switch (specialProperty) {
-            case "aspect":					    return downloadSpaeicalProperty(specialProperty, (uint)PropertyIDEx.CameraFunctionSetting, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION);
-            case "mirrorup":					return downloadSpaeicalProperty(specialProperty, (uint)PropertyIDEx.CameraFunctionSetting, (int)CFnEx.MIRROR_LOCKUP);
-            case "highlight tone priority":		return downloadSpaeicalProperty(specialProperty, (uint)PropertyIDEx.CameraFunctionSetting, (int)CFnEx.HIGHLIGHT_TONE_PRIORITY);
-            case "select af area selec mode":	return downloadSpaeicalProperty(specialProperty, (uint)PropertyIDEx.CameraFunctionSetting, (int)CFnEx.SELECT_AF_AREA_SELEC_MODE);
+            case "aspect":					    return downloadSpaeicalProperty(specialProperty, PropertyIDEx.CameraFunctionSetting, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION);
+            case "mirrorup":					return downloadSpaeicalProperty(specialProperty, PropertyIDEx.CameraFunctionSetting, (int)CFnEx.MIRROR_LOCKUP);
+            case "highlight tone priority":		return downloadSpaeicalProperty(specialProperty, PropertyIDEx.CameraFunctionSetting, (int)CFnEx.HIGHLIGHT_TONE_PRIORITY);
+            case "select af area selec mode":	return downloadSpaeicalProperty(specialProperty, PropertyIDEx.CameraFunctionSetting, (int)CFnEx.SELECT_AF_AREA_SELEC_MODE);
             case "IsButtonSwapDepthOfFieldPreview":{
                 uint err = EDSDK.EDS_ERR_OK;
                 // If CUSTOM_CONTROLS has not been downloaded or holds one word, the lookup returns
@@ -284,8 +284,8 @@ namespace BellaLin
         public override uint UploadSpecialProperty(string specialProperty, int size, Object data)
         {
             switch (specialProperty) {
-            case "aspect":						return uploadSpecialProperty(specialProperty, (uint)PropertyIDEx.CameraFunctionSetting, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION, size, data);
-            case "mirrorup":					return uploadSpecialProperty(specialProperty, (uint)PropertyIDEx.CameraFunctionSetting, (int)CFnEx.MIRROR_LOCKUP, size, data);
+            case "aspect":						return uploadSpecialProperty(specialProperty, PropertyIDEx.CameraFunctionSetting, (int)CFnEx.ADD_ASPECT_RATIO_INFORMATION, size, data);
+            case "mirrorup":					return uploadSpecialProperty(specialProperty, PropertyIDEx.CameraFunctionSetting, (int)CFnEx.MIRROR_LOCKUP, size, data);
             default:
                 return EDSDK.EDS_ERR_OK;
             }
