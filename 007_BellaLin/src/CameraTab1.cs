@@ -314,7 +314,7 @@ namespace BellaLin
 
             // The update chosen here must match the entry created in SetCameraController. Each one
             // looks up its own Tag and returns if that entry is absent.
-            if(e.PropertyID == 276u) {
+            if(e.PropertyID == EDSDK.PropID_PictureStyle) {
                 if (cameraController.CameraModel.TypeOfColorModeSetting == 1) {
                     updatePictureStyleEx(sender, e);
                 }
@@ -322,36 +322,36 @@ namespace BellaLin
                     updatePictureStyle(sender, e);
                 }
             }
-            // 1281 also appears in the list below, so one event both refreshes the detail text and
+            // Evf_Mode also appears in the list below, so one event both refreshes the detail text and
             // re-evaluates enabled states.
-            if(e.PropertyID == 277u || e.PropertyID == 1281u) {
+            if(e.PropertyID == EDSDK.PropID_PictureStyleDesc || e.PropertyID == EDSDK.PropID_Evf_Mode) {
                 updatePictureStyleDesc();
             }
             if(e.PropertyID == 264u) {
                 updateWhiteBalanceShift(sender, e);
             }
-            if (e.PropertyID == 16778330u) { 
+            if (e.PropertyID == EDSDK.PropID_ClaritySetting) { 
                 updateClarity(sender, e);
             }
             // Any of these IDs makes every state-dependent entry recompute its Enabled value from
             // the model.
-            if( e.PropertyID == 1280u
-             || e.PropertyID == 1024u
-             || e.PropertyID == 1281u
+            if( e.PropertyID == EDSDK.PropID_Evf_OutputDevice
+             || e.PropertyID == EDSDK.PropID_AEMode
+             || e.PropertyID == EDSDK.PropID_Evf_Mode
              || e.PropertyID == 16777241u
-             || e.PropertyID == 276u
-             || e.PropertyID == 16778327u
-             || e.PropertyID == 16778299u
-             || e.PropertyID == 16778329u
-             || e.PropertyID == 16778360u
-             || e.PropertyID == 16778402u)
+             || e.PropertyID == EDSDK.PropID_PictureStyle
+             || e.PropertyID == CameraModel.kEdsPropID_FocusStackingFocusShifting
+             || e.PropertyID == CameraModel.kEdsPropID_HDRModeEx
+             || e.PropertyID == CameraModel.kEdsPropID_HDR2GMode
+             || e.PropertyID == EDSDK.PropID_PreRecSetting
+             || e.PropertyID == EDSDK.PropID_CustomPictureSetting)
             {
                 disableMenu();
             }
 			
 			switch (e.PropertyID)
 			{
-                case 1296:
+                case EDSDK.PropID_Record:
 	            	disableMenu() ;
 					break;
 				default:
@@ -360,7 +360,7 @@ namespace BellaLin
             
             // Colour mode, picture style and colour filter text all read CustomPictureSetting, so
             // all three are refreshed together in the colour-mode layout.
-            if(e.PropertyID == 16778402u) {
+            if(e.PropertyID == EDSDK.PropID_CustomPictureSetting) {
                 updateCustomPicture();
                 if (cameraController.CameraModel.TypeOfColorModeSetting == 1) {
                     updateColorMode();
@@ -368,17 +368,17 @@ namespace BellaLin
                     updateColorFilter();
                 }
             }
-            if(e.PropertyID == 16778413u) {
+            if(e.PropertyID == EDSDK.PropID_CPSelectFileNum) {
                 updateCustomPicture();
             }
-            if(e.PropertyID == 1151u) {
+            if(e.PropertyID == EDSDK.PropID_ColorFilter) {
                 if (cameraController.CameraModel.TypeOfColorModeSetting == 1) {
                     updateColorFilter();
                 }
             }
 
             // Only cameras flagged IsAfter2025Camera get a MovieFuncSetting entry.
-            if(e.PropertyID == 16778277u) {
+            if(e.PropertyID == EDSDK.PropID_AEModeMovie) {
                 if (cameraController.CameraModel.IsAfter2025Camera) {
                     updatemovieFuncSetting();
                 }
@@ -401,7 +401,7 @@ namespace BellaLin
                 disableMenu();
             }
 
-            if (e.PropertyID == 16778330u) {
+            if (e.PropertyID == EDSDK.PropID_ClaritySetting) {
                 if (InvokeRequired) {
                     BeginInvoke(new PropertyDescChangedEventHandler(propertyDescChangedEventHandler), new object[] { sender, e });
                     return;
@@ -411,7 +411,7 @@ namespace BellaLin
                     menuItem.Enabled = e.PropertyDesc.NumElements > 1;
                 }
             }
-            if (e.PropertyID == 276u) {
+            if (e.PropertyID == EDSDK.PropID_PictureStyle) {
                 if (InvokeRequired) {
                     BeginInvoke(new PropertyDescChangedEventHandler(propertyDescChangedEventHandler), new object[] { sender, e });
                     return;
@@ -441,7 +441,7 @@ namespace BellaLin
                 disableMenu();
             }
 
-            if(e.PropertyID == 16778402u) {
+            if(e.PropertyID == EDSDK.PropID_CustomPictureSetting) {
                 if(InvokeRequired) {
                     BeginInvoke(new PropertyDescChangedEventHandler(propertyDescChangedEventHandler), new object[] {sender, e});
                     return;
@@ -452,7 +452,7 @@ namespace BellaLin
                 updateCustomPicture();
                 updateColorFilter();
             }
-            if(e.PropertyID == 16778413u) {
+            if(e.PropertyID == EDSDK.PropID_CPSelectFileNum) {
                 if(InvokeRequired) {
                     BeginInvoke(new PropertyDescChangedEventHandler(propertyDescChangedEventHandler), new object[] {sender, e});
                     return;
@@ -460,7 +460,7 @@ namespace BellaLin
                 updateCustomPicture();
             }
 
-            if (e.PropertyID == 16778277u)
+            if (e.PropertyID == EDSDK.PropID_AEModeMovie)
             {
                 if (InvokeRequired) {
                     BeginInvoke(new PropertyDescChangedEventHandler(propertyDescChangedEventHandler), new object[] { sender, e });
@@ -506,7 +506,7 @@ namespace BellaLin
             // This method reads the style from the model, not from e.Data, because it is also
             // called for another property ID whose data is not the style.
             int param = e.Param;
-            if (e.PropertyID == 276u && param != 0)
+            if (e.PropertyID == EDSDK.PropID_PictureStyle && param != 0)
             {
                 return;
             }

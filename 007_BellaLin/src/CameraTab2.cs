@@ -427,7 +427,7 @@ namespace BellaLin
 
 			// Any of these properties can change whether the strobe items are usable, so their
 			// enabled state is recomputed. HDR mode also falls through to updateHDR below.
-			if (e.PropertyID == 1024u || e.PropertyID == CameraModel.kEdsPropID_FocusStackingFocusShifting || e.PropertyID == CameraModel.kEdsPropID_MovieSelectSwitch || e.PropertyID == CameraModel.kEdsPropID_HDRModeEx)
+			if (e.PropertyID == EDSDKLib.EDSDK.PropID_AEMode || e.PropertyID == CameraModel.kEdsPropID_FocusStackingFocusShifting || e.PropertyID == CameraModel.kEdsPropID_MovieSelectSwitch || e.PropertyID == CameraModel.kEdsPropID_HDRModeEx)
 			{
 				disableMenu();
 			}

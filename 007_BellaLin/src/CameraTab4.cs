@@ -211,7 +211,7 @@ namespace BellaLin
             // Any of these three property IDs rebuilds the whole menu, since support and enable
             // state both depend on them.
             if (e.PropertyID == 0x01000211
-                || e.PropertyID == 0x010004B2 || e.PropertyID == 0x010004CD)
+                || e.PropertyID == 0x010004B2 || e.PropertyID == CameraModel.kEdsPropID_VRClearMode)
             {
                 this.updateMenu(this.cameraController.CameraModel);
             }
@@ -226,7 +226,7 @@ namespace BellaLin
             }
 
             // Only the allowed-values list for this ID changes which rows appear or are enabled.
-            if (e.PropertyID == 0x010004CD)
+            if (e.PropertyID == CameraModel.kEdsPropID_VRClearMode)
             {
                 this.updateMenu(this.cameraController.CameraModel);
             }
