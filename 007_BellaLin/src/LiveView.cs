@@ -465,11 +465,11 @@ namespace BellaLin
                 aspectMenuStripEX.SetCameraController(cameraController);
 
 				// 各プロパティの設定値取得
-                this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(0x01000415, 0));
+                this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDK.PropID_TempStatus, 0));
                 this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(0x01000475, 0));
 				this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(0x0100050D, 0));
                 this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(0x104, 0));
-                this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(0x510, 0));
+                this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDK.PropID_Record, 0));
                 if (this.cameraController.CameraModel.IsSupportLVCreativeFilters)
                 {
                     this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(0x0100050F, 0));
@@ -865,7 +865,7 @@ namespace BellaLin
             }
 
             // ライブビュー時AF枠表示モード
-            if (e.PropertyID == 0x50E)
+            if (e.PropertyID == EDSDK.PropID_Evf_AFMode)
             {
                 lvAfMode = (uint)e.Data;
                 if (lvAfMode == 0)
@@ -875,14 +875,14 @@ namespace BellaLin
             }
 
             // AF動作モード
-            if (e.PropertyID == 0x404)
+            if (e.PropertyID == EDSDK.PropID_AFMode)
             {
                 afMode = (uint)e.Data;
                 dispUserMessage(UserMessageType.Message, InfoMessage);
             }
 
             // 値によってはLVを終了し、メッセージを更新する
-            if (e.PropertyID == 0x400)
+            if (e.PropertyID == EDSDK.PropID_AEMode)
             {
                 // A shooting mode value of 28 closes the live view.
                 if ((uint)e.Data == 28)
@@ -952,13 +952,13 @@ namespace BellaLin
             }
 
             // ムービー撮影のパラメータ拡張
-            if (e.PropertyID == 0x011004C6)
+            if (e.PropertyID == EDSDK.PropID_MovieParamEx)
             {
                 movieParamEx = (ulong)e.Data;
             }
 
             // ビューファインダー画像の撮影可否の変更
-            if (e.PropertyID == 0x501)
+            if (e.PropertyID == EDSDK.PropID_Evf_Mode)
             {
                 evfMode = (uint)e.Data;
                 // The window closes as soon as the viewfinder output is turned off.
@@ -967,7 +967,7 @@ namespace BellaLin
                     this.Close();
                 }
             }
-            if (e.PropertyID == 0x0B)
+            if (e.PropertyID == EDSDK.PropID_SaveTo)
             {
                 dispUserMessage(UserMessageType.Message, InfoMessage);
                 checkCardOnMovieView();
@@ -979,14 +979,14 @@ namespace BellaLin
                 checkCardOnMovieView();
             }
             // ビューファインダー画像の撮影可否
-            if (e.PropertyID == 0x501)
+            if (e.PropertyID == EDSDK.PropID_Evf_Mode)
             {
                 evfMode = (uint)e.Data;
                 checkCardOnMovieView();
             }
 
             // ムービー録画状態
-            if (e.PropertyID == 0x510)
+            if (e.PropertyID == EDSDK.PropID_Record)
             {
                 recordStatus = (uint)e.Data;
             }
