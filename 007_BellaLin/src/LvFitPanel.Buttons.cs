@@ -556,7 +556,7 @@ namespace BellaLin
                 updateGuideLineVisible();
                 updateLvDispErrorMessage();
             }
-            if (e.PropertyID == 0x011004C6u)
+            if (e.PropertyID == EDSDK.PropID_MovieParamEx)
             {
                 movieParamEx = (ulong)e.Data;
                 btnZoomInUpdate();
@@ -598,7 +598,7 @@ namespace BellaLin
 
                 updateLvDispErrorMessage();
             }
-            if (e.PropertyID == 0x00000510u)
+            if (e.PropertyID == EDSDK.PropID_Record)
             {
                 // 4u is recording. Leaving that state hides the red frame and stops its flash
                 // timer, so it cannot stay lit.
@@ -633,20 +633,20 @@ namespace BellaLin
                 btnZoomInUpdate();
             }
 
-            if (e.PropertyID == 0x0100045Bu)
+            if (e.PropertyID == CameraModel.kEdsPropID_HDRViewAssistSetting)
             {
                 btnViewAssistUpdate();
             }
-            if (e.PropertyID == 0x01000461u)
+            if (e.PropertyID == EDSDK.PropID_ShutterType)
             {
                 lvShutterTypeUpdate();
             }
 
-            if (e.PropertyID == 0x00000477u)
+            if (e.PropertyID == EDSDK.PropID_DigitalZoom)
             {
                 updateTeleconIcon();
             }
-            if (e.PropertyID == 0x01000431u)
+            if (e.PropertyID == EDSDK.PropID_AspectRatio)
             {
                 updateTeleconIcon();
             }
@@ -671,17 +671,17 @@ namespace BellaLin
                 return;
             }
 
-            if (e.PropertyID == 0x01000431u)
+            if (e.PropertyID == EDSDK.PropID_AspectRatio)
             {
                 btnAspectUpdate();
             }
-            if (e.PropertyID == 0x01000461u)
+            if (e.PropertyID == EDSDK.PropID_ShutterType)
             {
                 lvShutterTypeUpdate();
             }
-            if (e.PropertyID == 0x00000477u)
+            if (e.PropertyID == EDSDK.PropID_DigitalZoom)
             {
-                // A list change for 0x00000477 triggers a read of its current value. That value
+                // A list change for the digital zoom triggers a read of its current value. That value
                 // comes back through cameraPropertyChangedEventHandler, which updates the telecon
                 // icon.
                 cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(e.PropertyID, 0));
