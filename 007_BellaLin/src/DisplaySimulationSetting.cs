@@ -266,9 +266,9 @@ namespace BellaLin {
 				this.updateControl();
 			}
 
-			// On property 1024u the dialog closes if the camera is in image mode. Otherwise the
+			// On an AE mode change the dialog closes if the camera is in image mode. Otherwise the
 			// controls are refreshed.
-			if( e.PropertyID == 1024u ){
+			if( e.PropertyID == EDSDK.PropID_AEMode ){
 				if( this.InvokeRequired ){
 					this.BeginInvoke( new PropertyChangedEventHandler( updateValue ), new object[]{sender, e});
 					return;
@@ -297,7 +297,7 @@ namespace BellaLin {
 				}
 			}
 
-			if( e.PropertyID == 16778291u ){
+			if( e.PropertyID == EDSDK.PropID_ContinuousAF ){
 				if( this.InvokeRequired ){
 					this.BeginInvoke( new PropertyChangedEventHandler( updateValue ), new object[]{sender, e});
 					return;
@@ -309,7 +309,7 @@ namespace BellaLin {
 				this.updateControl();
 			}
 
-			if( e.PropertyID == 16778274u )
+			if( e.PropertyID == EDSDK.PropID_MovieSwStatus )
 			{
 				if( this.InvokeRequired )
 				{

@@ -163,17 +163,17 @@ namespace BellaLin
                 }
             }
 
-            // Property 2 is requested at the end of OK and Delete, so its arrival closes the
+            // The product name is requested at the end of OK and Delete, so its arrival closes the
             // dialog.
-            if (e.PropertyID == 2u)
+            if (e.PropertyID == EDSDK.PropID_ProductName)
             {
                 this.Close();
             }
-            // On camera models where IsAfterEC412 is false, a nonzero value for property 1280
+            // On camera models where IsAfterEC412 is false, a nonzero EVF output device
             // closes the dialog.
             if (!cameraController.CameraModel.IsAfterEC412)
             {
-                if (e.PropertyID == 1280u)
+                if (e.PropertyID == EDSDK.PropID_Evf_OutputDevice)
                 {
                     if ((uint)e.Data != 0u)
                     {
@@ -575,7 +575,7 @@ namespace BellaLin
                     cameraController.actionPerformed("setproperty", (EventArgs)new PropertyChangedEventArgs(1104u, 0, xmpData.Length, xmpData));
 
                     // get an event when it's done
-                    cameraController.actionPerformed("getproperty", (EventArgs)new PropertyChangedEventArgs(2u, 0));
+                    cameraController.actionPerformed("getproperty", (EventArgs)new PropertyChangedEventArgs(EDSDK.PropID_ProductName, 0));
                 }
             }
         }
@@ -646,7 +646,7 @@ namespace BellaLin
             cameraController.actionPerformed("setproperty", (EventArgs)new PropertyChangedEventArgs(1104u, 0, xmp.Length + 1, xmp));
 
             // get an event when it's done
-            cameraController.actionPerformed("getproperty", (EventArgs)new PropertyChangedEventArgs(2u, 0));
+            cameraController.actionPerformed("getproperty", (EventArgs)new PropertyChangedEventArgs(EDSDK.PropID_ProductName, 0));
         }
 
         private bool isOneByteChar(string str)
