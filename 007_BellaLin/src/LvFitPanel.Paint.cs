@@ -33,39 +33,39 @@ namespace BellaLin
 		/// </summary>
 		private void getAspectRatio(int type, int aspect, out float X, out float Y)
 		{
-			float num = 3f;
-			float num2 = 2f;
+			float ratioX = 3f;
+			float ratioY = 2f;
 			if (type == 0)
 			{
 				switch (aspect)
 				{
 				case 0:
-					num = 3f;
-					num2 = 2f;
+					ratioX = 3f;
+					ratioY = 2f;
 					break;
 				case 1:
-					num = 1f;
-					num2 = 1f;
+					ratioX = 1f;
+					ratioY = 1f;
 					break;
 				case 2:
-					num = 3f;
-					num2 = 4f;
+					ratioX = 3f;
+					ratioY = 4f;
 					break;
 				case 3:
-					num = 4f;
-					num2 = 5f;
+					ratioX = 4f;
+					ratioY = 5f;
 					break;
 				case 4:
-					num = 6f;
-					num2 = 7f;
+					ratioX = 6f;
+					ratioY = 7f;
 					break;
 				case 5:
-					num = 5f;
-					num2 = 6f;
+					ratioX = 5f;
+					ratioY = 6f;
 					break;
 				case 6:
-					num = 5f;
-					num2 = 7f;
+					ratioX = 5f;
+					ratioY = 7f;
 					break;
 				}
 			}
@@ -74,25 +74,25 @@ namespace BellaLin
 				switch (aspect)
 				{
 				case 0:
-					num = 3f;
-					num2 = 2f;
+					ratioX = 3f;
+					ratioY = 2f;
 					break;
 				case 1:
-					num = 1f;
-					num2 = 1f;
+					ratioX = 1f;
+					ratioY = 1f;
 					break;
 				case 2:
-					num = 3f;
-					num2 = 4f;
+					ratioX = 3f;
+					ratioY = 4f;
 					break;
 				case 7:
-					num = 16f;
-					num2 = 9f;
+					ratioX = 16f;
+					ratioY = 9f;
 					break;
 				}
 			}
-			X = num;
-			Y = num2;
+			X = ratioX;
+			Y = ratioY;
 		}
 
 		/// <summary>
@@ -152,14 +152,14 @@ namespace BellaLin
 			{
 				// Width and height are swapped for 90° and 270° rotations, so the aspect check
 				// sees the orientation as displayed.
-				int num = this.pictureBox.Image.Width;
-				int num2 = this.pictureBox.Image.Height;
+				int imageWidth = this.pictureBox.Image.Width;
+				int imageHeight = this.pictureBox.Image.Height;
 				if (this.rotateType == RotateFlipType.Rotate90FlipNone || this.rotateType == RotateFlipType.Rotate270FlipNone)
 				{
-					num = this.pictureBox.Image.Height;
-					num2 = this.pictureBox.Image.Width;
+					imageWidth = this.pictureBox.Image.Height;
+					imageHeight = this.pictureBox.Image.Width;
 				}
-				if (this.cameraController.CameraModel.IsMovieMaskDispAtLvImageAspect(num, num2))
+				if (this.cameraController.CameraModel.IsMovieMaskDispAtLvImageAspect(imageWidth, imageHeight))
 				{
 					LiveViewPaint.DrawMovieFrame(g, this.getImageRectangle(), LiveViewMovieFuncSettingEx.decodeMovieParam(this.movieParam).size, colorMovieFrame);
 					if (this.cameraController.CameraModel.TypeOfMovieFrame == 1)
@@ -219,8 +219,8 @@ namespace BellaLin
 							}
 							else if (VRLensUtilty.IsJeepLens(this.cameraController.CameraModel) && this.cameraController.CameraModel.VR3DTrimmingFrameSetting != 0U)
 							{
-								EDSDKLib.EDSDK.EdsVRLensData edsVRLensData2 = VRLensUtilty.TransLensParamCorrdinate(this.VRLensData, this.imageClipRect, this.getImageRectangle().Size);
-								LiveViewPaint.DrawTrimRect(e.Graphics, this.getImageRectangle(), this.btnTransEq.Checked, edsVRLensData2);
+								EDSDKLib.EDSDK.EdsVRLensData edsVRLensData = VRLensUtilty.TransLensParamCorrdinate(this.VRLensData, this.imageClipRect, this.getImageRectangle().Size);
+								LiveViewPaint.DrawTrimRect(e.Graphics, this.getImageRectangle(), this.btnTransEq.Checked, edsVRLensData);
 							}
 							bool rotate = this.rotateType == RotateFlipType.Rotate270FlipNone || this.rotateType == RotateFlipType.Rotate90FlipNone;
 							if (this.IsEnableAspectLineDisp())
@@ -235,25 +235,25 @@ namespace BellaLin
 								}
 								else if (this.cameraController.CameraModel.TypeOfAspectData == 1)
 								{
-									int aspect2 = (int)this.cameraController.CameraModel.Aspect;
-									this.getAspectRatio(1, aspect2, out X, out Y);
+									int aspect = (int)this.cameraController.CameraModel.Aspect;
+									this.getAspectRatio(1, aspect, out X, out Y);
 									LiveViewPaint.DrawAspectRect(e.Graphics, this.getImageRectangle(), rotate, X, Y);
 								}
 								else if (this.cameraController.CameraModel.TypeOfAspectData == 2)
 								{
-									int aspect3 = (int)this.cameraController.CameraModel.SpecialProperty("aspect");
-									int aspect4 = (int)this.cameraController.CameraModel.Aspect;
+									int lineAspect = (int)this.cameraController.CameraModel.SpecialProperty("aspect");
+									int rectAspect = (int)this.cameraController.CameraModel.Aspect;
 									// With type 2 data, a value of 0 in one aspect property lets
 									// the other one be drawn. If both are 0, both the line and the
 									// rectangle are drawn.
-									if (aspect4 == 0)
+									if (rectAspect == 0)
 									{
-										this.getAspectRatio(0, aspect3, out X, out Y);
+										this.getAspectRatio(0, lineAspect, out X, out Y);
 										LiveViewPaint.DrawAspectLine(e.Graphics, this.getImageRectangle(), rotate, X, Y);
 									}
-									if (aspect3 == 0)
+									if (lineAspect == 0)
 									{
-										this.getAspectRatio(1, aspect4, out X, out Y);
+										this.getAspectRatio(1, rectAspect, out X, out Y);
 										LiveViewPaint.DrawAspectRect(e.Graphics, this.getImageRectangle(), rotate, X, Y);
 									}
 								}
@@ -281,38 +281,37 @@ namespace BellaLin
 								// HDR mode the clip is reset through LiveViewPaint instead.
 								RectangleF visibleClipBounds = e.Graphics.VisibleClipBounds;
 								LiveViewPaint.setClip(e.Graphics, imageRectangle);
-								bool flag = this.mouseOperateMode == LvFitPanel.MouseOperationMode.DiagonalLineDragMode;
-								if (!flag)
+								bool showHandles = this.mouseOperateMode == LvFitPanel.MouseOperationMode.DiagonalLineDragMode;
+								if (!showHandles)
 								{
-									flag = imageRectangle.Contains(this.pictureBox.PointToClient(Control.MousePosition));
+									showHandles = imageRectangle.Contains(this.pictureBox.PointToClient(Control.MousePosition));
 								}
 								if (this.bOverlayMoveMode)
 								{
-									flag = false;
+									showHandles = false;
 								}
-								LiveViewPaint.DrawDiagonal(e.Graphics, imageRectangle, flag);
+								LiveViewPaint.DrawDiagonal(e.Graphics, imageRectangle, showHandles);
 								if (this.mouseOperateMode == LvFitPanel.MouseOperationMode.DiagonalLineDragMode || this.mouseOperateMode == LvFitPanel.MouseOperationMode.DiagonalLineShiftDragMode)
 								{
-									string text = string.Empty;
-									int num;
+									int activeLine;
 									if (this.mouseOperateMode == LvFitPanel.MouseOperationMode.DiagonalLineDragMode)
 									{
 										// Each diagonal line has two drag targets, so the target
 										// index divided by 2 gives the line. For example, targets
 										// 4 and 5 both give line 2.
-										num = this.diagonalTargetIndex / 2;
+										activeLine = this.diagonalTargetIndex / 2;
 									}
 									else
 									{
-										num = this.diagonalLineShift;
+										activeLine = this.diagonalLineShift;
 									}
 									// -1 means no line is active, and then no angle labels are
 									// drawn.
-									if (num != -1)
+									if (activeLine != -1)
 									{
 										using (Brush brush = new SolidBrush(Color.FromArgb(128, Color.Black)))
 										{
-											using (Brush brush2 = new SolidBrush(Color.White))
+											using (Brush textBrush = new SolidBrush(Color.White))
 											{
 												using (Pen pen = new Pen(Color.Orange))
 												{
@@ -322,44 +321,44 @@ namespace BellaLin
 													List<int> list = new List<int>();
 													for (int i = 0; i < 4; i++)
 													{
-														if (i != num)
+														if (i != activeLine)
 														{
 															list.Add(i);
 														}
 													}
-													list.Add(num);
+													list.Add(activeLine);
 													for (int j = 0; j < list.Count; j++)
 													{
-														double num2 = LiveViewPaint.GeDiagonalLinetAngle(list[j]);
+														double angle = LiveViewPaint.GeDiagonalLinetAngle(list[j]);
 														Point point;
-														Point p;
-														Point p2;
-														LiveViewPaint.GetDiagonalEdge(list[j], imageRectangle, out p, out p2);
-														point = new Point((p.X + p2.X) / 2, (p.Y + p2.Y) / 2);
+														Point edgeStart;
+														Point edgeEnd;
+														LiveViewPaint.GetDiagonalEdge(list[j], imageRectangle, out edgeStart, out edgeEnd);
+														point = new Point((edgeStart.X + edgeEnd.X) / 2, (edgeStart.Y + edgeEnd.Y) / 2);
 														// double.MaxValue is the no-angle result, and no
 														// label is drawn for it.
-														if (num2 != double.MaxValue)
+														if (angle != double.MaxValue)
 														{
-															string text2 = text = num2.ToString("F2") + StringTable.STR_DEGREE;
-															Font font = new Font("Arial", (float)((list[j] == num) ? 12 : 9), FontStyle.Regular);
-															SizeF sizeF = e.Graphics.MeasureString(text2, font);
+															string angleLabel = angle.ToString("F2") + StringTable.STR_DEGREE;
+															Font font = new Font("Arial", (float)((list[j] == activeLine) ? 12 : 9), FontStyle.Regular);
+															SizeF sizeF = e.Graphics.MeasureString(angleLabel, font);
 															Size size = new Size((int)(sizeF.Width / 2f), (int)(sizeF.Height / 2f));
 															Rectangle rect = new Rectangle(new Point(point.X - size.Width, point.Y - size.Height), new Size((int)sizeF.Width, (int)sizeF.Height));
 															// The orange guide runs 40 px beyond each side of
 															// the label: vertical for lines 0 and 1, horizontal
 															// for lines 2 and 3.
-															int num3 = 40;
-															int x = 5;
-															int num4 = list[j];
-															switch (num4)
+															int guideOverhang = 40;
+															int boxMargin = 5;
+															int lineIndex = list[j];
+															switch (lineIndex)
 															{
 															case 0:
 															case 1:
-																LiveViewPaint.drawLine(e.Graphics, pen, rect.X + size.Width, rect.Top - num3, rect.X + size.Width, rect.Bottom + num3);
+																LiveViewPaint.drawLine(e.Graphics, pen, rect.X + size.Width, rect.Top - guideOverhang, rect.X + size.Width, rect.Bottom + guideOverhang);
 																break;
 															case 2:
 															case 3:
-																LiveViewPaint.drawLine(e.Graphics, pen, rect.Left - num3, rect.Top + size.Height, rect.Right + num3, rect.Top + size.Height);
+																LiveViewPaint.drawLine(e.Graphics, pen, rect.Left - guideOverhang, rect.Top + size.Height, rect.Right + guideOverhang, rect.Top + size.Height);
 																break;
 															}
 															// The backing box is 5 px larger than the text on
@@ -367,12 +366,12 @@ namespace BellaLin
 															// inside the image by onArea, and both are shifted
 															// down by half the text height from the line's
 															// midpoint.
-															rect = new Rectangle(new Point(point.X - size.Width - x, point.Y + size.Height - x), new Size((int)sizeF.Width + x * 2, (int)sizeF.Height + x * 2));
+															rect = new Rectangle(new Point(point.X - size.Width - boxMargin, point.Y + size.Height - boxMargin), new Size((int)sizeF.Width + boxMargin * 2, (int)sizeF.Height + boxMargin * 2));
 															this.onArea(imageRectangle, ref rect);
 															LiveViewPaint.fillRectangle(e.Graphics, brush, rect);
 															rect = new Rectangle(new Point(point.X - size.Width, point.Y + size.Height), new Size((int)sizeF.Width, (int)sizeF.Height));
 															this.onArea(imageRectangle, ref rect);
-															LiveViewPaint.drawSting(e.Graphics, text2, font, brush2, rect.Location);
+															LiveViewPaint.drawSting(e.Graphics, angleLabel, font, textBrush, rect.Location);
 														}
 													}
 												}
@@ -396,21 +395,21 @@ namespace BellaLin
 								{
 									if (this.dioramaArea != Rectangle.Empty)
 									{
-										Rectangle rect2 = this.dioramaArea;
+										Rectangle dioramaRect = this.dioramaArea;
 										if (VRLensUtilty.IsVRLens(this.cameraController.CameraModel) && this.btnTransLR.Checked)
 										{
-											rect2.Location = VRLensUtilty.TransImagePointLR(rect2.Location, this.VRLensData);
+											dioramaRect.Location = VRLensUtilty.TransImagePointLR(dioramaRect.Location, this.VRLensData);
 										}
-										LiveViewPaint.DrawZoomRect(e.Graphics, this.getClientImageRect(rect2));
+										LiveViewPaint.DrawZoomRect(e.Graphics, this.getClientImageRect(dioramaRect));
 									}
 									else if (this.IsZoomEnableAfMode() && this.recordStatus != 4U && this.movieMode != 8U && !this.bOverlayMoveMode)
 									{
-										Rectangle rect3 = this.ZoomDispRect;
+										Rectangle zoomFrameRect = this.ZoomDispRect;
 										if (VRLensUtilty.IsVRLens(this.cameraController.CameraModel) && this.btnTransLR.Checked)
 										{
-											rect3.Location = VRLensUtilty.TransImagePointLR(rect3.Location, this.VRLensData);
+											zoomFrameRect.Location = VRLensUtilty.TransImagePointLR(zoomFrameRect.Location, this.VRLensData);
 										}
-										LiveViewPaint.DrawZoomRect(e.Graphics, this.getClientImageRect(rect3));
+										LiveViewPaint.DrawZoomRect(e.Graphics, this.getClientImageRect(zoomFrameRect));
 									}
 								}
 							}
@@ -448,15 +447,15 @@ namespace BellaLin
 											{
 												for (int k = 0; k < edsFocusInfo.pointNumber; k++)
 												{
-													Point point2 = VRLensUtilty.TransImagePointLR(new Point(edsFocusInfo.focusPoint[k].rect.x, edsFocusInfo.focusPoint[k].rect.y), this.VRLensData);
-													edsFocusInfo.focusPoint[k].rect.x = point2.X;
-													edsFocusInfo.focusPoint[k].rect.y = point2.Y;
+													Point transformedPoint = VRLensUtilty.TransImagePointLR(new Point(edsFocusInfo.focusPoint[k].rect.x, edsFocusInfo.focusPoint[k].rect.y), this.VRLensData);
+													edsFocusInfo.focusPoint[k].rect.x = transformedPoint.X;
+													edsFocusInfo.focusPoint[k].rect.y = transformedPoint.Y;
 												}
 											}
-											List<Rectangle> list2 = new List<Rectangle>();
-											List<int> list3 = new List<int>();
-											List<ValueTuple<Point, Point, Color>> list4 = new List<ValueTuple<Point, Point, Color>>();
-											List<ValueTuple<Point, Point, Color>> list5 = new List<ValueTuple<Point, Point, Color>>();
+											List<Rectangle> frameRects = new List<Rectangle>();
+											List<int> frameIndexes = new List<int>();
+											List<ValueTuple<Point, Point, Color>> outerLines = new List<ValueTuple<Point, Point, Color>>();
+											List<ValueTuple<Point, Point, Color>> sharedLines = new List<ValueTuple<Point, Point, Color>>();
 											for (int l = 0; l < edsFocusInfo.pointNumber; l++)
 											{
 												// Focus rectangles are in image coordinates and are
@@ -468,7 +467,7 @@ namespace BellaLin
 													if (this.btnTransEq.Checked)
 													{
 														Rectangle focusRect = this.getFocusRect(edsFocusInfo, l);
-														Point point3 = new Point
+														Point center = new Point
 														{
 															X = focusRect.X + focusRect.Width / 2,
 															Y = focusRect.Y + focusRect.Height / 2
@@ -477,18 +476,18 @@ namespace BellaLin
 														// between fisheye and equirectangular coordinates.
 														// Width and height stay the same, so only the
 														// position follows the projection.
-														Point point4 = VRLensUtilty.TransImagePointFishtoEQ(point3, new Size(this.imageClipRect.width, this.imageClipRect.height), this.imageClipRect, this.VRLensData);
-														int num5 = point4.X - point3.X;
-														int num6 = point4.Y - point3.Y;
-														focusRect.X = focusRect.X + num5;
-														focusRect.Y = focusRect.Y + num6;
+														Point eqCenter = VRLensUtilty.TransImagePointFishtoEQ(center, new Size(this.imageClipRect.width, this.imageClipRect.height), this.imageClipRect, this.VRLensData);
+														int offsetX = eqCenter.X - center.X;
+														int offsetY = eqCenter.Y - center.Y;
+														focusRect.X = focusRect.X + offsetX;
+														focusRect.Y = focusRect.Y + offsetY;
 														clientImageRect = this.getClientImageRect(focusRect);
 													}
 												}
 												Point mousePosition = Control.MousePosition;
 												mousePosition = this.pictureBox.PointToClient(mousePosition);
 												Color color = (edsFocusInfo.focusPoint[l].selected == 1U || edsFocusInfo.focusPoint[l].selected == 3U) ? Color.White : Color.Blue;
-												bool flag2 = false;
+												bool drawTStyle = false;
 												if (this.lvAfMode == 0u)
 												{
 													color = ((edsFocusInfo.focusPoint[l].selected == 1U || edsFocusInfo.focusPoint[l].selected == 3U) ? Color.Gray : Color.Black);
@@ -527,8 +526,8 @@ namespace BellaLin
 												// during a frame drag.
 												if (!this.lvCtrlPanel.IsClickWB && this.mouseOperateMode != LvFitPanel.MouseOperationMode.GuideLineDragMode)
 												{
-													int num7;
-													if (this.getOnMouseGuideLine(mousePosition, out num7) == null && clientImageRect.Contains(mousePosition))
+													int cross;
+													if (this.getOnMouseGuideLine(mousePosition, out cross) == null && clientImageRect.Contains(mousePosition))
 													{
 														if (edsFocusInfo.focusPoint[l].selected == 0U && edsFocusInfo.focusPoint[l].valid != 0U)
 														{
@@ -572,7 +571,7 @@ namespace BellaLin
 													}
 													else if (this.cameraController.CameraModel.TypeOfFocusRectLine == 1 && (edsFocusInfo.focusPoint[l].justFocus & 240U) == 16U && edsFocusInfo.focusPoint[l].selected != 2U)
 													{
-														flag2 = true;
+														drawTStyle = true;
 														LiveViewPaint.DrawFocusRectT(e.Graphics, clientImageRect, edsFocusInfo.focusPoint[l].justFocus, color, 0f);
 													}
 													else
@@ -584,54 +583,54 @@ namespace BellaLin
 												{
 													LiveViewPaint.DrawFocusRectCenterPoint(e.Graphics, clientImageRect, color, 1f);
 												}
-												if (flag2)
+												if (drawTStyle)
 												{
 													// Edges are listed as top, right, left, bottom,
 													// always running left-to-right or top-to-bottom.
 													// This keeps start and end points comparable across
 													// frames in appendLine.
-													Point p3 = new Point(clientImageRect.Left, clientImageRect.Top);
-													Point p4 = new Point(clientImageRect.Right, clientImageRect.Top);
-													Point p5 = new Point(clientImageRect.Left, clientImageRect.Bottom);
-													Point p6 = new Point(clientImageRect.Right, clientImageRect.Bottom);
-													this.appendLine(p3, p4, color, ref list4, ref list5);
-													this.appendLine(p4, p6, color, ref list4, ref list5);
-													this.appendLine(p3, p5, color, ref list4, ref list5);
-													this.appendLine(p5, p6, color, ref list4, ref list5);
+													Point topLeft = new Point(clientImageRect.Left, clientImageRect.Top);
+													Point topRight = new Point(clientImageRect.Right, clientImageRect.Top);
+													Point bottomLeft = new Point(clientImageRect.Left, clientImageRect.Bottom);
+													Point bottomRight = new Point(clientImageRect.Right, clientImageRect.Bottom);
+													this.appendLine(topLeft, topRight, color, ref outerLines, ref sharedLines);
+													this.appendLine(topRight, bottomRight, color, ref outerLines, ref sharedLines);
+													this.appendLine(topLeft, bottomLeft, color, ref outerLines, ref sharedLines);
+													this.appendLine(bottomLeft, bottomRight, color, ref outerLines, ref sharedLines);
 												}
 												if (edsFocusInfo.focusPoint[l].selected != 2U && edsFocusInfo.focusPoint[l].valid != 0U)
 												{
-													list2.Add(clientImageRect);
-													list3.Add(l);
+													frameRects.Add(clientImageRect);
+													frameIndexes.Add(l);
 												}
 											}
 											// Shared borders from appendLine are drawn first at
 											// width 0.5, then the remaining outer edges at width
 											// 1, so the thicker outline stays on top.
-											if (list5.Count > 0)
+											if (sharedLines.Count > 0)
 											{
-												foreach (ValueTuple<Point, Point, Color> valueTuple in list5)
+												foreach (ValueTuple<Point, Point, Color> line in sharedLines)
 												{
-													Point point5 = valueTuple.Item1;
-													Point point6 = valueTuple.Item2;
-													Color item = valueTuple.Item3;
-													LiveViewPaint.DrawFocusRectLine(e.Graphics, point5, point6, item, 0.5f);
+													Point start = line.Item1;
+													Point end = line.Item2;
+													Color lineColor = line.Item3;
+													LiveViewPaint.DrawFocusRectLine(e.Graphics, start, end, lineColor, 0.5f);
 												}
 											}
-											if (list4.Count > 0)
+											if (outerLines.Count > 0)
 											{
-												foreach (ValueTuple<Point, Point, Color> valueTuple2 in list4)
+												foreach (ValueTuple<Point, Point, Color> line in outerLines)
 												{
-													Point point7 = valueTuple2.Item1;
-													Point point8 = valueTuple2.Item2;
-													Color item2 = valueTuple2.Item3;
-													LiveViewPaint.DrawFocusRectLine(e.Graphics, point7, point8, item2, 1f);
+													Point start = line.Item1;
+													Point end = line.Item2;
+													Color lineColor = line.Item3;
+													LiveViewPaint.DrawFocusRectLine(e.Graphics, start, end, lineColor, 1f);
 												}
 											}
-											if (list2.Count != 0)
+											if (frameRects.Count != 0)
 											{
-												this.afFrames = list2.ToArray();
-												this.afFrameIndex = list3.ToArray();
+												this.afFrames = frameRects.ToArray();
+												this.afFrameIndex = frameIndexes.ToArray();
 											}
 										}
 									}
@@ -662,8 +661,8 @@ namespace BellaLin
 							{
 								if (this.hdrLevelCircleImage != null)
 								{
-									Rectangle imageRectangle2 = this.getImageRectangle();
-									this.hdrPictureBox1.DrawImage(this.hdrLevelCircleImage, imageRectangle2);
+									Rectangle imageRectangle = this.getImageRectangle();
+									this.hdrPictureBox1.DrawImage(this.hdrLevelCircleImage, imageRectangle);
 								}
 								this.hdrPictureBox1.EndDraw();
 								LiveViewPaint.hdrDrawLine -= new LiveViewPaint.HdrDrawLineHandler(this.hdrPictureBox1.DrawLine);
@@ -697,19 +696,19 @@ namespace BellaLin
 			result.imageRect.width = info.imageRect.width;
 			result.imageRect.height = info.imageRect.height;
 			result.pointNumber = info.pointNumber;
-			EDSDKLib.EDSDK.EdsFocusPoint[] array = new EDSDKLib.EDSDK.EdsFocusPoint[info.pointNumber];
+			EDSDKLib.EDSDK.EdsFocusPoint[] points = new EDSDKLib.EDSDK.EdsFocusPoint[info.pointNumber];
 			for (int i = 0; i < info.pointNumber; i++)
 			{
-				array[i].valid = info.focusPoint[i].valid;
-				array[i].selected = info.focusPoint[i].selected;
-				array[i].justFocus = info.focusPoint[i].justFocus;
-				array[i].rect.x = info.focusPoint[i].rect.x;
-				array[i].rect.y = info.focusPoint[i].rect.y;
-				array[i].rect.width = info.focusPoint[i].rect.width;
-				array[i].rect.height = info.focusPoint[i].rect.height;
-				array[i].reserved = info.focusPoint[i].reserved;
+				points[i].valid = info.focusPoint[i].valid;
+				points[i].selected = info.focusPoint[i].selected;
+				points[i].justFocus = info.focusPoint[i].justFocus;
+				points[i].rect.x = info.focusPoint[i].rect.x;
+				points[i].rect.y = info.focusPoint[i].rect.y;
+				points[i].rect.width = info.focusPoint[i].rect.width;
+				points[i].rect.height = info.focusPoint[i].rect.height;
+				points[i].reserved = info.focusPoint[i].reserved;
 			}
-			result.focusPoint = array;
+			result.focusPoint = points;
 			result.executeMode = info.executeMode;
 			return result;
 		}
@@ -750,25 +749,25 @@ namespace BellaLin
 		/// </summary>
 		private void appendLine(Point p1, Point p2, Color color, ref List<ValueTuple<Point, Point, Color>> lines1, ref List<ValueTuple<Point, Point, Color>> lines2)
 		{
-			bool flag = false;
-			int num = 0;
-			double num3 = Math.Sqrt(Math.Pow((double)p2.X, 2.0) + Math.Pow((double)p2.Y, 2.0));
-			foreach (ValueTuple<Point, Point, Color> valueTuple in lines1)
+			bool merged = false;
+			int index = 0;
+			double endDistance = Math.Sqrt(Math.Pow((double)p2.X, 2.0) + Math.Pow((double)p2.Y, 2.0));
+			foreach (ValueTuple<Point, Point, Color> line in lines1)
 			{
-				Point item = valueTuple.Item1;
-				Point item2 = valueTuple.Item2;
-				double num4 = Math.Sqrt(Math.Pow((double)(item.X - p1.X), 2.0) + Math.Pow((double)(item.Y - p1.Y), 2.0));
-				num3 = Math.Sqrt(Math.Pow((double)(item2.X - p2.X), 2.0) + Math.Pow((double)(item2.Y - p2.Y), 2.0));
-				if (num4 < 3.0 && num3 < 3.0)
+				Point lineStart = line.Item1;
+				Point lineEnd = line.Item2;
+				double startDistance = Math.Sqrt(Math.Pow((double)(lineStart.X - p1.X), 2.0) + Math.Pow((double)(lineStart.Y - p1.Y), 2.0));
+				endDistance = Math.Sqrt(Math.Pow((double)(lineEnd.X - p2.X), 2.0) + Math.Pow((double)(lineEnd.Y - p2.Y), 2.0));
+				if (startDistance < 3.0 && endDistance < 3.0)
 				{
-					lines1.RemoveAt(num);
+					lines1.RemoveAt(index);
 					lines2.Add(new ValueTuple<Point, Point, Color>(p1, p2, color));
-					flag = true;
+					merged = true;
 					break;
 				}
-				num++;
+				index++;
 			}
-			if (!flag)
+			if (!merged)
 			{
 				lines1.Add(new ValueTuple<Point, Point, Color>(p1, p2, color));
 			}
@@ -790,9 +789,9 @@ namespace BellaLin
 				return false;
 			}
 			Color pixel = ((Bitmap)this.pictureBox.Image).GetPixel(x, y);
-			int num = 73;
-			int num2 = 250;
-			return pixel.R >= num2 || pixel.G >= num2 || pixel.B >= num2 || pixel.R <= num || pixel.G <= num || pixel.B <= num;
+			int darkLimit = 73;
+			int brightLimit = 250;
+			return pixel.R >= brightLimit || pixel.G >= brightLimit || pixel.B >= brightLimit || pixel.R <= darkLimit || pixel.G <= darkLimit || pixel.B <= darkLimit;
 		}
 
 		/// <summary>
