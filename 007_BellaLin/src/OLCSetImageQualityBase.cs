@@ -80,8 +80,8 @@ namespace BellaLin {
             this.updateTitle(this.currentValue);
             // Hooked only after ActiveControl is set above. Hooking earlier would make the initial
             // focus fire onEnter and upload the value the camera already has.
-            foreach (BitmapButton bitmapButton2 in this.buttons) {
-                bitmapButton2.Enter += new EventHandler(this.onEnter);
+            foreach (BitmapButton bitmapButton in this.buttons) {
+                bitmapButton.Enter += new EventHandler(this.onEnter);
             }
         }
 
@@ -109,25 +109,25 @@ namespace BellaLin {
                 }
                 this.descCount = e.PropertyDesc.NumElements;
                 EDSDK.EdsPropertyDesc propertyDesc = e.PropertyDesc;
-                bool[] array = new bool[this.buttons.Length];
-                for (int i = 0; i < array.Length; i++) {
-                    array[i] = false;
+                bool[] visible = new bool[this.buttons.Length];
+                for (int i = 0; i < visible.Length; i++) {
+                    visible[i] = false;
                 }
                 // Each of the first NumElements entries of the list is checked, however many
                 // buttons there are. For example, with 3 elements, only buttons
                 // tagged with one of those 3 values end up visible.
                 for (int j = 0; j < propertyDesc.NumElements; j++) {
                     if (j < propertyDesc.NumElements) {
-                        uint num = (uint)propertyDesc.PropDesc[j];
+                        uint allowedValue = (uint)propertyDesc.PropDesc[j];
                         for (int k = 0; k < this.buttons.Length; k++) {
-                            if (this.buttons[k].Tag != null && num == (uint)this.buttons[k].Tag) {
-                                array[k] = true;
+                            if (this.buttons[k].Tag != null && allowedValue == (uint)this.buttons[k].Tag) {
+                                visible[k] = true;
                             }
                         }
                     }
                 }
-                for (int l = 0; l < array.Length; l++) {
-                    this.buttons[l].Visible = array[l];
+                for (int l = 0; l < visible.Length; l++) {
+                    this.buttons[l].Visible = visible[l];
                 }
             }
         }
@@ -146,9 +146,9 @@ namespace BellaLin {
                     base.BeginInvoke(new PropertyChangedEventHandler(this.updateValue), args);
                     return;
                 }
-                BitmapButton[] array = this.buttons;
-                for (int i = 0; i < array.Length; i++) {
-                    BitmapButton bitmapButton = array[i];
+                BitmapButton[] allButtons = this.buttons;
+                for (int i = 0; i < allButtons.Length; i++) {
+                    BitmapButton bitmapButton = allButtons[i];
                     if (bitmapButton.Tag != null && (uint)bitmapButton.Tag == (uint)e.Data) {
                         // Enter is unhooked around Focus so that focus moved in answer to the
                         // camera does not call onEnter. That call would upload the same value
@@ -189,29 +189,29 @@ namespace BellaLin {
             // The previous images are held here and disposed only at the end, after the fields
             // point at the new ones. The fields are cleared first so that an unmatched value
             // leaves nothing behind.
-            Image image = this.mainImage;
-            Image image2 = this.subImage;
+            Image oldMainImage = this.mainImage;
+            Image oldSubImage = this.subImage;
             this.mainImageSize = Size.Empty;
             this.mainImage = null;
             this.subImageSize = Size.Empty;
             this.subImage = null;
-            Image eU_IMG_SET_SIZE_RAW = CaptureResource.EU_IMG_SET_SIZE_RAW;
-            Image image3 = CaptureResource.EU_IMG_SET_SIZE_SRAW;
-            Image image4 = CaptureResource.EU_IMG_SET_SIZE_MRAW;
-            Image eU_IMG_SET_SIZE_CRAW = CaptureResource.EU_IMG_SET_SIZE_CRAW;
-            Image eU_IMG_SET_SIZE_L = CaptureResource.EU_IMG_SET_SIZE_L;
-            Image eU_IMG_SET_SIZE_M = CaptureResource.EU_IMG_SET_SIZE_M;
-            Image eU_IMG_SET_SIZE_M2 = CaptureResource.EU_IMG_SET_SIZE_M1;
-            Image eU_IMG_SET_SIZE_M3 = CaptureResource.EU_IMG_SET_SIZE_M2;
-            Image eU_IMG_SET_SIZE_S = CaptureResource.EU_IMG_SET_SIZE_S;
-            Image image5 = CaptureResource.EU_IMG_SET_SIZE_S1;
-            Image image6 = CaptureResource.EU_IMG_SET_SIZE_S2;
-            Image image7 = CaptureResource.EU_IMG_SET_SIZE_S3;
+            Image rawIcon = CaptureResource.EU_IMG_SET_SIZE_RAW;
+            Image sRawIcon = CaptureResource.EU_IMG_SET_SIZE_SRAW;
+            Image mRawIcon = CaptureResource.EU_IMG_SET_SIZE_MRAW;
+            Image cRawIcon = CaptureResource.EU_IMG_SET_SIZE_CRAW;
+            Image largeIcon = CaptureResource.EU_IMG_SET_SIZE_L;
+            Image middleIcon = CaptureResource.EU_IMG_SET_SIZE_M;
+            Image middle1Icon = CaptureResource.EU_IMG_SET_SIZE_M1;
+            Image middle2Icon = CaptureResource.EU_IMG_SET_SIZE_M2;
+            Image smallIcon = CaptureResource.EU_IMG_SET_SIZE_S;
+            Image small1Icon = CaptureResource.EU_IMG_SET_SIZE_S1;
+            Image small2Icon = CaptureResource.EU_IMG_SET_SIZE_S2;
+            Image small3Icon = CaptureResource.EU_IMG_SET_SIZE_S3;
             // For this model the middle and small raw icons are swapped for their numbered forms.
-            // Every case below that uses image3 or image4 picks up the change.
+            // Every case below that uses sRawIcon or mRawIcon picks up the change.
             if (this.cameraController.CameraModel is CameraModelK261) {
-                image4 = CaptureResource.EU_IMG_SET_SIZE_SRAW1;
-                image3 = CaptureResource.EU_IMG_SET_SIZE_SRAW2;
+                mRawIcon = CaptureResource.EU_IMG_SET_SIZE_SRAW1;
+                sRawIcon = CaptureResource.EU_IMG_SET_SIZE_SRAW2;
             }
             // Cases with an empty sub size describe a single format. Cases with a sub size
             // describe a raw format plus a JPEG, drawn as main + sub.
@@ -223,7 +223,7 @@ namespace BellaLin {
                 case 8584975u:
                 case 8650511u:
                     this.mainImageSize = this.cameraController.CameraModel.LargeJpegSize;
-                    this.mainImage = eU_IMG_SET_SIZE_L;
+                    this.mainImage = largeIcon;
                     this.subImageSize = Size.Empty;
                     this.subImage = null;
                     break;
@@ -234,19 +234,19 @@ namespace BellaLin {
                 case 25362191u:
                 case 25427727u:
                     this.mainImageSize = this.cameraController.CameraModel.MiddleJpegSize;
-                    this.mainImage = eU_IMG_SET_SIZE_M;
+                    this.mainImage = middleIcon;
                     this.subImageSize = Size.Empty;
                     this.subImage = null;
                     break;
                 case 84999951u:
                     this.mainImageSize = this.cameraController.CameraModel.Middle1JpegSize;
-                    this.mainImage = eU_IMG_SET_SIZE_M2;
+                    this.mainImage = middle1Icon;
                     this.subImageSize = Size.Empty;
                     this.subImage = null;
                     break;
                 case 101777167u:
                     this.mainImageSize = this.cameraController.CameraModel.Middle2JpegSize;
-                    this.mainImage = eU_IMG_SET_SIZE_M3;
+                    this.mainImage = middle2Icon;
                     this.subImageSize = Size.Empty;
                     this.subImage = null;
                     break;
@@ -254,7 +254,7 @@ namespace BellaLin {
                 case 34799375u:
                 case 34864911u:
                     this.mainImageSize = this.cameraController.CameraModel.SmallJpegSize;
-                    this.mainImage = eU_IMG_SET_SIZE_S;
+                    this.mainImage = smallIcon;
                     this.subImageSize = Size.Empty;
                     this.subImage = null;
                     break;
@@ -265,7 +265,7 @@ namespace BellaLin {
                 case 243465999u:
                 case 243531535u:
                     this.mainImageSize = this.cameraController.CameraModel.SmallJpegSize;
-                    this.mainImage = image5;
+                    this.mainImage = small1Icon;
                     this.subImageSize = Size.Empty;
                     this.subImage = null;
                     break;
@@ -274,20 +274,20 @@ namespace BellaLin {
                 case 260112143u:
                 case 260308751u:
                     this.mainImageSize = this.cameraController.CameraModel.Small2JpegSize;
-                    this.mainImage = image6;
+                    this.mainImage = small2Icon;
                     this.subImageSize = Size.Empty;
                     this.subImage = null;
                     break;
                 case 269745935u:
                     this.mainImageSize = this.cameraController.CameraModel.Small3JpegSize;
-                    this.mainImage = image7;
+                    this.mainImage = small3Icon;
                     this.subImageSize = Size.Empty;
                     this.subImage = null;
                     break;
                 // Raw only: raw icon and raw size, with no JPEG part.
                 case 6618895u:
                     this.mainImageSize = this.cameraController.CameraModel.RawSize;
-                    this.mainImage = eU_IMG_SET_SIZE_RAW;
+                    this.mainImage = rawIcon;
                     this.subImageSize = Size.Empty;
                     this.subImage = null;
                     break;
@@ -300,21 +300,21 @@ namespace BellaLin {
                 case 6553730u:
                 case 6553731u:
                     this.mainImageSize = this.cameraController.CameraModel.RawSize;
-                    this.mainImage = eU_IMG_SET_SIZE_RAW;
+                    this.mainImage = rawIcon;
                     this.subImageSize = this.cameraController.CameraModel.LargeJpegSize;
-                    this.subImage = eU_IMG_SET_SIZE_L;
+                    this.subImage = largeIcon;
                     break;
                 case 6554896u:
                     this.mainImageSize = this.cameraController.CameraModel.RawSize;
-                    this.mainImage = eU_IMG_SET_SIZE_RAW;
+                    this.mainImage = rawIcon;
                     this.subImageSize = this.cameraController.CameraModel.Middle1JpegSize;
-                    this.subImage = eU_IMG_SET_SIZE_M2;
+                    this.subImage = middle1Icon;
                     break;
                 case 6555152u:
                     this.mainImageSize = this.cameraController.CameraModel.RawSize;
-                    this.mainImage = eU_IMG_SET_SIZE_RAW;
+                    this.mainImage = rawIcon;
                     this.subImageSize = this.cameraController.CameraModel.Middle2JpegSize;
-                    this.subImage = eU_IMG_SET_SIZE_M3;
+                    this.subImage = middle2Icon;
                     break;
                 case 6553872u:
                 case 6553874u:
@@ -323,17 +323,17 @@ namespace BellaLin {
                 case 6553986u:
                 case 6553987u:
                     this.mainImageSize = this.cameraController.CameraModel.RawSize;
-                    this.mainImage = eU_IMG_SET_SIZE_RAW;
+                    this.mainImage = rawIcon;
                     this.subImageSize = this.cameraController.CameraModel.MiddleJpegSize;
-                    this.subImage = eU_IMG_SET_SIZE_M;
+                    this.subImage = middleIcon;
                     break;
                 case 6554128u:
                 case 6554130u:
                 case 6554131u:
                     this.mainImageSize = this.cameraController.CameraModel.RawSize;
-                    this.mainImage = eU_IMG_SET_SIZE_RAW;
+                    this.mainImage = rawIcon;
                     this.subImageSize = this.cameraController.CameraModel.SmallJpegSize;
-                    this.subImage = eU_IMG_SET_SIZE_S;
+                    this.subImage = smallIcon;
                     break;
                 case 6557200u:
                 case 6557202u:
@@ -342,225 +342,225 @@ namespace BellaLin {
                 case 6557314u:
                 case 6557315u:
                     this.mainImageSize = this.cameraController.CameraModel.RawSize;
-                    this.mainImage = eU_IMG_SET_SIZE_RAW;
+                    this.mainImage = rawIcon;
                     this.subImageSize = this.cameraController.CameraModel.SmallJpegSize;
-                    this.subImage = image5;
+                    this.subImage = small1Icon;
                     break;
                 case 40173327u:
                     this.mainImageSize = this.cameraController.CameraModel.SmallRawSize;
-                    this.mainImage = image3;
+                    this.mainImage = sRawIcon;
                     this.subImageSize = Size.Empty;
                     this.subImage = null;
                     break;
                 case 40108048u:
                     this.mainImageSize = this.cameraController.CameraModel.SmallRawSize;
-                    this.mainImage = image3;
+                    this.mainImage = sRawIcon;
                     this.subImageSize = this.cameraController.CameraModel.LargeJpegSize;
-                    this.subImage = eU_IMG_SET_SIZE_L;
+                    this.subImage = largeIcon;
                     break;
                 case 40109328u:
                     this.mainImageSize = this.cameraController.CameraModel.SmallRawSize;
-                    this.mainImage = image3;
+                    this.mainImage = sRawIcon;
                     this.subImageSize = this.cameraController.CameraModel.Middle1JpegSize;
-                    this.subImage = eU_IMG_SET_SIZE_M2;
+                    this.subImage = middle1Icon;
                     break;
                 case 40109584u:
                     this.mainImageSize = this.cameraController.CameraModel.SmallRawSize;
-                    this.mainImage = image3;
+                    this.mainImage = sRawIcon;
                     this.subImageSize = this.cameraController.CameraModel.Middle2JpegSize;
-                    this.subImage = eU_IMG_SET_SIZE_M3;
+                    this.subImage = middle2Icon;
                     break;
                 case 40108560u:
                     this.mainImageSize = this.cameraController.CameraModel.SmallRawSize;
-                    this.mainImage = image3;
+                    this.mainImage = sRawIcon;
                     this.subImageSize = this.cameraController.CameraModel.SmallJpegSize;
-                    this.subImage = eU_IMG_SET_SIZE_S;
+                    this.subImage = smallIcon;
                     break;
                 case 40108050u:
                 case 40108051u:
                     this.mainImageSize = this.cameraController.CameraModel.SmallRawSize;
-                    this.mainImage = image3;
+                    this.mainImage = sRawIcon;
                     this.subImageSize = this.cameraController.CameraModel.LargeJpegSize;
-                    this.subImage = eU_IMG_SET_SIZE_L;
+                    this.subImage = largeIcon;
                     break;
                 case 40108306u:
                 case 40108307u:
                     this.mainImageSize = this.cameraController.CameraModel.SmallRawSize;
-                    this.mainImage = image3;
+                    this.mainImage = sRawIcon;
                     this.subImageSize = this.cameraController.CameraModel.MiddleJpegSize;
-                    this.subImage = eU_IMG_SET_SIZE_M;
+                    this.subImage = middleIcon;
                     break;
                 case 40108562u:
                 case 40108563u:
                     this.mainImageSize = this.cameraController.CameraModel.SmallRawSize;
-                    this.mainImage = image3;
+                    this.mainImage = sRawIcon;
                     this.subImageSize = this.cameraController.CameraModel.SmallJpegSize;
-                    this.subImage = eU_IMG_SET_SIZE_S;
+                    this.subImage = smallIcon;
                     break;
                 case 40111634u:
                 case 40111635u:
                     this.mainImageSize = this.cameraController.CameraModel.SmallRawSize;
-                    this.mainImage = image3;
+                    this.mainImage = sRawIcon;
                     this.subImageSize = this.cameraController.CameraModel.SmallJpegSize;
-                    this.subImage = image5;
+                    this.subImage = small1Icon;
                     break;
                 case 23330834u:
                 case 23330835u:
                     this.mainImageSize = this.cameraController.CameraModel.MiddleRawSize;
-                    this.mainImage = image4;
+                    this.mainImage = mRawIcon;
                     this.subImageSize = this.cameraController.CameraModel.LargeJpegSize;
-                    this.subImage = eU_IMG_SET_SIZE_L;
+                    this.subImage = largeIcon;
                     break;
                 case 23331090u:
                 case 23331091u:
                     this.mainImageSize = this.cameraController.CameraModel.MiddleRawSize;
-                    this.mainImage = image4;
+                    this.mainImage = mRawIcon;
                     this.subImageSize = this.cameraController.CameraModel.MiddleJpegSize;
-                    this.subImage = eU_IMG_SET_SIZE_M;
+                    this.subImage = middleIcon;
                     break;
                 case 23331346u:
                 case 23331347u:
                     this.mainImageSize = this.cameraController.CameraModel.MiddleRawSize;
-                    this.mainImage = image4;
+                    this.mainImage = mRawIcon;
                     this.subImageSize = this.cameraController.CameraModel.SmallJpegSize;
-                    this.subImage = eU_IMG_SET_SIZE_S;
+                    this.subImage = smallIcon;
                     break;
                 case 23334418u:
                 case 23334419u:
                     this.mainImageSize = this.cameraController.CameraModel.MiddleRawSize;
-                    this.mainImage = image4;
+                    this.mainImage = mRawIcon;
                     this.subImageSize = this.cameraController.CameraModel.SmallJpegSize;
-                    this.subImage = image5;
+                    this.subImage = small1Icon;
                     break;
                 case 23396111u:
                     this.mainImageSize = this.cameraController.CameraModel.MiddleRawSize;
-                    this.mainImage = image4;
+                    this.mainImage = mRawIcon;
                     this.subImageSize = Size.Empty;
                     this.subImage = null;
                     break;
                 case 23330832u:
                     this.mainImageSize = this.cameraController.CameraModel.MiddleRawSize;
-                    this.mainImage = image4;
+                    this.mainImage = mRawIcon;
                     this.subImageSize = this.cameraController.CameraModel.LargeJpegSize;
-                    this.subImage = eU_IMG_SET_SIZE_L;
+                    this.subImage = largeIcon;
                     break;
                 case 23332112u:
                     this.mainImageSize = this.cameraController.CameraModel.MiddleRawSize;
-                    this.mainImage = image4;
+                    this.mainImage = mRawIcon;
                     this.subImageSize = this.cameraController.CameraModel.Middle1JpegSize;
-                    this.subImage = eU_IMG_SET_SIZE_M2;
+                    this.subImage = middle1Icon;
                     break;
                 case 23332368u:
                     this.mainImageSize = this.cameraController.CameraModel.MiddleRawSize;
-                    this.mainImage = image4;
+                    this.mainImage = mRawIcon;
                     this.subImageSize = this.cameraController.CameraModel.Middle2JpegSize;
-                    this.subImage = eU_IMG_SET_SIZE_M3;
+                    this.subImage = middle2Icon;
                     break;
                 case 23331344u:
                     this.mainImageSize = this.cameraController.CameraModel.MiddleRawSize;
-                    this.mainImage = image4;
+                    this.mainImage = mRawIcon;
                     this.subImageSize = this.cameraController.CameraModel.SmallJpegSize;
-                    this.subImage = eU_IMG_SET_SIZE_S;
+                    this.subImage = smallIcon;
                     break;
                 case 6557456u:
                 case 6557459u:
                 case 6557568u:
                 case 6557571u:
                     this.mainImageSize = this.cameraController.CameraModel.RawSize;
-                    this.mainImage = eU_IMG_SET_SIZE_RAW;
+                    this.mainImage = rawIcon;
                     this.subImageSize = this.cameraController.CameraModel.Small2JpegSize;
-                    this.subImage = image6;
+                    this.subImage = small2Icon;
                     break;
                 case 23334675u:
                     this.mainImageSize = this.cameraController.CameraModel.MiddleRawSize;
-                    this.mainImage = image4;
+                    this.mainImage = mRawIcon;
                     this.subImageSize = this.cameraController.CameraModel.Small2JpegSize;
-                    this.subImage = image6;
+                    this.subImage = small2Icon;
                     break;
                 case 40111891u:
                     this.mainImageSize = this.cameraController.CameraModel.SmallRawSize;
-                    this.mainImage = image3;
+                    this.mainImage = sRawIcon;
                     this.subImageSize = this.cameraController.CameraModel.Small2JpegSize;
-                    this.subImage = image6;
+                    this.subImage = small2Icon;
                     break;
                 case 6557715u:
                     this.mainImageSize = this.cameraController.CameraModel.RawSize;
-                    this.mainImage = eU_IMG_SET_SIZE_RAW;
+                    this.mainImage = rawIcon;
                     this.subImageSize = this.cameraController.CameraModel.Small3JpegSize;
-                    this.subImage = image7;
+                    this.subImage = small3Icon;
                     break;
                 case 23334931u:
                     this.mainImageSize = this.cameraController.CameraModel.MiddleRawSize;
-                    this.mainImage = image4;
+                    this.mainImage = mRawIcon;
                     this.subImageSize = this.cameraController.CameraModel.Small3JpegSize;
-                    this.subImage = image7;
+                    this.subImage = small3Icon;
                     break;
                 case 40112147u:
                     this.mainImageSize = this.cameraController.CameraModel.SmallRawSize;
-                    this.mainImage = image3;
+                    this.mainImage = sRawIcon;
                     this.subImageSize = this.cameraController.CameraModel.Small3JpegSize;
-                    this.subImage = image7;
+                    this.subImage = small3Icon;
                     break;
                 case 85131023u:
                 case 85196559u:
                     this.mainImageSize = this.cameraController.CameraModel.Middle1JpegSize;
-                    this.mainImage = eU_IMG_SET_SIZE_M2;
+                    this.mainImage = middle1Icon;
                     this.subImageSize = Size.Empty;
                     this.subImage = null;
                     break;
                 case 101908239u:
                 case 101973775u:
                     this.mainImageSize = this.cameraController.CameraModel.Middle2JpegSize;
-                    this.mainImage = eU_IMG_SET_SIZE_M3;
+                    this.mainImage = middle2Icon;
                     this.subImageSize = Size.Empty;
                     this.subImage = null;
                     break;
                 case 6554898u:
                 case 6554899u:
                     this.mainImageSize = this.cameraController.CameraModel.RawSize;
-                    this.mainImage = eU_IMG_SET_SIZE_RAW;
+                    this.mainImage = rawIcon;
                     this.subImageSize = this.cameraController.CameraModel.Middle1JpegSize;
-                    this.subImage = eU_IMG_SET_SIZE_M2;
+                    this.subImage = middle1Icon;
                     break;
                 case 6555154u:
                 case 6555155u:
                     this.mainImageSize = this.cameraController.CameraModel.RawSize;
-                    this.mainImage = eU_IMG_SET_SIZE_RAW;
+                    this.mainImage = rawIcon;
                     this.subImageSize = this.cameraController.CameraModel.Middle2JpegSize;
-                    this.subImage = eU_IMG_SET_SIZE_M3;
+                    this.subImage = middle2Icon;
                     break;
                 case 23332114u:
                 case 23332115u:
                     this.mainImageSize = this.cameraController.CameraModel.MiddleRawSize;
-                    this.mainImage = image4;
+                    this.mainImage = mRawIcon;
                     this.subImageSize = this.cameraController.CameraModel.Middle1JpegSize;
-                    this.subImage = eU_IMG_SET_SIZE_M2;
+                    this.subImage = middle1Icon;
                     break;
                 case 23332370u:
                 case 23332371u:
                     this.mainImageSize = this.cameraController.CameraModel.MiddleRawSize;
-                    this.mainImage = image4;
+                    this.mainImage = mRawIcon;
                     this.subImageSize = this.cameraController.CameraModel.Middle2JpegSize;
-                    this.subImage = eU_IMG_SET_SIZE_M3;
+                    this.subImage = middle2Icon;
                     break;
                 case 40109330u:
                 case 40109331u:
                     this.mainImageSize = this.cameraController.CameraModel.SmallRawSize;
-                    this.mainImage = image3;
+                    this.mainImage = sRawIcon;
                     this.subImageSize = this.cameraController.CameraModel.Middle1JpegSize;
-                    this.subImage = eU_IMG_SET_SIZE_M2;
+                    this.subImage = middle1Icon;
                     break;
                 case 40109586u:
                 case 40109587u:
                     this.mainImageSize = this.cameraController.CameraModel.SmallRawSize;
-                    this.mainImage = image3;
+                    this.mainImage = sRawIcon;
                     this.subImageSize = this.cameraController.CameraModel.Middle2JpegSize;
-                    this.subImage = eU_IMG_SET_SIZE_M3;
+                    this.subImage = middle2Icon;
                     break;
                 // These cases use the CRAW icon but still report RawSize as the pixel size.
                 case 6553359u:
                     this.mainImageSize = this.cameraController.CameraModel.RawSize;
-                    this.mainImage = eU_IMG_SET_SIZE_CRAW;
+                    this.mainImage = cRawIcon;
                     this.subImageSize = Size.Empty;
                     this.subImage = null;
                     break;
@@ -571,9 +571,9 @@ namespace BellaLin {
                 case 6488194u:
                 case 6488195u:
                     this.mainImageSize = this.cameraController.CameraModel.RawSize;
-                    this.mainImage = eU_IMG_SET_SIZE_CRAW;
+                    this.mainImage = cRawIcon;
                     this.subImageSize = this.cameraController.CameraModel.LargeJpegSize;
-                    this.subImage = eU_IMG_SET_SIZE_L;
+                    this.subImage = largeIcon;
                     break;
                 case 6488336u:
                 case 6488338u:
@@ -582,9 +582,9 @@ namespace BellaLin {
                 case 6488450u:
                 case 6488451u:
                     this.mainImageSize = this.cameraController.CameraModel.RawSize;
-                    this.mainImage = eU_IMG_SET_SIZE_CRAW;
+                    this.mainImage = cRawIcon;
                     this.subImageSize = this.cameraController.CameraModel.MiddleJpegSize;
-                    this.subImage = eU_IMG_SET_SIZE_M;
+                    this.subImage = middleIcon;
                     break;
                 case 6491664u:
                 case 6491666u:
@@ -593,43 +593,43 @@ namespace BellaLin {
                 case 6491778u:
                 case 6491779u:
                     this.mainImageSize = this.cameraController.CameraModel.RawSize;
-                    this.mainImage = eU_IMG_SET_SIZE_CRAW;
+                    this.mainImage = cRawIcon;
                     this.subImageSize = this.cameraController.CameraModel.SmallJpegSize;
-                    this.subImage = image5;
+                    this.subImage = small1Icon;
                     break;
                 case 6491920u:
                 case 6491923u:
                 case 6492032u:
                 case 6492035u:
                     this.mainImageSize = this.cameraController.CameraModel.RawSize;
-                    this.mainImage = eU_IMG_SET_SIZE_CRAW;
+                    this.mainImage = cRawIcon;
                     this.subImageSize = this.cameraController.CameraModel.Small2JpegSize;
-                    this.subImage = image6;
+                    this.subImage = small2Icon;
                     break;
                 case 6489360u:
                     this.mainImageSize = this.cameraController.CameraModel.RawSize;
-                    this.mainImage = eU_IMG_SET_SIZE_CRAW;
+                    this.mainImage = cRawIcon;
                     this.subImageSize = this.cameraController.CameraModel.Middle1JpegSize;
-                    this.subImage = eU_IMG_SET_SIZE_L;
+                    this.subImage = largeIcon;
                     break;
                 case 6489616u:
                     this.mainImageSize = this.cameraController.CameraModel.RawSize;
-                    this.mainImage = eU_IMG_SET_SIZE_CRAW;
+                    this.mainImage = cRawIcon;
                     this.subImageSize = this.cameraController.CameraModel.Middle2JpegSize;
-                    this.subImage = eU_IMG_SET_SIZE_L;
+                    this.subImage = largeIcon;
                     break;
                 case 6488592u:
                     this.mainImageSize = this.cameraController.CameraModel.RawSize;
-                    this.mainImage = eU_IMG_SET_SIZE_CRAW;
+                    this.mainImage = cRawIcon;
                     this.subImageSize = this.cameraController.CameraModel.SmallJpegSize;
-                    this.subImage = eU_IMG_SET_SIZE_S;
+                    this.subImage = smallIcon;
                     break;
             }
-            if (image != null) {
-                image.Dispose();
+            if (oldMainImage != null) {
+                oldMainImage.Dispose();
             }
-            if (image2 != null) {
-                image2.Dispose();
+            if (oldSubImage != null) {
+                oldSubImage.Dispose();
             }
         }
 
@@ -671,46 +671,44 @@ namespace BellaLin {
         }
 
         /// <summary>
-        /// Lays items out left to right, starting at x = 5. Icons are drawn at y = 6, and num moves
+        /// Lays items out left to right, starting at x = 5. Icons are drawn at y = 6, and drawX moves
         /// right past each item drawn. Each text is centred in a 22-pixel band starting at y = 6.
         /// For example, a text 18 pixels high is drawn at y = 6 + (22 - 18) / 2 = 8.
         /// </summary>
         protected void sizePaint(object sender, PaintEventArgs e) {
-            SizeF empty = SizeF.Empty;
-            SizeF empty2 = SizeF.Empty;
-            int num = 5;
+            SizeF mainTextSize = SizeF.Empty;
+            SizeF subTextSize = SizeF.Empty;
+            int drawX = 5;
             if (this.mainImage != null) {
-                e.Graphics.DrawImage(this.mainImage, num, 6);
-                num += this.mainImage.Width;
+                e.Graphics.DrawImage(this.mainImage, drawX, 6);
+                drawX += this.mainImage.Width;
             }
             if (this.mainImageSize != Size.Empty) {
-                string text = this.mainImageSize.Width + "x" + this.mainImageSize.Height;
+                string mainSizeText = this.mainImageSize.Width + "x" + this.mainImageSize.Height;
                 using (Font font = new Font(DefaultFont.FontFamily, 12f)) {
-                    empty = e.Graphics.MeasureString(text, font);
-                    int x = num;
-                    Point point = new Point(x, (int)(6f + (22f - empty.Height) / 2f));
+                    mainTextSize = e.Graphics.MeasureString(mainSizeText, font);
+                    Point point = new Point(drawX, (int)(6f + (22f - mainTextSize.Height) / 2f));
                     // SingleBitPerPixel is used when the culture asks for no anti-aliasing, and
                     // ClearType is used otherwise.
                     e.Graphics.TextRenderingHint = (CurrentCulture.isNotAntiAlias() ? System.Drawing.Text.TextRenderingHint.SingleBitPerPixel : System.Drawing.Text.TextRenderingHint.ClearTypeGridFit);
-                    e.Graphics.DrawString(text, font, new SolidBrush(Color.FromArgb(34, 34, 34)), point);
-                    num += (int)empty.Width;
+                    e.Graphics.DrawString(mainSizeText, font, new SolidBrush(Color.FromArgb(34, 34, 34)), point);
+                    drawX += (int)mainTextSize.Width;
                 }
             }
             // The plus icon goes before the sub icon only when a second format exists.
             if (this.subImage != null) {
-                e.Graphics.DrawImage(CaptureResource.EU_IMG_SET_SIZE_PLUS, num, 6);
-                num += CaptureResource.EU_IMG_SET_SIZE_PLUS.Width;
-                e.Graphics.DrawImage(this.subImage, num, 6);
-                num += this.subImage.Width;
+                e.Graphics.DrawImage(CaptureResource.EU_IMG_SET_SIZE_PLUS, drawX, 6);
+                drawX += CaptureResource.EU_IMG_SET_SIZE_PLUS.Width;
+                e.Graphics.DrawImage(this.subImage, drawX, 6);
+                drawX += this.subImage.Width;
             }
             if (this.subImageSize != Size.Empty) {
-                string text2 = this.subImageSize.Width + "x" + this.subImageSize.Height;
-                using (Font font2 = new Font(DefaultFont.FontFamily, 12f)) {
-                    empty2 = e.Graphics.MeasureString(text2, font2);
-                    int x = num;
-                    Point point2 = new Point(x, (int)(6f + (22f - empty2.Height) / 2f));
+                string subSizeText = this.subImageSize.Width + "x" + this.subImageSize.Height;
+                using (Font font = new Font(DefaultFont.FontFamily, 12f)) {
+                    subTextSize = e.Graphics.MeasureString(subSizeText, font);
+                    Point point = new Point(drawX, (int)(6f + (22f - subTextSize.Height) / 2f));
                     e.Graphics.TextRenderingHint = (CurrentCulture.isNotAntiAlias() ? System.Drawing.Text.TextRenderingHint.SingleBitPerPixel : System.Drawing.Text.TextRenderingHint.ClearTypeGridFit);
-                    e.Graphics.DrawString(text2, font2, new SolidBrush(Color.FromArgb(34, 34, 34)), point2);
+                    e.Graphics.DrawString(subSizeText, font, new SolidBrush(Color.FromArgb(34, 34, 34)), point);
                 }
             }
         }
@@ -769,12 +767,12 @@ namespace BellaLin {
             if (bitmapButton.Tag == null) {
                 return;
             }
-            uint num = (uint)bitmapButton.Tag;
+            uint value = (uint)bitmapButton.Tag;
             EDSDK.EdsPropertyDesc imageQualityDesc = this.cameraController.CameraModel.ImageQualityDesc;
             for (int i = 0; i < imageQualityDesc.NumElements; i++) {
                 // The value is widened to long so it can be compared with the list entries.
-                if ((long)((ulong)num) == imageQualityDesc.PropDesc[i]) {
-                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(256u, 0, 4, num), this.callback);
+                if ((long)((ulong)value) == imageQualityDesc.PropDesc[i]) {
+                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(256u, 0, 4, value), this.callback);
                     // Cleared after one use, so the close callback applies only to the upload that
                     // mouseDown started.
                     this.callback = null;
