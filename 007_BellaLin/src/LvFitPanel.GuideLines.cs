@@ -139,7 +139,7 @@ namespace BellaLin
                 // Writes 4 to property 0x510 to start recording and 0 to stop it, based on whether
                 // recordStatus is 4 (recording).
                 cameraController.actionPerformed("setproperty",
-                    new PropertyChangedEventArgs(0x510, 0, 4, recordStatus != 4 ? (int)4 : (int)0),
+                    new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_Record, 0, 4, recordStatus != 4 ? (int)4 : (int)0),
                     new AsyncCallback(setPropertyResult));
             }
             updateButton();

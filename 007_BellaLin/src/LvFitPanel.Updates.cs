@@ -125,24 +125,24 @@ namespace BellaLin
 
                 // Asks the camera to report the current values of these properties up front, so
                 // the displays fill without waiting for a change.
-                this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(0x01000415u, 0));
+                this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDK.PropID_TempStatus, 0));
                 this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(0x01000475u, 0));
                 this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(0x0100047Eu, 0));
                 this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(0x0100050Du, 0));
                 this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(0x00000104u, 0));
-                this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(0x00000510u, 0));
+                this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDK.PropID_Record, 0));
 
                 if (this.cameraController.CameraModel.IsSupportLVCreativeFilters)
                 {
                     this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(0x0100050Fu, 0));
                 }
 
-                this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(0x00000477u, 0));
+                this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDK.PropID_DigitalZoom, 0));
 
                 if (this.cameraController.CameraModel.IsSupportPreRecSetting)
                 {
-                    this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(0x01000478u, 0));
-                    this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(0x01000479u, 0));
+                    this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDK.PropID_PreRecSetting, 0));
+                    this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDK.PropID_PreRecordTime, 0));
                     this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(0x0100047Au, 0));
                 }
 

@@ -93,7 +93,7 @@ namespace BellaLin
             }
             // Only this one property ID refreshes the button; every other camera property change
             // is ignored.
-            if (e.PropertyID == 1294u)
+            if (e.PropertyID == EDSDKLib.EDSDK.PropID_Evf_AFMode)
             {
                 buttonUpdate();
             }

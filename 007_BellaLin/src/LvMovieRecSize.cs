@@ -70,7 +70,7 @@ namespace BellaLin
                 movieSize = (uint)e.Data;
                 this.update();
             }
-            if (e.PropertyID == 1281u)
+            if (e.PropertyID == EDSDKLib.EDSDK.PropID_Evf_Mode)
             {
                 if (this.InvokeRequired) { this.BeginInvoke(new PropertyChangedEventHandler(updateValue), new object[] { sender, e }); return; }
                 // Shown only while live view goes to the camera's TFT; this does not repaint, it
@@ -83,13 +83,13 @@ namespace BellaLin
                 MovieParam = (uint)e.Data;
                 this.update();
             }
-            if (e.PropertyID == 17827014u)
+            if (e.PropertyID == EDSDKLib.EDSDK.PropID_MovieParamEx)
             {
                 if (this.InvokeRequired) { this.BeginInvoke(new PropertyChangedEventHandler(updateValue), new object[] { sender, e }); return; }
                 MovieParamEx = (ulong)e.Data;
                 this.update();
             }
-            if (e.PropertyID == 16778339u)
+            if (e.PropertyID == EDSDKLib.EDSDK.PropID_Movie4KHQMode)
             {
                 if (this.InvokeRequired) { this.BeginInvoke(new PropertyChangedEventHandler(updateValue), new object[] { sender, e }); return; }
 
@@ -545,15 +545,15 @@ namespace BellaLin
             {
                 // Stays hidden until the evf output device reply reports TFT.
                 this.Hide();
-                cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(1281u));
+                cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_Evf_Mode));
                 cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(16778514u));
                 if (cameraController.CameraModel.TypeOfMovieParam == 1)
                 {
                     // The packed parameters are requested only for models that decode them.
                     cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(16778275u));
-                    cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(17827014u));
+                    cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_MovieParamEx));
                 }
-                cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(16778339u));
+                cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_Movie4KHQMode));
             }
         }
         #endregion

@@ -269,7 +269,7 @@ namespace BellaLin {
 
 		private void propertyChanged( object sender, PropertyChangedEventArgs e ) {
 			switch( e.PropertyID ) {
-				case 1294u:
+				case EDSDKLib.EDSDK.PropID_Evf_AFMode:
 				case 16778275u:
 					// Only the two watched properties are marshaled to the UI thread, so unrelated
 					// property events cost nothing.
@@ -285,7 +285,7 @@ namespace BellaLin {
 
 		private void pzSpeedDescChanged( object sender, PropertyDescChangedEventArgs e ) {
 			switch( e.PropertyID ) {
-				case 1092u:
+				case EDSDKLib.EDSDK.PropID_PowerZoomSpeed:
 					if( InvokeRequired ) {
 						BeginInvoke( new PropertyDescChangedEventHandler( pzSpeedDescChanged ),
 								new object[] { sender, e } );

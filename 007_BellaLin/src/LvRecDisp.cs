@@ -53,7 +53,7 @@ namespace BellaLin
         /// <param name="e">パラメーター</param>
         private void updateValue(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyID == 1296u)
+            if (e.PropertyID == EDSDKLib.EDSDK.PropID_Record)
             {
                 if (this.InvokeRequired) { this.BeginInvoke(new PropertyChangedEventHandler(updateValue), new object[] { sender, e }); return; }
                 bool RecordOld = this.Visible;

@@ -49,7 +49,7 @@ namespace BellaLin
 
             // When the warning type is OFF, every value is ignored and the icon keeps its last
             // state.
-            if (0x01000415u == e.PropertyID && this.cameraController.CameraModel.TypeOfTempWarning != LiveViewUpdater.TempWarningType.OFF)
+            if (EDSDKLib.EDSDK.PropID_TempStatus == e.PropertyID && this.cameraController.CameraModel.TypeOfTempWarning != LiveViewUpdater.TempWarningType.OFF)
             {
                 uint data = (uint)e.Data;
 

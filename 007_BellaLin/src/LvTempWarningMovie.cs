@@ -87,7 +87,7 @@ namespace BellaLin
                 BeginInvoke(new PropertyChangedEventHandler(updateValue), new object[] { sender, e });
                 return;
             }
-            if (e.PropertyID == 0x01000415)
+            if (e.PropertyID == EDSDKLib.EDSDK.PropID_TempStatus)
             {
                 tempStatusValue = (uint)e.Data;
                 updateTempIcon();

@@ -334,7 +334,7 @@ namespace BellaLin
                 lvTempWarningMovie1.setCameraController(cameraController);
                 lvTempWarningBar1.setCameraController(cameraController);
 
-                this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(16778261, 0));
+                this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDK.PropID_TempStatus, 0));
                 this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(16778357, 0));
                 this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(16778366, 0));
                 this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(16778509, 0));
@@ -878,7 +878,7 @@ namespace BellaLin
                 this.BeginInvoke(new PropertyChangedEventHandler(cameraPropertyChangedEventHandler), new object[] { sender, e });
                 return;
             }
-            if (e.PropertyID == 1284)
+            if (e.PropertyID == EDSDK.PropID_Evf_DepthOfFieldPreview)
             {
                 uint newZoom = (uint)e.Data;
             }
@@ -887,7 +887,7 @@ namespace BellaLin
                 uint type = (uint)e.Data;
             }
 
-            if (e.PropertyID == 1294)
+            if (e.PropertyID == EDSDK.PropID_Evf_AFMode)
             {
                 this.lvAfMode = (uint)e.Data;
                 this.checkBoxMaintainZoomUpdate();
@@ -922,11 +922,11 @@ namespace BellaLin
                     updateRotateButton();
                 }
             }
-            if (e.PropertyID == 16778515)
+            if (e.PropertyID == EDSDK.PropID_Evf_ViewType)
             {
                 this.evfViewType = (uint)e.Data;
             }
-            if (e.PropertyID == 1281)
+            if (e.PropertyID == EDSDK.PropID_Evf_Mode)
             {
                 uint movieparam = (uint)e.Data;
                 this.btnViewAssistUpdate();
@@ -943,7 +943,7 @@ namespace BellaLin
                     this.drawBlackImageView();
                 }
             }
-            if (e.PropertyID == 1296)
+            if (e.PropertyID == EDSDK.PropID_Record)
             {
                 // Value 4 of property 1296 disables the whole panel; any other value enables it
                 // again.
@@ -953,7 +953,7 @@ namespace BellaLin
             {
                 uint powerZoomPosition = (uint)e.Data;
             }
-            if (e.PropertyID == 11)
+            if (e.PropertyID == EDSDK.PropID_SaveTo)
             {
                 this.checkBoxMaintainZoomUpdate();
             }
@@ -962,7 +962,7 @@ namespace BellaLin
                 uint viewtype = (uint)e.Data;
                 this.pzaCtrlUpdate();
             }
-            if (e.PropertyID == 1281)
+            if (e.PropertyID == EDSDK.PropID_Evf_Mode)
             {
                 uint val = (uint)e.Data;
 
@@ -976,11 +976,11 @@ namespace BellaLin
                 this.btnViewAssistUpdate();
                 this.updateCanonLogGannma();
             }
-            if (e.PropertyID == 16778331)
+            if (e.PropertyID == EDSDK.PropID_HDR_VAssist_mode_rec)
             {
                 this.btnViewAssistUpdate();
             }
-            if (e.PropertyID == 1024)
+            if (e.PropertyID == EDSDK.PropID_AEMode)
             {
                 uint val = (uint)e.Data;
             }
@@ -1608,11 +1608,11 @@ namespace BellaLin
 
         public void whiteBalance(int wb)
         {
-            this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(1282, 0, 4, wb));
+            this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDK.PropID_Evf_WhiteBalance, 0, 4, wb));
         }
         public void colorTemperature(int kelvin)
         {
-            this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(1283, 0, 4, kelvin));
+            this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDK.PropID_Evf_ColorTemperature, 0, 4, kelvin));
         }
         /// <summary>
         /// Packs the sensor position into one int: x in the upper 16 bits, y in the lower 16. For
@@ -1660,7 +1660,7 @@ namespace BellaLin
 
             // カメラに対し、ズーム種別コマンドの発行。
             // 発行の結果、カメラからプロパティ変更イベントPropID_Evf_Zoomが発行される。
-            this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(1287, 0, 4, param), callback);
+            this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDK.PropID_Evf_Zoom, 0, 4, param), callback);
             
         }
 
@@ -1679,7 +1679,7 @@ namespace BellaLin
             if (this.cameraController != null)
             {
                 int size = System.Runtime.InteropServices.Marshal.SizeOf(pt);
-                this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(1288, 0, size, pt));
+                this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDK.PropID_Evf_ZoomPosition, 0, size, pt));
             }
         }
 
