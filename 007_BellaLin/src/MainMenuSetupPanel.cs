@@ -77,21 +77,21 @@ namespace BellaLin
             cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(0x01000203, 0x23));
             cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(0x01000210, 0x00));
 
-            cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(0x0115, 0x81));
-            cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(0x0115, 0x82));
-            cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(0x0115, 0x83));
-            cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(0x0115, 0x84));
-            cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(0x0115, 0x85));
-            cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(0x0115, 0x86));
-            cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(0x0115, 0x87));
+            cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_PictureStyleDesc, 0x81));
+            cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_PictureStyleDesc, 0x82));
+            cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_PictureStyleDesc, 0x83));
+            cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_PictureStyleDesc, 0x84));
+            cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_PictureStyleDesc, 0x85));
+            cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_PictureStyleDesc, 0x86));
+            cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_PictureStyleDesc, 0x87));
 
-            cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(0x0115, 0x21));
-            cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(0x0115, 0x22));
-            cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(0x0115, 0x23));
-            cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(0x0114, 0x21));
-            cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(0x0114, 0x22));
-            cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(0x0114, 0x23));
-            cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(0x0114, 0x00));
+            cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_PictureStyleDesc, 0x21));
+            cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_PictureStyleDesc, 0x22));
+            cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_PictureStyleDesc, 0x23));
+            cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_PictureStyle, 0x21));
+            cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_PictureStyle, 0x22));
+            cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_PictureStyle, 0x23));
+            cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_PictureStyle, 0x00));
             
             
             // The list order is the fill order for getEmptyButton. btnSetup_Special is last so it
@@ -416,7 +416,7 @@ namespace BellaLin
                 return;
             }
             //PropertyID.EvfOutputDevice, PropertyID.MovieWarningOnTFT
-            if (e.PropertyID == 0x00000500 || e.PropertyID == 0x00000400)
+            if (e.PropertyID == EDSDKLib.EDSDK.PropID_Evf_OutputDevice || e.PropertyID == EDSDKLib.EDSDK.PropID_AEMode)
             {
                 // 動画記録中はすべて無効化
                 // 動画 TFT 表示警告、EVF 出力デバイス
@@ -424,12 +424,12 @@ namespace BellaLin
             }
 
             //PropertyID.WFTStatus
-            if (e.PropertyID == 0x00000510) 
+            if (e.PropertyID == EDSDKLib.EDSDK.PropID_Record) 
             {
                 updateButton();
             }
 
-            if (e.PropertyID == 0x00000501) 
+            if (e.PropertyID == EDSDKLib.EDSDK.PropID_Evf_Mode) 
             {
                 updateButton();
             }
@@ -440,7 +440,7 @@ namespace BellaLin
             {
                 updateButton();
             }
-            if (e.PropertyID == 0x01000457)
+            if (e.PropertyID == EDSDKLib.EDSDK.PropID_FocusShiftSetting)
             {
                 updateButton();
             }
@@ -452,11 +452,11 @@ namespace BellaLin
             {
                 updateButton();
             }
-            if (e.PropertyID == 0x01000478)
+            if (e.PropertyID == EDSDKLib.EDSDK.PropID_PreRecSetting)
             {
                 updateButton();
             }
-            if (e.PropertyID == 0x010004A2)
+            if (e.PropertyID == EDSDKLib.EDSDK.PropID_CustomPictureSetting)
             {
                 updateButton();
             }

@@ -246,8 +246,7 @@ namespace BellaLin
             this.cameraController.actionPerformed("getpropertydescex", new PropertyDescExChangedEventArgs((uint)EDSDK.PropID_MovieParamEx2nd));
             this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDK.PropID_AEModeMovie));
             this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDK.PropID_MovieCropMode));
-            // This request uses a bare property id, not a named EDSDK constant.
-            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(0x01000463));
+            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(EDSDK.PropID_Movie4KHQMode));
             this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDK.PropID_MainRecFormat));
             this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_MovieParamEx, 0));
             this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_MovieParamEx2nd, 0));

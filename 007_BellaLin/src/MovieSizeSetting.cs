@@ -212,8 +212,8 @@ namespace BellaLin {
 			this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDK.PropID_MovieCropMode));
             this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDK.PropID_Movie4KHQMode));
 			this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDK.PropID_MovieContainer));
-			// The desc request for 0x01000499 has no matching handler branch here.
-			this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(0x01000499u));
+			// The desc request for MainRecFormat has no matching handler branch here.
+			this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(EDSDK.PropID_MainRecFormat));
 
 			this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_Movie_ParamEx, 0));
             this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_Movie_2nd_ParamEx, 0));

@@ -94,7 +94,7 @@ namespace BellaLin
 		private void propertyChangedEventHandler(object sender, PropertyChangedEventArgs e)
 		{
 			// Only property 0x500 is handled. Row 1 is enabled only when its data is 0.
-			if (e.PropertyID == 0x500)
+			if (e.PropertyID == EDSDKLib.EDSDK.PropID_Evf_OutputDevice)
 			{
 				if (this.InvokeRequired)
 				{
