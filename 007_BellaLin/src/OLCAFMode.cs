@@ -146,7 +146,7 @@ namespace BellaLin
             }
             // Only a redraw is needed here: updateDisp reads its state from fields, not from this
             // event's data.
-            if (e.PropertyID == 1280u)
+            if (e.PropertyID == EDSDK.PropID_Evf_OutputDevice)
             {
                 if (this.InvokeRequired)
                 {

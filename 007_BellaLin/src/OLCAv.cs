@@ -377,7 +377,7 @@ namespace BellaLin
                 }
                 updateF00();
             }
-            else if (e.PropertyID == 0x01000454)
+            else if (e.PropertyID == EDSDK.PropID_FineModeSetting_MovieAvMode)
             {
                 if (this.InvokeRequired)
                 {

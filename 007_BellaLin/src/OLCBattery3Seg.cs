@@ -34,8 +34,8 @@ namespace BellaLin
         /// <param name="e">値を更新したプロパティID</param>
         private void updateValue(object sender, PropertyChangedEventArgs e)
         {
-            // Only property 8 is handled; every other change is ignored.
-            if (e.PropertyID == 8u)
+            // Only the battery level property is handled; every other change is ignored.
+            if (e.PropertyID == EDSDKLib.EDSDK.PropID_BatteryLevel)
             {
                 if (InvokeRequired)
                 {

@@ -139,7 +139,7 @@ namespace BellaLin
         {
             // Camera events may arrive on a worker thread, so each branch re-posts itself to the
             // UI thread with BeginInvoke.
-            if (e.PropertyID == 1051u)
+            if (e.PropertyID == EDSDK.PropID_ProgramShift)
             {
                 if (InvokeRequired)
                 {
@@ -179,7 +179,7 @@ namespace BellaLin
         /// <param name="e"></param>
         private void updateList(object sender, PropertyDescChangedEventArgs e)
         {
-            if (e.PropertyID == 1051u)
+            if (e.PropertyID == EDSDK.PropID_ProgramShift)
             {
                 if (InvokeRequired)
                 {
@@ -268,7 +268,7 @@ namespace BellaLin
             Invalidate();
 
             // The value is sent as a 4-byte payload on 1051, the same ID the handlers listen for.
-            PropertyChangedEventArgs ea = new PropertyChangedEventArgs(1051u, 0, 4, ld);
+            PropertyChangedEventArgs ea = new PropertyChangedEventArgs(EDSDK.PropID_ProgramShift, 0, 4, ld);
             cameraController.actionPerformed("setproperty", ea);
 
             updateButton();
@@ -287,7 +287,7 @@ namespace BellaLin
             olc.CurrentValue = ld;
             Invalidate();
 
-            PropertyChangedEventArgs ea = new PropertyChangedEventArgs(1051u, 0, 4, ld);
+            PropertyChangedEventArgs ea = new PropertyChangedEventArgs(EDSDK.PropID_ProgramShift, 0, 4, ld);
             cameraController.actionPerformed("setproperty", ea);
 
             updateButton();
@@ -307,7 +307,7 @@ namespace BellaLin
             olc.CurrentValue = ld;
             Invalidate();
 
-            PropertyChangedEventArgs ea = new PropertyChangedEventArgs(1051u, 0, 4, ld);
+            PropertyChangedEventArgs ea = new PropertyChangedEventArgs(EDSDK.PropID_ProgramShift, 0, 4, ld);
             cameraController.actionPerformed("setproperty", ea);
 
             updateButton();
@@ -327,7 +327,7 @@ namespace BellaLin
             olc.CurrentValue = ld;
             Invalidate();
 
-            PropertyChangedEventArgs ea = new PropertyChangedEventArgs(1051u, 0, 4, ld);
+            PropertyChangedEventArgs ea = new PropertyChangedEventArgs(EDSDK.PropID_ProgramShift, 0, 4, ld);
             cameraController.actionPerformed("setproperty", ea);
 
             updateButton();

@@ -138,7 +138,7 @@ namespace BellaLin
             // The brightness property ID depends on the camera model: CameraModelK261 uses 1031,
             // all others 16778268. This must run before any event arrives, because updateValue and
             // updateList filter on propertyID.
-            propertyID = (this.cameraController.CameraModel is CameraModelK261) ? 1031u : 16778268u;
+            propertyID = (this.cameraController.CameraModel is CameraModelK261) ? EDSDK.PropID_ExposureCompensation : EDSDK.PropID_BrightnessOfCameraAutoExposureMode;
         }
 
         /// <summary>

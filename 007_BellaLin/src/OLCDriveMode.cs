@@ -249,7 +249,7 @@ namespace BellaLin
 			{
 				// Property 0x501 with value 2 hides this control and shows the movie self-timer
 				// control in its place. Any other value shows this control again.
-				if (e.PropertyID == 0x501u)
+				if (e.PropertyID == EDSDKLib.EDSDK.PropID_Evf_Mode)
 				{
 					if (InvokeRequired)
 					{

@@ -807,7 +807,7 @@ namespace BellaLin {
 		/// Handles value changes for property 256 only. Every other property ID is ignored.
 		/// </summary>
 		private void updateValue(object sender, PropertyChangedEventArgs e) {
-			if (e.PropertyID == 256u) {
+			if (e.PropertyID == EDSDKLib.EDSDK.PropID_ImageQuality) {
 				if (this.InvokeRequired) {
 					// BeginInvoke queues the same handler onto the UI thread and returns at once
 					// without waiting. The control state below is therefore only touched on the UI
@@ -832,7 +832,7 @@ namespace BellaLin {
 		/// Handles changes to the set of offered values for property 256 only.
 		/// </summary>
 		private void updateList(object sender, PropertyDescChangedEventArgs e) {
-			if (e.PropertyID == 256u) {
+			if (e.PropertyID == EDSDKLib.EDSDK.PropID_ImageQuality) {
 				if (this.InvokeRequired) {
 					this.BeginInvoke(new PropertyDescChangedEventHandler(this.updateList), new object[] {sender, e});
 					return;
@@ -880,7 +880,7 @@ namespace BellaLin {
 			this.Invalidate();
 			// Property 256 is the same ID that updateValue and updateList filter on. The set
 			// request and the change notifications must use the same ID or the round trip breaks.
-			this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(256u, 0, 4, value));
+			this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_ImageQuality, 0, 4, value));
 			this.updateButton();
 		}
 		
@@ -891,7 +891,7 @@ namespace BellaLin {
 			uint value = this.propertyList.next();
 			this.olc.CurrentValue = value;
 			this.Invalidate();
-			this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(256u, 0, 4, value));
+			this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_ImageQuality, 0, 4, value));
 			this.updateButton();
 		}
 		
@@ -902,7 +902,7 @@ namespace BellaLin {
 			uint value = this.propertyList.first();
 			this.olc.CurrentValue = value;
 			this.Invalidate();
-			this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(256u, 0, 4, value));
+			this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_ImageQuality, 0, 4, value));
 			this.updateButton();
 		}
 		
@@ -913,7 +913,7 @@ namespace BellaLin {
 			uint value = this.propertyList.last();
 			this.olc.CurrentValue = value;
 			this.Invalidate();
-			this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(256u, 0, 4, value));
+			this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_ImageQuality, 0, 4, value));
 			this.updateButton();
 		}
 		

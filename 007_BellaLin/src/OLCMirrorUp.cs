@@ -151,7 +151,7 @@ namespace BellaLin
 			if (this.cameraController.CameraModel.TypeOfMirrorUpSetting == OLCWindow<uint>.TransactionType.Special) {
 				this.cameraController.actionPerformed("GetSpecialProperty", new SpecialPropertyChangedEventArgs("mirrorup"));
 			} else {
-				this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(0x01000438, 0));
+				this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_MirrorUpSetting, 0));
 			}
 			mirrorUpDispState = cameraController.CameraModel.MirrorUpStetus;
 		}
@@ -234,7 +234,7 @@ namespace BellaLin
 				return;
 			}
 
-			if (e.PropertyID == 0x00000400) {
+			if (e.PropertyID == EDSDKLib.EDSDK.PropID_AEMode) {
 				updateState();
 				this.Invalidate();
 			}
@@ -250,14 +250,14 @@ namespace BellaLin
 				this.Invalidate();
 			}
 
-			if (e.PropertyID == 0x00000500) {
+			if (e.PropertyID == EDSDKLib.EDSDK.PropID_Evf_OutputDevice) {
 				updateState();
 				this.Invalidate();
 			}
 
 			// Ignored on Special models, whose setting comes through the special-property path
 			// instead.
-			if (e.PropertyID == 0x01000438 &&
+			if (e.PropertyID == EDSDKLib.EDSDK.PropID_MirrorUpSetting &&
 				cameraController.CameraModel.TypeOfMirrorUpSetting != OLCWindow<uint>.TransactionType.Special) {
 				uint edata = (uint)(e.Data);
 				mirrorUpSetting = (int)edata;
@@ -287,7 +287,7 @@ namespace BellaLin
 				dispMirrorUpMark();
 			}
 
-			if (e.PropertyID == 0x01000438) {
+			if (e.PropertyID == EDSDKLib.EDSDK.PropID_MirrorUpSetting) {
 				updateState();
 			}
 		}

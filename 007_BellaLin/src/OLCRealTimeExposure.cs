@@ -637,7 +637,7 @@ namespace BellaLin
 		{
 			// Every branch marshals to the UI thread before touching controls. The re-invoked call
 			// goes through all the checks again, so each ID acts only once, on the UI thread.
-			if (e.PropertyID == 1031) {
+			if (e.PropertyID == EDSDK.PropID_ExposureCompensation) {
 				if( this.InvokeRequired )
 				{
 					this.BeginInvoke(new PropertyChangedEventHandler(updateValue), new object[] { sender, e });
@@ -678,7 +678,7 @@ namespace BellaLin
 				this.Invalidate();
 			}
 
-			if (e.PropertyID == 9) {	 
+			if (e.PropertyID == EDSDK.PropID_CFn) {	 
 				if( this.InvokeRequired )
 				{
 					this.BeginInvoke(new PropertyChangedEventHandler(updateValue), new object[] { sender, e });
@@ -690,7 +690,7 @@ namespace BellaLin
 				this.Invalidate();
 			}
 
-			if (e.PropertyID == 1024) {	 
+			if (e.PropertyID == EDSDK.PropID_AEMode) {	 
 				if( this.InvokeRequired )
 				{
 					this.BeginInvoke(new PropertyChangedEventHandler(updateValue), new object[] { sender, e });
@@ -702,7 +702,7 @@ namespace BellaLin
 				this.Invalidate();
 			}
 
-			if (e.PropertyID == 1280) {
+			if (e.PropertyID == EDSDK.PropID_Evf_OutputDevice) {
 				if( this.InvokeRequired )
 				{
 					this.BeginInvoke(new PropertyChangedEventHandler(updateValue), new object[] { sender, e });
@@ -713,7 +713,7 @@ namespace BellaLin
 				this.Invalidate();
 			}
 
-			if (e.PropertyID == 16778515) {
+			if (e.PropertyID == EDSDK.PropID_Evf_ViewType) {
 				if( this.InvokeRequired )
 				{
 					this.BeginInvoke(new PropertyChangedEventHandler(updateValue), new object[] { sender, e });
