@@ -159,7 +159,7 @@ namespace BellaLin
             // The reply arrives through PropertyChanged with this ID, and updateValue then redraws
             // the custom-slot overlays.
             cameraController.actionPerformed("getproperty",
-                new PropertyChangedEventArgs(0x01000437u, 0));
+                new PropertyChangedEventArgs(EDSDK.PropID_AEModeCustom, 0));
         }
 
         #region Event
@@ -229,7 +229,7 @@ namespace BellaLin
         /// </summary>
         private void updateValue(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyID == 0x436u)
+            if (e.PropertyID == EDSDK.PropID_AEModeSelect)
             {
                 // Property events may arrive off the UI thread, so the handler re-posts itself to
                 // the form's thread before touching controls.
@@ -260,7 +260,7 @@ namespace BellaLin
                 }
             }
 
-            if (e.PropertyID == 0x01000437u)
+            if (e.PropertyID == EDSDK.PropID_AEModeCustom)
             {
                 if (this.InvokeRequired)
                 {
@@ -276,7 +276,7 @@ namespace BellaLin
             }
 
             // A change of this property closes the panel.
-            if (e.PropertyID == 0x01000422u)
+            if (e.PropertyID == EDSDK.PropID_MovieSwStatus)
             {
                 if (this.InvokeRequired)
                 {
@@ -396,7 +396,7 @@ namespace BellaLin
         /// </summary>
         private void updateList(object sender, PropertyDescChangedEventArgs e)
         {
-            if (e.PropertyID == 0x436u)
+            if (e.PropertyID == EDSDK.PropID_AEModeSelect)
             {
                 if (this.InvokeRequired)
                 {
@@ -533,7 +533,7 @@ namespace BellaLin
                 if (data == (UInt64)desc.PropDesc[i])
                 {
                     cameraController.actionPerformed("setproperty",
-                        new PropertyChangedEventArgs(0x436u, 0, 4, data),
+                        new PropertyChangedEventArgs(EDSDK.PropID_AEModeSelect, 0, 4, data),
                         callback);
                     // The callback is one-shot: values sent after keyboard or wheel focus changes
                     // carry no callback and leave the panel open.

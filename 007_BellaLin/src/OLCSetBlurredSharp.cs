@@ -110,8 +110,8 @@ namespace BellaLin
             // Seeds the value and then the list from the model's cached ProgramShift data, since
             // change events only cover later updates. The value comes first so updateButton sees
             // it.
-            this.updateValue(this.cameraController.CameraModel, new PropertyChangedEventArgs(0x0000041B, 0, this.cameraController.CameraModel.ProgramShift));
-            this.updateList(this.cameraController.CameraModel, new PropertyDescChangedEventArgs(0x0000041B, this.cameraController.CameraModel.ProgramShiftDesc));
+            this.updateValue(this.cameraController.CameraModel, new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_ProgramShift, 0, this.cameraController.CameraModel.ProgramShift));
+            this.updateList(this.cameraController.CameraModel, new PropertyDescChangedEventArgs(EDSDKLib.EDSDK.PropID_ProgramShift, this.cameraController.CameraModel.ProgramShiftDesc));
 
             this.timer.Enabled = true;
         }
@@ -122,7 +122,7 @@ namespace BellaLin
         /// </summary>
         private void updateValue(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyID == 0x0000041B) { // シフト量
+            if (e.PropertyID == EDSDKLib.EDSDK.PropID_ProgramShift) { // シフト量
                 if (InvokeRequired) {
                     BeginInvoke(new PropertyChangedEventHandler(updateValue), new object[] { sender, e });
                     return;
@@ -135,7 +135,7 @@ namespace BellaLin
                 Invalidate();
             }
             // A shooting-mode change closes the panel.
-            if (e.PropertyID == 0x00000400) { // 撮影モード
+            if (e.PropertyID == EDSDKLib.EDSDK.PropID_AEMode) { // 撮影モード
                 if (InvokeRequired) {
                     BeginInvoke(new PropertyChangedEventHandler(updateValue), new object[] { sender, e });
                     return;
@@ -148,7 +148,7 @@ namespace BellaLin
 
         private void updateList(object sender, PropertyDescChangedEventArgs e)
         {
-            if (e.PropertyID == 0x0000041B) {
+            if (e.PropertyID == EDSDKLib.EDSDK.PropID_ProgramShift) {
                 if (InvokeRequired) {
                     BeginInvoke(new PropertyDescChangedEventHandler(updateList), new object[] { sender, e });
                     return;
@@ -188,7 +188,7 @@ namespace BellaLin
             this.olc.CurrentValue = value;
             Invalidate();
 
-            this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(0x0000041B, 0, 4, value));
+            this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_ProgramShift, 0, 4, value));
 
             updateButton();
         }
@@ -203,7 +203,7 @@ namespace BellaLin
             this.olc.CurrentValue = value;
             Invalidate();
 
-            this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(0x0000041B, 0, 4, value));
+            this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_ProgramShift, 0, 4, value));
 
             updateButton();
         }
@@ -218,7 +218,7 @@ namespace BellaLin
             this.olc.CurrentValue = value;
             Invalidate();
 
-            this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(0x0000041B, 0, 4, value));
+            this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_ProgramShift, 0, 4, value));
 
             updateButton();
         }
@@ -233,7 +233,7 @@ namespace BellaLin
             this.olc.CurrentValue = value;
             Invalidate();
 
-            this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(0x0000041B, 0, 4, value));
+            this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_ProgramShift, 0, 4, value));
 
             updateButton();
         }

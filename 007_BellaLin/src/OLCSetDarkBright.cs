@@ -96,7 +96,7 @@ namespace BellaLin
 
             // The property ID depends on the camera model type. Every later comparison and every
             // setproperty call uses this ID.
-            this.propertyID = (uint)(this.cameraController.CameraModel is CameraModelK261 ? 0x00000407 : 0x0100041c);
+            this.propertyID = (this.cameraController.CameraModel is CameraModelK261 ? EDSDKLib.EDSDK.PropID_ExposureCompensation : EDSDKLib.EDSDK.PropID_BrightnessOfCameraAutoExposureMode);
         }
 
         private void OLCSetDarkBright_Load(object sender, EventArgs e)
@@ -115,7 +115,7 @@ namespace BellaLin
             // Seeds the panel from the model's cached value and list, because the change events
             // only fire on later changes. The value is set before the list so that updateButton
             // sees the current value.
-            if (this.propertyID == 0x000407) {
+            if (this.propertyID == EDSDKLib.EDSDK.PropID_ExposureCompensation) {
                 this.updateValue(this.cameraController.CameraModel, new PropertyChangedEventArgs(this.propertyID, 0, this.cameraController.CameraModel.ExposureCompensation));
                 this.updateList(this.cameraController.CameraModel, new PropertyDescChangedEventArgs(this.propertyID, this.cameraController.CameraModel.ExposureCompensationDesc));
             } else {
@@ -147,7 +147,7 @@ namespace BellaLin
             }
 
             // A shooting-mode change closes the panel.
-            if (e.PropertyID == 0x00000400) { // 撮影モード
+            if (e.PropertyID == EDSDKLib.EDSDK.PropID_AEMode) { // 撮影モード
                 if (InvokeRequired) {
                     BeginInvoke(new PropertyChangedEventHandler(updateValue), new object[] { sender, e });
                     return;

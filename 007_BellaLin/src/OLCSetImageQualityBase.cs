@@ -64,7 +64,7 @@ namespace BellaLin {
             EDSDK.EdsPropertyDesc imageQualityDesc = this.cameraController.CameraModel.ImageQualityDesc;
             // Feeds the current allowed list through the same path the camera's change events use,
             // so the buttons start filtered the same way.
-            this.updateList(this, new PropertyDescChangedEventArgs(256u, imageQualityDesc));
+            this.updateList(this, new PropertyDescChangedEventArgs(EDSDK.PropID_ImageQuality, imageQualityDesc));
             uint imageQuality = this.cameraController.CameraModel.ImageQuality;
             foreach (BitmapButton bitmapButton in this.buttons) {
                 if (bitmapButton.Tag != null && (uint)bitmapButton.Tag == imageQuality) {
@@ -90,7 +90,7 @@ namespace BellaLin {
         /// buttons, and buttons with a null Tag, are hidden.
         /// </summary>
         protected virtual void updateList(object sender, PropertyDescChangedEventArgs e) {
-            if (e.PropertyID == 256u) {
+            if (e.PropertyID == EDSDK.PropID_ImageQuality) {
                 // Camera events can arrive off the UI thread. BeginInvoke re-runs this method on
                 // the UI thread without blocking the caller.
                 if (base.InvokeRequired) {
@@ -133,11 +133,11 @@ namespace BellaLin {
         }
 
         /// <summary>
-        /// Handles two property IDs. For 256 it moves focus to the button matching the camera's new
-        /// value. For 1024 it closes the panel.
+        /// Handles two property IDs. For ImageQuality it moves focus to the button matching the camera's new
+        /// value. For AEMode it closes the panel.
         /// </summary>
         protected virtual void updateValue(object sender, PropertyChangedEventArgs e) {
-            if (e.PropertyID == 256u) {
+            if (e.PropertyID == EDSDK.PropID_ImageQuality) {
                 if (base.InvokeRequired) {
                     object[] args = new object[] {
                         sender,
@@ -164,7 +164,7 @@ namespace BellaLin {
                 }
             }
             // Checked separately from 256, so each ID does its own marshal to the UI thread.
-            if (e.PropertyID == 1024u) {
+            if (e.PropertyID == EDSDK.PropID_AEMode) {
                 if (base.InvokeRequired) {
                     object[] args = new object[] {
                         sender,
@@ -772,7 +772,7 @@ namespace BellaLin {
             for (int i = 0; i < imageQualityDesc.NumElements; i++) {
                 // The value is widened to long so it can be compared with the list entries.
                 if ((long)((ulong)value) == imageQualityDesc.PropDesc[i]) {
-                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(256u, 0, 4, value), this.callback);
+                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDK.PropID_ImageQuality, 0, 4, value), this.callback);
                     // Cleared after one use, so the close callback applies only to the upload that
                     // mouseDown started.
                     this.callback = null;

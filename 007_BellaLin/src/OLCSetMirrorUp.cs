@@ -426,7 +426,7 @@ namespace BellaLin
 			// A change to either of these properties always closes the panel. Any other change
 			// closes it only when the mouse is outside the panel.
 			if (e.PropertyID == 16778273
-				|| e.PropertyID == 1280)
+				|| e.PropertyID == EDSDKLib.EDSDK.PropID_Evf_OutputDevice)
 			{
 				this.Close();
 			}
@@ -447,7 +447,7 @@ namespace BellaLin
 			}
 
 			// 今の値が有効な値では無くなった。
-			if (e.PropertyID == 16778296)
+			if (e.PropertyID == EDSDKLib.EDSDK.PropID_MirrorUpSetting)
 			{
 				this.Close();
 			}
@@ -534,35 +534,35 @@ namespace BellaLin
 						// The last argument is the value written for the chosen mode: 0 off, 1 on,
 						// 2 set-down, then 3 to 7 for the delays from 1/8 s to 2 s. This is the
 						// same property ID whose list change closes the panel in updateList.
-						this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(16778296, 0, 4, 0), callback);
+						this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_MirrorUpSetting, 0, 4, 0), callback);
 					}
 					else if (key == StringTable.STR_MIRROR_LOCKUP_ENABLE)
 					{
-						this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(16778296, 0, 4, 1), callback);
+						this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_MirrorUpSetting, 0, 4, 1), callback);
 					}
 					else if (key == StringTable.STR_MIRROR_LOCKUP_SET_DOWN)
 					{
-						this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(16778296, 0, 4, 2), callback);
+						this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_MirrorUpSetting, 0, 4, 2), callback);
 					}
 					else if (key == StringTable.STR_MIRROR_LOCKUP_ENABLE_1_8S)
 					{
-						this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(16778296, 0, 4, 3), callback);
+						this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_MirrorUpSetting, 0, 4, 3), callback);
 					}
 					else if (key == StringTable.STR_MIRROR_LOCKUP_ENABLE_1_4S)
 					{
-						this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(16778296, 0, 4, 4), callback);
+						this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_MirrorUpSetting, 0, 4, 4), callback);
 					}
 					else if (key == StringTable.STR_MIRROR_LOCKUP_ENABLE_1_2S)
 					{
-						this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(16778296, 0, 4, 5), callback);
+						this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_MirrorUpSetting, 0, 4, 5), callback);
 					}
 					else if (key == StringTable.STR_MIRROR_LOCKUP_ENABLE_1S)
 					{
-						this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(16778296, 0, 4, 6), callback);
+						this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_MirrorUpSetting, 0, 4, 6), callback);
 					}
 					else if (key == StringTable.STR_MIRROR_LOCKUP_ENABLE_2S)
 					{
-						this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(16778296, 0, 4, 7), callback);
+						this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_MirrorUpSetting, 0, 4, 7), callback);
 					}
 				}
 			}

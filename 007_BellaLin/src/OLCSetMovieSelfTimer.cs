@@ -184,7 +184,7 @@ namespace BellaLin
         /// <param name="e">タグ付きのイベント状態</param>
         private void updateValue(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyID == 0x01000458u)
+            if (e.PropertyID == EDSDK.PropID_MovieSelfTimer)
             {
                 // Camera events can arrive off the UI thread. They are re-posted to it before
                 // controls are touched.
@@ -220,7 +220,7 @@ namespace BellaLin
                 }
             }
             // A change to this property closes the window once the camera reports image mode.
-            if (e.PropertyID == 0x00000400u)
+            if (e.PropertyID == EDSDK.PropID_AEMode)
             {
                 if (this.InvokeRequired)
                 {
@@ -244,7 +244,7 @@ namespace BellaLin
         private void updateList(object sender, PropertyDescChangedEventArgs e)
         {
             // A change to the option list closes the window rather than rebuilding the buttons.
-            if (e.PropertyID == 0x01000458u)
+            if (e.PropertyID == EDSDK.PropID_MovieSelfTimer)
             {
                 if (this.InvokeRequired)
                 {
@@ -383,7 +383,7 @@ namespace BellaLin
                 {
                     this.cameraController.actionPerformed(
                         "setproperty",
-                        new PropertyChangedEventArgs(0x01000458u,
+                        new PropertyChangedEventArgs(EDSDK.PropID_MovieSelfTimer,
                         0, 4, value), this.callback);
                     this.callback = null;
                     return;
