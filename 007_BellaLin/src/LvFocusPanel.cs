@@ -27,7 +27,7 @@ namespace BellaLin
         private const uint PROPID_QuickAFModeSelect = 16778298;
         private const uint PROPID_CONTINUOUSAF1 = 16778291;
         private const uint PROPID_MOVIESERVOAF = 16778302;
-        private const uint PROPID_EvfOutputDevice = 1281;
+        private const uint PROPID_EvfMode = 1281;
         private const uint PROPID_MOVIEPARAMEX = 16777241;
         private const uint PROPID_EYE_AF_DETECT = 16778325;
         private const uint PROPID_AFTRACKINGSETTING = 16778341;
@@ -634,7 +634,7 @@ namespace BellaLin
                         this.updateButtonStatus();
                     }
                     break;
-                case PROPID_EvfOutputDevice:
+                case PROPID_EvfMode:
                     if (!invoke)
                     {
                         this.updateContiAFCheckBox();
