@@ -44,9 +44,9 @@ namespace BellaLin {
 
 				// カメラ情報取得
 				this.cameraController.actionPerformed( "getproperty", new PropertyChangedEventArgs(
-						1092u, 0 ) );
+						EDSDKLib.EDSDK.PropID_PowerZoomSpeed, 0 ) );
 				this.cameraController.actionPerformed( "getpropertyDesc", new PropertyDescChangedEventArgs(
-						1092u ) );
+						EDSDKLib.EDSDK.PropID_PowerZoomSpeed ) );
 
 				// 速度・位置情報設定
 				speedSetPanel.setCameraController( cameraController );
@@ -326,7 +326,7 @@ namespace BellaLin {
 			}
 
 			cameraController.actionPerformed( "setproperty", new PropertyChangedEventArgs(
-					1092u, 0, 4, e.data ),
+					EDSDKLib.EDSDK.PropID_PowerZoomSpeed, 0, 4, e.data ),
 					new System.AsyncCallback( rollbackSpeed ) );
         }
 

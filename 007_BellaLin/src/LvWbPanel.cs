@@ -192,7 +192,7 @@ namespace BellaLin
                 }
                 setWB(cameraController.CameraModel.WB);
             }
-            if (e.PropertyID == 0x01000506u)
+            if (e.PropertyID == EDSDK.PropID_Evf_ClickWBCoeffs)
             {
                 if (this.InvokeRequired)
                 {
@@ -766,7 +766,7 @@ namespace BellaLin
                                 if (cameraController.CameraModel.ColorTemperature2 != cameraController.CameraModel.EvfColorTemperature2)
                                 {
                                     cameraController.actionPerformed("setproperty",
-                                        new PropertyChangedEventArgs(0x202u, 0, 4, cameraController.CameraModel.EvfColorTemperature2));
+                                        new PropertyChangedEventArgs(EDSDK.PropID_ColorTemperature2, 0, 4, cameraController.CameraModel.EvfColorTemperature2));
                                     cameraController.actionPerformed("setproperty",
                                         new PropertyChangedEventArgs(0x205u, 0, 4, cameraController.CameraModel.EvfColorTemperature2));
                                 }
@@ -775,7 +775,7 @@ namespace BellaLin
                                 if (cameraController.CameraModel.ColorTemperature3 != cameraController.CameraModel.EvfColorTemperature3) 
                                 {
                                     cameraController.actionPerformed("setproperty",
-                                        new PropertyChangedEventArgs(0x203u, 0, 4, cameraController.CameraModel.EvfColorTemperature3));
+                                        new PropertyChangedEventArgs(EDSDK.PropID_ColorTemperature3, 0, 4, cameraController.CameraModel.EvfColorTemperature3));
                                     cameraController.actionPerformed("setproperty",
                                         new PropertyChangedEventArgs(0x206u, 0, 4, cameraController.CameraModel.EvfColorTemperature3));
                                 }
@@ -784,7 +784,7 @@ namespace BellaLin
                                 if (cameraController.CameraModel.ColorTemperature4 != cameraController.CameraModel.EvfColorTemperature4)
                                 {
                                     cameraController.actionPerformed("setproperty",
-                                        new PropertyChangedEventArgs(0x204u, 0, 4, cameraController.CameraModel.EvfColorTemperature4));
+                                        new PropertyChangedEventArgs(EDSDK.PropID_ColorTemperature4, 0, 4, cameraController.CameraModel.EvfColorTemperature4));
                                     cameraController.actionPerformed("setproperty",
                                         new PropertyChangedEventArgs(0x207u, 0, 4, cameraController.CameraModel.EvfColorTemperature4));
                                 }

@@ -133,7 +133,7 @@ namespace BellaLin
             // A synthetic change event for the current value reuses updateValue to focus the
             // matching button.
             this.updateValue(this, new PropertyChangedEventArgs(
-                0x01000458u, 0, value));
+                EDSDK.PropID_MovieSelfTimer, 0, value));
             timer.Enabled = true;
 
             foreach (CustomControl.BitmapButton bt in this.buttons)
