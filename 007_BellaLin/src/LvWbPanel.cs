@@ -75,7 +75,7 @@ namespace BellaLin
                     if (prevWB != cameraController.CameraModel.EvfWhiteBalance)
                     {
                         cameraController.actionPerformed("setproperty",
-                            new PropertyChangedEventArgs((uint)EDSDK.PropID_Evf_WhiteBalance, 0, 4, prevWB));
+                            new PropertyChangedEventArgs(EDSDK.PropID_Evf_WhiteBalance, 0, 4, prevWB));
                     }
                 }
                 // One saved temperature is written to each of the four live-view temperature
@@ -87,7 +87,7 @@ namespace BellaLin
                     if (prevColorTemperature != cameraController.CameraModel.EvfColorTemperature)
                     {
                         cameraController.actionPerformed("setproperty",
-                            new PropertyChangedEventArgs((uint)EDSDK.PropID_Evf_ColorTemperature, 0, 4, (uint)prevColorTemperature));
+                            new PropertyChangedEventArgs(EDSDK.PropID_Evf_ColorTemperature, 0, 4, (uint)prevColorTemperature));
                     }
                     if (prevColorTemperature != cameraController.CameraModel.EvfColorTemperature2)
                     {
@@ -171,7 +171,7 @@ namespace BellaLin
         /// </summary>
         private void updateValue(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyID == (uint)EDSDK.PropID_Evf_WhiteBalance)
+            if (e.PropertyID == EDSDK.PropID_Evf_WhiteBalance)
             {
                 if (this.InvokeRequired)
                 {
@@ -183,7 +183,7 @@ namespace BellaLin
                 SaveEvfWB();
                 updatePCWB(false);
             }
-            if (e.PropertyID == (uint)EDSDK.PropID_WhiteBalance)
+            if (e.PropertyID == EDSDK.PropID_WhiteBalance)
             {
                 if (this.InvokeRequired)
                 {
@@ -215,7 +215,7 @@ namespace BellaLin
                 }
                 updatePCWB(true);
             }
-            if (e.PropertyID == (uint)EDSDK.PropID_Evf_Mode)
+            if (e.PropertyID == EDSDK.PropID_Evf_Mode)
             {
                 if (this.InvokeRequired)
                 {
@@ -257,7 +257,7 @@ namespace BellaLin
                 if ((uint)e.Data != 0) btnClickWBEnabled(false);
             }
 
-            if (e.PropertyID == (uint)EDSDK.PropID_LensStatus)
+            if (e.PropertyID == EDSDK.PropID_LensStatus)
             {
                 if (this.InvokeRequired)
                 {
@@ -279,7 +279,7 @@ namespace BellaLin
 
         private void propertyDescChangedEventHandler(object sender, PropertyDescChangedEventArgs e)
         {
-            if (e.PropertyID == (uint)EDSDK.PropID_WhiteBalance)
+            if (e.PropertyID == EDSDK.PropID_WhiteBalance)
             {
                 if (this.InvokeRequired)
                 {
@@ -681,7 +681,7 @@ namespace BellaLin
                             && ((cameraController.CameraModel.EvfWhiteBalance & 0x8000) != 0))
                     {
                         cameraController.actionPerformed("setproperty",
-                            new PropertyChangedEventArgs((uint)EDSDK.PropID_Evf_WhiteBalance, 0, 4, cameraController.CameraModel.WB));
+                            new PropertyChangedEventArgs(EDSDK.PropID_Evf_WhiteBalance, 0, 4, cameraController.CameraModel.WB));
                     }
                     return;
                 }
@@ -720,7 +720,7 @@ namespace BellaLin
                         new PropertyChangedEventArgs(0x01000104u, 1, data.Length, data),
                         new AsyncCallback(manualWhiteBalanceDataCallback));
                     cameraController.actionPerformed("setproperty",
-                        new PropertyChangedEventArgs((uint)EDSDK.PropID_WhiteBalance, 0, 4, 6),
+                        new PropertyChangedEventArgs(EDSDK.PropID_WhiteBalance, 0, 4, 6),
                         new AsyncCallback(whiteBalanceModeCallback));
                 }
                 else {
@@ -730,7 +730,7 @@ namespace BellaLin
                         new PropertyChangedEventArgs(0x01000101u, dest, Marshal.SizeOf(usersetData), usersetData),
                         new AsyncCallback(manualWhiteBalanceDataCallback));
                     cameraController.actionPerformed("setproperty",
-                        new PropertyChangedEventArgs((uint)EDSDK.PropID_WhiteBalance, 0, 4, selectDest),
+                        new PropertyChangedEventArgs(EDSDK.PropID_WhiteBalance, 0, 4, selectDest),
                         new AsyncCallback(whiteBalanceModeCallback));
                 }
             }
@@ -740,7 +740,7 @@ namespace BellaLin
                 if (evfWB != cameraController.CameraModel.WB )
                 {
                     cameraController.actionPerformed("setproperty",
-                        new PropertyChangedEventArgs((uint)EDSDK.PropID_WhiteBalance, 0, 4, evfWB));
+                        new PropertyChangedEventArgs(EDSDK.PropID_WhiteBalance, 0, 4, evfWB));
                 }
                 // The temperature sync runs only when the kelvin box is not empty and the link box
                 // is checked. For white balance 9, 24, 25 or 26, the live-view temperature is
@@ -757,9 +757,9 @@ namespace BellaLin
                                 if (cameraController.CameraModel.ColorTemperature != cameraController.CameraModel.EvfColorTemperature)
                                 {
                                     cameraController.actionPerformed("setproperty",
-                                        new PropertyChangedEventArgs((uint)EDSDK.PropID_ColorTemperature, 0, 4, cameraController.CameraModel.EvfColorTemperature));
+                                        new PropertyChangedEventArgs(EDSDK.PropID_ColorTemperature, 0, 4, cameraController.CameraModel.EvfColorTemperature));
                                     cameraController.actionPerformed("setproperty",
-                                        new PropertyChangedEventArgs((uint)EDSDK.PropID_Evf_ColorTemperature, 0, 4, cameraController.CameraModel.EvfColorTemperature));
+                                        new PropertyChangedEventArgs(EDSDK.PropID_Evf_ColorTemperature, 0, 4, cameraController.CameraModel.EvfColorTemperature));
                                 }
                                 break;
                             case 24: 
@@ -806,7 +806,7 @@ namespace BellaLin
                 this.BeginInvoke(new AsyncCallback(manualWhiteBalanceDataCallback), new object[] { ar });
                 return;
             }
-            if (Convert.ToUInt32(ar.AsyncState) == (uint)EDSDK.EDS_ERR_DEVICE_BUSY)
+            if (Convert.ToUInt32(ar.AsyncState) == EDSDK.EDS_ERR_DEVICE_BUSY)
             {
                 dispUserMessage(UserMessageType.Warning ,StringTable.MSG_FAIL_WB_CLICK);
                 timer1.Enabled = true;
@@ -823,7 +823,7 @@ namespace BellaLin
                 this.BeginInvoke(new AsyncCallback(whiteBalanceModeCallback), new object[] { ar });
                 return;
             }
-            if (Convert.ToUInt32(ar.AsyncState) == (uint)EDSDK.EDS_ERR_DEVICE_BUSY)
+            if (Convert.ToUInt32(ar.AsyncState) == EDSDK.EDS_ERR_DEVICE_BUSY)
             {
                 dispUserMessage(UserMessageType.Warning, StringTable.MSG_FAIL_WB_CLICK);
                 timer1.Enabled = true;
@@ -848,7 +848,7 @@ namespace BellaLin
         {
             this.checkBoxLinkRelease.Checked = LvWbPanel.LinkCheck;
             cameraController.actionPerformed("getproperty",
-                new PropertyChangedEventArgs((uint)EDSDK.PropID_Evf_WhiteBalance, 0));
+                new PropertyChangedEventArgs(EDSDK.PropID_Evf_WhiteBalance, 0));
             if (LvWbPanel.LinkCheck)
             {
                 setWB(cameraController.CameraModel.EvfWhiteBalance);

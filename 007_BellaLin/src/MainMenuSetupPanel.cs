@@ -487,7 +487,7 @@ namespace BellaLin
             // AsyncState carries the lock result. When the lock fails, nothing opens and no unlock
             // is sent, because no lock was taken. The check runs before marshalling, so a failure
             // never reaches the UI thread.
-            if (Convert.ToUInt32(result.AsyncState) != (uint)EDSDKLib.EDSDK.EDSDK_ERRORID.EDS_ERR_OK)
+            if (Convert.ToUInt32(result.AsyncState) != EDSDKLib.EDSDK.EDSDK_ERRORID.EDS_ERR_OK)
             {
                 return;
             }
@@ -550,7 +550,7 @@ namespace BellaLin
 
         private void doSpecialSetting(IAsyncResult result)
         {
-            if (Convert.ToUInt32(result.AsyncState) != (uint)EDSDKLib.EDSDK.EDSDK_ERRORID.EDS_ERR_OK)
+            if (Convert.ToUInt32(result.AsyncState) != EDSDKLib.EDSDK.EDSDK_ERRORID.EDS_ERR_OK)
             {
                 return;
             }
@@ -585,7 +585,7 @@ namespace BellaLin
 
         private void doSettingBgmData(IAsyncResult result)
         {
-            if (Convert.ToUInt32(result.AsyncState) != (uint)EDSDKLib.EDSDK.EDSDK_ERRORID.EDS_ERR_OK)
+            if (Convert.ToUInt32(result.AsyncState) != EDSDKLib.EDSDK.EDSDK_ERRORID.EDS_ERR_OK)
             {
                 return;
             }
@@ -631,7 +631,7 @@ namespace BellaLin
 
         private void doSettingDateTime(IAsyncResult result)
         {
-            if (Convert.ToUInt32(result.AsyncState) != (uint)EDSDKLib.EDSDK.EDSDK_ERRORID.EDS_ERR_OK)
+            if (Convert.ToUInt32(result.AsyncState) != EDSDKLib.EDSDK.EDSDK_ERRORID.EDS_ERR_OK)
             {
                 return;
             }
@@ -673,7 +673,7 @@ namespace BellaLin
 
         private void doSettingCopyright(IAsyncResult result)
         {
-            if (Convert.ToUInt32(result.AsyncState) != (uint)EDSDKLib.EDSDK.EDSDK_ERRORID.EDS_ERR_OK)
+            if (Convert.ToUInt32(result.AsyncState) != EDSDKLib.EDSDK.EDSDK_ERRORID.EDS_ERR_OK)
             {
                 return;
             }
@@ -717,7 +717,7 @@ namespace BellaLin
 
         private void doSettingCustomWB(IAsyncResult result)
         {
-            if (Convert.ToUInt32(result.AsyncState) != (uint)EDSDKLib.EDSDK.EDSDK_ERRORID.EDS_ERR_OK)
+            if (Convert.ToUInt32(result.AsyncState) != EDSDKLib.EDSDK.EDSDK_ERRORID.EDS_ERR_OK)
             {
                 return;
             }
@@ -766,7 +766,7 @@ namespace BellaLin
 
         private void doSettingFirmware(IAsyncResult result)
         {
-            if (Convert.ToUInt32(result.AsyncState) != (uint)EDSDKLib.EDSDK.EDSDK_ERRORID.EDS_ERR_OK)
+            if (Convert.ToUInt32(result.AsyncState) != EDSDKLib.EDSDK.EDSDK_ERRORID.EDS_ERR_OK)
             {
                 return;
             }
@@ -778,7 +778,7 @@ namespace BellaLin
 
             // get volume info
             uint volumeError = this.cameraController.actionPerformedSync("getVolumeInfo", EventArgs.Empty);
-            if (volumeError == (uint)EDSDKLib.EDSDK.EDSDK_ERRORID.EDS_ERR_OK)
+            if (volumeError == EDSDKLib.EDSDK.EDSDK_ERRORID.EDS_ERR_OK)
             {
                 // in, write permit check
                 bool isCardExists = false;
@@ -853,7 +853,7 @@ namespace BellaLin
 
         private void doSettingWftCaption(IAsyncResult result)
         {
-            if (Convert.ToUInt32(result.AsyncState) != (uint)EDSDKLib.EDSDK.EDSDK_ERRORID.EDS_ERR_OK)
+            if (Convert.ToUInt32(result.AsyncState) != EDSDKLib.EDSDK.EDSDK_ERRORID.EDS_ERR_OK)
             {
                 return;
             }
@@ -907,7 +907,7 @@ namespace BellaLin
                 return;
             }
 
-            if (Convert.ToUInt32(result.AsyncState) == (uint)EDSDKLib.EDSDK.EDSDK_ERRORID.EDS_ERR_OK)
+            if (Convert.ToUInt32(result.AsyncState) == EDSDKLib.EDSDK.EDSDK_ERRORID.EDS_ERR_OK)
             {
                 using (IPTCSettingDlg iptcDlg = new IPTCSettingDlg(this.cameraController))
                 {
@@ -1015,7 +1015,7 @@ namespace BellaLin
 
         private void doSettingLens(IAsyncResult result)
         {
-            if (Convert.ToUInt32(result.AsyncState) != (uint)EDSDKLib.EDSDK.EDSDK_ERRORID.EDS_ERR_OK)
+            if (Convert.ToUInt32(result.AsyncState) != EDSDKLib.EDSDK.EDSDK_ERRORID.EDS_ERR_OK)
             {
                 return;
             }
@@ -1044,7 +1044,7 @@ namespace BellaLin
 
         private void doSettingNetwork(IAsyncResult result)
         {
-            if (Convert.ToUInt32(result.AsyncState) != (uint)EDSDKLib.EDSDK.EDSDK_ERRORID.EDS_ERR_OK)
+            if (Convert.ToUInt32(result.AsyncState) != EDSDKLib.EDSDK.EDSDK_ERRORID.EDS_ERR_OK)
             {
                 return;
             }
@@ -1073,7 +1073,7 @@ namespace BellaLin
 
         private void doSettingPelneza(IAsyncResult result)
         {
-            if (Convert.ToUInt32(result.AsyncState) != (uint)EDSDKLib.EDSDK.EDSDK_ERRORID.EDS_ERR_OK)
+            if (Convert.ToUInt32(result.AsyncState) != EDSDKLib.EDSDK.EDSDK_ERRORID.EDS_ERR_OK)
             {
                 return;
             }

@@ -237,26 +237,26 @@ namespace BellaLin
             this.cameraController.CameraModel.PropertyChanged += updateValue;
             this.cameraController.CameraModel.PropertyDescChanged += updateList;
             this.cameraController.CameraModel.PropertyDescExChanged += updateListEx;
-            updateValue(this, new PropertyChangedEventArgs((uint)EDSDK.PropID_AEModeMovie, 0, cameraController.CameraModel.AEModeMovie));
-            updateList(this, new PropertyDescChangedEventArgs((uint)EDSDK.PropID_AEModeMovie, cameraController.CameraModel.AEModeMovieDesc));
-            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDK.PropID_Evf_Mode));
-            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDK.PropID_Evf_ViewType));
-            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDK.PropID_MovieParam));
-            this.cameraController.actionPerformed("getpropertydescex", new PropertyDescExChangedEventArgs((uint)EDSDK.PropID_MovieParamEx));
-            this.cameraController.actionPerformed("getpropertydescex", new PropertyDescExChangedEventArgs((uint)EDSDK.PropID_MovieParamEx2nd));
-            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDK.PropID_AEModeMovie));
-            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDK.PropID_MovieCropMode));
+            updateValue(this, new PropertyChangedEventArgs(EDSDK.PropID_AEModeMovie, 0, cameraController.CameraModel.AEModeMovie));
+            updateList(this, new PropertyDescChangedEventArgs(EDSDK.PropID_AEModeMovie, cameraController.CameraModel.AEModeMovieDesc));
+            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(EDSDK.PropID_Evf_Mode));
+            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(EDSDK.PropID_Evf_ViewType));
+            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(EDSDK.PropID_MovieParam));
+            this.cameraController.actionPerformed("getpropertydescex", new PropertyDescExChangedEventArgs(EDSDK.PropID_MovieParamEx));
+            this.cameraController.actionPerformed("getpropertydescex", new PropertyDescExChangedEventArgs(EDSDK.PropID_MovieParamEx2nd));
+            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(EDSDK.PropID_AEModeMovie));
+            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(EDSDK.PropID_MovieCropMode));
             this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(EDSDK.PropID_Movie4KHQMode));
-            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDK.PropID_MainRecFormat));
-            this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_MovieParamEx, 0));
-            this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_MovieParamEx2nd, 0));
-            this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_SubRecFormat, 0));
-            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDK.PropID_SubRecFormat));
-            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDK.PropID_MovieParam2nd));
-            this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_MovieCardExtension, 0));
-            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDK.PropID_MovieCardExtension));
-            this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_Movie_FullPixelSetting, 0));
-            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDK.PropID_Movie_FullPixelSetting));
+            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(EDSDK.PropID_MainRecFormat));
+            this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDK.PropID_MovieParamEx, 0));
+            this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDK.PropID_MovieParamEx2nd, 0));
+            this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDK.PropID_SubRecFormat, 0));
+            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(EDSDK.PropID_SubRecFormat));
+            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(EDSDK.PropID_MovieParam2nd));
+            this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDK.PropID_MovieCardExtension, 0));
+            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(EDSDK.PropID_MovieCardExtension));
+            this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDK.PropID_Movie_FullPixelSetting, 0));
+            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(EDSDK.PropID_Movie_FullPixelSetting));
 
             // Each setting keeps three copies, all seeded here from the model: the camera's last
             // value, the value picked in this window, and the value at load time.
@@ -376,7 +376,7 @@ namespace BellaLin
             }
             else if (cameraController.CameraModel.TypeOfMovieControl == (uint)CString.ModelType.ModelB_Type)
             {
-                ret = (cameraController.CameraModel.AEMode == (uint)EDSDK.AEMode_Movie);
+                ret = (cameraController.CameraModel.AEMode == EDSDK.AEMode_Movie);
             }
             else if (cameraController.CameraModel.TypeOfMovieControl == (uint)CString.ModelType.ModelC_Type)
             {
@@ -1195,7 +1195,7 @@ namespace BellaLin
                 if (movieCropMode != movieCropModeValue)
                 {
                     cameraController.actionPerformed("setproperty",
-                        new PropertyChangedEventArgs((uint)EDSDK.PropID_MovieCropMode, 0, 4, movieCropModeValue), null);
+                        new PropertyChangedEventArgs(EDSDK.PropID_MovieCropMode, 0, 4, movieCropModeValue), null);
                 }
             }
         }
@@ -1213,7 +1213,7 @@ namespace BellaLin
                 if (mainRecFormat != mainRecFormatValue)
                 {
                     cameraController.actionPerformed("setproperty",
-                        new PropertyChangedEventArgs((uint)EDSDK.PropID_MainRecFormat, 0, 4, mainRecFormatValue), null);
+                        new PropertyChangedEventArgs(EDSDK.PropID_MainRecFormat, 0, 4, mainRecFormatValue), null);
                 }
             }
         }
@@ -1224,7 +1224,7 @@ namespace BellaLin
         /// </summary>
         private void updateValue(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyID == (uint)EDSDK.PropID_Evf_Mode)
+            if (e.PropertyID == EDSDK.PropID_Evf_Mode)
             {
                 if (InvokeRequired)
                 {
@@ -1235,7 +1235,7 @@ namespace BellaLin
                 evfModeValue = (uint)e.Data;
                 updateControl();
             }
-            if (e.PropertyID == (uint)EDSDK.PropID_Evf_OutputDevice)
+            if (e.PropertyID == EDSDK.PropID_Evf_OutputDevice)
             {
                 if (InvokeRequired)
                 {
@@ -1245,7 +1245,7 @@ namespace BellaLin
                 outputDevice = (uint)e.Data;
                 updateControl();
             }
-            if (e.PropertyID == (uint)EDSDK.PropID_Evf_ViewType)
+            if (e.PropertyID == EDSDK.PropID_Evf_ViewType)
             {
                 if (InvokeRequired)
                 {
@@ -1256,7 +1256,7 @@ namespace BellaLin
                 evfViewTypeValue = (uint)e.Data;
                 updateControl();
             }
-            if (e.PropertyID == (uint)EDSDK.PropID_AEMode)
+            if (e.PropertyID == EDSDK.PropID_AEMode)
             {
                 if (InvokeRequired)
                 {
@@ -1271,7 +1271,7 @@ namespace BellaLin
                 }
                 updateControl();
             }
-            if (e.PropertyID == (uint)EDSDK.PropID_Record)
+            if (e.PropertyID == EDSDK.PropID_Record)
             {
                 if (InvokeRequired)
                 {
@@ -1285,7 +1285,7 @@ namespace BellaLin
                     Close();
                 }
             }
-            if (e.PropertyID == (uint)EDSDK.PropID_MovieParam)
+            if (e.PropertyID == EDSDK.PropID_MovieParam)
             {
                 if (InvokeRequired)
                 {
@@ -1297,7 +1297,7 @@ namespace BellaLin
                 MovieParamValue = (uint)e.Data;
                 updateControl();
             }
-            if (e.PropertyID == (uint)EDSDK.PropID_MovieParamEx)
+            if (e.PropertyID == EDSDK.PropID_MovieParamEx)
             {
                 if (InvokeRequired)
                 {
@@ -1308,7 +1308,7 @@ namespace BellaLin
                 MovieParamExValue = (ulong)e.Data;
                 updateControl();
             }
-            if (e.PropertyID == (uint)EDSDK.PropID_MovieParam2nd)
+            if (e.PropertyID == EDSDK.PropID_MovieParam2nd)
             {
                 if (InvokeRequired)
                 {
@@ -1322,11 +1322,11 @@ namespace BellaLin
             }
             // No thread switch here, because updateCurrentCameraMovieParam2ndLabel marshals by
             // itself.
-            if (e.PropertyID == (uint)EDSDK.PropID_MovieCardExtension)
+            if (e.PropertyID == EDSDK.PropID_MovieCardExtension)
             {
                 updateCurrentCameraMovieParam2ndLabel();
             }
-            if (e.PropertyID == (uint)EDSDK.PropID_MovieParamEx2nd)
+            if (e.PropertyID == EDSDK.PropID_MovieParamEx2nd)
             {
                 if (InvokeRequired)
                 {
@@ -1339,7 +1339,7 @@ namespace BellaLin
                 updateControl();
                 updateCurrentCameraMovieParam2ndLabel();
             }
-            if (e.PropertyID == (uint)EDSDK.PropID_AEModeMovie)
+            if (e.PropertyID == EDSDK.PropID_AEModeMovie)
             {
                 if (InvokeRequired)
                 {
@@ -1351,7 +1351,7 @@ namespace BellaLin
                 aeModeMovieValue = (uint)e.Data;
                 updateControl();
             }
-            if (e.PropertyID == (uint)EDSDK.PropID_MovieCropMode)
+            if (e.PropertyID == EDSDK.PropID_MovieCropMode)
             {
                 if (InvokeRequired)
                 {
@@ -1363,7 +1363,7 @@ namespace BellaLin
                 movieCropModeValue = (uint)e.Data;
                 updateControl();
             }
-            if (e.PropertyID == (uint)EDSDK.PropID_MainRecFormat)
+            if (e.PropertyID == EDSDK.PropID_MainRecFormat)
             {
                 if (InvokeRequired)
                 {
@@ -1380,7 +1380,7 @@ namespace BellaLin
                 updateControl();
 
             }
-            if (e.PropertyID == (uint)EDSDK.PropID_SubRecFormat)
+            if (e.PropertyID == EDSDK.PropID_SubRecFormat)
             {
                 if (InvokeRequired)
                 {
@@ -1392,7 +1392,7 @@ namespace BellaLin
                 subRecFormatValue = (uint)e.Data;
                 updateControl();
             }
-            if (e.PropertyID == (uint)EDSDK.PropID_Movie_FullPixelSetting)
+            if (e.PropertyID == EDSDK.PropID_Movie_FullPixelSetting)
             {
                 if (InvokeRequired)
                 {
@@ -1406,7 +1406,7 @@ namespace BellaLin
                 updateSubRecFormatUI();
                 updateControl();
             }
-            if (e.PropertyID == (uint)EDSDK.PropID_ContinuousAfValue)
+            if (e.PropertyID == EDSDK.PropID_ContinuousAfValue)
             {
                 if (InvokeRequired)
                 {
@@ -1419,7 +1419,7 @@ namespace BellaLin
                 updateControl();
 
             }
-            if (e.PropertyID == (uint)EDSDK.PropID_MovieSw)
+            if (e.PropertyID == EDSDK.PropID_MovieSw)
             {
                 if (InvokeRequired)
                 {
@@ -1427,7 +1427,7 @@ namespace BellaLin
                     return;
                 }
                 // Turning the movie switch off closes the window.
-                if (cameraController.CameraModel.MovieSwStatus == (uint)EDSDK.MovieSw_OFF)
+                if (cameraController.CameraModel.MovieSwStatus == EDSDK.MovieSw_OFF)
                 {
                     Close();
                 }
@@ -1446,7 +1446,7 @@ namespace BellaLin
                 BeginInvoke(new PropertyDescExChangedEventHandler(updateListEx), new object[] { sender, e });
                 return;
             }
-            if (e.PropertyID == (uint)EDSDK.PropID_MovieParamEx)
+            if (e.PropertyID == EDSDK.PropID_MovieParamEx)
             {
                 List<ulong> availableMovieParamExList = new List<ulong>();
                 List<ulong> MovParamMovieParamExList = new List<ulong>();
@@ -1513,7 +1513,7 @@ namespace BellaLin
 
                 updateControl();
             }
-            if (e.PropertyID == (uint)EDSDK.PropID_MovieParamEx2nd)
+            if (e.PropertyID == EDSDK.PropID_MovieParamEx2nd)
             {
                 List<ulong> availableMovieParam2ndExList = new List<ulong>();
                 List<ulong> MovParamMovieParamEx2ndList = new List<ulong>();
@@ -1569,7 +1569,7 @@ namespace BellaLin
                 BeginInvoke(new PropertyDescChangedEventHandler(updateList), new object[] { sender, e });
                 return;
             }
-            if (e.PropertyID == (uint)EDSDK.PropID_MovieParam)
+            if (e.PropertyID == EDSDK.PropID_MovieParam)
             {
 
                 List<uint> availableMovieParamList = new List<uint>();
@@ -1617,7 +1617,7 @@ namespace BellaLin
                 this.MP4ParamList.AvailableList = MP4ParamList;
                 updateControl();
             }
-            if (e.PropertyID == (uint)EDSDK.PropID_MovieParam2nd)
+            if (e.PropertyID == EDSDK.PropID_MovieParam2nd)
             {
 
                 List<uint> availableMovieParm2ndList = new List<uint>();
@@ -1662,7 +1662,7 @@ namespace BellaLin
                 this.MP4Param2ndList.AvailableList = MP4ParamList;
                 updateControl();
             }
-            if (e.PropertyID == (uint)EDSDK.PropID_AEModeMovie)
+            if (e.PropertyID == EDSDK.PropID_AEModeMovie)
             {
                 List<uint> availableAEModeMovieList = new List<uint>();
                 for (int i = 0; i < e.PropertyDesc.NumElements; i++)
@@ -1678,7 +1678,7 @@ namespace BellaLin
                 aeModeMovieList.CurrentValue = aeModeMovie;
                 updateControl();
             }
-            if (e.PropertyID == (uint)EDSDK.PropID_MovieCropMode)
+            if (e.PropertyID == EDSDK.PropID_MovieCropMode)
             {
                 List<uint> availablemovieCropModeList = new List<uint>();
                 for (int i = 0; i < e.PropertyDesc.NumElements; i++)
@@ -1695,7 +1695,7 @@ namespace BellaLin
                 updateControl();
             }
 
-            if (e.PropertyID == (uint)EDSDK.PropID_MainRecFormat)
+            if (e.PropertyID == EDSDK.PropID_MainRecFormat)
             {
                 List<uint> availableMainRecFormatList = new List<uint>();
                 for (int i = 0; i < e.PropertyDesc.NumElements; i++)
@@ -1711,7 +1711,7 @@ namespace BellaLin
                 mainRecFormatList.CurrentValue = mainRecFormat;
                 updateControl();
             }
-            if (e.PropertyID == (uint)EDSDK.PropID_SubRecFormat)
+            if (e.PropertyID == EDSDK.PropID_SubRecFormat)
             {
                 List<uint> availableSubRecFormatList = new List<uint>();
                 for (int i = 0; i < e.PropertyDesc.NumElements; i++)
@@ -1729,7 +1729,7 @@ namespace BellaLin
                 // window.
                 updateSubRecFormatComboBox();
             }
-            if (e.PropertyID == (uint)EDSDK.PropID_Movie_FullPixelSetting)
+            if (e.PropertyID == EDSDK.PropID_Movie_FullPixelSetting)
             {
                 List<uint> availableOpenGarteeList = new List<uint>();
                 for (int i = 0; i < e.PropertyDesc.NumElements; i++)
@@ -1765,7 +1765,7 @@ namespace BellaLin
                     if (evfMode != evfModeValue)
                     {
                         cameraController.actionPerformed("setproperty",
-                            new PropertyChangedEventArgs((uint)EDSDK.PropID_Evf_Mode, 0, 4, evfModeValue), null);
+                            new PropertyChangedEventArgs(EDSDK.PropID_Evf_Mode, 0, 4, evfModeValue), null);
                         // The model's EvfMode is written right away rather than waiting for the
                         // camera's notification.
                         cameraController.CameraModel.EvfMode = evfModeValue;
@@ -1773,12 +1773,12 @@ namespace BellaLin
                     if (evfViewType != evfViewTypeValue)
                     {
                         cameraController.actionPerformed("setproperty",
-                            new PropertyChangedEventArgs((uint)EDSDK.PropID_Evf_ViewType, 0, 4, evfViewTypeValue), null);
+                            new PropertyChangedEventArgs(EDSDK.PropID_Evf_ViewType, 0, 4, evfViewTypeValue), null);
                     }
                     if (aeModeMovie != aeModeMovieValue)
                     {
                         cameraController.actionPerformed("setproperty",
-                           new PropertyChangedEventArgs((uint)EDSDK.PropID_AEModeMovie, 0, 4, aeModeMovieValue), null);
+                           new PropertyChangedEventArgs(EDSDK.PropID_AEModeMovie, 0, 4, aeModeMovieValue), null);
                     }
                 }
             }
@@ -1812,7 +1812,7 @@ namespace BellaLin
                 if (subRecFormat != subRecFormatValue)
                 {
                     cameraController.actionPerformed("setproperty",
-                        new PropertyChangedEventArgs((uint)EDSDK.PropID_SubRecFormat, 0, 4, subRecFormatValue), null);
+                        new PropertyChangedEventArgs(EDSDK.PropID_SubRecFormat, 0, 4, subRecFormatValue), null);
                 }
             }
         }
@@ -1885,7 +1885,7 @@ namespace BellaLin
                 if (openGate != openGateValue)
                 {
                     cameraController.actionPerformed("setproperty",
-                        new PropertyChangedEventArgs((uint)EDSDK.PropID_Movie_FullPixelSetting, 0, 4, openGateValue), null);
+                        new PropertyChangedEventArgs(EDSDK.PropID_Movie_FullPixelSetting, 0, 4, openGateValue), null);
                 }
             }
         }

@@ -208,20 +208,20 @@ namespace BellaLin {
 			this.cameraController.actionPerformed("getpropertydescex", new PropertyDescExChangedEventArgs(EDSDK.PropID_Movie_2nd_ParamEx));
 
             this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(PropID_AEModeMovie));
-			this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDK.PropID_MovieHFRSetting));
-			this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDK.PropID_MovieCropMode));
-            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDK.PropID_Movie4KHQMode));
-			this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDK.PropID_MovieContainer));
+			this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(EDSDK.PropID_MovieHFRSetting));
+			this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(EDSDK.PropID_MovieCropMode));
+            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(EDSDK.PropID_Movie4KHQMode));
+			this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(EDSDK.PropID_MovieContainer));
 			// The desc request for MainRecFormat has no matching handler branch here.
 			this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(EDSDK.PropID_MainRecFormat));
 
-			this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_Movie_ParamEx, 0));
-            this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_Movie_2nd_ParamEx, 0));
-            this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_ContinousAFMode, 0));
-            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDK.PropID_ContinousAFMode));
+			this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDK.PropID_Movie_ParamEx, 0));
+            this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDK.PropID_Movie_2nd_ParamEx, 0));
+            this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDK.PropID_ContinousAFMode, 0));
+            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(EDSDK.PropID_ContinousAFMode));
 
-			this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_MovieCardExtension, 0));
-			this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDK.PropID_MovieCardExtension));
+			this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(EDSDK.PropID_MovieCardExtension, 0));
+			this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(EDSDK.PropID_MovieCardExtension));
 
             outputDevice = cameraController.CameraModel.EvfOutputDevice;
             evfMode = evfModeValue = cameraController.CameraModel.EvfMode;
@@ -1975,7 +1975,7 @@ namespace BellaLin {
 				movieParamEx = setting_MovieParamValue;
 				setting_MovieParamValue = 0xFFFFFFFFFFFFFFFF;
 
-				cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_Movie_ParamEx, 0, 8, movieParamEx));
+				cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDK.PropID_Movie_ParamEx, 0, 8, movieParamEx));
 				//解像度＝解析タグなのでここで送る
 				AnalyticsManager.Instance.FlagOn(AnalyticsManager.AnalyticsLabel.RemoteMovieRecSettingNew);
 				updateSetMovieButtonEnable();
@@ -1990,7 +1990,7 @@ namespace BellaLin {
 				movieParamRaw2nd = setting_MovieParam2ndValue;
 				setting_MovieParam2ndValue = 0xFFFFFFFFFFFFFFFF;
 
-				cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_Movie_2nd_ParamEx, 0, 8, movieParamRaw2nd));
+				cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDK.PropID_Movie_2nd_ParamEx, 0, 8, movieParamRaw2nd));
 				//解像度＝解析タグなのでここで送る
 				if (cameraController.CameraModel.MovieCardExtension == 2) {
 					AnalyticsManager.Instance.FlagOn(AnalyticsManager.AnalyticsLabel.RemoteMovieRecSettingNewProxy);
