@@ -419,9 +419,9 @@ namespace BellaLin
                 uint aemode = (uint)e.Data;
                 // The control is shown only in exposure modes where the user sets the aperture.
                 // These are Av, Manual, Bulb and the two numeric modes 20 and 0x37.
-                visibleAeMode = (aemode == (uint)EDSDK.AEMode.Av ||
-                                        aemode == (uint)EDSDK.AEMode.Manual ||
-                                        aemode == (uint)EDSDK.AEMode.Bulb ||
+                visibleAeMode = (aemode == EDSDK.AEMode.Av ||
+                                        aemode == EDSDK.AEMode.Manual ||
+                                        aemode == EDSDK.AEMode.Bulb ||
                                         aemode == 20 ||
                                         aemode == 0x37);
                 this.Visible = visibleAeMode;

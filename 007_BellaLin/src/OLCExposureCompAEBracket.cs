@@ -1147,19 +1147,19 @@ namespace BellaLin
                     Enabled &&
                     cameraController.CameraModel.EvfOutputDevice != 0 &&
                     !cameraController.CameraModel.ImageMode) ||
-                                  ((cameraController.CameraModel.AEMode != (uint)EDSDK.AEMode.Manual) &&
-                                  (cameraController.CameraModel.AEMode != (uint)EDSDK.AEMode.Bulb) &&
-                                  (cameraController.CameraModel.AEMode != (uint)EDSDK.AEMode.Green) &&
-                                  (cameraController.CameraModel.AEMode != (uint)EDSDK.AEMode.NightPortrait) &&
-                                  (cameraController.CameraModel.AEMode != (uint)EDSDK.AEMode.Sports) &&
-                                  (cameraController.CameraModel.AEMode != (uint)EDSDK.AEMode.Portrait) &&
-                                  (cameraController.CameraModel.AEMode != (uint)EDSDK.AEMode.Landscape) &&
-                                  (cameraController.CameraModel.AEMode != (uint)EDSDK.AEMode.Closeup) &&
-                                  (cameraController.CameraModel.AEMode != (uint)EDSDK.AEMode.FlashOff) &&
-                                  (cameraController.CameraModel.AEMode != (uint)EDSDK.AEMode.CreativeAuto) &&
-                                  (cameraController.CameraModel.AEMode != (uint)EDSDK.AEMode.SceneIntelligentAuto) &&
-                                  (cameraController.CameraModel.AEMode != (uint)EDSDK.AEMode.HandheldNightScenes) &&
-                                  (cameraController.CameraModel.AEMode != (uint)EDSDK.AEMode.Hdr_BacklightControl));
+                                  ((cameraController.CameraModel.AEMode != EDSDK.AEMode.Manual) &&
+                                  (cameraController.CameraModel.AEMode != EDSDK.AEMode.Bulb) &&
+                                  (cameraController.CameraModel.AEMode != EDSDK.AEMode.Green) &&
+                                  (cameraController.CameraModel.AEMode != EDSDK.AEMode.NightPortrait) &&
+                                  (cameraController.CameraModel.AEMode != EDSDK.AEMode.Sports) &&
+                                  (cameraController.CameraModel.AEMode != EDSDK.AEMode.Portrait) &&
+                                  (cameraController.CameraModel.AEMode != EDSDK.AEMode.Landscape) &&
+                                  (cameraController.CameraModel.AEMode != EDSDK.AEMode.Closeup) &&
+                                  (cameraController.CameraModel.AEMode != EDSDK.AEMode.FlashOff) &&
+                                  (cameraController.CameraModel.AEMode != EDSDK.AEMode.CreativeAuto) &&
+                                  (cameraController.CameraModel.AEMode != EDSDK.AEMode.SceneIntelligentAuto) &&
+                                  (cameraController.CameraModel.AEMode != EDSDK.AEMode.HandheldNightScenes) &&
+                                  (cameraController.CameraModel.AEMode != EDSDK.AEMode.Hdr_BacklightControl));
                 else
                     Visible = cameraController.CameraModel.ExposureCompensationDesc.NumElements > 1 ||
                               isAebList();

@@ -59,7 +59,7 @@ namespace BellaLin
                 }
 
                 // A read-only access level is recorded here; updateDisp does not read this flag.
-                HDRSettingDisable = (e.PropertyDesc.Access == (uint)EDSDK.EdsAccesses.ReadOnly);
+                HDRSettingDisable = (e.PropertyDesc.Access == EDSDK.EdsAccesses.ReadOnly);
                 updateDisp();
             }
         }
@@ -70,8 +70,8 @@ namespace BellaLin
         private void updateDisp()
         {
             // 表示条件判断基準変更
-            this.Visible = cameraController.CameraModel.HDRSetting.HDRFunc != (uint)EDSDK.EdsHDRFunc.kEdsHDRFuncDisable &&
-                cameraController.CameraModel.HDRSetting.HDRFunc != (uint)EDSDK.EdsHDRFunc.kEdsHDRFuncAUTO;
+            this.Visible = cameraController.CameraModel.HDRSetting.HDRFunc != EDSDK.EdsHDRFunc.kEdsHDRFuncDisable &&
+                cameraController.CameraModel.HDRSetting.HDRFunc != EDSDK.EdsHDRFunc.kEdsHDRFuncAUTO;
             this.Invalidate();
         }
     }

@@ -188,18 +188,18 @@ namespace BellaLin
                 if (
                     cameraController.CameraModel.IsSupportMeteringTvAv ||
                     !(
-                        AEMode == (uint)EDSDK.AEMode.Lock ||
-                        AEMode == (uint)EDSDK.AEMode.Green ||
-                        AEMode == (uint)EDSDK.AEMode.NightPortrait ||
-                        AEMode == (uint)EDSDK.AEMode.Sports ||
-                        AEMode == (uint)EDSDK.AEMode.Portrait ||
-                        AEMode == (uint)EDSDK.AEMode.Landscape ||
-                        AEMode == (uint)EDSDK.AEMode.Closeup ||
-                        AEMode == (uint)EDSDK.AEMode.CreativeAuto ||
-                        AEMode == (uint)EDSDK.AEMode.FlashOff ||
-                        AEMode == (uint)EDSDK.AEMode.SceneIntelligentAuto ||
-                        AEMode == (uint)EDSDK.AEMode.HandheldNightScenes ||
-                        AEMode == (uint)EDSDK.AEMode.Hdr_BacklightControl
+                        AEMode == EDSDK.AEMode.Lock ||
+                        AEMode == EDSDK.AEMode.Green ||
+                        AEMode == EDSDK.AEMode.NightPortrait ||
+                        AEMode == EDSDK.AEMode.Sports ||
+                        AEMode == EDSDK.AEMode.Portrait ||
+                        AEMode == EDSDK.AEMode.Landscape ||
+                        AEMode == EDSDK.AEMode.Closeup ||
+                        AEMode == EDSDK.AEMode.CreativeAuto ||
+                        AEMode == EDSDK.AEMode.FlashOff ||
+                        AEMode == EDSDK.AEMode.SceneIntelligentAuto ||
+                        AEMode == EDSDK.AEMode.HandheldNightScenes ||
+                        AEMode == EDSDK.AEMode.Hdr_BacklightControl
                     )
                 )
                 {
@@ -220,18 +220,18 @@ namespace BellaLin
                 }
                 uint AEM = (uint)e.Data;
                 if (
-                    AEM == (uint)EDSDK.AEMode.Lock ||
-                    AEM == (uint)EDSDK.AEMode.Green ||
-                    AEM == (uint)EDSDK.AEMode.NightPortrait ||
-                    AEM == (uint)EDSDK.AEMode.Sports ||
-                    AEM == (uint)EDSDK.AEMode.Portrait ||
-                    AEM == (uint)EDSDK.AEMode.Landscape ||
-                    AEM == (uint)EDSDK.AEMode.Closeup ||
-                    AEM == (uint)EDSDK.AEMode.CreativeAuto ||
-                    AEM == (uint)EDSDK.AEMode.FlashOff ||
-                    AEM == (uint)EDSDK.AEMode.SceneIntelligentAuto ||
-                    AEM == (uint)EDSDK.AEMode.HandheldNightScenes ||
-                    AEM == (uint)EDSDK.AEMode.Hdr_BacklightControl)
+                    AEM == EDSDK.AEMode.Lock ||
+                    AEM == EDSDK.AEMode.Green ||
+                    AEM == EDSDK.AEMode.NightPortrait ||
+                    AEM == EDSDK.AEMode.Sports ||
+                    AEM == EDSDK.AEMode.Portrait ||
+                    AEM == EDSDK.AEMode.Landscape ||
+                    AEM == EDSDK.AEMode.Closeup ||
+                    AEM == EDSDK.AEMode.CreativeAuto ||
+                    AEM == EDSDK.AEMode.FlashOff ||
+                    AEM == EDSDK.AEMode.SceneIntelligentAuto ||
+                    AEM == EDSDK.AEMode.HandheldNightScenes ||
+                    AEM == EDSDK.AEMode.Hdr_BacklightControl)
                 {
                     // Id 0 is registered as "AUTO" in numberOLC and Initialize, so these scene
                     // modes always display "AUTO" whatever ISO the camera holds.
@@ -293,7 +293,7 @@ namespace BellaLin
             {
                 // In Fv mode with ISO 0 ("AUTO") an extra line is drawn under the value. It is
                 // painted after the panel image so it stays on top.
-                if (cameraController.CameraModel.AEMode == (uint)EDSDK.AEMode.Fv && cameraController.CameraModel.Iso == 0)
+                if (cameraController.CameraModel.AEMode == EDSDK.AEMode.Fv && cameraController.CameraModel.Iso == 0)
                 {
                     using (Pen pen = new Pen(Color.FromArgb(34, 34, 34), 2.0f))
                     {

@@ -61,7 +61,7 @@ namespace BellaLin
 
         private void updateDisp()
         {
-            this.Visible = cameraController.CameraModel.HiIsoSettingNoiseReduction == (uint)EDSDK.EdsHiIsoSetNR.kEdsHiIsoSetNRMulti;
+            this.Visible = cameraController.CameraModel.HiIsoSettingNoiseReduction == EDSDK.EdsHiIsoSetNR.kEdsHiIsoSetNRMulti;
             this.Invalidate();
         }
     }

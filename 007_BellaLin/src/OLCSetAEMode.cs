@@ -88,7 +88,7 @@ namespace BellaLin
                 new PropertyDescChangedEventHandler(updateList);
 
             if (this.cameraController.CameraModel.IsSetMovieIcon &&
-                (this.cameraController.CameraModel.EvfMode == (uint)EDSDK.EvfCameraMode.Movie))
+                (this.cameraController.CameraModel.EvfMode == EDSDK.EvfCameraMode.Movie))
             {
                 // In movie view the still icons are replaced wholesale; only keys 4 and 0x37 keep
                 // their still icons. Any mode value not re-added below has no icon, so
@@ -328,37 +328,37 @@ namespace BellaLin
             // Kinds not listed leave the button's images unchanged.
             switch ((UInt32)aemode)
             {
-                case (UInt32)EDSDK.AeModeKind.Av:
+                case EDSDK.AeModeKind.Av:
                     drawCustomAeMode(btn,
                         global::BellaLin.CaptureResource.EU_MODE_SET_CUSTOM_AV_C,
                         global::BellaLin.CaptureResource.EU_MODE_SET_CUSTOM_AV_N,
                         global::BellaLin.CaptureResource.EU_MODE_SET_CUSTOM_AV_R);
                     break;
-                case (UInt32)EDSDK.AeModeKind.Bulb:
+                case EDSDK.AeModeKind.Bulb:
                     drawCustomAeMode(btn,
                         global::BellaLin.CaptureResource.EU_MODE_SET_CUSTOM_BULB_C,
                         global::BellaLin.CaptureResource.EU_MODE_SET_CUSTOM_BULB_N,
                         global::BellaLin.CaptureResource.EU_MODE_SET_CUSTOM_BULB_R);
                     break;
-                case (UInt32)EDSDK.AeModeKind.M:
+                case EDSDK.AeModeKind.M:
                     drawCustomAeMode(btn,
                         global::BellaLin.CaptureResource.EU_MODE_SET_CUSTOM_M_C,
                         global::BellaLin.CaptureResource.EU_MODE_SET_CUSTOM_M_N,
                         global::BellaLin.CaptureResource.EU_MODE_SET_CUSTOM_M_R);
                     break;
-                case (UInt32)EDSDK.AeModeKind.P:
+                case EDSDK.AeModeKind.P:
                     drawCustomAeMode(btn,
                         global::BellaLin.CaptureResource.EU_MODE_SET_CUSTOM_P_C,
                         global::BellaLin.CaptureResource.EU_MODE_SET_CUSTOM_P_N,
                         global::BellaLin.CaptureResource.EU_MODE_SET_CUSTOM_P_R);
                     break;
-                case (UInt32)EDSDK.AeModeKind.Tv:
+                case EDSDK.AeModeKind.Tv:
                     drawCustomAeMode(btn,
                         global::BellaLin.CaptureResource.EU_MODE_SET_CUSTOM_TV_C,
                         global::BellaLin.CaptureResource.EU_MODE_SET_CUSTOM_TV_N,
                         global::BellaLin.CaptureResource.EU_MODE_SET_CUSTOM_TV_R);
                     break;
-                case (UInt32)EDSDK.AeModeKind.FlexibleExposure:
+                case EDSDK.AeModeKind.FlexibleExposure:
                     drawCustomAeMode(btn,
                         global::BellaLin.CaptureResource.EU_MODE_SET_CUSTOM_FV_C,
                         global::BellaLin.CaptureResource.EU_MODE_SET_CUSTOM_FV_N,

@@ -34,9 +34,9 @@ namespace BellaLin
 
             images = new Dictionary<uint, Image[]>();
             // Each mode maps to normal, mouse-over and focused images, indexed by ImageType.
-            images.Add((uint)EDSDK.EdsAFMode.One_Shot, new Image[] { CaptureResource.EU_IMG_SET_AF_ONE_N, CaptureResource.EU_IMG_SET_AF_ONE_R, CaptureResource.EU_IMG_SET_AF_ONE_C });
-            images.Add((uint)EDSDK.EdsAFMode.AI_Servo, new Image[] { CaptureResource.EU_IMG_SET_AF_AI_N, CaptureResource.EU_IMG_SET_AF_AI_R, CaptureResource.EU_IMG_SET_AF_AI_C });
-            images.Add((uint)EDSDK.EdsAFMode.AI_Focus, new Image[] { CaptureResource.EU_IMG_SET_AF_AIFOCUS_N, CaptureResource.EU_IMG_SET_AF_AIFOCUS_R, CaptureResource.EU_IMG_SET_AF_AIFOCUS_C });
+            images.Add(EDSDK.EdsAFMode.One_Shot, new Image[] { CaptureResource.EU_IMG_SET_AF_ONE_N, CaptureResource.EU_IMG_SET_AF_ONE_R, CaptureResource.EU_IMG_SET_AF_ONE_C });
+            images.Add(EDSDK.EdsAFMode.AI_Servo, new Image[] { CaptureResource.EU_IMG_SET_AF_AI_N, CaptureResource.EU_IMG_SET_AF_AI_R, CaptureResource.EU_IMG_SET_AF_AI_C });
+            images.Add(EDSDK.EdsAFMode.AI_Focus, new Image[] { CaptureResource.EU_IMG_SET_AF_AIFOCUS_N, CaptureResource.EU_IMG_SET_AF_AIFOCUS_R, CaptureResource.EU_IMG_SET_AF_AIFOCUS_C });
 
             antiAliasLabel1.Text = StringTable.STR_AF_MODE;
         }

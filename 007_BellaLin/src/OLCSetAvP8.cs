@@ -279,7 +279,7 @@ namespace BellaLin
         /// </summary>
         private void updateValue(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyID == (uint)EDSDK.PropID_Av)
+            if (e.PropertyID == EDSDK.PropID_Av)
             {
                 if (this.InvokeRequired)
                 {
@@ -300,7 +300,7 @@ namespace BellaLin
         /// </summary>
         private void updateList(object sender, PropertyDescChangedEventArgs e)
         {
-            if (e.PropertyID == (uint)EDSDK.PropID_Av)
+            if (e.PropertyID == EDSDK.PropID_Av)
             {
                 if (this.InvokeRequired)
                 {
