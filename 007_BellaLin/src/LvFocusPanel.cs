@@ -1428,15 +1428,15 @@ namespace BellaLin
             {
                 // Far steps set DRV_LENS_FAR_BIT on top of the step size. For example, Far3 sends
                 // 0x8000 | 3 = 0x8003, while Near3 sends 3.
-                DrivLensParam = (uint)DRV_LENS_FAR_BIT | 3;
+                DrivLensParam = DRV_LENS_FAR_BIT | 3;
             }
             if (sender == btnFar2)
             {
-                DrivLensParam = (uint)DRV_LENS_FAR_BIT | 2;
+                DrivLensParam = DRV_LENS_FAR_BIT | 2;
             }
             if (sender == btnFar1)
             {
-                DrivLensParam = (uint)DRV_LENS_FAR_BIT | 1;
+                DrivLensParam = DRV_LENS_FAR_BIT | 1;
             }
 
             if (enableBackFocus)

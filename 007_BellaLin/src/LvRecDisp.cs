@@ -116,7 +116,7 @@ namespace BellaLin
             CameraModel cameraModel = (CameraModel)sender;
             // 0xfffffffe clears the stop state without changing the text; the timer resumes
             // updating it.
-            if (totalTime == (uint)0xfffffffe)
+            if (totalTime == 0xfffffffe)
             {
                 stopping = false;
             }
@@ -134,7 +134,7 @@ namespace BellaLin
                 }
                 else
                 {
-                    uint secondValue = (uint)totalTime;
+                    uint secondValue = totalTime;
                     // Example: 3725 s gives 1 h, (3725 - 3600) / 60 = 2 min, 3725 % 60 = 5 s,
                     // shown as 01:02:05.
                     int hour = (int)secondValue / 60 / 60;

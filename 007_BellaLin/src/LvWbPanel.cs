@@ -87,22 +87,22 @@ namespace BellaLin
                     if (prevColorTemperature != cameraController.CameraModel.EvfColorTemperature)
                     {
                         cameraController.actionPerformed("setproperty",
-                            new PropertyChangedEventArgs(EDSDK.PropID_Evf_ColorTemperature, 0, 4, (uint)prevColorTemperature));
+                            new PropertyChangedEventArgs(EDSDK.PropID_Evf_ColorTemperature, 0, 4, prevColorTemperature));
                     }
                     if (prevColorTemperature != cameraController.CameraModel.EvfColorTemperature2)
                     {
                         cameraController.actionPerformed("setproperty",
-                            new PropertyChangedEventArgs(0x205u, 0, 4, (uint)prevColorTemperature));
+                            new PropertyChangedEventArgs(0x205u, 0, 4, prevColorTemperature));
                     }
                     if (prevColorTemperature != cameraController.CameraModel.EvfColorTemperature3)
                     {
                         cameraController.actionPerformed("setproperty",
-                            new PropertyChangedEventArgs(0x206u, 0, 4, (uint)prevColorTemperature));
+                            new PropertyChangedEventArgs(0x206u, 0, 4, prevColorTemperature));
                     }
                     if (prevColorTemperature != cameraController.CameraModel.EvfColorTemperature4)
                     {
                         cameraController.actionPerformed("setproperty",
-                            new PropertyChangedEventArgs(0x207u, 0, 4, (uint)prevColorTemperature));
+                            new PropertyChangedEventArgs(0x207u, 0, 4, prevColorTemperature));
                     }
                 }
             }
