@@ -42,13 +42,13 @@ namespace BellaLin
         public static MovieParamType decodeMovieParam(uint value)
         {
             MovieParamType param;
-            param.mode = (((uint)value) & 0xFF000000) >> 24;  //mode
-            param.zoom = (((uint)value) & 0x00F00000) >> 20;  //zoom
-            param.size = (((uint)value) & 0x000F0000) >> 16;  //size
-            param.container = (((uint)value) & 0x0000F000) >> 12; //container
-            param.framerate = (((uint)value) & 0x00000F00) >> 8; //framerate
-            param.structure = (((uint)value) & 0x000000F0) >> 4; //structure
-            param.quality = (((uint)value) & 0x0000000F);
+            param.mode = (value & 0xFF000000) >> 24;  //mode
+            param.zoom = (value & 0x00F00000) >> 20;  //zoom
+            param.size = (value & 0x000F0000) >> 16;  //size
+            param.container = (value & 0x0000F000) >> 12; //container
+            param.framerate = (value & 0x00000F00) >> 8; //framerate
+            param.structure = (value & 0x000000F0) >> 4; //structure
+            param.quality = (value & 0x0000000F);
             return param;
         }
 

@@ -176,7 +176,7 @@ namespace BellaLin
             int t = 0;
             for (int i = 0; i < buttons.Count; i++)
             {
-                if (buttons[i].Tag != null && (uint)curValue == (uint)buttons[i].Tag)
+                if (buttons[i].Tag != null && curValue == (uint)buttons[i].Tag)
                 {
                     this.ActiveControl = buttons[i];
                     buttons[i].ForeColor = System.Drawing.Color.Black;

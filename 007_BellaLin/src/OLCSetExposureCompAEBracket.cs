@@ -895,11 +895,11 @@ namespace BellaLin
             // 30 = -182.
             if (add == false)
 			{
-				retVal = (int)scale_shift_offset - (int)retVal;
+				retVal = scale_shift_offset - retVal;
 			}
 			else
 			{
-				retVal = (int)scale_shift_offset + (int)retVal;
+				retVal = scale_shift_offset + retVal;
 			}
 
 			return retVal;
