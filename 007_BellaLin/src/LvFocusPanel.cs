@@ -1712,7 +1712,7 @@ namespace BellaLin
             AfOff();
         }
 
-        // need refer to bug#30815 for detail
+        // The models for which releaseSwEventHandler forces AF off when the release switch goes back to 0.
         private bool isKaikaiBugModel()
         {
             // True only for the three listed model classes.
