@@ -425,8 +425,7 @@ namespace BellaLin
 
 		private uint getBlacketValue(AEB_POS pos)
 		{
-			uint num = (uint)pos;
-			return this.getBlacketValue(num);
+			return this.getBlacketValue((uint)pos);
 		}
 
 		/// <summary>
@@ -435,15 +434,15 @@ namespace BellaLin
 		/// is added to or subtracted from the raw reading, and the final getMesData masks and
 		/// clamps the wrap.
 		/// </summary>
-		private uint getBlacketValue(uint num)
+		private uint getBlacketValue(uint pos)
 		{
-			if(num == (int)AEB_POS.JUST) {
+			if(pos == (int)AEB_POS.JUST) {
 				return getMesData(mescomp.data);
 			}
 
 			uint	result_data	= 0;
 
-			switch(num) {
+			switch(pos) {
 				case (int)AEB_POS.OVER_3:
 					if(getMesData(mescomp.data) == 25) {
 						return 25;
