@@ -422,9 +422,9 @@ namespace BellaLin
         {
             EDSDK.EdsPropertyDesc desc = this.cameraController.CameraModel.AEModeSelectDesc;
 
-            int num = (int)desc.NumElements;
+            int modeCount = desc.NumElements;
             // With no modes offered there is nothing to pick, so the panel closes.
-            if (num == 0)
+            if (modeCount == 0)
             {
                 Close();
                 return;
@@ -434,7 +434,7 @@ namespace BellaLin
             // entry without an icon leaves its button as it was, so gaps are possible.
             for (int i = 0; i < buttons.Length; i++)
             {
-                if (i < num)
+                if (i < modeCount)
                 {
                     UInt32 data = (UInt32)desc.PropDesc[i];
                     if (images.ContainsKey(data))
@@ -525,10 +525,10 @@ namespace BellaLin
 
             UInt32 data = (UInt32)btn.Tag;
             EDSDK.EdsPropertyDesc desc = cameraController.CameraModel.AEModeSelectDesc;
-            int num = (int)desc.NumElements;
+            int modeCount = desc.NumElements;
             // The value is checked against the current descriptor, so a button whose mode is no
             // longer offered sends nothing.
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < modeCount; i++)
             {
                 if (data == (UInt64)desc.PropDesc[i])
                 {
