@@ -99,11 +99,11 @@ namespace BellaLin
         /// </summary>
         private void numericUpDown_Leave(object sender, EventArgs e)
         {
-            NumericUpDown obj = (NumericUpDown)sender;
+            NumericUpDown upDown = (NumericUpDown)sender;
             // 値が０になるとTextがから文字になってしまうので復元する
-            if (obj.Text == string.Empty)
+            if (upDown.Text == string.Empty)
             {
-                obj.Text = obj.Value.ToString();
+                upDown.Text = upDown.Value.ToString();
             }
         }
 

@@ -1511,9 +1511,9 @@ namespace BellaLin
 			listViewSelected.Items.Clear();
 
 			// 使用可能コントロールの色に変更
-			foreach (object obj in listViewItems.Items)
+			foreach (object item in listViewItems.Items)
 			{
-				((ListViewItem)obj).ForeColor = this.enableColor;
+				((ListViewItem)item).ForeColor = this.enableColor;
 			}
 
 			// 最大数を記憶

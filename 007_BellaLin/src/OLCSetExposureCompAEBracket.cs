@@ -541,14 +541,14 @@ namespace BellaLin
         {
             KeyValuePair<int, Point>[] locPos = this.getBracketLocation();
             List<int> NumList = this.getBracketNumList(2);
-            bool flag = false;
+            bool zeroReached = false;
             foreach (KeyValuePair<int, Point> kvp in locPos)
             {
                 if (NumList.Contains(kvp.Key))
                 {
                     if (dirPlus)
                     {
-                        if (!flag)
+                        if (!zeroReached)
                         {
                             // Until zero has been reached, entries on the minus side are skipped
                             // even if their key matches.
@@ -566,7 +566,7 @@ namespace BellaLin
                     }
                     else if (dirPlus && kvp.Key == 0)
                     {
-                        flag = true;
+                        zeroReached = true;
                     }
                 }
             }
@@ -1174,7 +1174,7 @@ namespace BellaLin
         private void FillRectangle(Graphics g, Rectangle rect, bool dir)
 		{
 			int heikin;
-			int num;
+			int alpha;
 			// The starting alpha is the width divided by 80 and drops by 1 per column, so only the
 			// first few columns are drawn. Each line is drawn at the left of the Graphics, not at
 			// rect.Left.
@@ -1184,10 +1184,10 @@ namespace BellaLin
 			{
 				for (int i = 0; i < rect.Width; i++)
 				{
-					num = heikin - i;
-					if (num > 0)
+					alpha = heikin - i;
+					if (alpha > 0)
 					{
-						using (Pen pen = new Pen(Color.FromArgb(num, 0, 0, 0), 1))
+						using (Pen pen = new Pen(Color.FromArgb(alpha, 0, 0, 0), 1))
 						{
 							g.DrawLine(pen, new Point(i, rect.Top), new Point(i, rect.Bottom));
 						}
