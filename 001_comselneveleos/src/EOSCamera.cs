@@ -287,47 +287,47 @@ namespace com.selnevel.eos
             mModelID = -1;
             mAfRequestState = EOS_AFREQUEST_STATE_OFF;
             mPowerZoomStatus = 0;
-            mAEMode = new EOSProperty(1024, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
-            mAEModeMovie = new EOSProperty(16778277, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
-            mDriveMode = new EOSProperty(1025, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
-            mMeteringMode = new EOSProperty(1027, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
-            mAFMode = new EOSProperty(1028, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
-            mAv = new EOSProperty(1029, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
-            mTv = new EOSProperty(1030, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
-            mISO = new EOSProperty(1026, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
-            mImageQuality = new EOSProperty(256, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
-            mWB = new EOSProperty(262, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
-            mExpComp = new EOSProperty(1031, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
-            mAvailableShots = new EOSProperty(1034, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
-            mBatteryLevel = new EOSProperty(8, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
-            mLiveViewState = new EOSProperty(1280, EOSProperty.EOSDataType.EOS_DATA_TYPE_LIVEVIEW_STATE);
-            mUtcDate = new EOSProperty(16777238, EOSProperty.EOSDataType.EOS_DATA_TYPE_DATE);
-            mSummerTime = new EOSProperty(16777240, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
-            mTimeZone = new EOSProperty(16777239, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
-            mAspect = new EOSProperty(16778289, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
-            mRecord = new EOSProperty(1296, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
-            mEvfMode = new EOSProperty(1281, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
-            mEvfAfMode = new EOSProperty(1294, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
-            mShowImageConfig = new EOSProperty(16777282, EOSProperty.EOSDataType.EOS_DATA_TYPE_ARRAY);
-            mCFn = new EOSProperty(9, EOSProperty.EOSDataType.EOS_DATA_TYPE_ARRAY);
-            mTempStatus = new EOSProperty(16778261, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
-            mCreativeFilter = new EOSProperty(16778511, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
-            mLensStatus = new EOSProperty(1046, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
-            mMovieSetting = new EOSProperty(16778275, EOSProperty.EOSDataType.EOS_DATA_TYPE_UNKNOWN);
-            mContinuousAf = new EOSProperty(16778291, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
-            mMovieServoAf = new EOSProperty(16778302, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
-            mNfc = new EOSProperty(16780931, EOSProperty.EOSDataType.EOS_DATA_TYPE_NFC_APPLIINFO);
-            mMirrorUp = new EOSProperty(16778296, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
-            mFixedMovie = new EOSProperty(16778274, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
-            mPushMode = new EOSProperty(16778311, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
-            mCurrentStorage = new EOSProperty(12, EOSProperty.EOSDataType.EOS_DATA_TYPE_STRING);
-            mPowerZoomSpeed = new EOSProperty(1092, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
-            mAvailableImageSize = new EOSProperty(16778317, EOSProperty.EOSDataType.EOS_DATA_TYPE_ARRAY);
+            mAEMode = new EOSProperty(EOSProperty.EOS_PropID_AEMode, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
+            mAEModeMovie = new EOSProperty(EOSProperty.EOS_PropID_AEModeMovie, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
+            mDriveMode = new EOSProperty(EOSProperty.EOS_PropID_DriveMode, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
+            mMeteringMode = new EOSProperty(EOSProperty.EOS_PropID_MeteringMode, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
+            mAFMode = new EOSProperty(EOSProperty.EOS_PropID_AFMode, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
+            mAv = new EOSProperty(EOSProperty.EOS_PropID_Av, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
+            mTv = new EOSProperty(EOSProperty.EOS_PropID_Tv, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
+            mISO = new EOSProperty(EOSProperty.EOS_PropID_ISOSpeed, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
+            mImageQuality = new EOSProperty(EOSProperty.EOS_PropID_ImageQuality, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
+            mWB = new EOSProperty(EOSProperty.EOS_PropID_WhiteBalance, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
+            mExpComp = new EOSProperty(EOSProperty.EOS_PropID_ExposureCompensation, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
+            mAvailableShots = new EOSProperty(EOSProperty.EOS_PropID_AvailableShots, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
+            mBatteryLevel = new EOSProperty(EOSProperty.EOS_PropID_BatteryLevel, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
+            mLiveViewState = new EOSProperty(EOSProperty.EOS_PropID_Evf_OutputDevice, EOSProperty.EOSDataType.EOS_DATA_TYPE_LIVEVIEW_STATE);
+            mUtcDate = new EOSProperty(EOSProperty.EOS_PropID_UTCTime, EOSProperty.EOSDataType.EOS_DATA_TYPE_DATE);
+            mSummerTime = new EOSProperty(EOSProperty.EOS_PropID_SummerTimeSetting, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
+            mTimeZone = new EOSProperty(EOSProperty.EOS_PropID_TimeZone, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
+            mAspect = new EOSProperty(EOSProperty.EOS_PropID_Aspect, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
+            mRecord = new EOSProperty(EOSProperty.EOS_PropID_Record, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
+            mEvfMode = new EOSProperty(EOSProperty.EOS_PropID_Evf_Mode, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
+            mEvfAfMode = new EOSProperty(EOSProperty.EOS_PropID_Evf_AFMode, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
+            mShowImageConfig = new EOSProperty(EOSProperty.EOS_PropID_ShowImageConfig, EOSProperty.EOSDataType.EOS_DATA_TYPE_ARRAY);
+            mCFn = new EOSProperty(EOSProperty.EOS_PropID_CFn, EOSProperty.EOSDataType.EOS_DATA_TYPE_ARRAY);
+            mTempStatus = new EOSProperty(EOSProperty.EOS_PropID_TempStatus, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
+            mCreativeFilter = new EOSProperty(EOSProperty.EOS_PropID_Evf_CFilterKind, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
+            mLensStatus = new EOSProperty(EOSProperty.EOS_PropID_LensStatus, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
+            mMovieSetting = new EOSProperty(EOSProperty.EOS_PropID_MovieParam, EOSProperty.EOSDataType.EOS_DATA_TYPE_UNKNOWN);
+            mContinuousAf = new EOSProperty(EOSProperty.EOS_PropID_CotinuousAfMode, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
+            mMovieServoAf = new EOSProperty(EOSProperty.EOS_PropID_MovieServoAf, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
+            mNfc = new EOSProperty(EOSProperty.EOS_PropID_NfcAppliInfo, EOSProperty.EOSDataType.EOS_DATA_TYPE_NFC_APPLIINFO);
+            mMirrorUp = new EOSProperty(EOSProperty.EOS_PropID_MirrorUpSetting, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
+            mFixedMovie = new EOSProperty(EOSProperty.EOS_PropID_FixedMovie, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
+            mPushMode = new EOSProperty(EOSProperty.EOS_PropID_PushMode, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
+            mCurrentStorage = new EOSProperty(EOSProperty.EOS_PropID_CurrentStorage, EOSProperty.EOSDataType.EOS_DATA_TYPE_STRING);
+            mPowerZoomSpeed = new EOSProperty(EOSProperty.EOS_PropID_PowerZoom_Speed, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
+            mAvailableImageSize = new EOSProperty(EOSProperty.EOS_PropID_AvailableImageSize, EOSProperty.EOSDataType.EOS_DATA_TYPE_ARRAY);
 
-            mSelnevelLogGamma = new EOSProperty(16777241, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
-            mWftNetworkSetInfo = new EOSProperty(16777306, EOSProperty.EOSDataType.EOS_DATA_TYPE_UNKNOWN);
-            mWftNetInfo = new EOSProperty(16777307, EOSProperty.EOSDataType.EOS_DATA_TYPE_UNKNOWN);
-            mWftActInfo = new EOSProperty(16777308, EOSProperty.EOSDataType.EOS_DATA_TYPE_UNKNOWN);
+            mSelnevelLogGamma = new EOSProperty(EOSProperty.EOS_PropID_CanonLogGanmma, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
+            mWftNetworkSetInfo = new EOSProperty(EOSProperty.EOS_PropID_Wft_NetworkSetInfo, EOSProperty.EOSDataType.EOS_DATA_TYPE_UNKNOWN);
+            mWftNetInfo = new EOSProperty(EOSProperty.EOS_PropID_Wft_NetInfo, EOSProperty.EOSDataType.EOS_DATA_TYPE_UNKNOWN);
+            mWftActInfo = new EOSProperty(EOSProperty.EOS_PropID_Wft_ActInfo, EOSProperty.EOSDataType.EOS_DATA_TYPE_UNKNOWN);
             mMacAddressData = new EOSData.EOSMacAddressData();
             mAvDisp = null;
             mTvDisp = null;
@@ -1975,7 +1975,7 @@ namespace com.selnevel.eos
         public EOSError preview(int inOnOff, bool execSync, Action<EOSError> inOperation)
         {
 
-            EOSProperty preview = EOSProperty.newInstanceProperty(1284,
+            EOSProperty preview = EOSProperty.newInstanceProperty(EOSProperty.EOS_PropID_Evf_DepthOfFieldPreview,
                 EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32, inOnOff);
             return setPropertyData(preview, execSync, inOperation);
         }
@@ -2143,7 +2143,7 @@ namespace com.selnevel.eos
         public EOSError record(int inOnoff, bool execSync, Action<EOSError> inOperation)
         {
 
-            EOSProperty record = EOSProperty.newInstanceProperty(1296,
+            EOSProperty record = EOSProperty.newInstanceProperty(EOSProperty.EOS_PropID_Record,
                 EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32, inOnoff);
             return setPropertyData(record, execSync, inOperation);
 
@@ -3452,7 +3452,7 @@ namespace com.selnevel.eos
 
                 mIsConnected = true;
 
-                if (EDSDK.EdsGetPropertyData(camera, 96, 0, out byte[] addrarr) == EDSDK.EDS_ERR_OK)
+                if (EDSDK.EdsGetPropertyData(camera, EOSProperty.EOS_PropID_MACAddress, 0, out byte[] addrarr) == EDSDK.EDS_ERR_OK)
                 {
                     // The MAC address is formatted from the first six bytes, for example 0A 1B 2C
                     // 3D 4E 5F becomes "0A:1B:2C:3D:4E:5F". Shorter arrays leave the text
@@ -3463,11 +3463,11 @@ namespace com.selnevel.eos
                     }
                     mMacAddressData.setMacAddress(addrarr);
                 }
-                if (EDSDK.EdsGetPropertyData(camera, 2, 0, out string name) == EDSDK.EDS_ERR_OK)
+                if (EDSDK.EdsGetPropertyData(camera, EOSProperty.EOS_PropID_ProductName, 0, out string name) == EDSDK.EDS_ERR_OK)
                 {
                     mCameraName = name;
                 }
-                EDSDK.EdsGetPropertyData(camera, 16777217, 0, out mModelID);
+                EDSDK.EdsGetPropertyData(camera, EOSProperty.EOS_PropID_ModelID, 0, out mModelID);
 
 
                 // Only the first two cache folders are created, and the same two are removed in
@@ -3615,52 +3615,52 @@ namespace com.selnevel.eos
         {
             switch (inPropertyID)
             {
-                case 1024:
+                case EOSProperty.EOS_PropID_AEMode:
                     return mAEMode;
-                case 1030:
+                case EOSProperty.EOS_PropID_Tv:
                     return mTv;
-                case 1029:
+                case EOSProperty.EOS_PropID_Av:
                     return mAv;
-                case 1026:
+                case EOSProperty.EOS_PropID_ISOSpeed:
                     return mISO;
-                case 1027:
+                case EOSProperty.EOS_PropID_MeteringMode:
                     return mMeteringMode;
-                case 256:
+                case EOSProperty.EOS_PropID_ImageQuality:
                     return mImageQuality;
-                case 1028:
+                case EOSProperty.EOS_PropID_AFMode:
                     return mAFMode;
-                case 1025:
+                case EOSProperty.EOS_PropID_DriveMode:
                     return mDriveMode;
-                case 262:
+                case EOSProperty.EOS_PropID_WhiteBalance:
                     return mWB;
-                case 1031:
+                case EOSProperty.EOS_PropID_ExposureCompensation:
                     return mExpComp;
-                case 1296:
+                case EOSProperty.EOS_PropID_Record:
                     return mRecord;
-                case 1281:
+                case EOSProperty.EOS_PropID_Evf_Mode:
                     return mEvfMode;
-                case 1294:
+                case EOSProperty.EOS_PropID_Evf_AFMode:
                     return mEvfAfMode;
-                case 1034:
+                case EOSProperty.EOS_PropID_AvailableShots:
                     return mAvailableShots;
-                case 8:
+                case EOSProperty.EOS_PropID_BatteryLevel:
                     return mBatteryLevel;
-                case 1280:
+                case EOSProperty.EOS_PropID_Evf_OutputDevice:
                     return mLiveViewState;
-                case 16777282:
+                case EOSProperty.EOS_PropID_ShowImageConfig:
                     return mShowImageConfig;
-                case 9:
+                case EOSProperty.EOS_PropID_CFn:
                     return mCFn;
-                case 16778261:
+                case EOSProperty.EOS_PropID_TempStatus:
                     return mTempStatus;
 
-                case 1046:
+                case EOSProperty.EOS_PropID_LensStatus:
                     return mLensStatus;
-                case 16778274:
+                case EOSProperty.EOS_PropID_FixedMovie:
                     return mFixedMovie;
-                case 1092:
+                case EOSProperty.EOS_PropID_PowerZoom_Speed:
                     return mPowerZoomSpeed;
-                case 12:
+                case EOSProperty.EOS_PropID_CurrentStorage:
                     return mCurrentStorage;
                 case 16778752:
                     return mDCZoom;
@@ -3675,39 +3675,39 @@ namespace com.selnevel.eos
                     {
                         switch (inPropertyID)
                         {
-                            case 16777238:
+                            case EOSProperty.EOS_PropID_UTCTime:
                                 return mUtcDate;
-                            case 16777240:
+                            case EOSProperty.EOS_PropID_SummerTimeSetting:
                                 return mSummerTime;
-                            case 16777239:
+                            case EOSProperty.EOS_PropID_TimeZone:
                                 return mTimeZone;
-                            case 16778289:
+                            case EOSProperty.EOS_PropID_Aspect:
                                 return mAspect;
-                            case 16778511:
+                            case EOSProperty.EOS_PropID_Evf_CFilterKind:
                                 return mCreativeFilter;
-                            case 16778275:
+                            case EOSProperty.EOS_PropID_MovieParam:
                                 return mMovieSetting;
-                            case 16778291:
+                            case EOSProperty.EOS_PropID_CotinuousAfMode:
                                 return mContinuousAf;
-                            case 16778302:
+                            case EOSProperty.EOS_PropID_MovieServoAf:
                                 return mMovieServoAf;
-                            case 16780931:
+                            case EOSProperty.EOS_PropID_NfcAppliInfo:
                                 return mNfc;
-                            case 16778296:
+                            case EOSProperty.EOS_PropID_MirrorUpSetting:
                                 return mMirrorUp;
-                            case 16778311:
+                            case EOSProperty.EOS_PropID_PushMode:
                                 return mPushMode;
-                            case 16778317:
+                            case EOSProperty.EOS_PropID_AvailableImageSize:
                                 return mAvailableImageSize;
-                            case 16778277:
+                            case EOSProperty.EOS_PropID_AEModeMovie:
                                 return mAEModeMovie;
-                            case 16777241:
+                            case EOSProperty.EOS_PropID_CanonLogGanmma:
                                 return mSelnevelLogGamma;
-                            case 16777306:
+                            case EOSProperty.EOS_PropID_Wft_NetworkSetInfo:
                                 return mWftNetworkSetInfo;
-                            case 16777307:
+                            case EOSProperty.EOS_PropID_Wft_NetInfo:
                                 return mWftNetInfo;
-                            case 16777308:
+                            case EOSProperty.EOS_PropID_Wft_ActInfo:
                                 return mWftActInfo;
                             default:
                                 return null;
@@ -3730,11 +3730,11 @@ namespace com.selnevel.eos
             EOSProperty property = getProperty(inPropertyID);
             if (property != null)
             {
-                if (inPropertyID == 1280)
+                if (inPropertyID == EOSProperty.EOS_PropID_Evf_OutputDevice)
                 {
                     property.Data = new EOSData.EOSLiveViewState(inData);
                 }
-                else if (inPropertyID == 16778275)
+                else if (inPropertyID == EOSProperty.EOS_PropID_MovieParam)
                 {
                     int cData = (int)inData;
                     property.Data = new EOSData.EOSMovieParam(cData);
@@ -3742,12 +3742,12 @@ namespace com.selnevel.eos
                 else
                 {
                     property.Data = inData;
-                    if (inPropertyID == 9)
+                    if (inPropertyID == EOSProperty.EOS_PropID_CFn)
                     {
                         EOSData.EOSCustomFunction func = (EOSData.EOSCustomFunction)inData;
                         mCustomFunction.Add(func.Id, func);
                     }
-                    else if (inPropertyID == 1046)
+                    else if (inPropertyID == EOSProperty.EOS_PropID_LensStatus)
                     {
                         if ((int)inData == 0)
                         {
@@ -3853,7 +3853,7 @@ namespace com.selnevel.eos
             EOSProperty property = getProperty(inPropertyID);
             if (property != null)
             {
-                if (inPropertyID == 16778275)
+                if (inPropertyID == EOSProperty.EOS_PropID_MovieParam)
                 {
                     List<object> availList = new List<object>();
                     foreach (int data in inPropertyDesc.PropDesc)
@@ -3911,7 +3911,7 @@ namespace com.selnevel.eos
                         // Property 1280 holds live view state. A non-zero RemoteState starts the
                         // live view manager and zero stops it, so the manager follows state
                         // changes made on the camera itself as well as those asked for here.
-                        if (propertyID == 1280)
+                        if (propertyID == EOSProperty.EOS_PropID_Evf_OutputDevice)
                         {
                             EOSProperty property = ((EOSCameraCommand)inCommand).Camera.getProperty(propertyID);
                             if (property != null)
@@ -5096,7 +5096,7 @@ namespace com.selnevel.eos
                 Action<EOSError> Op = inOperation;
 
                 EOSGetPropertyCommand command =
-                    new EOSGetPropertyCommand(this, 96, inRequestType);
+                    new EOSGetPropertyCommand(this, EOSProperty.EOS_PropID_MACAddress, inRequestType);
                 command.setLevel(2);
                 command.setCompletion((inCommand) =>
                 {
