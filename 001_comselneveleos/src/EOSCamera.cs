@@ -1821,12 +1821,12 @@ namespace com.selnevel.eos
 
                 EOSException.throwIf_(mIsConnected == false, EOSError.NOTCONNECTEDERROR);
                 EOSException.throwIf_(mCameraItemDatabase != null && mCameraItemDatabase.getIsInitialized(), EOSError.SEQUENCEERROR);
-                EOSException.throwIfNull_(inStorageInfo, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, 268435970));
+                EOSException.throwIfNull_(inStorageInfo, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_INIT_DATABASE_NOT_EXSIST_TARGET));
                 EOSStorageInfo targetStorageInfo = inStorageInfo;
                 bool hasCatalog = inStorageInfo.hasCatalog();
 
                 EOSException.throwIf_(getShowLimitedMode() != EOS_SHOW_LIMITED_MODE_ALL && !hasCatalog,
-                                        new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, 268435970));
+                                        new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_INIT_DATABASE_NOT_EXSIST_TARGET));
 
                 EOSDirectoryTreeCommand command =
                  new EOSDirectoryTreeCommand(this, inStorageInfo.VolumeRef, EDSDK.OBJ_NULL);
@@ -1994,7 +1994,7 @@ namespace com.selnevel.eos
 
                 EOSException.throwIf_(mAfRequestState == EOS_AFREQUEST_STATE_ON &&
                                         onoff != 0,
-                                        new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, 268435970));
+                                        new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_INIT_DATABASE_NOT_EXSIST_TARGET));
 
                 Action<EOSError> Op = inOperation;
                 EOSEvfAFCommand command = new EOSEvfAFCommand(this, inOnof);
@@ -2243,13 +2243,13 @@ namespace com.selnevel.eos
             try
             {
                 EOSException.throwIf_(mIsConnected == false, EOSError.NOTCONNECTEDERROR);
-                EOSException.throwIfNull_(Item, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, 268435971));
+                EOSException.throwIfNull_(Item, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_INVALID_ITEM_PARAMETER));
                 state = Item.getDownloadStateImage();
 
                 EOSException.throwIf_(state != EOSItem.DownloadState.EOS_DOWNLOAD_STATE_NONE &&
                                         state != EOSItem.DownloadState.EOS_DOWNLOAD_STATE_DONE,
-                                        new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, 268435972));
-                EOSException.throwIfNull_(Item.getParentDirectoryItemRef(), new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, 268435971));
+                                        new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_DOWNLOADING_SAME_ITEM));
+                EOSException.throwIfNull_(Item.getParentDirectoryItemRef(), new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_INVALID_ITEM_PARAMETER));
 
 
 
@@ -2258,7 +2258,7 @@ namespace com.selnevel.eos
                 // reaches the common reset below, which restores CACHED or NONE.
                 if (0 < mRszComdLockCount)
                 {
-                    EOSException.throwIfSDKError_(268435975);
+                    EOSException.throwIfSDKError_(EOSError.EOS_ERR_COMMAND_CANCELED);
                 }
 
                 EOSDownloadImageCommand command =
@@ -2289,7 +2289,7 @@ namespace com.selnevel.eos
                     {
                         // 268435974 means the download was cancelled. The cached path is dropped,
                         // since a partial file cannot be used.
-                        if (command.getError().ErrorID == 268435974)
+                        if (command.getError().ErrorID == EOSError.EOS_ERR_DOWNLOAD_USER_CANCELED)
                         {
                             command.Item.setDownloadStateImage(EOSItem.DownloadState.EOS_DOWNLOAD_STATE_NONE);
                             command.Item.setImagePath(null);
@@ -2330,7 +2330,7 @@ namespace com.selnevel.eos
             // On any failure except "already downloading" (268435972), the state goes back to
             // CACHED or NONE depending on whether a file exists. The 268435972 case is skipped
             // because that state belongs to the download in progress.
-            if (error.ErrorID != 0 && error.ErrorID != 268435972 && inItem != null)
+            if (error.ErrorID != 0 && error.ErrorID != EOSError.EOS_ERR_DOWNLOADING_SAME_ITEM && inItem != null)
             {
                 inItem.setDownloadStateImage((inItem.getImagePath() != null) ?
                     EOSItem.DownloadState.EOS_DOWNLOAD_STATE_DONE :
@@ -2368,19 +2368,19 @@ namespace com.selnevel.eos
             try
             {
                 EOSException.throwIf_(mIsConnected == false, EOSError.NOTCONNECTEDERROR);
-                EOSException.throwIfNull_(Item, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, 268435971));
+                EOSException.throwIfNull_(Item, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_INVALID_ITEM_PARAMETER));
                 state = Item.getDownloadStateThumbnail();
 
                 EOSException.throwIf_(state != EOSItem.DownloadState.EOS_DOWNLOAD_STATE_NONE &&
                                         state != EOSItem.DownloadState.EOS_DOWNLOAD_STATE_DONE,
-                                        new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, 268435972));
-                EOSException.throwIf_(inCancel, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, 268435974));
+                                        new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_DOWNLOADING_SAME_ITEM));
+                EOSException.throwIf_(inCancel, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_DOWNLOAD_USER_CANCELED));
 
 
                 Item.setDownloadStateThumbnail(EOSItem.DownloadState.EOS_DOWNLOAD_STATE_WAIT);
                 if (0 < mThmComdLockCount)
                 {
-                    EOSException.throwIfSDKError_(268435975);
+                    EOSException.throwIfSDKError_(EOSError.EOS_ERR_COMMAND_CANCELED);
                 }
 
                 Action<EOSError> Op = inOperation;
@@ -2448,7 +2448,7 @@ namespace com.selnevel.eos
             {
                 error = EOSError.UNKNOWNERROR;
             }
-            if (error.ErrorID != 0 && error.ErrorID != 268435972 && inItem != null)
+            if (error.ErrorID != 0 && error.ErrorID != EOSError.EOS_ERR_DOWNLOADING_SAME_ITEM && inItem != null)
             {
                 inItem.setDownloadStateThumbnail((inItem.getThumbnailPath() != null) ?
                     EOSItem.DownloadState.EOS_DOWNLOAD_STATE_DONE :
@@ -2467,23 +2467,23 @@ namespace com.selnevel.eos
             try
             {
                 EOSException.throwIf_(mIsConnected == false, EOSError.NOTCONNECTEDERROR);
-                EOSException.throwIfNull_(Item, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, 268435971));
+                EOSException.throwIfNull_(Item, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_INVALID_ITEM_PARAMETER));
 
                 // Preview download accepts only files whose extension is CR2, in any letter case.
-                EOSException.throwIf_(EOSItem.getSuffix(Item.getItemName()).ToUpper() != "CR2", new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, 268435979));
+                EOSException.throwIf_(EOSItem.getSuffix(Item.getItemName()).ToUpper() != "CR2", new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_REQEST_DOWNLOAD_NOT_CR2_ITEM));
 
                 state = Item.getDownloadStateImage();
 
 
                 EOSException.throwIf_(state != EOSItem.DownloadState.EOS_DOWNLOAD_STATE_NONE &&
                                         state != EOSItem.DownloadState.EOS_DOWNLOAD_STATE_DONE,
-                                        new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, 268435972));
+                                        new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_DOWNLOADING_SAME_ITEM));
 
 
                 Item.setDownloadStateImage(EOSItem.DownloadState.EOS_DOWNLOAD_STATE_WAIT);
                 if (0 < mRszComdLockCount)
                 {
-                    EOSException.throwIfSDKError_(268435975);
+                    EOSException.throwIfSDKError_(EOSError.EOS_ERR_COMMAND_CANCELED);
                 }
 
 
@@ -2513,7 +2513,7 @@ namespace com.selnevel.eos
                     }
                     else
                     {
-                        if (command.getError().ErrorID == 268435974)
+                        if (command.getError().ErrorID == EOSError.EOS_ERR_DOWNLOAD_USER_CANCELED)
                         {
                             command.Item.setDownloadStateImage(EOSItem.DownloadState.EOS_DOWNLOAD_STATE_NONE);
                             command.Item.setImagePath(null);
@@ -2548,7 +2548,7 @@ namespace com.selnevel.eos
             {
                 error = EOSError.UNKNOWNERROR;
             }
-            if (error.ErrorID != 0 && error.ErrorID != 268435972 && inItem != null)
+            if (error.ErrorID != 0 && error.ErrorID != EOSError.EOS_ERR_DOWNLOADING_SAME_ITEM && inItem != null)
             {
                 inItem.setDownloadStateImage((inItem.getImagePath() != null) ?
                     EOSItem.DownloadState.EOS_DOWNLOAD_STATE_DONE :
@@ -2565,20 +2565,20 @@ namespace com.selnevel.eos
             try
             {
                 EOSException.throwIf_(mIsConnected == false, EOSError.NOTCONNECTEDERROR);
-                EOSException.throwIfNull_(Item, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, 268435971));
+                EOSException.throwIfNull_(Item, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_INVALID_ITEM_PARAMETER));
 
-                EOSException.throwIf_(Item.getIsOtherCamera(), new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, 268435976));
+                EOSException.throwIf_(Item.getIsOtherCamera(), new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_RESIZE_OTHER_CAMERA_ITEM));
 
                 state = Item.getDownloadStateImage();
 
                 EOSException.throwIf_(state != EOSItem.DownloadState.EOS_DOWNLOAD_STATE_NONE &&
                                         state != EOSItem.DownloadState.EOS_DOWNLOAD_STATE_DONE,
-                                        new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, 268435972));
+                                        new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_DOWNLOADING_SAME_ITEM));
 
                 Item.setDownloadStateImage(EOSItem.DownloadState.EOS_DOWNLOAD_STATE_WAIT);
                 if (0 < mRszComdLockCount)
                 {
-                    EOSException.throwIfSDKError_(268435975);
+                    EOSException.throwIfSDKError_(EOSError.EOS_ERR_COMMAND_CANCELED);
                 }
 
 
@@ -2598,7 +2598,7 @@ namespace com.selnevel.eos
                     }
                     else
                     {
-                        if (command.getError().ErrorID == 268435974)
+                        if (command.getError().ErrorID == EOSError.EOS_ERR_DOWNLOAD_USER_CANCELED)
                         {
                             command.Item.setDownloadStateImage(EOSItem.DownloadState.EOS_DOWNLOAD_STATE_NONE);
                             command.Item.setImagePath(null);
@@ -2627,7 +2627,7 @@ namespace com.selnevel.eos
             {
                 error = EOSError.UNKNOWNERROR;
             }
-            if (error.ErrorID != 0 && error.ErrorID != 268435972 && inItem != null)
+            if (error.ErrorID != 0 && error.ErrorID != EOSError.EOS_ERR_DOWNLOADING_SAME_ITEM && inItem != null)
             {
                 inItem.setDownloadStateImage((inItem.getImagePath() != null) ?
                     EOSItem.DownloadState.EOS_DOWNLOAD_STATE_DONE :
@@ -2645,15 +2645,15 @@ namespace com.selnevel.eos
             try
             {
                 EOSException.throwIf_(mIsConnected == false, EOSError.NOTCONNECTEDERROR);
-                EOSException.throwIfNull_(Item, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, 268435971));
+                EOSException.throwIfNull_(Item, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_INVALID_ITEM_PARAMETER));
                 state = Item.getDownloadStateMpf();
                 EOSException.throwIf_(state != EOSItem.DownloadState.EOS_DOWNLOAD_STATE_NONE &&
                                         state != EOSItem.DownloadState.EOS_DOWNLOAD_STATE_DONE,
-                                        new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, 268435972));
+                                        new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_DOWNLOADING_SAME_ITEM));
                 Item.setDownloadStateMpf(EOSItem.DownloadState.EOS_DOWNLOAD_STATE_WAIT);
                 if (0 < mMpfComdLockCount)
                 {
-                    EOSException.throwIfSDKError_(268435975);
+                    EOSException.throwIfSDKError_(EOSError.EOS_ERR_COMMAND_CANCELED);
                 }
 
 
@@ -2675,7 +2675,7 @@ namespace com.selnevel.eos
                     }
                     else
                     {
-                        if (command.getError().ErrorID == 268435974)
+                        if (command.getError().ErrorID == EOSError.EOS_ERR_DOWNLOAD_USER_CANCELED)
                         {
 
                             command.Item.setDownloadStateMpf(EOSItem.DownloadState.EOS_DOWNLOAD_STATE_NONE);
@@ -2710,7 +2710,7 @@ namespace com.selnevel.eos
             {
                 error = EOSError.UNKNOWNERROR;
             }
-            if (error.ErrorID != 0 && error.ErrorID != 268435972 && inItem != null)
+            if (error.ErrorID != 0 && error.ErrorID != EOSError.EOS_ERR_DOWNLOADING_SAME_ITEM && inItem != null)
             {
                 inItem.setDownloadStateMpf((inItem.getMpfPath() != null) ?
                                 EOSItem.DownloadState.EOS_DOWNLOAD_STATE_DONE : EOSItem.DownloadState.EOS_DOWNLOAD_STATE_NONE);
@@ -2728,17 +2728,17 @@ namespace com.selnevel.eos
             try
             {
                 EOSException.throwIf_(mIsConnected == false, EOSError.NOTCONNECTEDERROR);
-                EOSException.throwIfNull_(inItem, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, 268435971));
-                EOSException.throwIf_(inItem.getItemType() != EOSItem.ItemType.EOS_ITEM_TYPE_MOVIE, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, 268435971));
+                EOSException.throwIfNull_(inItem, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_INVALID_ITEM_PARAMETER));
+                EOSException.throwIf_(inItem.getItemType() != EOSItem.ItemType.EOS_ITEM_TYPE_MOVIE, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_INVALID_ITEM_PARAMETER));
 
                 EOSItem.DownloadState state = inItem.getDownloadStateImage();
                 EOSException.throwIf_(state != EOSItem.DownloadState.EOS_DOWNLOAD_STATE_NONE &&
                                         state != EOSItem.DownloadState.EOS_DOWNLOAD_STATE_DONE,
-                                        new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, 268435972));
+                                        new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_DOWNLOADING_SAME_ITEM));
                 inItem.setDownloadStateImage(EOSItem.DownloadState.EOS_DOWNLOAD_STATE_WAIT);
                 if (0 < mRszComdLockCount)
                 {
-                    EOSException.throwIfSDKError_(268435975);
+                    EOSException.throwIfSDKError_(EOSError.EOS_ERR_COMMAND_CANCELED);
                 }
 
 
@@ -2757,7 +2757,7 @@ namespace com.selnevel.eos
                     }
                     else
                     {
-                        if (command.getError().ErrorID == 268435974)
+                        if (command.getError().ErrorID == EOSError.EOS_ERR_DOWNLOAD_USER_CANCELED)
                         {
                             command.Item.setImagePath(null);
                         }
@@ -2786,7 +2786,7 @@ namespace com.selnevel.eos
             {
                 error = EOSError.UNKNOWNERROR;
             }
-            if (error.ErrorID != 0 && error.ErrorID != 268435972 && inItem != null)
+            if (error.ErrorID != 0 && error.ErrorID != EOSError.EOS_ERR_DOWNLOADING_SAME_ITEM && inItem != null)
             {
                 inItem.setDownloadStateImage((inItem.getImagePath() != null) ?
                     EOSItem.DownloadState.EOS_DOWNLOAD_STATE_DONE :
@@ -2806,9 +2806,9 @@ namespace com.selnevel.eos
             try
             {
                 EOSException.throwIf_(mIsConnected == false, EOSError.NOTCONNECTEDERROR);
-                EOSException.throwIfNull_(inItem, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, 268435971));
+                EOSException.throwIfNull_(inItem, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_INVALID_ITEM_PARAMETER));
 
-                EOSException.throwIf_(inItem.getDleteRequest(), new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, 268435980));
+                EOSException.throwIf_(inItem.getDleteRequest(), new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_DELETE_REQEST_DELETED_ITEM));
                 inItem.setDleteRequest(true);
 
                 Action<EOSError> Op = inOperation;
@@ -2853,7 +2853,7 @@ namespace com.selnevel.eos
             {
                 // Skipping 268435980 keeps the flag that belongs to the delete already in
                 // progress.
-                if (error.ErrorID != 268435980 && inItem != null)
+                if (error.ErrorID != EOSError.EOS_ERR_DELETE_REQEST_DELETED_ITEM && inItem != null)
                 {
                     inItem.setDleteRequest(false);
                 }
@@ -2873,8 +2873,8 @@ namespace com.selnevel.eos
             try
             {
                 EOSException.throwIf_(mIsConnected == false, EOSError.NOTCONNECTEDERROR);
-                EOSException.throwIfNull_(inItem, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, 268435971));
-                EOSException.throwIf_(inItem.getImageSize() == 0, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, 268435971));
+                EOSException.throwIfNull_(inItem, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_INVALID_ITEM_PARAMETER));
+                EOSException.throwIf_(inItem.getImageSize() == 0, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_INVALID_ITEM_PARAMETER));
 
                 if (inTarget != EOSDeleteTarget.EOS_DELETE_TARGET_THUMB_IMAGE)
                 {
@@ -2929,7 +2929,7 @@ namespace com.selnevel.eos
             try
             {
                 EOSException.throwIf_(mIsConnected == false, EOSError.NOTCONNECTEDERROR);
-                EOSException.throwIfNull_(inItem, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, 268435971));
+                EOSException.throwIfNull_(inItem, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_INVALID_ITEM_PARAMETER));
                 error = downloadCancelOfItem(inItem, inTarget, inExecSync, inOperation);
             }
             catch (Exception)
@@ -3074,7 +3074,7 @@ namespace com.selnevel.eos
             try
             {
                 EOSException.throwIf_(mIsConnected == false, EOSError.NOTCONNECTEDERROR);
-                EOSException.throwIf_(inItem.getIsOtherCamera(), new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, 268435978));
+                EOSException.throwIf_(inItem.getIsOtherCamera(), new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_RATING_OTHER_CAMERA_ITEM));
                 Action<EOSError> Op = inOperation;
 
                 EOSSetRatingCommand command =
@@ -4768,8 +4768,8 @@ namespace com.selnevel.eos
             try
             {
                 EOSException.throwIf_(mIsConnected == false, EOSError.NOTCONNECTEDERROR);
-                EOSException.throwIfNull_(inTranscodeItem, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, 268435971));
-                EOSException.throwIfNull_(inTranscodeItem.getDirectoryItemRef(), new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, 268435971));
+                EOSException.throwIfNull_(inTranscodeItem, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_INVALID_ITEM_PARAMETER));
+                EOSException.throwIfNull_(inTranscodeItem.getDirectoryItemRef(), new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_INVALID_ITEM_PARAMETER));
 
                 Action<EOSError, long> Op = inOperation;
                 EOSRequestEstimateTranscodeSizeCommand command =
@@ -4810,8 +4810,8 @@ namespace com.selnevel.eos
             try
             {
                 EOSException.throwIf_(mIsConnected == false, EOSError.NOTCONNECTEDERROR);
-                EOSException.throwIfNull_(inTranscodeItem, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, 268435971));
-                EOSException.throwIfNull_(inTranscodeItem.getDirectoryItemRef(), new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, 268435971));
+                EOSException.throwIfNull_(inTranscodeItem, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_INVALID_ITEM_PARAMETER));
+                EOSException.throwIfNull_(inTranscodeItem.getDirectoryItemRef(), new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_INVALID_ITEM_PARAMETER));
 
                 Action<EOSError, EOSItem> Op = inOperation;
                 EOSStartTranscodeCommand command =
@@ -4853,8 +4853,8 @@ namespace com.selnevel.eos
             try
             {
                 EOSException.throwIf_(mIsConnected == false, EOSError.NOTCONNECTEDERROR);
-                EOSException.throwIfNull_(inTranscodeItem, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, 268435971));
-                EOSException.throwIfNull_(inTranscodeItem.getDirectoryItemRef(), new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, 268435971));
+                EOSException.throwIfNull_(inTranscodeItem, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_INVALID_ITEM_PARAMETER));
+                EOSException.throwIfNull_(inTranscodeItem.getDirectoryItemRef(), new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_INVALID_ITEM_PARAMETER));
 
                 Action<EOSError> Op = inOperation;
                 EOSStopTranscodeCommand command =

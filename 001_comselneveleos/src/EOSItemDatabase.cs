@@ -166,7 +166,7 @@ namespace com.selnevel.eos {
                 try {
                     EOSException.throwIfNull_(camera, EOSError.NOTCONNECTEDERROR);
                     EOSException.throwIf_(!camera.isConnected(), EOSError.NOTCONNECTEDERROR);
-                    EOSException.throwIfNull_(inTargetStorage, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, 268436225));
+                    EOSException.throwIfNull_(inTargetStorage, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_OPERATED_NOT_EXIST_TARGET));
                     EOSDirectoryTreeCommand command = new EOSDirectoryTreeCommand(camera, inTargetStorage.VolumeRef, EDSDK.OBJ_NULL);
                     EOSStorageInfo pInfo = inTargetStorage;
                     // The swap happens only after the directory tree command succeeds. On failure
