@@ -1096,8 +1096,8 @@ namespace com.selnevel.eos
                     tvMode = (uint)mTv.Data;
                 }
             }
-            if (aeMode == 4u ||
-                (aeMode == 3u && tvMode == 12u))
+            if (aeMode == EOSProperty.EOS_AEMode_Bulb ||
+                (aeMode == EOSProperty.EOS_AEMode_Manual && tvMode == EOSProperty.EOS_TV_BULB))
             {
                 isBulb_ = true;
             }
@@ -1215,17 +1215,17 @@ namespace com.selnevel.eos
 
             switch (aeMode)
             {
-                case 9:
-                case 10:
-                case 11:
-                case 12:
-                case 13:
-                case 14:
-                case 15:
-                case 19:
-                case 22:
-                case 23:
-                case 24:
+                case EOSProperty.EOS_AEMode_Green:
+                case EOSProperty.EOS_AEMode_NightPortrait:
+                case EOSProperty.EOS_AEMode_Sports:
+                case EOSProperty.EOS_AEMode_Portrait:
+                case EOSProperty.EOS_AEMode_Landscape:
+                case EOSProperty.EOS_AEMode_Closeup:
+                case EOSProperty.EOS_AEMode_FlashOff:
+                case EOSProperty.EOS_AEMode_CreativeAuto:
+                case EOSProperty.EOS_AEMode_SceneIntelligentAuto:
+                case EOSProperty.EOS_AEMode_HoldingsNightView:
+                case EOSProperty.EOS_AEMode_AutoHdr:
                     isImage_ = true;
                     break;
                 default:
