@@ -211,8 +211,8 @@ namespace ENST
             nwstSerializer.Serialize(nwstms, nData);
 
             var nwstfs = new FileStream(path + "NwstData.bin", FileMode.Create, FileAccess.Write);
-            byte[] nData3 = EncryptData(nwstms, key, iv);
-            nwstfs.Write(nData3, 0, nData3.Length);
+            byte[] nwstEncryptData = EncryptData(nwstms, key, iv);
+            nwstfs.Write(nwstEncryptData, 0, nwstEncryptData.Length);
             nwstms.Close();
             nwstfs.Close();
 
@@ -223,8 +223,8 @@ namespace ENST
             actsSerializer.Serialize(actsms, aData);
 
             var actsfs = new FileStream(path + "ActsData.bin", FileMode.Create, FileAccess.Write);
-            byte[] aData3 = EncryptData(actsms, key, iv);
-            actsfs.Write(aData3, 0, aData3.Length);
+            byte[] actsEncryptData = EncryptData(actsms, key, iv);
+            actsfs.Write(actsEncryptData, 0, actsEncryptData.Length);
             actsms.Close();
             actsfs.Close();
         }
@@ -259,13 +259,13 @@ namespace ENST
 
                 // A version that is not an integer throws here. The catch only logs it, so the
                 // file is still deserialized.
-                int ver2 = int.Parse(strVersion);
-                if (ver2 == SettingData.VERSION_SETTING_DATA)
+                int version = int.Parse(strVersion);
+                if (version == SettingData.VERSION_SETTING_DATA)
                 {
                     //問題なし
                     return;
                 }
-                else if (ver2 <= SettingData.VERSION_SETTING_DATA)
+                else if (version <= SettingData.VERSION_SETTING_DATA)
                 {
                     //データ作成バージョンが古い
                     //何もしない
@@ -307,13 +307,13 @@ namespace ENST
                 if (strVersion.Equals(""))
                     return;
 
-                int ver2 = int.Parse(strVersion);
-                if (ver2 == ActsBox.VERSION_ACTSBOX)
+                int version = int.Parse(strVersion);
+                if (version == ActsBox.VERSION_ACTSBOX)
                 {
                     //問題なし
                     return;
                 }
-                else if (ver2 <= ActsBox.VERSION_ACTSBOX)
+                else if (version <= ActsBox.VERSION_ACTSBOX)
                 {
                     //データ作成バージョンが古い
                     //何もしない
@@ -356,13 +356,13 @@ namespace ENST
                 if (strVersion.Equals(""))
                     return;
 
-                int ver2 = int.Parse(strVersion);
-                if (ver2 == NwstBox.VERSION_NWSTBOX)
+                int version = int.Parse(strVersion);
+                if (version == NwstBox.VERSION_NWSTBOX)
                 {
                     //問題なし
                     return;
                 }
-                else if (ver2 <= NwstBox.VERSION_NWSTBOX)
+                else if (version <= NwstBox.VERSION_NWSTBOX)
                 {
                     //データ作成バージョンが古い
                     //何もしない
