@@ -673,17 +673,17 @@ namespace DotnetEdsNIFParse
 			key = new byte[ivNum];
 			iv = new byte[keyNum];
 
-			IntPtr ptr = Marshal.AllocHGlobal(keyNum);
-			IntPtr ptr2 =Marshal.AllocHGlobal(ivNum);
-			err = EdsCfpGetAESKey(ptr, ptr2);
+			IntPtr keyPtr = Marshal.AllocHGlobal(keyNum);
+			IntPtr ivPtr =Marshal.AllocHGlobal(ivNum);
+			err = EdsCfpGetAESKey(keyPtr, ivPtr);
 			for (int i = 0; i < 16; i++)
 			{
-				key[i] = Marshal.ReadByte(ptr, i);
-				iv[i] = Marshal.ReadByte(ptr2, i);
+				key[i] = Marshal.ReadByte(keyPtr, i);
+				iv[i] = Marshal.ReadByte(ivPtr, i);
 			}
 
-			Marshal.FreeHGlobal(ptr);
-			Marshal.FreeHGlobal(ptr2);
+			Marshal.FreeHGlobal(keyPtr);
+			Marshal.FreeHGlobal(ivPtr);
 			return err;
 		}
 	}
