@@ -589,7 +589,7 @@ namespace com.selnevel.eos
 
         public int getShowLimitedState()
         {
-            return (int)EOS_SHOW_LIMITED_STATE_NORMAL;
+            return EOS_SHOW_LIMITED_STATE_NORMAL;
         }
 
         /// <summary>
@@ -3959,7 +3959,7 @@ namespace com.selnevel.eos
                 }
             }
 
-            return (int)EDSDK.EDS_ERR_OK;
+            return EDSDK.EDS_ERR_OK;
         }
 
 
@@ -4352,7 +4352,7 @@ namespace com.selnevel.eos
                     break;
             }
 
-            return (int)EDSDK.EDS_ERR_OK;
+            return EDSDK.EDS_ERR_OK;
         }
 
         /// <summary>
@@ -4535,7 +4535,7 @@ namespace com.selnevel.eos
                 default:
                     break;
             }
-            return (int)EDSDK.EDS_ERR_OK;
+            return EDSDK.EDS_ERR_OK;
         }
 
         /// <summary>

@@ -517,9 +517,9 @@ namespace com.selnevel.eos
                 mCameraHistoryList = loadCameraHistoryList();
 
                 int sdkErr = EDSDK.EdsInitializeSDK();
-                EOSException.throwIfSDKError_((int)sdkErr);
+                EOSException.throwIfSDKError_(sdkErr);
 
-                EOSException.throwIfSDKError_((int)sdkErr);
+                EOSException.throwIfSDKError_(sdkErr);
 
                 // カメラ検出、除外イベントのハンドラー登録
                 cameraAddedHandler = new EDSDK.EdsCameraAddedHandler(cameraAddedEventHandler);
@@ -586,7 +586,7 @@ namespace com.selnevel.eos
                 mUiSyncContext = null;
 
                 // SDKを終了
-                EOSException.throwIfSDKError_((int)EDSDK.EdsTerminateSDK());
+                EOSException.throwIfSDKError_(EDSDK.EdsTerminateSDK());
 
                 try
                 {
@@ -1138,13 +1138,13 @@ namespace com.selnevel.eos
                                     Directory.CreateDirectory(Path.GetDirectoryName(logOutput.mLogFilePath));
                                 }
                             }
-                            EOSException.throwIfSDKError_((int)EDSDK.SetLogDestination(logOutput));
+                            EOSException.throwIfSDKError_(EDSDK.SetLogDestination(logOutput));
                         }
                         break;
                     case EOSCore.EOS_OPTION_DELETE_LOG:
                         string tmpstring = EOSCore.getInstance().getCacheDir() + "/aesdklog.txt";
                         EOSException.throwIf_(!File.Exists(tmpstring), new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_FILE_NOT_FOUND));
-                        EOSException.throwIfSDKError_((int)EDSDK.DeleteLogFile(tmpstring));
+                        EOSException.throwIfSDKError_(EDSDK.DeleteLogFile(tmpstring));
                         break;
                     case EOSCore.EOS_OPTION_COPY_LOG:
                         EOSException.throwIf_(inValue == null, new EOSError(EOSError.ErrorType.EOS_ERR_TYPE_SDK, EOSError.EOS_ERR_LOG_SETTING));
@@ -1173,7 +1173,7 @@ namespace com.selnevel.eos
                         // returned.
                         if (inValue != null)
                         {
-                            EOSException.throwIfSDKError_((int)EDSDK.EdsWirelessAdapterConnect((int)inValue));
+                            EOSException.throwIfSDKError_(EDSDK.EdsWirelessAdapterConnect((int)inValue));
                             // The value is stored only after the SDK call succeeds, so a failed
                             // call leaves the previous setting.
                             sWirelessConnect = (int)inValue;
@@ -1183,7 +1183,7 @@ namespace com.selnevel.eos
                         //全てのカメラを許可するオプション
                         if (inValue != null)
                         {
-                            EOSException.throwIfSDKError_((int)EDSDK.EdsSetOption(0, (int)inValue, null));
+                            EOSException.throwIfSDKError_(EDSDK.EdsSetOption(0, (int)inValue, null));
                             sIgnoreSupportCamera = (int)inValue;
                         }
                         break;
@@ -1199,7 +1199,7 @@ namespace com.selnevel.eos
                         //サードパーティ社製カメラオプション
                         if (inValue != null)
                         {
-                            EOSException.throwIfSDKError_((int)EDSDK.EdsSetOption(1, (int)inValue, null));
+                            EOSException.throwIfSDKError_(EDSDK.EdsSetOption(1, (int)inValue, null));
                         }
                         break;
                     default:

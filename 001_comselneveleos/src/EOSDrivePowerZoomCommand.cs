@@ -18,7 +18,7 @@ namespace com.selnevel.eos
 		{
 			try
 			{
-				EOSException.throwIfSDKError_((int) EDSDK.EdsSendCommand(mCamera.getCameraRef(), 0x010D, mParameter));
+				EOSException.throwIfSDKError_(EDSDK.EdsSendCommand(mCamera.getCameraRef(), 0x010D, mParameter));
 			}
 			catch (EOSException inException)
 			{

@@ -19,7 +19,7 @@ namespace com.selnevel.eos
 		{
 			try
 			{
-				EOSException.throwIfSDKError_((int) EDSDK.EdsSendCommand(mCamera.getCameraRef(), 0x0102, mParameter));
+				EOSException.throwIfSDKError_(EDSDK.EdsSendCommand(mCamera.getCameraRef(), 0x0102, mParameter));
 			}
 			catch (EOSException inException)
 			{

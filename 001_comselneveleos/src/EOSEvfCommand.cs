@@ -63,7 +63,7 @@ namespace com.selnevel.eos
 				int device = LVStatus.DeviceValue;
 				// For example, 0x3 & ~0x2 = 0x1, which clears only the mLvType bits.
 				device &= ~ mLvType;
-				EOSException.throwIfSDKError_((int) EDSDK.EndEvf(mCamera.getCameraRef(), device));
+				EOSException.throwIfSDKError_(EDSDK.EndEvf(mCamera.getCameraRef(), device));
 			}
 			catch (EOSException inException)
 			{

@@ -27,7 +27,7 @@ namespace com.selnevel.eos
 			EDSDK.ObjectContainer container = new EDSDK.ObjectContainer();
 			try
 			{
-				EOSException.throwIfSDKError_((int) EDSDK.EdsGetCameraObjectExist(mCamera.getCameraRef(), mStorageInfo.VolumeRef, container));
+				EOSException.throwIfSDKError_(EDSDK.EdsGetCameraObjectExist(mCamera.getCameraRef(), mStorageInfo.VolumeRef, container));
 				// If the container holds null or a non-bool, the unboxing throws. The generic
 				// catch then reports UNKNOWNERROR.
 				mExistObject = (bool) container.Object;

@@ -65,7 +65,7 @@ namespace com.selnevel.eos
 			try
 			{
 				EDSDK.DispInfo dispInfo = new EDSDK.DispInfo();
-				EOSException.throwIfSDKError_((int) EDSDK.EdsGetDispInfoData(mCamera.getCameraRef(), inDispInfoID, dispInfo));
+				EOSException.throwIfSDKError_(EDSDK.EdsGetDispInfoData(mCamera.getCameraRef(), inDispInfoID, dispInfo));
 				if (dispInfo != null)
 				{
 					switch (dispInfo.mType)

@@ -486,7 +486,7 @@ namespace com.selnevel.eos
 				{
 					// The int is boxed, so a later Data read holds an int and must be unboxed as
 					// int.
-					mData = (int)value;
+					mData = value;
 				}
 			}
 		}
