@@ -554,7 +554,7 @@ namespace DotnetEdsNIFParse
 			int totalsize = size * inNums;
 
 			outDescs = new NIFParseWrap.EdsContainerDesc[inNums];
-			IntPtr ptr = Marshal.AllocHGlobal((Int32)totalsize);
+			IntPtr ptr = Marshal.AllocHGlobal(totalsize);
 			err = NIFParseWrap.EdsCfpGetContainerDesc(inRef, (uint)totalsize, ptr);
 
 			if (err == ErrorCode.EDS_ERR_OK)
