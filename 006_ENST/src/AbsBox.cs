@@ -305,7 +305,7 @@ namespace ENST
                                             id = (uint)deserializeDatas[item.id];
                                         }
 
-                                        retEc = NIFParseUtil.SetUInt32Data(inRef, item.id, (uint)id);
+                                        retEc = NIFParseUtil.SetUInt32Data(inRef, item.id, id);
                                         Console.WriteLine(retEc.ToString() + ":SetUInt32Data:" + item.id + ":" + id);
                                         break;
                                     // ulong
@@ -847,7 +847,7 @@ namespace ENST
 
             // inNums comes from the decoded count field. The loop stops at the first element that
             // fails.
-            for (int i = 0; (long)i < inNums; i++)
+            for (int i = 0; i < inNums; i++)
             {
                 T box = new T();
                 IntPtr tParseRef;
