@@ -51,7 +51,7 @@ namespace ENST
             this.Nwch = source.Nwch;
 
             // WSET の中身の認証種別が未知 / 未対応の値のときは NETWORK_W_AUTHENTICATION_OPEN に置き換えて読み込む。
-            if ((uint)source.Wnau == 268435458 || (uint)source.Wnau == 268435457)
+            if (source.Wnau == NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_ENHANCEDOPEN || source.Wnau == NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_OPEN_NONE)
             {
                 source.Wnau = NETWORK_AUTHENTICATION_N.NETWORK_AUTHENTICATION_OPEN;
             }
