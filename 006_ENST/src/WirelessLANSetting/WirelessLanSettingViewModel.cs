@@ -408,7 +408,7 @@ namespace ENST.WirelessLANSetting
                 if (value == null) return;
                 if (value == _selectedWirelessChannelChoice) return;
                 _selectedWirelessChannelChoice = value;
-                var width = value.Value.GetType().Name;
+                var typeName = value.Value.GetType().Name;
 
                 // Only the parsed number is stored. For example, "6GHz-37ch" stores 37, the same
                 // as a plain "37", so the band is not kept in Nwch.
