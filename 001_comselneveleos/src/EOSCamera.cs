@@ -3971,8 +3971,6 @@ namespace com.selnevel.eos
         /// </summary>
         int handleObjectEvent(int inEvent, IntPtr inRef, IntPtr inContext)
         {
-            IntPtr inRef2 = inRef;
-            IntPtr inContext2 = inContext;
             EOSCameraCommand command = null;
 
             switch (inEvent)
@@ -3981,7 +3979,7 @@ namespace com.selnevel.eos
                 // that command holds, separately from the release of the event's reference at the
                 // end of this case.
                 case 520:
-                    command = new EOSRequestTransferCommand(this, inRef2);
+                    command = new EOSRequestTransferCommand(this, inRef);
 
                     command.setCompletion((inCommand) =>
                     {
@@ -3994,13 +3992,13 @@ namespace com.selnevel.eos
                         EOSCommandProcessor.getInstance().postCommand(command);
                     }
 
-                    EDSDK.EdsRelease(inRef2);
+                    EDSDK.EdsRelease(inRef);
                     break;
                 // A new object was added. Only the first item the directory walk returns is added
                 // to the private database, and an empty database is created first if none exists
                 // yet.
                 case 516:
-                    command = new EOSDirectoryTreeCommand(this, EDSDK.OBJ_NULL, inRef2, false);
+                    command = new EOSDirectoryTreeCommand(this, EDSDK.OBJ_NULL, inRef, false);
 
                     command.setCompletion((inCommand) =>
                     {
@@ -4049,7 +4047,7 @@ namespace com.selnevel.eos
                         EOSCommandProcessor.getInstance().postCommand(command);
                     }
 
-                    EDSDK.EdsRelease(inRef2);
+                    EDSDK.EdsRelease(inRef);
                     break;
                 // A removed object is looked up in the private database by its reference. When it
                 // is not found, a directory walk on the same reference is queued so that removal
@@ -4063,7 +4061,7 @@ namespace com.selnevel.eos
                         EOSItemDatabase cameraItemDatabase = camera.getCameraItemDatabasePrivate();
                         if (cameraItemDatabase != null)
                         {
-                            item = (cameraItemDatabase.findItemWithItemRef(inRef2));
+                            item = (cameraItemDatabase.findItemWithItemRef(inRef));
                             cameraItemDatabase.removeItem(item);
                         }
                         Action<EOSItem> dirItemRemoved = (inItem) =>
@@ -4071,7 +4069,7 @@ namespace com.selnevel.eos
                             if (inItem.getItemType() != 0 && inItem.getItemType() != EOSItem.ItemType.EOS_ITEM_TYPE_UNKNOWN)
                             {
                                 EOSEvent evnt = new EOSEvent(EOSEvent.EventID.EOS_EVENT_ITEM_REMOVED, inItem);
-                                EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, inContext2, evnt);
+                                EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, inContext, evnt);
                             }
                             if (camera.getCameraItemDatabase() != null)
                             {
@@ -4082,7 +4080,7 @@ namespace com.selnevel.eos
                                     evData["EOS_ITEM_DATABASE"] = camera.getCameraItemDatabase();
                                     evData["EOS_CHANGE_INFO"] = changeInfo;
                                     EOSEvent evnt = new EOSEvent(EOSEvent.EventID.EOS_EVENT_DATABASE_INFO_CHANGED, evData);
-                                    EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, inContext2, evnt);
+                                    EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, inContext, evnt);
                                 }
 
                             }
@@ -4090,7 +4088,7 @@ namespace com.selnevel.eos
 
                         if (item == null)
                         {
-                            EOSCommand dcommand = new EOSDirectoryTreeCommand(camera, EDSDK.OBJ_NULL, inRef2, false);
+                            EOSCommand dcommand = new EOSDirectoryTreeCommand(camera, EDSDK.OBJ_NULL, inRef, false);
                             dcommand.setCompletion((inComCommand) =>
                             {
                                 if (inComCommand.getError().ErrorID == 0)
@@ -4118,13 +4116,13 @@ namespace com.selnevel.eos
                         EOSCommandProcessor.getInstance().postCommand(command);
                     }
 
-                    EDSDK.EdsRelease(inRef2);
+                    EDSDK.EdsRelease(inRef);
                     break;
                 // A folder changed. The cache is cleared and the folder's children are swapped for
                 // the fresh list. Every item that drops out gets a removal event, and the database
                 // change event (info 8) fires only if something was removed.
                 case 515:
-                    command = new EOSDirectoryTreeCommand(this, EDSDK.OBJ_NULL, inRef2);
+                    command = new EOSDirectoryTreeCommand(this, EDSDK.OBJ_NULL, inRef);
                     command.setCompletion((inCommand) =>
                     {
                         if (inCommand.getError().ErrorID == 0)
@@ -4135,12 +4133,12 @@ namespace com.selnevel.eos
                                 cameraTemp.getCameraItemDatabasePrivate().clearCache();
 
                                 List<EOSItem> PublicItemList = ((EOSDirectoryTreeCommand)inCommand).getItemList();
-                                List<EOSItem> oldItemList = cameraTemp.getCameraItemDatabasePrivate().updateDirectoryItemRef(inRef2, PublicItemList);
+                                List<EOSItem> oldItemList = cameraTemp.getCameraItemDatabasePrivate().updateDirectoryItemRef(inRef, PublicItemList);
                                 foreach (EOSItem item in oldItemList)
                                 {
                                     EOSItem.ItemType type = item.getItemType();
                                     EOSEvent evnt = new EOSEvent(EOSEvent.EventID.EOS_EVENT_ITEM_REMOVED, item);
-                                    EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, inContext2, evnt);
+                                    EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, inContext, evnt);
                                 }
 
                                 if ((oldItemList.Count != 0) && (cameraTemp.getCameraItemDatabase() != null))
@@ -4152,7 +4150,7 @@ namespace com.selnevel.eos
                                         evData["EOS_ITEM_DATABASE"] = cameraTemp.getCameraItemDatabase();
                                         evData["EOS_CHANGE_INFO"] = changeInfo;
                                         EOSEvent evnt = new EOSEvent(EOSEvent.EventID.EOS_EVENT_DATABASE_INFO_CHANGED, evData);
-                                        EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, inContext2, evnt);
+                                        EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, inContext, evnt);
                                     }
                                 }
                             }
@@ -4163,7 +4161,7 @@ namespace com.selnevel.eos
                         EOSCommandProcessor.getInstance().postCommand(command);
                     }
 
-                    EDSDK.EdsRelease(inRef2);
+                    EDSDK.EdsRelease(inRef);
                     break;
                 case 519:
                     command = new EOSCameraCommand(this);
@@ -4179,13 +4177,13 @@ namespace com.selnevel.eos
                     //Update StorageInfo
                     foreach (EOSStorageInfo info in sTemp.getStorageInfoList())
                     {
-                        if (EDSDK.EdsGetVolumeInfo(inRef2, out EDSDK.EdsVolumeInfo lvInfo) == EDSDK.EDS_ERR_OK)
+                        if (EDSDK.EdsGetVolumeInfo(inRef, out EDSDK.EdsVolumeInfo lvInfo) == EDSDK.EDS_ERR_OK)
                         {
                             EDSDK.VolumeInfo volumeInfo = new EDSDK.VolumeInfo(lvInfo);
                             volumeId = volumeInfo.mStorageID;
                             if ((info.StorageId & 0xFFFFFFFE) == (volumeId & 0xFFFFFFFE))
                             {
-                                info.VolumeRef = inRef2;
+                                info.VolumeRef = inRef;
                                 info.VolumeInfo = volumeInfo;
                                 if (sTemp.getCameraItemDatabasePrivate() != null)
                                 {
@@ -4197,7 +4195,7 @@ namespace com.selnevel.eos
                                         sTemp.getCameraItemDatabasePrivate().getTargetStorage().StorageId == volumeId)
                                     {
                                         sTemp.getCameraItemDatabasePrivate().setItems(null);
-                                        EOSDirectoryTreeCommand command2 = new EOSDirectoryTreeCommand(sTemp, inRef2, EDSDK.OBJ_NULL);
+                                        EOSDirectoryTreeCommand command2 = new EOSDirectoryTreeCommand(sTemp, inRef, EDSDK.OBJ_NULL);
                                         command2.setCompletion((inCommand) =>
                                         {
                                             if (inCommand.getError().ErrorID == 0)
@@ -4216,7 +4214,7 @@ namespace com.selnevel.eos
                                     }
                                 }
                                 EOSEvent evnt = new EOSEvent(EOSEvent.EventID.EOS_EVENT_STORAGE_FORMATED, info);
-                                EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, inContext2, evnt);
+                                EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, inContext, evnt);
                             }
                         }
                     }
@@ -4232,10 +4230,10 @@ namespace com.selnevel.eos
                         evData["EOS_CHANGE_INFO"] = changeInfo;
 
                         EOSEvent evnt1 = new EOSEvent(EOSEvent.EventID.EOS_EVENT_DATABASE_INFO_CHANGED, evData);
-                        EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, inContext2, evnt1);
+                        EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, inContext, evnt1);
                     }
                     //Release data
-                    EDSDK.EdsRelease(inRef2);
+                    EDSDK.EdsRelease(inRef);
 
 
                     break;
@@ -4247,14 +4245,14 @@ namespace com.selnevel.eos
                     //Acquire the EOSCamera and Release
 
                     EOSCamera cameraTemp1 = this;
-                    EDSDK.EdsRetain(inRef2);
-                    EDSDK.EdsRelease(inRef2);
+                    EDSDK.EdsRetain(inRef);
+                    EDSDK.EdsRelease(inRef);
 
                     Task.Run(async () =>
                     {
 
                         Task.Delay(10).Wait();
-                        cameraTemp1.handleCtgInfoCheckCompleted(inRef2);
+                        cameraTemp1.handleCtgInfoCheckCompleted(inRef);
                     });
                     break;
                 // The attribute of a stored object changed. The new attribute is copied onto the
@@ -4268,25 +4266,25 @@ namespace com.selnevel.eos
                         EOSCamera camera = ((EOSCameraCommand)inCommand).Camera;
                         if (camera.getCameraItemDatabasePrivate() != null)
                         {
-                            item = camera.getCameraItemDatabasePrivate().findItemWithItemRef(inRef2);
+                            item = camera.getCameraItemDatabasePrivate().findItemWithItemRef(inRef);
                         }
                         if (item != null)
                         {
-                            if (EDSDK.EdsGetAttribute(inRef2, out EDSDK.EdsFileAttribute edsAttr) == EDSDK.EDS_ERR_OK)
+                            if (EDSDK.EdsGetAttribute(inRef, out EDSDK.EdsFileAttribute edsAttr) == EDSDK.EDS_ERR_OK)
                             {
                                 int attr = (int)edsAttr;
                                 item.setAttribute(attr);
                             }
 
                             EOSEvent evnt = new EOSEvent(EOSEvent.EventID.EOS_EVENT_ITEM_ATTRIBUTE_CHANGED, item);
-                            EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, inContext2, evnt);
+                            EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, inContext, evnt);
                         }
                     });
                     if (command != null)
                     {
                         EOSCommandProcessor.getInstance().postCommand(command);
                     }
-                    EDSDK.EdsRelease(inRef2);
+                    EDSDK.EdsRelease(inRef);
                     break;
                 // The camera asks for an import. Every import entry whose reference and directory
                 // info can be read becomes an EOSItem with its parent and attribute. The import
@@ -4333,7 +4331,7 @@ namespace com.selnevel.eos
                                 importData = new EOSData.EOSImportData(info.mResizeSize, info.mResizeQuality, itemList);
                                 camera.setImportData(importData);
                                 EOSEvent evnt = new EOSEvent(EOSEvent.EventID.EOS_EVENT_ITEM_REQUEST_IMPORT, importData);
-                                EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, inContext2, evnt);
+                                EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, inContext, evnt);
                             }
                         }
                     });
@@ -4342,12 +4340,12 @@ namespace com.selnevel.eos
                         EOSCommandProcessor.getInstance().postCommand(command);
                     }
 
-                    EDSDK.EdsRelease(inRef2);
+                    EDSDK.EdsRelease(inRef);
                     break;
                 default:
-                    if (inRef2 != EDSDK.OBJ_NULL)
+                    if (inRef != EDSDK.OBJ_NULL)
                     {
-                        EDSDK.EdsRelease(inRef2);
+                        EDSDK.EdsRelease(inRef);
                     }
                     break;
             }
