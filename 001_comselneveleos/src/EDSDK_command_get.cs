@@ -66,40 +66,40 @@ using System;
 							case EDSDK.kEdsPropID_MeteringMode:
 							case EDSDK.kEdsPropID_ImageQuality:
 							case EDSDK.kEdsPropID_AFMode:
-							case 0x401:
+							case EOSProperty.EOS_PropID_DriveMode:
 							case EDSDK.kEdsPropID_WhiteBalance:
 							case EDSDK.kEdsPropID_ExposureCompensation:
 							case EDSDK.kEdsPropID_AvailableShots:
-							case 0x8:
+							case EOSProperty.EOS_PropID_BatteryLevel:
 							case EDSDK.kEdsPropID_Evf_OutputDevice:
-							case 0x01000016:
-							case 0x01000018:
-							case 0x01000017:
-							case 0x510:
+							case EOSProperty.EOS_PropID_UTCTime:
+							case EOSProperty.EOS_PropID_SummerTimeSetting:
+							case EOSProperty.EOS_PropID_TimeZone:
+							case EOSProperty.EOS_PropID_Record:
 							case EDSDK.kEdsPropID_Evf_Mode:
 							case EDSDK.kEdsPropID_Evf_AFMode:
-							case 0x01000042:
+							case EOSProperty.EOS_PropID_ShowImageConfig:
 							case EDSDK.kEdsPropID_CFn:
-							case 0x01000431:
-							case 0x01000415:
-							case 0x0100050F:
-							case 0x416:
+							case EOSProperty.EOS_PropID_Aspect:
+							case EOSProperty.EOS_PropID_TempStatus:
+							case EOSProperty.EOS_PropID_Evf_CFilterKind:
+							case EOSProperty.EOS_PropID_LensStatus:
 							case EDSDK.kEdsPropID_DispAv:
-							case 0x01000433:
-							case 0x0100043E:
-							case 0x01000E83:
-							case 0x01000438:
-							case 0x01000422:
-							case 0x01000447:
-							case 0x444:
-							case 0x0100044D:
-							case 0xC:
-							case 0x01000425:
+							case EOSProperty.EOS_PropID_CotinuousAfMode:
+							case EOSProperty.EOS_PropID_MovieServoAf:
+							case EOSProperty.EOS_PropID_NfcAppliInfo:
+							case EOSProperty.EOS_PropID_MirrorUpSetting:
+							case EOSProperty.EOS_PropID_FixedMovie:
+							case EOSProperty.EOS_PropID_PushMode:
+							case EOSProperty.EOS_PropID_PowerZoom_Speed:
+							case EOSProperty.EOS_PropID_AvailableImageSize:
+							case EOSProperty.EOS_PropID_CurrentStorage:
+							case EOSProperty.EOS_PropID_AEModeMovie:
 							case 0x01000600:
 							case 0x01000601:
 							case 0x01000603:
 							case 0x01000604:
-							case 0x01000019:
+							case EOSProperty.EOS_PropID_CanonLogGanmma:
 							case EDSDK.kEdsPropID_IFillMaintenanceInfo:
 							case EDSDK.kEdsPropID_INetworkUploadInfo:
 							case EDSDK.kEdsPropID_INetworkUploadHistory:
@@ -284,24 +284,24 @@ using System;
 							case EDSDK.kEdsPropID_MeteringMode:
 							case EDSDK.kEdsPropID_ImageQuality:
 							case EDSDK.kEdsPropID_AFMode:
-							case 0x401:
+							case EOSProperty.EOS_PropID_DriveMode:
 							case EDSDK.kEdsPropID_WhiteBalance:
 							case EDSDK.kEdsPropID_ExposureCompensation:
-							case 0x01000016:
-							case 0x01000018:
-							case 0x01000017:
-							case 0x510:
+							case EOSProperty.EOS_PropID_UTCTime:
+							case EOSProperty.EOS_PropID_SummerTimeSetting:
+							case EOSProperty.EOS_PropID_TimeZone:
+							case EOSProperty.EOS_PropID_Record:
 							case EDSDK.kEdsPropID_Evf_Mode:
 							case EDSDK.kEdsPropID_Evf_AFMode:
-							case 0x01000431:
-							case 0x416:
+							case EOSProperty.EOS_PropID_Aspect:
+							case EOSProperty.EOS_PropID_LensStatus:
 							case EDSDK.kEdsPropID_DispAv:
-							case 0x01000433:
-							case 0x0100043E:
-							case 0x01000438:
-							case 0x01000422:
-							case 0x444:
-							case 0x01000425:
+							case EOSProperty.EOS_PropID_CotinuousAfMode:
+							case EOSProperty.EOS_PropID_MovieServoAf:
+							case EOSProperty.EOS_PropID_MirrorUpSetting:
+							case EOSProperty.EOS_PropID_FixedMovie:
+							case EOSProperty.EOS_PropID_PowerZoom_Speed:
+							case EOSProperty.EOS_PropID_AEModeMovie:
 							case 0x01000600:
 							case 0x01000601:
 							case 0x01000603:
