@@ -234,40 +234,40 @@ namespace com.selnevel.eos
 													EdsRational erational;
 
 													// Av値の取得
-													error = EdsGetPropertyData(image, 0x405, 0, out erational);
+													error = EdsGetPropertyData(image, EOSProperty.EOS_PropID_Av, 0, out erational);
 													if (EDS_ERR_OK == error)
 													{
 														outThumbInfo.mAvDenominator = (int)erational.Denominator;
 														outThumbInfo.mAvNumerator = erational.Numerator;
 													}
 													// Shutter Speedの取得
-													error = EdsGetPropertyData(image, 0x406, 0, out erational);
+													error = EdsGetPropertyData(image, EOSProperty.EOS_PropID_Tv, 0, out erational);
 													if (EDS_ERR_OK == error)
 													{
 														outThumbInfo.mTvDenominator = (int)erational.Denominator;
 														outThumbInfo.mTvNumerator = erational.Numerator;
 													}
 													// ISOの取得
-													error = EdsGetPropertyData(image, 0x402, 0, out propdata);
+													error = EdsGetPropertyData(image, EOSProperty.EOS_PropID_ISOSpeed, 0, out propdata);
 													if (EDS_ERR_OK == error)
 													{
 														outThumbInfo.mISO = propdata;
 													}
 													// Exp Comp値の取得
-													error = EdsGetPropertyData(image, 0x407, 0, out erational);
+													error = EdsGetPropertyData(image, EOSProperty.EOS_PropID_ExposureCompensation, 0, out erational);
 													if (EDS_ERR_OK == error)
 													{
 														outThumbInfo.mExpCompDenominator = (int)erational.Denominator;
 														outThumbInfo.mExpCompNumerator = erational.Numerator;
 													}
 													// Orientation(縦/横位置)の取得
-													error = EdsGetPropertyData(image, 0x102, 0, out propdata);
+													error = EdsGetPropertyData(image, EOSProperty.EOS_PropID_Orientation, 0, out propdata);
 													if (EDS_ERR_OK == error)
 													{
 														outThumbInfo.mOrientation = propdata;
 													}
 													// 撮影日時の取得
-													error = EdsGetPropertyData(image, 0x6, 0, out EdsTime edstime);
+													error = EdsGetPropertyData(image, EOSProperty.EOS_PropID_DateTime, 0, out EdsTime edstime);
 													if (EDS_ERR_OK == error)
 													{
 														// Fields outside DateTime's ranges, such as month 0,
@@ -280,10 +280,10 @@ namespace com.selnevel.eos
 													// read successfully and match. mExifModelID is
 													// stored whenever the thumbnail's ID reads, even if
 													// the camera's does not.
-													error = EdsGetPropertyData(image, 0x01000001, 0, out int thumbnailMId);
+													error = EdsGetPropertyData(image, EOSProperty.EOS_PropID_ModelID, 0, out int thumbnailMId);
 													if (EDS_ERR_OK == error)
 													{
-														error = EdsGetPropertyData(inCameraRef, 0x01000001, 0, out int cameraMId);
+														error = EdsGetPropertyData(inCameraRef, EOSProperty.EOS_PropID_ModelID, 0, out int cameraMId);
 														if ((EDS_ERR_OK == error) && (thumbnailMId == cameraMId))
 														{
 															outThumbInfo.mIsOtherCamera = false;
@@ -296,10 +296,10 @@ namespace com.selnevel.eos
 													var objContext = new uint[objQty];
 													// Element 1 is read only if element 0 succeeded, and
 													// quality is stored only if both did.
-													error = EdsGetPropertyData(image, 0x100, 0, out objContext[0]);
+													error = EdsGetPropertyData(image, EOSProperty.EOS_PropID_ImageQuality, 0, out objContext[0]);
 													if (error == EDS_ERR_OK)
 													{
-														error = EdsGetPropertyData(image, 0x100, 1, out objContext[1]);
+														error = EdsGetPropertyData(image, EOSProperty.EOS_PropID_ImageQuality, 1, out objContext[1]);
 													}
 													if (EDS_ERR_OK == error)
 													{
@@ -323,31 +323,31 @@ namespace com.selnevel.eos
 													}
 
 													// 動画の再生時間の取得
-													error = EdsGetPropertyData(image, 0x01000280, 0, out int movieInt);
+													error = EdsGetPropertyData(image, EOSProperty.EOS_PropID_MovieDuration, 0, out int movieInt);
 													if (EDS_ERR_OK == error)
 													{
 														outThumbInfo.mMovieDuration = movieInt;
 													}
 													// 動画のビットレートの取得
-													error = EdsGetPropertyData(image, 0x01000283, 0, out int bitRate);
+													error = EdsGetPropertyData(image, EOSProperty.EOS_PropID_VideoBitRate, 0, out int bitRate);
 													if (EDS_ERR_OK == error)
 													{
 														outThumbInfo.mVideoBitRate = bitRate;
 													}
 													// 動画の記録モードの取得
-													error = EdsGetPropertyData(image, 0x01000284, 0, out int recordMode);
+													error = EdsGetPropertyData(image, EOSProperty.EOS_PropID_MovieMode, 0, out int recordMode);
 													if (EDS_ERR_OK == error)
 													{
 														outThumbInfo.mMovieMode = recordMode;
 													}
 													// AE Mode
-													error = EdsGetPropertyData(image, 0x400, 0, out int aeMode);
+													error = EdsGetPropertyData(image, EOSProperty.EOS_PropID_AEMode, 0, out int aeMode);
 													if (EDS_ERR_OK == error)
 													{
 														outThumbInfo.mAEMode = aeMode;
 													}
 													// トリミング
-													error = EdsGetPropertyData(image, 0x01000227, 0, out EdsTrimmingInfo trimming);
+													error = EdsGetPropertyData(image, EOSProperty.EOS_PropID_TrimmingInfo, 0, out EdsTrimmingInfo trimming);
 													if (EDS_ERR_OK == error)
 													{
 														outThumbInfo.mIsTrimming = (trimming.Trimming != 0);
@@ -363,7 +363,7 @@ namespace com.selnevel.eos
 
 												// GPSステータスを先に取得して、無効(V)の場合はGPS情報を取得しない
 												var gpsStatus = default(string);
-												error = EdsGetPropertyData(image, 0x809, 0, out gpsStatus, 2);
+												error = EdsGetPropertyData(image, EOSProperty.EOS_PropID_GPSStatus, 0, out gpsStatus, 2);
 												if (EDS_ERR_OK == error && "V".Equals(gpsStatus))
 												{
 													isGpsFlag = 0;
@@ -381,7 +381,7 @@ namespace com.selnevel.eos
 
 													// 高度
 													var GPSAltitude = default(EdsRational);
-													error = EdsGetPropertyData(image, 0x806, 0, out GPSAltitude);
+													error = EdsGetPropertyData(image, EOSProperty.EOS_PropID_GPSAltitude, 0, out GPSAltitude);
 													if (EDS_ERR_OK == error)
 													{
 														// Whole-number division of the rational, so the
@@ -390,14 +390,14 @@ namespace com.selnevel.eos
 													}
 													// 海抜高度
 													var GPSAltitudeRef = default(byte);
-													error = EdsGetPropertyData(image, 0x805, 0, out GPSAltitudeRef);
+													error = EdsGetPropertyData(image, EOSProperty.EOS_PropID_GPSAltitudeRef, 0, out GPSAltitudeRef);
 													if (EDS_ERR_OK == error)
 													{
 														gpsInfo.mGPSAltitudeRef = GPSAltitudeRef;
 													}
 													// 緯度
 													var GPSLatitude = default(EdsRational[]);
-													error = EdsGetPropertyData(image, 0x802, 0, out GPSLatitude, 3);
+													error = EdsGetPropertyData(image, EOSProperty.EOS_PropID_GPSLatitude, 0, out GPSLatitude, 3);
 													if (EDS_ERR_OK == error)
 													{
 														//度,分,秒が分割して情報が入っているので結合する
@@ -413,14 +413,14 @@ namespace com.selnevel.eos
 													}
 													// 緯度参照
 													var GPSLatitudeRef = default(string);
-													error = EdsGetPropertyData(image, 0x801, 0, out GPSLatitudeRef, 2);
+													error = EdsGetPropertyData(image, EOSProperty.EOS_PropID_GPSLatitudeRef, 0, out GPSLatitudeRef, 2);
 													if (EDS_ERR_OK == error)
 													{
 														gpsInfo.mGPSLatitudeRef = GPSLatitudeRef;
 													}
 													// 経度
 													var GPSLongitude = default(EdsRational[]);
-													error = EdsGetPropertyData(image, 0x804, 0, out GPSLongitude, 3);
+													error = EdsGetPropertyData(image, EOSProperty.EOS_PropID_GPSLongitude, 0, out GPSLongitude, 3);
 													if (EDS_ERR_OK == error)
 													{
 														//度,分,秒が分割して情報が入っているので結合する
@@ -434,7 +434,7 @@ namespace com.selnevel.eos
 													}
 													// 経度参照
 													var GPSLongitudeRef = default(string);
-													error = EdsGetPropertyData(image, 0x803, 0, out GPSLongitudeRef, 2);
+													error = EdsGetPropertyData(image, EOSProperty.EOS_PropID_GPSLongitudeRef, 0, out GPSLongitudeRef, 2);
 													if (EDS_ERR_OK == error)
 													{
 														gpsInfo.mGPSLongitudeRef = GPSLongitudeRef;
@@ -444,7 +444,7 @@ namespace com.selnevel.eos
 													if (EDS_ERR_OK == error)
 													{
 														var GPSDateStamp = default(string);
-														error = EdsGetPropertyData(image, 0x81D, 0, out GPSDateStamp, dataSize);
+														error = EdsGetPropertyData(image, EOSProperty.EOS_PropID_GPSDateStamp, 0, out GPSDateStamp, dataSize);
 														if (EDS_ERR_OK == error)
 														{
 															gpsInfo.mGPSDateStamp = GPSDateStamp;
@@ -452,7 +452,7 @@ namespace com.selnevel.eos
 													}
 													// GPSの時間情報
 													var GPSTimeStamp = default(EdsRational[]);
-													error = EdsGetPropertyData(image, 0x807, 0, out GPSTimeStamp, 3);
+													error = EdsGetPropertyData(image, EOSProperty.EOS_PropID_GPSTimeStamp, 0, out GPSTimeStamp, 3);
 													if (EDS_ERR_OK == error)
 													{
 														//比率を少数値に変換
@@ -669,7 +669,7 @@ namespace com.selnevel.eos
 			Thread.Sleep(1);
 			liveViewData = null;
 			int evfProperty;
-			EOSException.throwIfSDKError_(EdsGetPropertyData(inCameraRef, 0x500, 0, out evfProperty));
+			EOSException.throwIfSDKError_(EdsGetPropertyData(inCameraRef, EOSProperty.EOS_PropID_Evf_OutputDevice, 0, out evfProperty));
 
 			IntPtr image = IntPtr.Zero;
 			IntPtr stream = IntPtr.Zero;
@@ -710,19 +710,19 @@ namespace com.selnevel.eos
 				EdsGetPropertyData(image, 0x508, 0, out EdsPoint model);
 
 				// Each optional property that fails to read falls back to zeros or an empty array.
-				if (EdsGetPropertyData(image, 0x540, 0, out EdsSize mImageSize) != EDS_ERR_OK)
+				if (EdsGetPropertyData(image, EOSProperty.EOS_PropID_Evf_CoordinateSystem, 0, out EdsSize mImageSize) != EDS_ERR_OK)
 				{
 					mImageSize.height = 0;
 					mImageSize.width = 0;
 				}
-				if (EdsGetPropertyData(image, 0x541, 0, out EdsRect mZoomRect) != EDS_ERR_OK)
+				if (EdsGetPropertyData(image, EOSProperty.EOS_PropID_Evf_ZoomRect, 0, out EdsRect mZoomRect) != EDS_ERR_OK)
 				{
 					mZoomRect.height = 0;
 					mZoomRect.width = 0;
 					mZoomRect.x = 0;
 					mZoomRect.y = 0;
 				}
-				if (EdsGetPropertyData(image, 0x50B, 0, out EdsPoint mImagePosition) != EDS_ERR_OK)
+				if (EdsGetPropertyData(image, EOSProperty.EOS_PropID_Evf_ImagePosition, 0, out EdsPoint mImagePosition) != EDS_ERR_OK)
 				{
 					mImagePosition.x = 0;
 					mImagePosition.y = 0;
@@ -738,19 +738,19 @@ namespace com.selnevel.eos
 				{
 					mAfPosition = new int[0];
 				}
-				if (EdsGetPropertyData(image, 0x515, 0, out int[] mHistogramY) != EDS_ERR_OK)
+				if (EdsGetPropertyData(image, EOSProperty.EOS_PropID_Evf_HistogramY, 0, out int[] mHistogramY) != EDS_ERR_OK)
 				{
 					mHistogramY = new int[0];
 				}
-				if (EdsGetPropertyData(image, 0x516, 0, out int[] mHistogramR) != EDS_ERR_OK)
+				if (EdsGetPropertyData(image, EOSProperty.EOS_PropID_Evf_HistogramR, 0, out int[] mHistogramR) != EDS_ERR_OK)
 				{
 					mHistogramR = new int[0];
 				}
-				if (EdsGetPropertyData(image, 0x517, 0, out int[] mHistogramG) != EDS_ERR_OK)
+				if (EdsGetPropertyData(image, EOSProperty.EOS_PropID_Evf_HistogramG, 0, out int[] mHistogramG) != EDS_ERR_OK)
 				{
 					mHistogramG = new int[0];
 				}
-				if (EdsGetPropertyData(image, 0x518, 0, out int[] mHistogramB) != EDS_ERR_OK)
+				if (EdsGetPropertyData(image, EOSProperty.EOS_PropID_Evf_HistogramB, 0, out int[] mHistogramB) != EDS_ERR_OK)
 				{
 					mHistogramB = new int[0];
 				}
@@ -758,7 +758,7 @@ namespace com.selnevel.eos
 				{
 					mSelectServo = 0;
 				}
-				if (EdsGetPropertyData(image, 0x01000511, 0, out EdsFocusInfo mFocusInfo) != EDS_ERR_OK)
+				if (EdsGetPropertyData(image, EOSProperty.EOS_PropID_Evf_LiveFocusInfo, 0, out EdsFocusInfo mFocusInfo) != EDS_ERR_OK)
 				{
 					mFocusInfo.pointNumber = 0;
 					mFocusInfo.executeMode = 0;
@@ -766,9 +766,9 @@ namespace com.selnevel.eos
 				EdsGetPropertyData(image, 0x01000542, 0, out uint mEvfDepthOfFieldPreview);
 				// A successful camera position read must return at least four ints, or the
 				// indexing throws.
-				var cameraPos = EdsGetPropertyData(image, 0x01000544, 0, out int[] prop) != EDS_ERR_OK ? default(EdsCameraPos)
+				var cameraPos = EdsGetPropertyData(image, EOSProperty.EOS_PropID_Evf_RollingPitching, 0, out int[] prop) != EDS_ERR_OK ? default(EdsCameraPos)
 								: new EdsCameraPos { status = prop[0], position = prop[1], rolling = prop[2], pitching = prop[3] };
-				if (EdsGetPropertyData(image, 0x01000543, 0, out EdsAudio mAudio) != EDS_ERR_OK)
+				if (EdsGetPropertyData(image, EOSProperty.EOS_PropID_Evf_AudioLevel, 0, out EdsAudio mAudio) != EDS_ERR_OK)
 				{
 					mAudio.LevelL = 0;
 					mAudio.LevelR = 0;
@@ -792,7 +792,7 @@ namespace com.selnevel.eos
 				{
 					EOSFocusInfoData mFocusConfirmInfo = null;
 					EdsFocusInfo fi;
-					if (EdsGetPropertyData(inCameraRef, 0x104, 0, out fi) == EDS_ERR_OK)
+					if (EdsGetPropertyData(inCameraRef, EOSProperty.EOS_PropID_FocusInfo, 0, out fi) == EDS_ERR_OK)
 					{
 						mFocusConfirmInfo = new EOSFocusInfoData(fi);
 					}
