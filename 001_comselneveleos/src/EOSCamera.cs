@@ -4229,8 +4229,8 @@ namespace com.selnevel.eos
                         evData["EOS_ITEM_DATABASE"] = sTemp.getCameraItemDatabase();
                         evData["EOS_CHANGE_INFO"] = changeInfo;
 
-                        EOSEvent evnt1 = new EOSEvent(EOSEvent.EventID.EOS_EVENT_DATABASE_INFO_CHANGED, evData);
-                        EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, inContext, evnt1);
+                        EOSEvent databaseInfoEvent = new EOSEvent(EOSEvent.EventID.EOS_EVENT_DATABASE_INFO_CHANGED, evData);
+                        EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, inContext, databaseInfoEvent);
                     }
                     //Release data
                     EDSDK.EdsRelease(inRef);
@@ -4424,14 +4424,14 @@ namespace com.selnevel.eos
                     break;
                 case 773:
                     {
-                        EOSEvent evnt1 = new EOSEvent(EOSEvent.EventID.EOS_EVENT_SHOOTING_ERROR, inParam);
-                        EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, (EOSCamera)this, evnt1);
+                        EOSEvent shootingErrorEvent = new EOSEvent(EOSEvent.EventID.EOS_EVENT_SHOOTING_ERROR, inParam);
+                        EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, (EOSCamera)this, shootingErrorEvent);
                         break;
                     }
                 case 777:
                     {
-                        EOSEvent evnt1 = new EOSEvent(EOSEvent.EventID.EOS_EVENT_AF_RESULT, inParam);
-                        EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, (EOSCamera)this, evnt1);
+                        EOSEvent afResultEvent = new EOSEvent(EOSEvent.EventID.EOS_EVENT_AF_RESULT, inParam);
+                        EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, (EOSCamera)this, afResultEvent);
                         break;
                     }
                 // Display info runs as a concurrent command rather than through the ordered queue.
@@ -4471,15 +4471,15 @@ namespace com.selnevel.eos
                     }
                     break;
                 case 798:
-                    EOSEvent evnt2 = new EOSEvent(EOSEvent.EventID.EOS_EVENT_TOUCH_TRANS, inParam);
+                    EOSEvent touchTransEvent = new EOSEvent(EOSEvent.EventID.EOS_EVENT_TOUCH_TRANS, inParam);
                     // The touch state flag is set before the event fires, so listeners that read
                     // getTouchTranceState see true. This code path never resets it.
                     camera.setTouchTranceState(true);
-                    EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, (EOSCamera)this, evnt2);
+                    EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, (EOSCamera)this, touchTransEvent);
                     break;
                 case 799:
-                    EOSEvent evnt3 = new EOSEvent(EOSEvent.EventID.EOS_EVENT_IMPORT_ERROR, inParam);
-                    EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, (EOSCamera)this, evnt3);
+                    EOSEvent importErrorEvent = new EOSEvent(EOSEvent.EventID.EOS_EVENT_IMPORT_ERROR, inParam);
+                    EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, (EOSCamera)this, importErrorEvent);
                     break;
                 case 801:
                     {
@@ -4489,27 +4489,27 @@ namespace com.selnevel.eos
                         EDSDK.EdsGetBleAddress(camera1.getCameraRef(), container);
                         long bleAddress = (long)container.Object;
                         EOSData.EOSBlePairingRequest blePairingRequest = new EOSData.EOSBlePairingRequest(bleResult, bleAddress);
-                        EOSEvent evnt10 = new EOSEvent(EOSEvent.EventID.EOS_EVENT_REQUEST_BLEPAIRING, blePairingRequest);
-                        EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, (EOSCamera)this, evnt10);
+                        EOSEvent blePairingEvent = new EOSEvent(EOSEvent.EventID.EOS_EVENT_REQUEST_BLEPAIRING, blePairingRequest);
+                        EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, (EOSCamera)this, blePairingEvent);
                     }
                     break;
                 case 802:
-                    EOSEvent evnt4 = new EOSEvent(EOSEvent.EventID.EOS_EVENT_REQUEST_PUSH_MODE, inParam);
-                    EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, (EOSCamera)this, evnt4);
+                    EOSEvent pushModeEvent = new EOSEvent(EOSEvent.EventID.EOS_EVENT_REQUEST_PUSH_MODE, inParam);
+                    EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, (EOSCamera)this, pushModeEvent);
                     break;
                 // The power zoom status is stored before the event goes out, so handlers read the
                 // same value that the event carries.
                 case 785:
                     camera.setPowerZoomStatus(inParam);
-                    EOSEvent evnt5 = new EOSEvent(EOSEvent.EventID.EOS_EVENT_POWERZOOM_INFO_CHANGED, inParam);
-                    EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, (EOSCamera)this, evnt5);
+                    EOSEvent powerZoomEvent = new EOSEvent(EOSEvent.EventID.EOS_EVENT_POWERZOOM_INFO_CHANGED, inParam);
+                    EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, (EOSCamera)this, powerZoomEvent);
                     break;
                 case 803:
                     command = new EOSGetTranscodeProgressCommand(this);
                     command.setCompletion((inCommand) =>
                     {
-                        EOSEvent evnt1 = new EOSEvent(EOSEvent.EventID.EOS_EVENT_TRANSCODE_PROGRESS, ((EOSGetTranscodeProgressCommand)inCommand).TrascodeProgress);
-                        EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, (EOSCamera)this, evnt1);
+                        EOSEvent transcodeProgressEvent = new EOSEvent(EOSEvent.EventID.EOS_EVENT_TRANSCODE_PROGRESS, ((EOSGetTranscodeProgressCommand)inCommand).TrascodeProgress);
+                        EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, (EOSCamera)this, transcodeProgressEvent);
                     });
                     if (command != null)
                     {
@@ -4549,9 +4549,9 @@ namespace com.selnevel.eos
             }
             if (notifyError == true)
             {
-                EOSEvent evnt1 = new EOSEvent(EOSEvent.EventID.EOS_EVENT_CAMERA_ERROR, inError);
+                EOSEvent cameraErrorEvent = new EOSEvent(EOSEvent.EventID.EOS_EVENT_CAMERA_ERROR, inError);
                 EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT,
-                                                            inCommand.Camera, evnt1);
+                                                            inCommand.Camera, cameraErrorEvent);
             }
         }
 
