@@ -4410,12 +4410,12 @@ namespace com.selnevel.eos
             switch (inEvent)
             {
                 case 769:
-                    EOSCamera cam = (EOSCamera)this;
+                    EOSCamera cam = this;
                     EOSCore.getInstance().disconnectCamera(cam, 1);
                     break;
                 case 770:
                     EOSEvent evnt = new EOSEvent(EOSEvent.EventID.EOS_EVENT_JOBSTATE_CHANGED, inParam);
-                    EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, (EOSCamera)this, evnt);
+                    EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, this, evnt);
                     break;
                 case 771:
                     command = new EOSSendCameraCommand(this, 1);
@@ -4425,13 +4425,13 @@ namespace com.selnevel.eos
                 case 773:
                     {
                         EOSEvent shootingErrorEvent = new EOSEvent(EOSEvent.EventID.EOS_EVENT_SHOOTING_ERROR, inParam);
-                        EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, (EOSCamera)this, shootingErrorEvent);
+                        EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, this, shootingErrorEvent);
                         break;
                     }
                 case 777:
                     {
                         EOSEvent afResultEvent = new EOSEvent(EOSEvent.EventID.EOS_EVENT_AF_RESULT, inParam);
-                        EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, (EOSCamera)this, afResultEvent);
+                        EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, this, afResultEvent);
                         break;
                     }
                 // Display info runs as a concurrent command rather than through the ordered queue.
@@ -4475,11 +4475,11 @@ namespace com.selnevel.eos
                     // The touch state flag is set before the event fires, so listeners that read
                     // getTouchTranceState see true. This code path never resets it.
                     camera.setTouchTranceState(true);
-                    EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, (EOSCamera)this, touchTransEvent);
+                    EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, this, touchTransEvent);
                     break;
                 case 799:
                     EOSEvent importErrorEvent = new EOSEvent(EOSEvent.EventID.EOS_EVENT_IMPORT_ERROR, inParam);
-                    EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, (EOSCamera)this, importErrorEvent);
+                    EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, this, importErrorEvent);
                     break;
                 case 801:
                     {
@@ -4490,26 +4490,26 @@ namespace com.selnevel.eos
                         long bleAddress = (long)container.Object;
                         EOSData.EOSBlePairingRequest blePairingRequest = new EOSData.EOSBlePairingRequest(bleResult, bleAddress);
                         EOSEvent blePairingEvent = new EOSEvent(EOSEvent.EventID.EOS_EVENT_REQUEST_BLEPAIRING, blePairingRequest);
-                        EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, (EOSCamera)this, blePairingEvent);
+                        EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, this, blePairingEvent);
                     }
                     break;
                 case 802:
                     EOSEvent pushModeEvent = new EOSEvent(EOSEvent.EventID.EOS_EVENT_REQUEST_PUSH_MODE, inParam);
-                    EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, (EOSCamera)this, pushModeEvent);
+                    EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, this, pushModeEvent);
                     break;
                 // The power zoom status is stored before the event goes out, so handlers read the
                 // same value that the event carries.
                 case 785:
                     camera.setPowerZoomStatus(inParam);
                     EOSEvent powerZoomEvent = new EOSEvent(EOSEvent.EventID.EOS_EVENT_POWERZOOM_INFO_CHANGED, inParam);
-                    EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, (EOSCamera)this, powerZoomEvent);
+                    EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, this, powerZoomEvent);
                     break;
                 case 803:
                     command = new EOSGetTranscodeProgressCommand(this);
                     command.setCompletion((inCommand) =>
                     {
                         EOSEvent transcodeProgressEvent = new EOSEvent(EOSEvent.EventID.EOS_EVENT_TRANSCODE_PROGRESS, ((EOSGetTranscodeProgressCommand)inCommand).TrascodeProgress);
-                        EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, (EOSCamera)this, transcodeProgressEvent);
+                        EOSEventBroadcaster.getInstance().fireEvent(EOSEvent.EventType.EOS_CAMERA_EVENT, this, transcodeProgressEvent);
                     });
                     if (command != null)
                     {
