@@ -426,7 +426,7 @@ namespace ENST.Top
                                 EOSProperty evfMode = connectedCamera.getEvfMode();
                                 // (int) is an unboxing cast, so Data must be a boxed int. Mode 2
                                 // keeps the camera out of the list.
-                                if ((int)evfMode.Data == 2)
+                                if ((int)evfMode.Data == EOSProperty.EOS_EVFMODE_MOVIE_ENABLE)
                                 {
                                     // EVFが有効になっている場合はリストに追加せず警告ダイアログ表示する
                                     // UIが生成されていた場合
