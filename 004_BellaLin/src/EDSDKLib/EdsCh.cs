@@ -36,14 +36,14 @@ namespace EDSDKLib
         /// </summary>
         public static uint EdsChGetHistory(out int[] outModelCount)
         {
-            int ai;
+            int modelCount;
             IntPtr ptr = Marshal.AllocHGlobal(200);
 
             // 履歴の列挙完了
-            uint code = EdsCh.EdsChGetHistory(ptr, out ai);
+            uint code = EdsCh.EdsChGetHistory(ptr, out modelCount);
 
-            outModelCount = new int[ai];
-            Marshal.Copy(ptr, outModelCount, 0, ai);
+            outModelCount = new int[modelCount];
+            Marshal.Copy(ptr, outModelCount, 0, modelCount);
 
             Marshal.FreeHGlobal(ptr);
             return code;
