@@ -202,9 +202,9 @@ namespace BellaLin
                             int len = BitConverter.ToInt32(bf, 0);
                             if (len != 0)
                             {
-                                byte[] str = new Byte[len];
-                                fs.Read(str, 0, len);
-                                msg = Encoding.Unicode.GetString(str);
+                                byte[] textBytes = new Byte[len];
+                                fs.Read(textBytes, 0, len);
+                                msg = Encoding.Unicode.GetString(textBytes);
                             }
                             int d = fs.ReadByte();
                             // Status changes and the event happen only for frames that start with
