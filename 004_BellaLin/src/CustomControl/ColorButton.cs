@@ -293,7 +293,7 @@ namespace CustomControl
 		private Bitmap getColorBmp(Color color, int width, int height)
 		{
 			Bitmap srcImage = new Bitmap(width, height);
-			Graphics gr = Graphics.FromImage((Image)srcImage);
+			Graphics gr = Graphics.FromImage(srcImage);
 
 			using(Brush colorBrush = new SolidBrush(color)){
 				gr.FillRectangle(colorBrush, gr.VisibleClipBounds);
