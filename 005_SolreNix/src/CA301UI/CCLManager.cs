@@ -1332,7 +1332,6 @@ namespace CA301UI {
         /// </summary>
         private List<CCLSNSSettingListInfo> _CreateSNSSettingList(uint settingListNum, List<CCLSNSSettingListInfo> availableSettingList) {
             // If every available count is zero, the entries get no formats or details at all.
-            uint num = settingListNum;
             uint numFormat = 0;
             uint numDetail = 0;
             for (int cnt = 0; cnt < availableSettingList.Count; ++cnt) {
@@ -1345,7 +1344,7 @@ namespace CA301UI {
                     }
                 }
             }
-            return this._CreateSNSSettingList(num, numFormat, numDetail);
+            return this._CreateSNSSettingList(settingListNum, numFormat, numDetail);
         }
         /// <summary>
         /// Convert CCLSNSSettingListInfo to C3SUtilWebServiceData
@@ -1465,7 +1464,7 @@ namespace CA301UI {
                     // icon folder as soon as conversion finishes.
                     byte[] iconBin = new byte[fs.Length];
                     try {
-                        fs.Read(iconBin, 0, (int)iconBin.Length);
+                        fs.Read(iconBin, 0, iconBin.Length);
                     } catch {
                         isExceptionIconFile = true;
                     }
@@ -1600,7 +1599,7 @@ namespace CA301UI {
                     bool isExceptionIconFile = false;
                     byte[] iconBin = new byte[fs.Length];
                     try {
-                        fs.Read(iconBin, 0, (int)iconBin.Length);
+                        fs.Read(iconBin, 0, iconBin.Length);
                     } catch {
                         isExceptionIconFile = true;
                     }
