@@ -31,7 +31,7 @@ namespace EOS_Web_Service_Register
         /// </summary>
         private void Form1_Load(object sender, EventArgs e)
         {
-            uint error = (uint)EDSDK.EDS_ERR_OK;
+            uint error = EDSDK.EDS_ERR_OK;
             try
             {
                 // カメラ機能に関する初期化を行います。
@@ -58,7 +58,7 @@ namespace EOS_Web_Service_Register
                         retryCounter++;
                         // API実行前のUI有効・無効切り替え
                         error = cameraController.actionPerformedSync("UILock", new UILockedEventArgs());
-                        if (error != (uint)EDSDK.EDS_ERR_OK)
+                        if (error != EDSDK.EDS_ERR_OK)
                         {
                             // Polling at 0.5 s with at most 10 attempts bounds the wait for the
                             // camera to about 5 seconds; code 193 ends the loop early because
@@ -66,11 +66,11 @@ namespace EOS_Web_Service_Register
                             System.Threading.Thread.Sleep(500);   //0.5秒待つ
                         }
                     }
-                    while ((193u != error) && (10 >= retryCounter) && (error != (uint)EDSDK.EDS_ERR_OK)) ;
+                    while ((193u != error) && (10 >= retryCounter) && (error != EDSDK.EDS_ERR_OK)) ;
 
                     // The dialog is only built once the UI lock succeeded; the matching unlock
                     // below is skipped when this block is skipped.
-                    if (error == (uint)EDSDK.EDS_ERR_OK)
+                    if (error == EDSDK.EDS_ERR_OK)
                     {
                         // ウィンドウサービス登録ダイアログの生成
                         dlg = new SolreNix.WebServiceRegisterDlg();
@@ -86,7 +86,7 @@ namespace EOS_Web_Service_Register
                             {
                                 revisVer = revisVer.Remove(lastIndex);	// ex)Ver1.3.0
                             }
-                            dlg.CameraRef = (IntPtr)cameraController.CameraModel.Camera;
+                            dlg.CameraRef = cameraController.CameraModel.Camera;
                             dlg.Text = Application.ProductName + " (Version " + revisVer + ") - " + cameraController.CameraModel.ProductName;
                             // ウィンドウサービス登録ダイアログの表示
                             cameraController.CameraModel.ShutDown += dlg.shutDownEventHandler;                           // 通信タイムアウト（シャットダウンタイマー自動延長）
@@ -246,7 +246,7 @@ namespace EOS_Web_Service_Register
 
             // Session work runs only when a camera was actually selected; otherwise the model
             // stays null.
-            if ((error == (uint)EDSDK.EDS_ERR_OK) && (camera != IntPtr.Zero))
+            if ((error == EDSDK.EDS_ERR_OK) && (camera != IntPtr.Zero))
             {
                 error = cameraController.actionPerformedSync("opensession", EventArgs.Empty);
                 // 8225 gets its own version warning before the generic failure path below also
@@ -257,7 +257,7 @@ namespace EOS_Web_Service_Register
                         Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     Application.Exit();
                 }
-                if (error != (uint)EDSDK.EDS_ERR_OK)
+                if (error != EDSDK.EDS_ERR_OK)
                 {
                     this.cameraModel.Dispose();
                     this.cameraModel = null;
@@ -266,13 +266,13 @@ namespace EOS_Web_Service_Register
                     error = 8195u;
                 }
                 // 各種プロパティを取得する
-                if (error == (uint)EDSDK.EDS_ERR_OK)
+                if (error == EDSDK.EDS_ERR_OK)
                 {
                     // The first property read is synchronous so its value is in place before the
                     // following asynchronous reads are queued.
                     cameraController.actionPerformedSync("getproperty", new BellaLin.PropertyChangedEventArgs(7u, 0));
                 }
-                if (error == (uint)EDSDK.EDS_ERR_OK)
+                if (error == EDSDK.EDS_ERR_OK)
                 {
                     cameraController.actionPerformed("getproperty", new BellaLin.PropertyChangedEventArgs(2u, 0));
                     cameraController.actionPerformed("getproperty", new BellaLin.PropertyChangedEventArgs(16777217u, 0));
@@ -281,7 +281,7 @@ namespace EOS_Web_Service_Register
             }
 
             // エラー時はアンイニシャライズされるためFalseを返却
-            return (error == (uint)EDSDK.EDS_ERR_OK);
+            return (error == EDSDK.EDS_ERR_OK);
         }
 
         /// <summary>
