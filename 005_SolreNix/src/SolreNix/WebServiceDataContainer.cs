@@ -207,7 +207,7 @@ namespace SolreNix
 					// データ
 					//--------------------
 
-					byte[] iconData = new byte[(uint)spec.ServiceIconMaxFileSize];
+					byte[] iconData = new byte[spec.ServiceIconMaxFileSize];
 
 					if (value[i].IconData != null)
 					{
@@ -444,8 +444,7 @@ namespace SolreNix
 			// 16, and the offset table at 20.
 			get
 			{
-				int a = 0;
-				return (a);
+				return (0);
 			}
 		}
 
@@ -470,8 +469,7 @@ namespace SolreNix
 		{
 			get
 			{
-				int a = 4;
-				return (a);
+				return (4);
 			}
 		}
 
@@ -498,8 +496,7 @@ namespace SolreNix
 			{
 				// The writer stores the first service-record area offset (20 + 4 × count) at this
 				// position.
-				int a = 8;
-				return (a);
+				return (8);
 			}
 		}
 
@@ -524,8 +521,7 @@ namespace SolreNix
 		{
 			get
 			{
-				int a = 12;
-				return (a);
+				return (12);
 			}
 		}
 
@@ -550,8 +546,7 @@ namespace SolreNix
 		{
 			get
 			{
-				int a = 16;
-				return (a);
+				return (16);
 			}
 		}
 
@@ -576,8 +571,7 @@ namespace SolreNix
 		{
 			get
 			{
-				int a = 20;
-				return (a);
+				return (20);
 			}
 		}
 
@@ -612,8 +606,7 @@ namespace SolreNix
 			{
 				// Depends on the count stored in the image, so it is correct only for the image
 				// currently loaded.
-				int a = this.constOffsetWebServiceOffset + 4 * (int)this.WebServiceCount;
-				return (a);
+				return (this.constOffsetWebServiceOffset + 4 * (int)this.WebServiceCount);
 			}
 		}
 
@@ -638,8 +631,7 @@ namespace SolreNix
 		{
 			get
 			{
-				int a = constOffsetDeviceInfoDataSize + 4;
-				return (a);
+				return (constOffsetDeviceInfoDataSize + 4);
 			}
 		}
 
@@ -674,8 +666,7 @@ namespace SolreNix
 		{
 			get
 			{
-				int a = this.constOffsetDeviceAliasID + DEVICE_ALIAS_ID_MAX_SIZE;
-				return (a);
+				return (this.constOffsetDeviceAliasID + DEVICE_ALIAS_ID_MAX_SIZE);
 			}
 		}
 
@@ -710,8 +701,7 @@ namespace SolreNix
 		{
 			get
 			{
-				int a = this.constOffsetAccessID + ACCESS_ID_MAX_SIZE;
-				return (a);
+				return (this.constOffsetAccessID + ACCESS_ID_MAX_SIZE);
 			}
 		}
 
