@@ -447,8 +447,7 @@ namespace CustomControl
         {
             get
             {
-                int ret = ClientSize.Height / ItemHeight / 2;
-                return ret;
+                return ClientSize.Height / ItemHeight / 2;
             }
         }
 
