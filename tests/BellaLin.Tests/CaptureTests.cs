@@ -224,7 +224,7 @@ namespace BellaLin.Tests
                 { typeof(OLCTv), EDSDK.PropID_Tv }, { typeof(OLCAv), EDSDK.PropID_Av }, { typeof(OLCIso), EDSDK.PropID_ISOSpeed },
                 { typeof(OLCExposureCompAEBracket), EDSDK.PropID_ExposureCompensation }, { typeof(OLCMeteringMode), EDSDK.PropID_MeteringMode },
                 { typeof(OLCAFMode), EDSDK.PropID_AFMode }, { typeof(OLCDriveMode), EDSDK.PropID_DriveMode }, { typeof(OLCImageQuality), EDSDK.PropID_ImageQuality },
-                { typeof(OLCWhiteBalance), EDSDK.PropID_WhiteBalance }, { typeof(OLCMirrorUp), 0x01000438u }, { typeof(OLCSave), EDSDK.PropID_SaveTo },
+                { typeof(OLCWhiteBalance), EDSDK.PropID_WhiteBalance }, { typeof(OLCMirrorUp), EDSDK.PropID_MirrorUpSetting }, { typeof(OLCSave), EDSDK.PropID_SaveTo },
                 { typeof(OLCAEMode), EDSDK.PropID_AEModeSelect },
             };
             foreach (var pair in items)
