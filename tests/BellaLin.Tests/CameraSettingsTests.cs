@@ -259,7 +259,7 @@ namespace BellaLin.Tests
         {
             Open();
             CameraModel model = Field<CameraController>(menu, "controller").CameraModel;
-            EDSDK.EdsSetPropertyData(model.Flash, 0x200D, 0, 4, 0);                                   // firing off
+            EDSDK.EdsSetPropertyData(model.Flash, EdsCFParse.PROPID_StroboFiring, 0, 4, 0);                                   // firing off
             SilentShutter(1);
             On<Form>(() => Select("CameraTab2", CameraTab2.MenuList.StroboSetting), warning => { }, f => f.GetType().Name == "MessageBoxForm");   // refused: warning
             Assert.Empty(Application.OpenForms.OfType<StroboSettingK269>());
@@ -272,7 +272,7 @@ namespace BellaLin.Tests
             OlcStrbItem firing = Field<OlcStrbItem>(Field<Control>(window, "stroboSettingPanelEx"), "olcStrbFiring1");
             Invoke(firing, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
             int value = 0;
-            Assert.True(Pump(() => EDSDK.EdsGetPropertyData(model.Flash, 0x200D, 0, out value) == 0 && value == 1 && !firing.IsBusy && model.UILockCount == 0));
+            Assert.True(Pump(() => EDSDK.EdsGetPropertyData(model.Flash, EdsCFParse.PROPID_StroboFiring, 0, out value) == 0 && value == 1 && !firing.IsBusy && model.UILockCount == 0));
 
             On<Form>(() => Click(Field<Button>(window, "btnSave")), save =>                          // saved where no file can be made
             {
