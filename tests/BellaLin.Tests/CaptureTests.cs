@@ -184,7 +184,7 @@ namespace BellaLin.Tests
         public void TheShutterShootsAndTheShotLandsInTheSaveFolder()
         {
             Start();
-            Camera(EDSDK.PropID_SaveTo, 2);        // to the PC
+            Camera(EDSDK.PropID_SaveTo, EDSDK.kEdsSaveTo_Host_Only);        // to the PC
 
             Click(Item<TakePictureButton>());
 
@@ -245,7 +245,7 @@ namespace BellaLin.Tests
         public void PcTimerShootingShootsOnItsSchedule()
         {
             Start();
-            Camera(EDSDK.PropID_SaveTo, 2);
+            Camera(EDSDK.PropID_SaveTo, EDSDK.kEdsSaveTo_Host_Only);
             AppSettings.Default.DelayTimeMinute = AppSettings.Default.DelayTimeSecond = "00";
             AppSettings.Default.UseInterval = true;
             AppSettings.Default.IntervalTimeMinute = "00";
@@ -437,7 +437,7 @@ namespace BellaLin.Tests
         public void ABulbExposureLastsFromOnePressOfTheShutterToTheNext()
         {
             Start();
-            Camera(EDSDK.PropID_SaveTo, 2);
+            Camera(EDSDK.PropID_SaveTo, EDSDK.kEdsSaveTo_Host_Only);
             Camera(EDSDK.PropID_AEModeSelect, EDSDK.AEMode_Manual);
             // BULB is picked in the Tv item's pop-up, as the user does.
             OnModal<OLCSetTv>(popUp => Click(All(popUp).OfType<BitmapButton>().Single(b => b.Visible && b.Text == "BULB")));
@@ -470,7 +470,7 @@ namespace BellaLin.Tests
         public void OnABodyWithThemTheCameraTimersAndTheGpsLogRun()
         {
             Start(K349);        // in-camera interval timer, bulb timer, GPS logger
-            Camera(EDSDK.PropID_SaveTo, 2);
+            Camera(EDSDK.PropID_SaveTo, EDSDK.kEdsSaveTo_Host_Only);
 
             // The in-camera interval timer: chosen in the select dialog, started and stopped in its own.
             bool started = false, stopped = false;
@@ -578,7 +578,7 @@ namespace BellaLin.Tests
             AppSettings.Default.OverlayAlpha = 100;
             AppSettings.Default.LvGuideLineDisp = false;
             Start();
-            Camera(EDSDK.PropID_Evf_Mode, 2);                    // movie live view: the sound page is offered
+            Camera(EDSDK.PropID_Evf_Mode, EDSDK.EvfMode.Movie);                    // movie live view: the sound page is offered
             Field<Button>(capture, "liveViewButton").PerformClick();
             LiveView liveView = Application.OpenForms.OfType<LiveView>().Single();
             LvFitPanel fit = Field<LvFitPanel>(liveView, "lvFitPanel");

@@ -260,7 +260,7 @@ namespace BellaLin.Tests
             AppSettings.Default.AutoLaunchQuickPreview = true;
             AppSettings.Default.Save();
             IntPtr camera = Field<CameraController>(menu, "controller").CameraModel.Camera;
-            EDSDKLib.EDSDK.EdsSetPropertyData(camera, EDSDKLib.EDSDK.PropID_SaveTo, 0, 4, 2u);      // to the PC
+            EDSDKLib.EDSDK.EdsSetPropertyData(camera, EDSDKLib.EDSDK.PropID_SaveTo, 0, 4, EDSDKLib.EDSDK.kEdsSaveTo_Host_Only);      // to the PC
             try
             {
                 EDSDKLib.EDSDK.EdsSendCommand(camera, EDSDKLib.EDSDK.CameraCommand_TakePicture, 0);
