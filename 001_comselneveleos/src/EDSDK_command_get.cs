@@ -99,7 +99,7 @@ using System;
 							case 0x01000601:
 							case 0x01000603:
 							case 0x01000604:
-							case EOSProperty.EOS_PropID_CanonLogGanmma:
+							case 0x01000019:
 							case EDSDK.kEdsPropID_IFillMaintenanceInfo:
 							case EDSDK.kEdsPropID_INetworkUploadInfo:
 							case EDSDK.kEdsPropID_INetworkUploadHistory:

@@ -324,7 +324,7 @@ namespace com.selnevel.eos
             mPowerZoomSpeed = new EOSProperty(EOSProperty.EOS_PropID_PowerZoom_Speed, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
             mAvailableImageSize = new EOSProperty(EOSProperty.EOS_PropID_AvailableImageSize, EOSProperty.EOSDataType.EOS_DATA_TYPE_ARRAY);
 
-            mSelnevelLogGamma = new EOSProperty(EOSProperty.EOS_PropID_CanonLogGanmma, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
+            mSelnevelLogGamma = new EOSProperty(16777241, EOSProperty.EOSDataType.EOS_DATA_TYPE_UINT32);
             mWftNetworkSetInfo = new EOSProperty(EOSProperty.EOS_PropID_Wft_NetworkSetInfo, EOSProperty.EOSDataType.EOS_DATA_TYPE_UNKNOWN);
             mWftNetInfo = new EOSProperty(EOSProperty.EOS_PropID_Wft_NetInfo, EOSProperty.EOSDataType.EOS_DATA_TYPE_UNKNOWN);
             mWftActInfo = new EOSProperty(EOSProperty.EOS_PropID_Wft_ActInfo, EOSProperty.EOSDataType.EOS_DATA_TYPE_UNKNOWN);
@@ -3701,7 +3701,7 @@ namespace com.selnevel.eos
                                 return mAvailableImageSize;
                             case EOSProperty.EOS_PropID_AEModeMovie:
                                 return mAEModeMovie;
-                            case EOSProperty.EOS_PropID_CanonLogGanmma:
+                            case 16777241:
                                 return mSelnevelLogGamma;
                             case EOSProperty.EOS_PropID_Wft_NetworkSetInfo:
                                 return mWftNetworkSetInfo;
