@@ -60,18 +60,18 @@ namespace BellaLin
 			{
 				for (int i = 0; i < model.LensExHistory.LensHistory.Length; i++)
 				{
-					string text = "LensHistory" + (i + 1).ToString();
+					string lensTagPrefix = "LensHistory" + (i + 1).ToString();
 					// Version 1 writes the serial in hex under "LensHistoryNSerialNo" and always
 					// writes an entry. Version 2 skips empty names and writes the serial in
 					// decimal under "Lens_HistoryN_SerialNo_Ex". Any other version adds nothing.
 					if (model.LensExHistory.Version == 1)
 					{
-						surveyDataList.Add(new SurveyData(text + "Name", model.LensExHistory.LensHistory[i].lensName));
-						surveyDataList.Add(new SurveyData(text + "SerialNo", model.LensExHistory.LensHistory[i].LensSerialNumber.ToString("X8")));
+						surveyDataList.Add(new SurveyData(lensTagPrefix + "Name", model.LensExHistory.LensHistory[i].lensName));
+						surveyDataList.Add(new SurveyData(lensTagPrefix + "SerialNo", model.LensExHistory.LensHistory[i].LensSerialNumber.ToString("X8")));
 					}
 					else if (model.LensExHistory.Version == 2 && model.LensExHistory.LensHistory[i].lensName != "")
 					{
-						surveyDataList.Add(new SurveyData(text + "Name", model.LensExHistory.LensHistory[i].lensName));
+						surveyDataList.Add(new SurveyData(lensTagPrefix + "Name", model.LensExHistory.LensHistory[i].lensName));
 						surveyDataList.Add(new SurveyData("Lens_History" + (i + 1).ToString() + "_SerialNo_Ex", model.LensExHistory.LensHistory[i].LensSerialNumber.ToString("D")));
 					}
 				}
@@ -80,17 +80,17 @@ namespace BellaLin
 			{
 				for (int j = 0; j < model.StroboExHistory.StroboHistory.Length; j++)
 				{
-					string text2 = "StrobeHistory" + (j + 1).ToString();
-					surveyDataList.Add(new SurveyData(text2 + "ModelID", model.StroboExHistory.StroboHistory[j].ToString("X8")));
+					string strobeTagPrefix = "StrobeHistory" + (j + 1).ToString();
+					surveyDataList.Add(new SurveyData(strobeTagPrefix + "ModelID", model.StroboExHistory.StroboHistory[j].ToString("X8")));
 				}
 			}
 			if (model.ErrorHistory.Version > 0)
 			{
 				for (int k = 0; k < model.ErrorHistory.ErrorHistory.Length; k++)
 				{
-					string text3 = "ErrorHistory" + (k + 1).ToString();
-					surveyDataList.Add(new SurveyData(text3 + "ErrorID", model.ErrorHistory.ErrorHistory[k].ErrorNo.ToString("")));
-					surveyDataList.Add(new SurveyData(text3 + "LensID", model.ErrorHistory.ErrorHistory[k].LensID.ToString("X8")));
+					string errorTagPrefix = "ErrorHistory" + (k + 1).ToString();
+					surveyDataList.Add(new SurveyData(errorTagPrefix + "ErrorID", model.ErrorHistory.ErrorHistory[k].ErrorNo.ToString("")));
+					surveyDataList.Add(new SurveyData(errorTagPrefix + "LensID", model.ErrorHistory.ErrorHistory[k].LensID.ToString("X8")));
 				}
 			}
 			if (model.ShutterReleaseCounter.Version > 0)
@@ -105,10 +105,10 @@ namespace BellaLin
 			{
 				for (int l = 0; l < model.PZAExHistory.PZAHistory.Length; l++)
 				{
-					string text4 = "PZAHistory" + (l + 1).ToString();
+					string pzaTagPrefix = "PZAHistory" + (l + 1).ToString();
 					if (model.PZAExHistory.PZAHistory[l].pzaName != "")
 					{
-						surveyDataList.Add(new SurveyData(text4 + "Name", model.PZAExHistory.PZAHistory[l].pzaName));
+						surveyDataList.Add(new SurveyData(pzaTagPrefix + "Name", model.PZAExHistory.PZAHistory[l].pzaName));
 					}
 				}
 			}
@@ -221,28 +221,27 @@ namespace BellaLin
 		/// </summary>
 		public static string GetCSPInstallPath()
 		{
-			string text = null;
+			string exePath = null;
 			string valueName = null;
 			try
 			{
 				valueName = "ExePath";
-				text = getLocalMachineRegistry("SOFTWARE\\Selnevel_Inc_IC\\CameraSurveyProgram Shared", valueName);
+				exePath = getLocalMachineRegistry("SOFTWARE\\Selnevel_Inc_IC\\CameraSurveyProgram Shared", valueName);
 				// A null path from the registry passed to Path.GetDirectoryName throws, and the
 				// catch turns that into null.
-				if (File.Exists(Path.GetDirectoryName(text) + "\\XMLChecker.exe"))
+				if (File.Exists(Path.GetDirectoryName(exePath) + "\\XMLChecker.exe"))
 				{
-					return Path.GetDirectoryName(text) + "\\XMLChecker.exe";
+					return Path.GetDirectoryName(exePath) + "\\XMLChecker.exe";
 				}
-				if (text != null && !File.Exists(text))
+				if (exePath != null && !File.Exists(exePath))
 				{
-					text = null;
+					exePath = null;
 				}
-				return text;
+				return exePath;
 			}
 			catch
 			{
-				text = null;
-				return text;
+				return null;
 			}
 		}
 
@@ -277,23 +276,23 @@ namespace BellaLin
 			{
 				Directory.CreateDirectory(folderPath);
 			}
-			string text = folderPath + "\\Selnevel_Inc_IC";
-			if (!Directory.Exists(text))
+			string selnevelFolder = folderPath + "\\Selnevel_Inc_IC";
+			if (!Directory.Exists(selnevelFolder))
 			{
-				Directory.CreateDirectory(text);
+				Directory.CreateDirectory(selnevelFolder);
 			}
-			string text2 = text + "\\EU";
-			if (!Directory.Exists(text2))
+			string euFolder = selnevelFolder + "\\EU";
+			if (!Directory.Exists(euFolder))
 			{
-				Directory.CreateDirectory(text2);
+				Directory.CreateDirectory(euFolder);
 			}
-			string text3 = text2 + "\\CamErrLog";
-			if (!Directory.Exists(text3))
+			string camErrLogFolder = euFolder + "\\CamErrLog";
+			if (!Directory.Exists(camErrLogFolder))
 			{
-				Directory.CreateDirectory(text3);
+				Directory.CreateDirectory(camErrLogFolder);
 			}
-			text3 += "\\";
-			return text3;
+			camErrLogFolder += "\\";
+			return camErrLogFolder;
 		}
 
 		public string GetRemoteErrLogFolderPath()
@@ -303,23 +302,23 @@ namespace BellaLin
 			{
 				Directory.CreateDirectory(folderPath);
 			}
-			string text = folderPath + "\\Selnevel_Inc_IC";
-			if (!Directory.Exists(text))
+			string selnevelFolder = folderPath + "\\Selnevel_Inc_IC";
+			if (!Directory.Exists(selnevelFolder))
 			{
-				Directory.CreateDirectory(text);
+				Directory.CreateDirectory(selnevelFolder);
 			}
-			string text2 = text + "\\EU";
-			if (!Directory.Exists(text2))
+			string euFolder = selnevelFolder + "\\EU";
+			if (!Directory.Exists(euFolder))
 			{
-				Directory.CreateDirectory(text2);
+				Directory.CreateDirectory(euFolder);
 			}
-			string text3 = text2 + "\\RemoteErrLog";
-			if (!Directory.Exists(text3))
+			string remoteErrLogFolder = euFolder + "\\RemoteErrLog";
+			if (!Directory.Exists(remoteErrLogFolder))
 			{
-				Directory.CreateDirectory(text3);
+				Directory.CreateDirectory(remoteErrLogFolder);
 			}
-			text3 += "\\";
-			return text3;
+			remoteErrLogFolder += "\\";
+			return remoteErrLogFolder;
 		}
 
 		public string GetCamSettingLogFolderPath()
@@ -329,23 +328,23 @@ namespace BellaLin
 			{
 				Directory.CreateDirectory(folderPath);
 			}
-			string text = folderPath + "\\Selnevel_Inc_IC";
-			if (!Directory.Exists(text))
+			string selnevelFolder = folderPath + "\\Selnevel_Inc_IC";
+			if (!Directory.Exists(selnevelFolder))
 			{
-				Directory.CreateDirectory(text);
+				Directory.CreateDirectory(selnevelFolder);
 			}
-			string text2 = text + "\\EU";
-			if (!Directory.Exists(text2))
+			string euFolder = selnevelFolder + "\\EU";
+			if (!Directory.Exists(euFolder))
 			{
-				Directory.CreateDirectory(text2);
+				Directory.CreateDirectory(euFolder);
 			}
-			string text3 = text2 + "\\CamSettingLog";
-			if (!Directory.Exists(text3))
+			string camSettingLogFolder = euFolder + "\\CamSettingLog";
+			if (!Directory.Exists(camSettingLogFolder))
 			{
-				Directory.CreateDirectory(text3);
+				Directory.CreateDirectory(camSettingLogFolder);
 			}
-			text3 += "\\";
-			return text3;
+			camSettingLogFolder += "\\";
+			return camSettingLogFolder;
 		}
 
 		/// <summary>
@@ -355,13 +354,13 @@ namespace BellaLin
 		/// </summary>
 		public void SendALL(bool isPESP, bool isErrLog, bool isCIAO, CameraModel model)
 		{
-			List<string> list = new List<string>();
-			List<string> list2 = new List<string>();
+			List<string> commands = new List<string>();
+			List<string> paths = new List<string>();
 			if (isPESP)
 			{
 				makeXml();
-				list.Add("SendData");
-				list2.Add(xmlpath);
+				commands.Add("SendData");
+				paths.Add(xmlpath);
 			}
 			if (isErrLog && model != null)
 			{
@@ -369,58 +368,58 @@ namespace BellaLin
 				if (!string.IsNullOrEmpty(camErrLogFolderPath))
 				{
 					DateTime dateTime = DateTime.Now;
-					string text = "";
+					string newestLogPath = "";
 					string[] files = Directory.GetFiles(camErrLogFolderPath, "*.bin", SearchOption.TopDirectoryOnly);
-					foreach (string text2 in files)
+					foreach (string logPath in files)
 					{
-						DateTime creationTime = File.GetCreationTime(text2);
-						if (text == "")
+						DateTime creationTime = File.GetCreationTime(logPath);
+						if (newestLogPath == "")
 						{
 							dateTime = creationTime;
-							text = text2;
+							newestLogPath = logPath;
 						}
 						else if (creationTime.Date.CompareTo(dateTime.Date) >= 0)
 						{
 							dateTime = creationTime;
-							text = text2;
+							newestLogPath = logPath;
 						}
 					}
-					if (text != "")
+					if (newestLogPath != "")
 					{
 						// A name whose length is not exactly 27 characters, extension included, is
 						// deleted instead of sent.
-						if (!isErrLogValidFileName(text))
+						if (!isErrLogValidFileName(newestLogPath))
 						{
-							File.Delete(text);
+							File.Delete(newestLogPath);
 						}
 						else
 						{
-							string text3 = model.BodyIDEx;
-							if (text3.Length == 0)
+							string serialNumber = model.BodyIDEx;
+							if (serialNumber.Length == 0)
 							{
 								// An empty serial is replaced by nine zeros so the renamed file
 								// keeps the same number of "_" separated fields.
-								text3 = "000000000";
+								serialNumber = "000000000";
 							}
 							string firmVersion = model.FirmVersion;
-							string text4 = "000";
+							string firstErrorNo = "000";
 							if (model.ErrorHistory.Version > 0 && model.ErrorHistory.ErrorHistory.Length != 0)
 							{
 								// Only the first entry of the error history is used; "000" stands
 								// in when there is no history.
-								text4 = model.ErrorHistory.ErrorHistory[0].ErrorNo.ToString("");
+								firstErrorNo = model.ErrorHistory.ErrorHistory[0].ErrorNo.ToString("");
 							}
-							string text5 = Path.GetFileNameWithoutExtension(text);
+							string newFileName = Path.GetFileNameWithoutExtension(newestLogPath);
 							// The renamed file keeps the original stem and adds serial, firmware
 							// and the first error number, e.g. stem "X" with serial "123456789",
 							// firmware "1.0.0" and error 5 gives "X_123456789_1.0.0_5.bin". The
 							// new name is no longer 27 characters, so a later pass will delete it
 							// instead of sending it again.
-							text5 = text5 + "_" + text3 + "_" + firmVersion + "_" + text4 + ".bin";
-							string text6 = GetCamErrLogFolderPath() + text5;
-							File.Move(text, text6);
-							list.Add("SendErrLogData");
-							list2.Add(text6);
+							newFileName = newFileName + "_" + serialNumber + "_" + firmVersion + "_" + firstErrorNo + ".bin";
+							string newLogPath = GetCamErrLogFolderPath() + newFileName;
+							File.Move(newestLogPath, newLogPath);
+							commands.Add("SendErrLogData");
+							paths.Add(newLogPath);
 						}
 					}
 				}
@@ -431,68 +430,68 @@ namespace BellaLin
 				if (!string.IsNullOrEmpty(camSettingLogFolderPath))
 				{
 					DateTime dateTime = DateTime.Now;
-					string text = "";
+					string newestLogPath = "";
 					string[] files = Directory.GetFiles(camSettingLogFolderPath, "*.bin", SearchOption.TopDirectoryOnly);
-					foreach (string text7 in files)
+					foreach (string logPath in files)
 					{
-						DateTime creationTime = File.GetCreationTime(text7);
-						if (text == "")
+						DateTime creationTime = File.GetCreationTime(logPath);
+						if (newestLogPath == "")
 						{
 							dateTime = creationTime;
-							text = text7;
+							newestLogPath = logPath;
 						}
 						else if (creationTime.Date.CompareTo(dateTime.Date) >= 0)
 						{
 							dateTime = creationTime;
-							text = text7;
+							newestLogPath = logPath;
 						}
 					}
-					if (text != "")
+					if (newestLogPath != "")
 					{
 						// The same 27-character rule applies to the setting logs.
-						if (!isErrLogValidFileName(text))
+						if (!isErrLogValidFileName(newestLogPath))
 						{
-							File.Delete(text);
+							File.Delete(newestLogPath);
 						}
 						else
 						{
-							string text8 = model.BodyIDEx;
-							if (text8.Length == 0)
+							string serialNumber = model.BodyIDEx;
+							if (serialNumber.Length == 0)
 							{
-								text8 = "000000000";
+								serialNumber = "000000000";
 							}
 							string firmVersion = model.FirmVersion;
-							string text5 = Path.GetFileNameWithoutExtension(text);
+							string newFileName = Path.GetFileNameWithoutExtension(newestLogPath);
 							// Setting logs get the same renaming as error logs but without the
 							// error number field.
-							text5 = text5 + "_" + text8 + "_" + firmVersion + ".bin";
-							string text6 = GetCamSettingLogFolderPath() + text5;
-							File.Move(text, text6);
-							list.Add("SendCameraSettingData");
-							list2.Add(text6);
+							newFileName = newFileName + "_" + serialNumber + "_" + firmVersion + ".bin";
+							string newLogPath = GetCamSettingLogFolderPath() + newFileName;
+							File.Move(newestLogPath, newLogPath);
+							commands.Add("SendCameraSettingData");
+							paths.Add(newLogPath);
 						}
 					}
 				}
 			}
-			string text9 = "";
-			foreach (string item in list)
+			string commandArg = "";
+			foreach (string command in commands)
 			{
 				// Builds "SendData|SendErrLogData|..." in the same order as the path list, so the
 				// uploader pairs each command with the path at the same position; both lists must
 				// stay in step.
-				text9 = ((!(text9 == "")) ? (text9 + "|" + item) : item);
+				commandArg = ((!(commandArg == "")) ? (commandArg + "|" + command) : command);
 			}
-			string text10 = "";
-			foreach (string item2 in list2)
+			string pathArg = "";
+			foreach (string path in paths)
 			{
-				text10 = ((!(text10 == "")) ? (text10 + "|" + item2) : item2);
+				pathArg = ((!(pathArg == "")) ? (pathArg + "|" + path) : path);
 			}
 			string cSPInstallPath = GetCSPInstallPath();
-			if (text9 != "" && text10 != "" && !string.IsNullOrEmpty(cSPInstallPath))
+			if (commandArg != "" && pathArg != "" && !string.IsNullOrEmpty(cSPInstallPath))
 			{
 				// Paths are joined by "|" inside one quoted argument, so a path containing "|"
 				// would split into two entries on the uploader side.
-				string arguments = " " + text9 + " \"" + text10 + "\" -server \"prd\"";
+				string arguments = " " + commandArg + " \"" + pathArg + "\" -server \"prd\"";
 				Process.Start(cSPInstallPath, arguments);
 			}
 		}
