@@ -555,8 +555,8 @@ namespace BellaLin {
 					response = response + "," + PSdesc.colorTone.ToString();
 					break;
 				case 0x86:	// Monochrome
-					response = response + "," + feToString((uint)PSdesc.filterEffect);
-					response = response + "," + teToString((uint)PSdesc.toningEffect);
+					response = response + "," + feToString(PSdesc.filterEffect);
+					response = response + "," + teToString(PSdesc.toningEffect);
 					break;
 				case 0x21:	// User Def.1
 				case 0x22:	// User Def.2
