@@ -6,7 +6,7 @@ namespace BellaLin {
 	// 画質
 	public class ImageQualityScripter : PropScripter {
 		// プロパティID
-		public override uint PropID {get{return 256;} }
+		public override uint PropID {get{return EDSDKLib.EDSDK.PropID_ImageQuality;} }
 
 		// EDSDK の ProductIDで表現できる値を返すようにする（2010/11/22)
 		public ImageQualityScripter():base() {
@@ -111,7 +111,7 @@ namespace BellaLin {
 	// ホワイトバランス
 	public class WBScripter : PropScripter {
 		// プロパティID
-		public override uint PropID {get{return 262;} }
+		public override uint PropID {get{return EDSDKLib.EDSDK.PropID_WhiteBalance;} }
 
 		// 文字表現
 		protected Dictionary<int, string> ilabels;
@@ -190,7 +190,7 @@ namespace BellaLin {
 	// 測光モード
 	public class MeteringModeScripter : PropScripter {
 		// プロパティID
-		public override uint PropID {get{return 0x00000403;} }
+		public override uint PropID {get{return EDSDKLib.EDSDK.PropID_MeteringMode;} }
 
 		// ラベルを解析しディクショナリを作る（システムプロパティ以外で設定可能な物をターゲットとする）
 		public MeteringModeScripter():base() {
@@ -213,7 +213,7 @@ namespace BellaLin {
 	// 露出補正量
 	public class ExposureCompScripter : PropScripter {
 		// プロパティID
-		public override uint PropID {get{return 0x00000407;} }
+		public override uint PropID {get{return EDSDKLib.EDSDK.PropID_ExposureCompensation;} }
 
 		// ラベルを解析しディクショナリを作る（システムプロパティ以外で設定可能な物をターゲットとする）
 		public ExposureCompScripter():base() {
@@ -269,7 +269,7 @@ namespace BellaLin {
 	// 駆動モード
 	public class DriveModeScripter : PropScripter {
 		// プロパティID
-		public override uint PropID {get{return 0x00000401;} }
+		public override uint PropID {get{return EDSDKLib.EDSDK.PropID_DriveMode;} }
 
 		// ラベルを解析しディクショナリを作る（システムプロパティ以外で設定可能な物をターゲットとする）
 		public DriveModeScripter():base() {
@@ -301,7 +301,7 @@ namespace BellaLin {
 	// Picture Style の種類
 	public class PictureStyleScripter : PropScripter {
 		// プロパティID
-		public override uint PropID {get{return 0x114;} }
+		public override uint PropID {get{return EDSDKLib.EDSDK.PropID_PictureStyle;} }
 
 		// ラベルを解析しディクショナリを作る（システムプロパティ以外で設定可能な物をターゲットとする）
 		public PictureStyleScripter() : base() {
@@ -496,7 +496,7 @@ namespace BellaLin {
 	// PSDescScripter
 	public class PSDescScripter : PropScripter {
 		// プロパティID
-		public override uint PropID {get{return 277;} }
+		public override uint PropID {get{return EDSDKLib.EDSDK.PropID_PictureStyleDesc;} }
 
 		public static EDSDKLib.EDSDK.EdsPictureStyleDesc PSdesc;
 		// ラベルを解析しディクショナリを作る（システムプロパティ以外で設定可能な物をターゲットとする）
@@ -837,7 +837,7 @@ namespace BellaLin {
 	// MirrorUpScripter
 	public class MirrorUpScripter : PropScripter {
 		// プロパティID
-		public override uint PropID {get{return 0x01000438;} }
+		public override uint PropID {get{return EDSDKLib.EDSDK.PropID_MirrorUpSetting;} }
 
 		// コマンド
 		public override string Command {
