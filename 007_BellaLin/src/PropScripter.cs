@@ -41,7 +41,7 @@ public class PropScripter : Scripter {
             return commandKey[8];
         case EDSDK.kEdsPropID_MeteringMode:
             return commandKey[9];
-        case 0x404:
+        case EDSDK.PropID_AFMode:
             return commandKey[15];
         case EDSDK.kEdsPropID_Av:
             return commandKey[2];
@@ -73,7 +73,7 @@ public class PropScripter : Scripter {
             return commandKey[18];
         case 0x101:
             return commandKey[23];
-        case 0x01000438:
+        case EDSDK.PropID_MirrorUpSetting:
             return commandKey[22];
         default:
             return String.Empty;
@@ -212,7 +212,7 @@ public class PropScripter : Scripter {
             case EDSDK.kEdsPropID_ExposureCompensation:
                 desc = cameraController.CameraModel.ExposureCompensationDesc;
                 break;
-            case 0x0100041C:
+            case EDSDK.PropID_BrightnessOfCameraAutoExposureMode:
                 desc = cameraController.CameraModel.BrightnessOfCADesc;
                 break;
             case EDSDK.kEdsPropID_ImageQuality:
@@ -236,7 +236,7 @@ public class PropScripter : Scripter {
             case EDSDK.kEdsPropID_SaveTo:
                 desc = cameraController.CameraModel.SaveToDesc;
                 break;
-            case 0x41B:
+            case EDSDK.PropID_ProgramShift:
                 desc = cameraController.CameraModel.ProgramShiftDesc;
                 break;
             case EDSDK.kEdsPropID_MyMenu:
@@ -248,7 +248,7 @@ public class PropScripter : Scripter {
             case EDSDK.kEdsPropID_AEBKT:
                 desc = cameraController.CameraModel.AEBracketDesc;
                 break;
-            case 0x0100041F:
+            case EDSDK.PropID_ALOMode:
                 desc = cameraController.CameraModel.AloModeDesc;
                 break;
             case EDSDK.kEdsPropID_DriveMode:
@@ -257,7 +257,7 @@ public class PropScripter : Scripter {
             case EDSDK.kEdsPropID_MovieParam:
                 desc = cameraController.CameraModel.MovieParamDesc;
                 break;
-            case 0x01000431:
+            case EDSDK.PropID_AspectRatio:
                 desc = cameraController.CameraModel.AspectDesc;
                 break;
             case EDSDK.kEdsPropID_TimeZone:

@@ -116,7 +116,7 @@ namespace BellaLin
           PropertyChangedEventArgs pe = (PropertyChangedEventArgs)e;
           switch (pe.PropertyID)
           {
-            case 0x00000436:
+            case EDSDK.PropID_AEModeSelect:
               s = new AEModeScripter();
               break;
             case EDSDK.PropID_Av:
@@ -137,13 +137,13 @@ namespace BellaLin
             case EDSDK.PropID_ColorTemperature:
               s = new ColorTempScripter();
               break;
-            case 0x00000202:
+            case EDSDK.PropID_ColorTemperature2:
               s = new ColorTempScripter2();
               break;
-            case 0x00000203:
+            case EDSDK.PropID_ColorTemperature3:
               s = new ColorTempScripter3();
               break;
-            case 0x00000204:
+            case EDSDK.PropID_ColorTemperature4:
               s = new ColorTempScripter4();
               break;
             case EDSDK.PropID_MeteringMode:
@@ -170,16 +170,16 @@ namespace BellaLin
             case EDSDK.PropID_JpegQuality:
               s = new JpegQualityScripter();
               break;
-            case 0x01000017:
+            case EDSDK.PropID_TimeZone:
               s = new TimeZoneScripter();
               break;
-            case 0x01000018:
+            case EDSDK.PropID_SummerTimeSetting:
               s = new SummerTimeScripter();
               break;
-            case 0x01000438:
+            case EDSDK.PropID_MirrorUpSetting:
               s = new MirrorUpScripter();
               break;
-            case 0x00000002:
+            case EDSDK.PropID_ProductName:
               // This property is deliberately not recorded.
               return null;
             default:

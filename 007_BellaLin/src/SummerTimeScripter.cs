@@ -24,7 +24,7 @@ namespace BellaLin
 
         public override uint PropID
         {
-            get { return 0x01000018; }
+            get { return EDSDK.PropID_SummerTimeSetting; }
         }
     }
 }

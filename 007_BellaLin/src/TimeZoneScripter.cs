@@ -67,7 +67,7 @@ namespace BellaLin
 
         public override uint PropID
         {
-            get { return 0x01000017; }
+            get { return EDSDK.PropID_TimeZone; }
         }
 
         public override string GetData()
