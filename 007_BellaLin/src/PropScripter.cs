@@ -32,7 +32,7 @@ public class PropScripter : Scripter {
     {
         // Maps a property ID to its script keyword by index into commandKey. The indices must stay
         // aligned with each scripter's Command. IDs not listed give an empty string.
-        switch((uint)id) {
+        switch(id) {
         case EDSDK.kEdsPropID_AEModeSelect:
             return commandKey[ 0];
         case EDSDK.kEdsPropID_DriveMode:
@@ -150,7 +150,7 @@ public class PropScripter : Scripter {
     {
         EDSDK.EdsPropertyDescEx desc;
 
-        switch((uint)propertyID)
+        switch(propertyID)
         {
             case EDSDK.kEdsPropID_MovieParam:
                 desc = cameraController.CameraModel.MovieParamExDesc;
@@ -192,7 +192,7 @@ public class PropScripter : Scripter {
     {
         EDSDK.EdsPropertyDesc desc;
 
-        switch ((uint)propertyID)
+        switch (propertyID)
         {
             case EDSDK.kEdsPropID_AEModeSelect:
                 desc = cameraController.CameraModel.AEModeSelectDesc;
@@ -360,7 +360,7 @@ public class PropScripter : Scripter {
         {
             for (int i = 0; i < desc.NumElements; i++)
             {
-                if ((Int32)desc.PropDesc[i] == (Int32)data)
+                if (desc.PropDesc[i] == (Int32)data)
                 {
                     return true;
                 }
