@@ -34,47 +34,47 @@ public class PropScripter : Scripter {
         // aligned with each scripter's Command. IDs not listed give an empty string.
         switch(id) {
         case EDSDK.kEdsPropID_AEModeSelect:
-            return commandKey[ 0];
+            return commandKey[(int)commandKeyIndex.AE];
         case EDSDK.kEdsPropID_DriveMode:
-            return commandKey[14];
+            return commandKey[(int)commandKeyIndex.DriveMode];
         case EDSDK.kEdsPropID_ISOSpeed:
-            return commandKey[8];
+            return commandKey[(int)commandKeyIndex.ISO];
         case EDSDK.kEdsPropID_MeteringMode:
-            return commandKey[9];
+            return commandKey[(int)commandKeyIndex.MeteringMode];
         case EDSDK.PropID_AFMode:
-            return commandKey[15];
+            return commandKey[(int)commandKeyIndex.AFMode];
         case EDSDK.kEdsPropID_Av:
-            return commandKey[2];
+            return commandKey[(int)commandKeyIndex.Av];
         case EDSDK.kEdsPropID_Tv:
-            return commandKey[1];
+            return commandKey[(int)commandKeyIndex.Tv];
         case EDSDK.kEdsPropID_ExposureCompensation:
-            return commandKey[11];
+            return commandKey[(int)commandKeyIndex.ExposureCompensation];
         case EDSDK.kEdsPropID_AEBKT:
-            return commandKey[12];
+            return commandKey[(int)commandKeyIndex.AEB];
         case 0x408:
-            return commandKey[13];
+            return commandKey[(int)commandKeyIndex.FlashCompensation];
         case EDSDK.kEdsPropID_WhiteBalance:
-            return commandKey[3];
+            return commandKey[(int)commandKeyIndex.WB];
         case EDSDK.kEdsPropID_ColorTemperatureSettingsA:
-            return commandKey[4];
+            return commandKey[(int)commandKeyIndex.ColorTemperature];
         case EDSDK.kEdsPropID_ColorTemperature2SettingsA:
-            return commandKey[5];
+            return commandKey[(int)commandKeyIndex.ColorTemperature2];
         case EDSDK.kEdsPropID_ColorTemperature2SettingsB:
-            return commandKey[6];
+            return commandKey[(int)commandKeyIndex.ColorTemperature3];
         case EDSDK.kEdsPropID_ColorTemperature2SettingsC:
-            return commandKey[7];
+            return commandKey[(int)commandKeyIndex.ColorTemperature4];
         case EDSDK.kEdsPropID_ImageQuality:
-            return commandKey[10];
+            return commandKey[(int)commandKeyIndex.ImageQuality];
         case EDSDK.kEdsPropID_PictureStyle:
-            return commandKey[16];
+            return commandKey[(int)commandKeyIndex.PictureStyle];
         case EDSDK.kEdsPropID_PictureStyleStandard:
-            return commandKey[17];
+            return commandKey[(int)commandKeyIndex.PictureStyleDetailset];
         case 0x108:
-            return commandKey[18];
+            return commandKey[(int)commandKeyIndex.WBShift];
         case 0x101:
-            return commandKey[23];
+            return commandKey[(int)commandKeyIndex.JpegQuality];
         case EDSDK.PropID_MirrorUpSetting:
-            return commandKey[22];
+            return commandKey[(int)commandKeyIndex.MirrorUp];
         default:
             return String.Empty;
         }
@@ -599,7 +599,7 @@ public class AEModeScripter : PropScripter {
     {
         get
         {
-            return commandKey[ 0];
+            return commandKey[(int)commandKeyIndex.AE];
         }
     }
 
@@ -834,7 +834,7 @@ public class AvScripter : PropScripter {
     {
         get
         {
-            return commandKey[ 2];
+            return commandKey[(int)commandKeyIndex.Av];
         }
     }
 
@@ -950,7 +950,7 @@ public class TvScripter : PropScripter {
     {
         get
         {
-            return commandKey[ 1];
+            return commandKey[(int)commandKeyIndex.Tv];
         }
     }
 
@@ -973,7 +973,7 @@ public class ColorTempScripter : PropScripter {
     {
         get
         {
-            return commandKey[ 4];
+            return commandKey[(int)commandKeyIndex.ColorTemperature];
         }
     }
 
@@ -1005,7 +1005,7 @@ public class ColorTempScripter2 : PropScripter {
     {
         get
         {
-            return commandKey[ 5];
+            return commandKey[(int)commandKeyIndex.ColorTemperature2];
         }
     }
 
@@ -1033,7 +1033,7 @@ public class ColorTempScripter3 : PropScripter {
     {
         get
         {
-            return commandKey[ 6];
+            return commandKey[(int)commandKeyIndex.ColorTemperature3];
         }
     }
 
@@ -1061,7 +1061,7 @@ public class ColorTempScripter4 : PropScripter {
     {
         get
         {
-            return commandKey[ 7];
+            return commandKey[(int)commandKeyIndex.ColorTemperature4];
         }
     }
 
@@ -1134,7 +1134,7 @@ public class IsoScripter : PropScripter {
     {
         get
         {
-            return commandKey[ 8];
+            return commandKey[(int)commandKeyIndex.ISO];
         }
     }
 

@@ -103,7 +103,7 @@ namespace BellaLin {
 			get {
 				// Each scripter's command text comes from its own index into commandKey. Two
 				// classes share an index only when they are meant to handle the same command.
-				return commandKey [10];
+				return commandKey [(int)commandKeyIndex.ImageQuality];
 			}
 		}
 	} // ImageQualityScripter
@@ -148,7 +148,7 @@ namespace BellaLin {
 		// コマンド
 		public override string Command {
 			get {
-				return commandKey [3];
+				return commandKey [(int)commandKeyIndex.WB];
 			}
 		}
 
@@ -204,7 +204,7 @@ namespace BellaLin {
 		// コマンド
 		public override string Command {
 			get {
-				return commandKey [9];
+				return commandKey [(int)commandKeyIndex.MeteringMode];
 			}
 		}
 
@@ -235,7 +235,7 @@ namespace BellaLin {
 		// コマンド
 		public override string Command {
 			get {
-				return commandKey [11];
+				return commandKey [(int)commandKeyIndex.ExposureCompensation];
 			}
 		}
 	} // ExposureCompScripter
@@ -261,7 +261,7 @@ namespace BellaLin {
 		// コマンド
 		public override string Command {
 			get {
-				return commandKey [12];
+				return commandKey [(int)commandKeyIndex.AEB];
 			}
 		}
 	} // AEBScripter
@@ -292,7 +292,7 @@ namespace BellaLin {
 		// コマンド
 		public override string Command {
 			get {
-				return commandKey [14];
+				return commandKey [(int)commandKeyIndex.DriveMode];
 			}
 		}	
 
@@ -322,7 +322,7 @@ namespace BellaLin {
 		// コマンド
 		public override string Command {
 			get {
-				return commandKey [16];
+				return commandKey [(int)commandKeyIndex.PictureStyle];
 			}
 		}
 
@@ -336,7 +336,7 @@ namespace BellaLin {
 		// コマンド
 		public override string Command {
 			get {
-				return commandKey [18];
+				return commandKey [(int)commandKeyIndex.WBShift];
 			}
 		}
 
@@ -518,7 +518,7 @@ namespace BellaLin {
 		// コマンド
 		public override string Command {
 			get {
-				return commandKey[17];
+				return commandKey[(int)commandKeyIndex.PictureStyleDetailset];
 			}
 		}
 
@@ -777,7 +777,7 @@ namespace BellaLin {
 
 		public override string Command {
 			get {
-				return commandKey [22];
+				return commandKey [(int)commandKeyIndex.MirrorUp];
 			}
 		}
 
@@ -844,7 +844,7 @@ namespace BellaLin {
 			get {
 				// This uses the same command key as MirrorUpCFScripter, so both accept the same
 				// script command with Off, Lockup and LockKeep.
-				return commandKey[22];
+				return commandKey[(int)commandKeyIndex.MirrorUp];
 			}
 		}
 
@@ -864,7 +864,7 @@ namespace BellaLin {
 		// コマンド
 		public override string Command {
 			get {
-				return commandKey[23];
+				return commandKey[(int)commandKeyIndex.JpegQuality];
 			}
 		}
 
