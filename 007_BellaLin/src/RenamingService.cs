@@ -529,7 +529,7 @@ namespace BellaLin
                 {
                     if (word[0] == '<')
                     {
-                        string text = "";
+                        string keyword = "";
                         // This strips the angle brackets and parses the number. A non-numeric or
                         // unknown code appends "<?>" after the part converted so far.
                         RenameKeyID keyID = (RenameKeyID)(int.Parse(word.Substring(1, word.Length - 2)));
@@ -538,19 +538,19 @@ namespace BellaLin
                         {
                             if (item.Code.Equals(keyID))
                             {
-                                text = item.Keyword;
+                                keyword = item.Keyword;
                                 break;
                             }
                         }
 
                         // The Non item has an empty keyword, so code 0 is also rejected by this
                         // check.
-                        if (text == "")
+                        if (keyword == "")
                         {
                             throw new Exception("Keyword not fund.");
                         }
 
-                        name += text;
+                        name += keyword;
                     }
                     else
                     {
