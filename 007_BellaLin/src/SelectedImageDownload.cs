@@ -932,57 +932,57 @@ namespace BellaLin
 							if (notAcceptedFlag)
 								th.NotAcceptedCameraName = info;
 						}
-						EdsTime value2;
-						if (eosImage.GetProperty(EDSDK.PropID_DateTime, 0, out value2) == EDS_ERR_OK)
+						EdsTime dateTime;
+						if (eosImage.GetProperty(EDSDK.PropID_DateTime, 0, out dateTime) == EDS_ERR_OK)
 						{
-							itemInfo.Append("DateTime : ").Append(value2.Month).Append("/").Append(value2.Day).Append("/").Append(value2.Year + " ").Append(value2.Hour).Append(":").Append(value2.Minute).Append(":").Append(value2.Second).Append("\n");
+							itemInfo.Append("DateTime : ").Append(dateTime.Month).Append("/").Append(dateTime.Day).Append("/").Append(dateTime.Year + " ").Append(dateTime.Hour).Append(":").Append(dateTime.Minute).Append(":").Append(dateTime.Second).Append("\n");
 						}
 
-						EdsRational value3;
-						value3 = new EdsRational();
+						EdsRational rational;
+						rational = new EdsRational();
 						if (!isMovie)
 						{
-							if (eosImage.GetProperty(EDSDK.PropID_Tv, 0, ref value3) == EDS_ERR_OK)
+							if (eosImage.GetProperty(EDSDK.PropID_Tv, 0, ref rational) == EDS_ERR_OK)
 							{
 								// A shutter time longer than one second is shown in seconds with a
 								// quote mark in place of the decimal point. For example 25/10 is
 								// shown as 2"5 and 30/10 as 3".
-								if ((value3.Numerator) > (value3.Denominator))
+								if ((rational.Numerator) > (rational.Denominator))
 								{
-									double rate1 = (double)value3.Numerator / (double)value3.Denominator;
-									string str1;
+									double seconds = (double)rational.Numerator / (double)rational.Denominator;
+									string secondsText;
 
-									str1 = rate1.ToString();
-									if (str1.IndexOf((char)'.') == -1)
+									secondsText = seconds.ToString();
+									if (secondsText.IndexOf((char)'.') == -1)
 									{
-										str1 = str1 + "\"";
+										secondsText = secondsText + "\"";
 									}
-									th.TvAvIso = str1.Replace(".", "\"") + " ";
+									th.TvAvIso = secondsText.Replace(".", "\"") + " ";
 								}
-								else if (value3.Numerator == 10)
+								else if (rational.Numerator == 10)
 								{
-									double value4 = (double)((double)value3.Denominator / 10);
-									th.TvAvIso = "1/" + Convert.ToString(value4) + " ";
+									double tvDenominator = (double)((double)rational.Denominator / 10);
+									th.TvAvIso = "1/" + Convert.ToString(tvDenominator) + " ";
 								}
 								else
 								{
-									th.TvAvIso = Convert.ToString(value3.Numerator) + "/" + Convert.ToString(value3.Denominator) + " ";
+									th.TvAvIso = Convert.ToString(rational.Numerator) + "/" + Convert.ToString(rational.Denominator) + " ";
 								}
 
-								if (value3.Numerator == 10)
+								if (rational.Numerator == 10)
 								{
-									double value4 = (double)((double)value3.Denominator / 10);
-									itemInfo.Append("Tv : ").Append(value3.Numerator / 10).Append("/").Append(value4).Append("\n");
+									double tvDenominator = (double)((double)rational.Denominator / 10);
+									itemInfo.Append("Tv : ").Append(rational.Numerator / 10).Append("/").Append(tvDenominator).Append("\n");
 								}
 								else
 								{
-									itemInfo.Append("Tv : ").Append(value3.Numerator).Append("/").Append(value3.Denominator).Append("\n");
+									itemInfo.Append("Tv : ").Append(rational.Numerator).Append("/").Append(rational.Denominator).Append("\n");
 								}
 							}
-							if (eosImage.GetProperty(EDSDK.PropID_Av, 0, ref value3) == EDS_ERR_OK)
+							if (eosImage.GetProperty(EDSDK.PropID_Av, 0, ref rational) == EDS_ERR_OK)
 							{
-								th.TvAvIso += "F" + Convert.ToString((double)value3.Numerator / (double)value3.Denominator) + " ";
-								itemInfo.Append("Av : ").Append((double)value3.Numerator / (double)value3.Denominator).Append("\n");
+								th.TvAvIso += "F" + Convert.ToString((double)rational.Numerator / (double)rational.Denominator) + " ";
+								itemInfo.Append("Av : ").Append((double)rational.Numerator / (double)rational.Denominator).Append("\n");
 							}
 							if (eosImage.GetProperty(EDSDK.PropID_ISOSpeed, 0, out value) == EDS_ERR_OK)
 							{
@@ -1480,12 +1480,12 @@ namespace BellaLin
         {
             // Selection tools are off while only checked items are shown, because the list would
             // then change under them.
-            bool b = (targetItemList.Count != 0) && !bitmapButtonSelectedOnly.Checked;
+            bool canSelect = (targetItemList.Count != 0) && !bitmapButtonSelectedOnly.Checked;
 
-            bitmapButtonImageSelect.Enabled = b;
-            bitmapButtonInvertSel.Enabled = b;
-            MenuItemSelectImage.Enabled = b;
-            MenuItemSelectReset.Enabled = b;
+            bitmapButtonImageSelect.Enabled = canSelect;
+            bitmapButtonInvertSel.Enabled = canSelect;
+            MenuItemSelectImage.Enabled = canSelect;
+            MenuItemSelectReset.Enabled = canSelect;
 
             int total;
             // The download count covers every usable volume, while the delete count covers only
@@ -1657,15 +1657,15 @@ namespace BellaLin
                 foreach (ObjectItemInfo item in volInfo.Items)
                 {
                     ThumbnailData data = GetThumbnailData(item);
-                    bool flag = true;
+                    bool withinSizeLimit = true;
                     if (data.Check)
                     {
                         if (DLCheck.isCheckfileSize(DLCheck.Maxsize, item.DirectoryInfo.Size) && !DLCheck.isSave4GBfile())
                         {
                             DLCheck.Show4GBMsg = true;
-                            flag = false;
+                            withinSizeLimit = false;
                         }
-                        if (flag)
+                        if (withinSizeLimit)
                         {
                             list.Add(item);
 							if (item.Items != null)
