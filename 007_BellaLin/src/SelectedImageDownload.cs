@@ -953,7 +953,7 @@ namespace BellaLin
 									string secondsText;
 
 									secondsText = seconds.ToString();
-									if (secondsText.IndexOf((char)'.') == -1)
+									if (secondsText.IndexOf('.') == -1)
 									{
 										secondsText = secondsText + "\"";
 									}
@@ -961,7 +961,7 @@ namespace BellaLin
 								}
 								else if (rational.Numerator == 10)
 								{
-									double tvDenominator = (double)((double)rational.Denominator / 10);
+									double tvDenominator = (double)rational.Denominator / 10;
 									th.TvAvIso = "1/" + Convert.ToString(tvDenominator) + " ";
 								}
 								else
@@ -971,7 +971,7 @@ namespace BellaLin
 
 								if (rational.Numerator == 10)
 								{
-									double tvDenominator = (double)((double)rational.Denominator / 10);
+									double tvDenominator = (double)rational.Denominator / 10;
 									itemInfo.Append("Tv : ").Append(rational.Numerator / 10).Append("/").Append(tvDenominator).Append("\n");
 								}
 								else
