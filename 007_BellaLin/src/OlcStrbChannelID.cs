@@ -145,13 +145,13 @@ namespace BellaLin
 
             for (int i = 0; i < list.Count; i++)
             {
-                int num = list[i];
-                // Splits num into decimal digits, e.g. 1205 gives 1, 2, 0, 5. Values of 10000 or
+                int channelId = list[i];
+                // Splits channelId into decimal digits, e.g. 1205 gives 1, 2, 0, 5. Values of 10000 or
                 // more give a thousands part above 9, which has no matching image name.
-                q_1000 = num / 1000;
-                q_100 = (num % 1000) / 100;
-                q_10 = (num % 100) / 10;
-                q_1 = num % 10;
+                q_1000 = channelId / 1000;
+                q_100 = (channelId % 1000) / 100;
+                q_10 = (channelId % 100) / 10;
+                q_1 = channelId % 10;
                 string thousand;
                 string hundred;
                 string ten;
@@ -185,19 +185,19 @@ namespace BellaLin
 
                 // The image names are the base name plus a state suffix: _N for normal, _R for
                 // mouse-over and _C for focused.
-                olc.addNormal(num, new string[] { loc01000,      Normal_count, 
+                olc.addNormal(channelId, new string[] { loc01000,      Normal_count, 
                                                   loc0100,       thousand + "_N", 
                                                   loc010,        hundred + "_N", 
                                                   loc01,         ten + "_N", 
                                                   loc,           "EU_STROBO_NUMBER_" + q_1.ToString() + "_N" });
 
-                olc.addMouseOver(num, new string[] { loc01000,      Rselect_count, 
+                olc.addMouseOver(channelId, new string[] { loc01000,      Rselect_count, 
                                                      loc0100,       thousand + "_R", 
                                                      loc010,        hundred + "_R", 
                                                      loc01,         ten + "_R", 
                                                      loc,           "EU_STROBO_NUMBER_" + q_1.ToString() + "_R" });
 
-                olc.addFocused(num, new string[] { loc01000,      Focus_count, 
+                olc.addFocused(channelId, new string[] { loc01000,      Focus_count, 
                                                    loc0100,       thousand + "_C", 
                                                    loc010,        hundred + "_C", 
                                                    loc01,         ten + "_C", 
@@ -205,7 +205,7 @@ namespace BellaLin
 
                 // The disabled state draws only the count image, so no digits are shown while the
                 // element is disabled.
-                olc.addDisable(num, new string[] { loc01000, 
+                olc.addDisable(channelId, new string[] { loc01000, 
                                                    Disable_count });
             }
 

@@ -149,10 +149,10 @@ namespace BellaLin
             {
                 // Data 1 selects 1/3 steps and any other value selects 1/2. The scale is rebuilt
                 // only when the step size actually changes.
-                Boolean b = (Int32)e.Data == 1;
-                if (stop1per3 != b)
+                Boolean use1per3 = (Int32)e.Data == 1;
+                if (stop1per3 != use1per3)
                 {
-                    if (b)
+                    if (use1per3)
                         createExposureComp1per3();
                     else
                         createExposureComp1per2();
