@@ -174,17 +174,17 @@ namespace BellaLin
                     // The raw value is matched against literal codes below. Keep this switch in
                     // step with the one in updateList, or a style could be enabled but never
                     // highlighted (or the reverse).
-                    uint num = (uint)e.Data;
-                    CameraSettingTextBox[] array = this.buttons;
+                    uint styleCode = (uint)e.Data;
+                    CameraSettingTextBox[] styleButtons = this.buttons;
                     // Every button goes back to white first, so at most one stays highlighted. A
                     // code with no case leaves them all white.
-                    for (int i = 0; i < array.Length; i++)
+                    for (int i = 0; i < styleButtons.Length; i++)
                     {
-                        CameraSettingTextBox cameraSettingTextBox = array[i];
+                        CameraSettingTextBox cameraSettingTextBox = styleButtons[i];
                         cameraSettingTextBox.ForeColor = Color.White;
                     }
                     // A code that matches no case is ignored. No button gets focus in that case.
-                    switch (num)
+                    switch (styleCode)
                     {
                         case 33u:
                             this.btnUser1.ForeColor = Color.Aqua;
