@@ -171,7 +171,7 @@ namespace BellaLin
                 // highlight as it is.
                 if (e.Param == 0)
                 {
-                    // The raw value is matched against literal codes below. Keep this switch in
+                    // The raw value is matched against style codes below. Keep this switch in
                     // step with the one in updateList, or a style could be enabled but never
                     // highlighted (or the reverse).
                     uint styleCode = (uint)e.Data;
@@ -186,47 +186,47 @@ namespace BellaLin
                     // A code that matches no case is ignored. No button gets focus in that case.
                     switch (styleCode)
                     {
-                        case 33u:
+                        case EDSDK.PictureStyle_User1:
                             this.btnUser1.ForeColor = Color.Aqua;
                             this.btnUser1.Focus();
                             break;
-                        case 34u:
+                        case EDSDK.PictureStyle_User2:
                             this.btnUser2.ForeColor = Color.Aqua;
                             this.btnUser2.Focus();
                             break;
-                        case 35u:
+                        case EDSDK.PictureStyle_User3:
                             this.btnUser3.ForeColor = Color.Aqua;
                             this.btnUser3.Focus();
                             break;
-                        case 129u:
+                        case EDSDK.PictureStyle_Standard:
                             this.btnStandard.ForeColor = Color.Aqua;
                             this.btnStandard.Focus();
                             break;
-                        case 130u:
+                        case EDSDK.PictureStyle_Portrait:
                             this.btnPortrait.ForeColor = Color.Aqua;
                             this.btnPortrait.Focus();
                             break;
-                        case 131u:
+                        case EDSDK.PictureStyle_Landscape:
                             this.btnLandscape.ForeColor = Color.Aqua;
                             this.btnLandscape.Focus();
                             break;
-                        case 132u:
+                        case EDSDK.PictureStyle_Neutral:
                             this.btnNeutral.ForeColor = Color.Aqua;
                             this.btnNeutral.Focus();
                             break;
-                        case 133u:
+                        case EDSDK.PictureStyle_Faithful:
                             this.btnFaithful.ForeColor = Color.Aqua;
                             this.btnFaithful.Focus();
                             break;
-                        case 134u:
+                        case EDSDK.PictureStyle_Monochrome:
                             this.btnMono.ForeColor = Color.Aqua;
                             this.btnMono.Focus();
                             break;
-                        case 135u:
+                        case EDSDK.PictureStyle_Auto:
                             this.btnAuto.ForeColor = Color.Aqua;
                             this.btnAuto.Focus();
                             break;
-                        case 136u:
+                        case EDSDK.PictureStyle_FineDetail:
                             this.btnFineDetail.ForeColor = Color.Aqua;
                             this.btnFineDetail.Focus();
                             break;
@@ -280,37 +280,37 @@ namespace BellaLin
                     // disabled.
                     switch ((uint)e.PropertyDesc.PropDesc[i])
                     {
-                        case 33u:
+                        case EDSDK.PictureStyle_User1:
                             this.btnUser1.Enabled = true;
                             break;
-                        case 34u:
+                        case EDSDK.PictureStyle_User2:
                             this.btnUser2.Enabled = true;
                             break;
-                        case 35u:
+                        case EDSDK.PictureStyle_User3:
                             this.btnUser3.Enabled = true;
                             break;
-                        case 129u:
+                        case EDSDK.PictureStyle_Standard:
                             this.btnStandard.Enabled = true;
                             break;
-                        case 130u:
+                        case EDSDK.PictureStyle_Portrait:
                             this.btnPortrait.Enabled = true;
                             break;
-                        case 131u:
+                        case EDSDK.PictureStyle_Landscape:
                             this.btnLandscape.Enabled = true;
                             break;
-                        case 132u:
+                        case EDSDK.PictureStyle_Neutral:
                             this.btnNeutral.Enabled = true;
                             break;
-                        case 133u:
+                        case EDSDK.PictureStyle_Faithful:
                             this.btnFaithful.Enabled = true;
                             break;
-                        case 134u:
+                        case EDSDK.PictureStyle_Monochrome:
                             this.btnMono.Enabled = true;
                             break;
-                        case 135u:
+                        case EDSDK.PictureStyle_Auto:
                             this.btnAuto.Enabled = true;
                             break;
-                        case 136u:
+                        case EDSDK.PictureStyle_FineDetail:
                             this.btnFineDetail.Enabled = true;
                             break;
                     }
