@@ -134,17 +134,17 @@ namespace BellaLin
         protected override void OnMouseClick(MouseEventArgs e)
         {
             base.OnMouseClick(e);
-            bool flag = true;
+            bool outsideChildren = true;
             // Child bounds are in client coordinates, the same as e.X and e.Y, so they can be
             // compared directly.
             foreach (Control control in Controls)
             {
                 if (control.Bounds.Contains(new Point(e.X, e.Y)))
                 {
-                    flag = false;
+                    outsideChildren = false;
                 }
             }
-            if (flag)
+            if (outsideChildren)
             {
                 Close();
             }

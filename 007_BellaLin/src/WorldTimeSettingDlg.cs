@@ -343,17 +343,17 @@ namespace BellaLin
             {
                 // Throws when the text is not a number, since only the keypress filter limits the
                 // input to digits.
-                int num = Convert.ToInt32(((TextBox)sender).Text);
-                if (num == 0)
+                int minutes = Convert.ToInt32(((TextBox)sender).Text);
+                if (minutes == 0)
                 {
-                    num = 1;
+                    minutes = 1;
                 }
                 // The value is kept between 1 and 60.
-                if (num > 60)
+                if (minutes > 60)
                 {
-                    num = 60;
+                    minutes = 60;
                 }
-                ((TextBox)sender).Text = num.ToString();
+                ((TextBox)sender).Text = minutes.ToString();
             }
         }
 
