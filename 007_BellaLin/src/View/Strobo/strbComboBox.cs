@@ -66,7 +66,7 @@ namespace BellaLin.View.Strobo
                     // Every value the camera offers must be a key of the dictionary, or the
                     // indexer throws. Items are added in PropDesc order, which lets SelectedIndex
                     // index PropDesc directly.
-                    string text = propertyDictionary[(int) propertyDesc.PropDesc[i]];
+                    string text = propertyDictionary[propertyDesc.PropDesc[i]];
                     if (text != null)
                     {
                         Items.Add(text);
