@@ -113,7 +113,7 @@ namespace BellaLin
         private void updateValue ( Object sender, PropertyChangedEventArgs e )
         {
             //ピクチャースタイル情報更新
-            if (e.PropertyID == (uint)EDSDKLib.EDSDK.PropID_PictureStyle)
+            if (e.PropertyID == EDSDKLib.EDSDK.PropID_PictureStyle)
             {
                 // このリスナは非同期で呼ばれる場合があるらしい・・・
                 if (this.InvokeRequired)
@@ -173,7 +173,7 @@ namespace BellaLin
             }
 
             //バリュー情報更新
-            if (e.PropertyID == (uint)EDSDKLib.EDSDK.PropID_PictureStyleDesc)
+            if (e.PropertyID == EDSDKLib.EDSDK.PropID_PictureStyleDesc)
             {
                 // このリスナは非同期で呼ばれる場合があるらしい・・・
                 if (this.InvokeRequired)
@@ -350,7 +350,7 @@ namespace BellaLin
                     p.Create(EdsCFParse.TYPE.PF2, (int)model);
                     if (p.SetProperty(0x01000203u, 0, data) == EDSDK.EDS_ERR_OK)
                     {
-                        p.GetProperty((uint)EDSDK.PropID_PictureStyleDesc, 0, ref defDesc);
+                        p.GetProperty(EDSDK.PropID_PictureStyleDesc, 0, ref defDesc);
                         // Sharpness values 8 to 10 from user-set data are shown as a default of 7.
                         // For example, 9 becomes 7.
                         if (8 <= defDesc.sharpness && defDesc.sharpness <= 10)//ノーマル扱いの瑜?

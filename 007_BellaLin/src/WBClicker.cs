@@ -41,7 +41,7 @@ namespace BellaLin
             {
                 // Sends only the white balance command with a zero parameter; the click position
                 // is not passed on.
-                cameraController.actionPerformed("SendEvfCommand", new SendCommandEventArgs((uint)EDSDK.CameraCommand_DoClickWBEvf, 0));
+                cameraController.actionPerformed("SendEvfCommand", new SendCommandEventArgs(EDSDK.CameraCommand_DoClickWBEvf, 0));
             }
         }
 

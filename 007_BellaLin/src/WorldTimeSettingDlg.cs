@@ -168,14 +168,14 @@ namespace BellaLin
             this.dateTimePickerTime.MinDate = min;
             // The descriptors are fetched before the values so the zone list exists when the zone
             // value arrives through updateValue.
-            this.cameraController.actionPerformedSync("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDK.PropID_UTCTime));
-            this.cameraController.actionPerformedSync("getpropertydesc", new PropertyDescChangedEventArgs((uint)EDSDK.PropID_TimeZone));
-            this.cameraController.actionPerformedSync("getproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_UTCTime));
-            this.cameraController.actionPerformedSync("getproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_SummerTimeSetting));
-            this.cameraController.actionPerformedSync("getproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_TimeZone));
+            this.cameraController.actionPerformedSync("getpropertydesc", new PropertyDescChangedEventArgs(EDSDK.PropID_UTCTime));
+            this.cameraController.actionPerformedSync("getpropertydesc", new PropertyDescChangedEventArgs(EDSDK.PropID_TimeZone));
+            this.cameraController.actionPerformedSync("getproperty", new PropertyChangedEventArgs(EDSDK.PropID_UTCTime));
+            this.cameraController.actionPerformedSync("getproperty", new PropertyChangedEventArgs(EDSDK.PropID_SummerTimeSetting));
+            this.cameraController.actionPerformedSync("getproperty", new PropertyChangedEventArgs(EDSDK.PropID_TimeZone));
             // Any nonzero camera value counts as summer time on.
             this.bSummerTimeSetting = (this.cameraController.CameraModel.SummerTime != 0);
-            EDSDK.EdsTime prop = (EDSDK.EdsTime)this.cameraController.CameraModel.getProperty((uint)EDSDK.PropID_UTCTime, 0);
+            EDSDK.EdsTime prop = (EDSDK.EdsTime)this.cameraController.CameraModel.getProperty(EDSDK.PropID_UTCTime, 0);
             try
             {
                 // If the camera reports an impossible date, the zero DateTime is used and
@@ -282,7 +282,7 @@ namespace BellaLin
                     time.Second = setdate.Second;
                     // The time is written before the zone and summer time flag; all three are sent
                     // only when the user confirmed and a zone list exists.
-                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_UTCTime, 0, System.Runtime.InteropServices.Marshal.SizeOf(time), time));
+                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDK.PropID_UTCTime, 0, System.Runtime.InteropServices.Marshal.SizeOf(time), time));
 
                     cameraTimeZone selectedTZ = presetList[comboBox1.SelectedIndex];
                     // Rebuilds the packed zone value in the same layout the descriptor uses: id in
@@ -293,9 +293,9 @@ namespace BellaLin
                     offset &= 0xffff;           // zero extension
 
                     uint combo = id + offset;
-                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_TimeZone, 0, System.Runtime.InteropServices.Marshal.SizeOf(combo), combo));
+                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDK.PropID_TimeZone, 0, System.Runtime.InteropServices.Marshal.SizeOf(combo), combo));
                     uint summer = (uint)(this.bSummerTimeSetting ? 1 : 0);
-                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)EDSDK.PropID_SummerTimeSetting, 0, System.Runtime.InteropServices.Marshal.SizeOf(summer), summer));
+                    this.cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDK.PropID_SummerTimeSetting, 0, System.Runtime.InteropServices.Marshal.SizeOf(summer), summer));
                 }
             }
             // Handlers are detached on every close, OK or Cancel, so the camera model stops
@@ -444,7 +444,7 @@ namespace BellaLin
 
         private void updateValue(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyID == (uint)EDSDK.PropID_UTCTime)
+            if (e.PropertyID == EDSDK.PropID_UTCTime)
             {
                 // Camera events may arrive on another thread; each branch re-posts itself to the
                 // UI thread before touching controls.
@@ -465,7 +465,7 @@ namespace BellaLin
                 {
                 }
             }
-            else if (e.PropertyID == (uint)EDSDK.PropID_TimeZone)
+            else if (e.PropertyID == EDSDK.PropID_TimeZone)
             {
                 if (this.InvokeRequired)
                 {
@@ -489,7 +489,7 @@ namespace BellaLin
                     updateCameraTime();
                 }
             }
-            else if (e.PropertyID == (uint)EDSDK.PropID_SummerTimeSetting)
+            else if (e.PropertyID == EDSDK.PropID_SummerTimeSetting)
             {
                 if (this.InvokeRequired)
                 {
@@ -507,7 +507,7 @@ namespace BellaLin
 
         private void updateList(object sender, PropertyDescChangedEventArgs e)
         {
-            if (e.PropertyID == (uint)EDSDK.PropID_UTCTime)
+            if (e.PropertyID == EDSDK.PropID_UTCTime)
             {
                 if (this.InvokeRequired)
                 {
@@ -527,7 +527,7 @@ namespace BellaLin
                 {
                 }
             }
-            else if (e.PropertyID == (uint)EDSDK.PropID_TimeZone)
+            else if (e.PropertyID == EDSDK.PropID_TimeZone)
             {
                 if (this.InvokeRequired)
                 {
