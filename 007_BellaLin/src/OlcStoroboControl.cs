@@ -164,7 +164,7 @@ namespace BellaLin
 
                 stringSize = e.Graphics.MeasureString(message, textFont);
                 var pos = new Point((this.Width - (int)stringSize.Width) / 2, (this.Height - (int)stringSize.Height) / 2);
-                e.Graphics.TextRenderingHint = (TextRenderingHint)((CurrentCulture.isNotAntiAlias() == true) ?
+                e.Graphics.TextRenderingHint = ((CurrentCulture.isNotAntiAlias() == true) ?
                          TextRenderingHint.SystemDefault : TextRenderingHint.AntiAlias);
 
 
@@ -183,7 +183,7 @@ namespace BellaLin
                 sub.Left = cPoint.X;
                 sub.Top = cPoint.Y;
                 sub.TextFont = textFont;
-                sub.TextRendering = (TextRenderingHint)((CurrentCulture.isNotAntiAlias() == true) ?
+                sub.TextRendering = ((CurrentCulture.isNotAntiAlias() == true) ?
                          TextRenderingHint.SystemDefault : TextRenderingHint.AntiAlias);
 
                 sub.ShowDialog(this.ParentForm);

@@ -46,7 +46,7 @@ namespace BellaLin
             OLCItem.ItemStatus MouseOver = OLCItem.ItemStatus.MouseOver;
             OLCItem.ItemStatus Focused = OLCItem.ItemStatus.Focused;
             OLCItem.ItemStatus Disable = OLCItem.ItemStatus.Disable;
-            Int32 number = (Int32)1;
+            Int32 number = 1;
 
             // Each channel value 1 to 4 needs an entry for all four states; a value added without
             // one of them has no image to show in that state.
@@ -55,19 +55,19 @@ namespace BellaLin
             olc.add(this, Focused, number, new System.Collections.Generic.KeyValuePair<int, System.Drawing.Image>[] { new KeyValuePair<Int32, Image>(0, StroboResource.EU_CHANNEL_C), new KeyValuePair<int, System.Drawing.Image>(1, StroboResource.EU_STROBO_NUMBER_1_C) });
             olc.add(this, Disable, number, new System.Collections.Generic.KeyValuePair<int, System.Drawing.Image>[] { new KeyValuePair<Int32, Image>(0, StroboResource.EU_CHANNEL_D), new KeyValuePair<int, System.Drawing.Image>(1, StroboResource.EU_STROBO_NUMBER_1_D) });
 
-            number = (Int32)2;
+            number = 2;
             olc.add(this, Normal, number, new System.Collections.Generic.KeyValuePair<int, System.Drawing.Image>[] { new KeyValuePair<Int32, Image>(0, StroboResource.EU_CHANNEL_N), new KeyValuePair<int, System.Drawing.Image>(1, StroboResource.EU_STROBO_NUMBER_2_N) });
             olc.add(this, MouseOver, number, new System.Collections.Generic.KeyValuePair<int, System.Drawing.Image>[] { new KeyValuePair<Int32, Image>(0, StroboResource.EU_CHANNEL_R), new KeyValuePair<int, System.Drawing.Image>(1, StroboResource.EU_STROBO_NUMBER_2_R) });
             olc.add(this, Focused, number, new System.Collections.Generic.KeyValuePair<int, System.Drawing.Image>[] { new KeyValuePair<Int32, Image>(0, StroboResource.EU_CHANNEL_C), new KeyValuePair<int, System.Drawing.Image>(1, StroboResource.EU_STROBO_NUMBER_2_C) });
             olc.add(this, Disable, number, new System.Collections.Generic.KeyValuePair<int, System.Drawing.Image>[] { new KeyValuePair<Int32, Image>(0, StroboResource.EU_CHANNEL_D), new KeyValuePair<int, System.Drawing.Image>(1, StroboResource.EU_STROBO_NUMBER_2_D) });
 
-            number = (Int32)3;
+            number = 3;
             olc.add(this, Normal, number, new System.Collections.Generic.KeyValuePair<int, System.Drawing.Image>[] { new KeyValuePair<Int32, Image>(0, StroboResource.EU_CHANNEL_N), new KeyValuePair<int, System.Drawing.Image>(1, StroboResource.EU_STROBO_NUMBER_3_N) });
             olc.add(this, MouseOver, number, new System.Collections.Generic.KeyValuePair<int, System.Drawing.Image>[] { new KeyValuePair<Int32, Image>(0, StroboResource.EU_CHANNEL_R), new KeyValuePair<int, System.Drawing.Image>(1, StroboResource.EU_STROBO_NUMBER_3_R) });
             olc.add(this, Focused, number, new System.Collections.Generic.KeyValuePair<int, System.Drawing.Image>[] { new KeyValuePair<Int32, Image>(0, StroboResource.EU_CHANNEL_C), new KeyValuePair<int, System.Drawing.Image>(1, StroboResource.EU_STROBO_NUMBER_3_C) });
             olc.add(this, Disable, number, new System.Collections.Generic.KeyValuePair<int, System.Drawing.Image>[] { new KeyValuePair<Int32, Image>(0, StroboResource.EU_CHANNEL_D), new KeyValuePair<int, System.Drawing.Image>(1, StroboResource.EU_STROBO_NUMBER_3_D) });
 
-            number = (Int32)4;
+            number = 4;
             olc.add(this, Normal, number, new System.Collections.Generic.KeyValuePair<int, System.Drawing.Image>[] { new KeyValuePair<Int32, Image>(0, StroboResource.EU_CHANNEL_N), new KeyValuePair<int, System.Drawing.Image>(1, StroboResource.EU_STROBO_NUMBER_4_N) });
             olc.add(this, MouseOver, number, new System.Collections.Generic.KeyValuePair<int, System.Drawing.Image>[] { new KeyValuePair<Int32, Image>(0, StroboResource.EU_CHANNEL_R), new KeyValuePair<int, System.Drawing.Image>(1, StroboResource.EU_STROBO_NUMBER_4_R) });
             olc.add(this, Focused, number, new System.Collections.Generic.KeyValuePair<int, System.Drawing.Image>[] { new KeyValuePair<Int32, Image>(0, StroboResource.EU_CHANNEL_C), new KeyValuePair<int, System.Drawing.Image>(1, StroboResource.EU_STROBO_NUMBER_4_C) });

@@ -152,7 +152,7 @@ using System.Collections.Generic;
                 List<Int32> availableList = new List<Int32>();
                 for (Int32 i = 0; i < e.PropertyDesc.NumElements; i++)
                 {
-                    availableList.Add((Int32)e.PropertyDesc.PropDesc[i]);
+                    availableList.Add(e.PropertyDesc.PropDesc[i]);
                 }
                 this.propertyList.AvailableList = availableList;
                 this.Invalidate();

@@ -83,7 +83,7 @@ namespace BellaLin
         {
             base.updateList(sender, e);
 
-            if (e.PropertyID == (UInt32)PropertyCode.PROP_STROBO_FEB)
+            if (e.PropertyID == PropertyCode.PROP_STROBO_FEB)
             {
                 /// コールバック経由？
                 if (this.InvokeRequired)
@@ -130,7 +130,7 @@ namespace BellaLin
         {
             base.propertyChanged(sender, e);
 
-            if (e.PropertyID == (UInt32)PropertyCode.PROP_STROBO_FEB && this.cameraController != null)
+            if (e.PropertyID == PropertyCode.PROP_STROBO_FEB && this.cameraController != null)
             {
                 /// コールバック経由？
                 if (this.InvokeRequired)
@@ -147,7 +147,7 @@ namespace BellaLin
         {
             base.propertyDescChanged(sender, e);
 
-            if (e.PropertyID == (UInt32)PropertyCode.PROP_STROBO_FEB && this.cameraController != null)
+            if (e.PropertyID == PropertyCode.PROP_STROBO_FEB && this.cameraController != null)
             {
                 /// コールバック経由？
                 if (this.InvokeRequired)
@@ -156,7 +156,7 @@ namespace BellaLin
                     return;
                 }
 
-                updateList(sender, new PropertyDescChangedEventArgs((UInt32)PropertyCode.PROP_STROBO_FEB, e.PropertyDesc));
+                updateList(sender, new PropertyDescChangedEventArgs(PropertyCode.PROP_STROBO_FEB, e.PropertyDesc));
             }
         }
 
@@ -238,7 +238,7 @@ namespace BellaLin
 
                     propList.Add(this.propertyID);
                     gradeList.Add(dialog.CurrentValue);
-                    propList.Add((UInt32)PropertyCode.PROP_STROBO_FEB);
+                    propList.Add(PropertyCode.PROP_STROBO_FEB);
                     gradeList.Add(dialog.CurrentFebValue);
 
                     this.setProperty(propList, gradeList);

@@ -107,7 +107,7 @@ namespace BellaLin
                 List<Int32> availableList = new List<int>();
                 for (Int32 i = 0; i < e.PropertyDesc.NumElements; i++)
                 {
-                    availableList.Add((Int32)e.PropertyDesc.PropDesc[i]);
+                    availableList.Add(e.PropertyDesc.PropDesc[i]);
                 }
                 this.propertyList.AvailableList = availableList;
                 this.Invalidate();

@@ -1212,7 +1212,7 @@ namespace BellaLin
                 if (this.lvAfMode == 0)
                 {
                     this.cameraController.actionPerformed(CameraController.GETPROPERTY_COMMAND,
-                        new PropertyChangedEventArgs(0x00000104u, (int)0));
+                        new PropertyChangedEventArgs(0x00000104u, 0));
                 }
             }
             else if (e.PropertyID == EDSDK.PropID_AFMode)

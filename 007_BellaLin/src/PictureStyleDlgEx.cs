@@ -113,7 +113,7 @@ namespace BellaLin
 
             // Only a parameter of 0 is treated as a change to the selected style itself; other
             // Param values for this property ID fall through to the checks below.
-            if (e.PropertyID == (uint)PropertyID.PictureStyle && e.Param == 0)
+            if (e.PropertyID == PropertyID.PictureStyle && e.Param == 0)
             {
                 // 変更されたのがPictureStyleの値であり
                 // 変更されたのがPictureStyleであれば
@@ -163,7 +163,7 @@ namespace BellaLin
                 this.update();
             }
 
-            if (e.PropertyID == (uint)PropertyID.PictureStyleDesc)
+            if (e.PropertyID == PropertyID.PictureStyleDesc)
             {
                 if (this.InvokeRequired)
                 {
@@ -218,7 +218,7 @@ namespace BellaLin
                 return;
             }
 
-            if (e.PropertyID == (uint)PropertyID.PictureStyle)
+            if (e.PropertyID == PropertyID.PictureStyle)
             {
                 var li = new List<uint>();
                 // Only the first NumElements entries of PropDesc are valid. Anything past that
@@ -634,7 +634,7 @@ namespace BellaLin
                     uint err = psFile.SetProperty(0x01000103u, 0, data);
                     if (err == 0)
                     {
-                        psFile.GetProperty((uint)PropertyID.PictureStyleDesc, 0, ref this.defDesc);
+                        psFile.GetProperty(PropertyID.PictureStyleDesc, 0, ref this.defDesc);
                         // Sharpness defaults from 8 to 10 are clamped to 7. For example, a file
                         // reporting 9 gives a default of 7.
                         if (8 <= this.defDesc.sharpness && this.defDesc.sharpness <= 10)
@@ -790,7 +790,7 @@ namespace BellaLin
                 // what is sent.
                 this.cameraController.actionPerformed(
                         "setproperty",
-                        new PropertyChangedEventArgs((uint)PropertyID.PictureStyleDesc, (int)this.cameraController.CameraModel.PictureStyle, Marshal.SizeOf(desc), desc));
+                        new PropertyChangedEventArgs(PropertyID.PictureStyleDesc, (int)this.cameraController.CameraModel.PictureStyle, Marshal.SizeOf(desc), desc));
             }
 
             this.setLabelPsValue(sender);
@@ -816,7 +816,7 @@ namespace BellaLin
             {
                 this.cameraController.actionPerformed(
                         "setproperty",
-                        new PropertyChangedEventArgs((uint)PropertyID.PictureStyleDesc, (int)this.cameraController.CameraModel.PictureStyle, Marshal.SizeOf(desc), desc));
+                        new PropertyChangedEventArgs(PropertyID.PictureStyleDesc, (int)this.cameraController.CameraModel.PictureStyle, Marshal.SizeOf(desc), desc));
             }
         }
 
@@ -938,10 +938,10 @@ namespace BellaLin
             {
                 this.cameraController.actionPerformed(
                         "getproperty",
-                        new PropertyChangedEventArgs((uint)PropertyID.PictureStyle, 0));
+                        new PropertyChangedEventArgs(PropertyID.PictureStyle, 0));
                 this.cameraController.actionPerformed(
                         "getpropertydesc",
-                        new PropertyDescChangedEventArgs((uint)PropertyID.PictureStyle));
+                        new PropertyDescChangedEventArgs(PropertyID.PictureStyle));
 
                 EDSDK.EdsPictureStyleDesc desc;
                 uint ps = this.cameraController.CameraModel.PictureStyle;
@@ -1026,7 +1026,7 @@ namespace BellaLin
             {
                 this.cameraController.actionPerformed(
                             "setproperty",
-                            new PropertyChangedEventArgs((uint)PropertyID.PictureStyle, 0, sizeof(uint), val),
+                            new PropertyChangedEventArgs(PropertyID.PictureStyle, 0, sizeof(uint), val),
                             null);
             }
         }

@@ -1408,7 +1408,7 @@ namespace BellaLin
                 string yearStr = "";
                 // A format value outside the two cases leaves the year empty, and an unknown order
                 // value returns an empty string.
-                switch ((DateFormatType)RenamingService.FileDateFormat)
+                switch (RenamingService.FileDateFormat)
                 {
                     case DateFormatType.YYYY_MM_DD:
                         yearStr = GetShootingYear();
@@ -1418,7 +1418,7 @@ namespace BellaLin
                         break;
                 }
 
-                switch ((DateOrderType)RenamingService.FileDateOrder)
+                switch (RenamingService.FileDateOrder)
                 {
                     case DateOrderType.DAY_MONTH_YEAR:
                         ret = day.ToString("d2") + this.Separator + month.ToString("d2") + this.Separator + yearStr;

@@ -254,7 +254,7 @@ namespace BellaLin
 				// Remove comes before Add because Dictionary.Add throws on an existing key. This
 				// keeps repeated calls from failing.
 				uint key = (uint)BitmapMode.GroupRatio.ALL;
-				this.images.Remove((uint)key);
+				this.images.Remove(key);
 
 				this.images.Add(key,
 					new Image[]
@@ -265,7 +265,7 @@ namespace BellaLin
 					});
 
 				key = (uint)BitmapMode.GroupRatio.BUILTIN_ALL;
-				this.images.Remove((uint)key);
+				this.images.Remove(key);
 
 				this.images.Add(key,
 					new Image[]
@@ -278,7 +278,7 @@ namespace BellaLin
 			if (displayAll == (int)EDSDKLib.EdsCFParse.EdsCFBase.AllDisp.TO_GROUP)
 			{
 				uint key = (uint)BitmapMode.GroupRatio.ALL;
-				this.images.Remove((uint)key);
+				this.images.Remove(key);
 
 				this.images.Add(key,
 					new Image[]
@@ -289,7 +289,7 @@ namespace BellaLin
 					});
 
 				key = (uint)BitmapMode.GroupRatio.BUILTIN_ALL;
-				this.images.Remove((uint)key);
+				this.images.Remove(key);
 
 				this.images.Add(key,
 					new Image[]
@@ -305,7 +305,7 @@ namespace BellaLin
             if (stroboType == EDSDKLib.EdsCFParse.EdsStroboType.STROBO_TYPE_NEW_MACRO)
             {
                 uint key = (uint)BitmapMode.GroupRatio.ABC;
-                this.images.Remove((uint)key);
+                this.images.Remove(key);
 
                 if (!ettl2)
                 {
@@ -334,7 +334,7 @@ namespace BellaLin
                 if (!ettl2)
                 {
                     uint key = (uint)BitmapMode.GroupRatio.ABC;
-                    this.images.Remove((uint)key);
+                    this.images.Remove(key);
 
                     this.images.Add(key,
                         new Image[]
@@ -345,7 +345,7 @@ namespace BellaLin
                         });
 
                     key = (uint)BitmapMode.GroupRatio.BUILTIN_ABC;
-                    this.images.Remove((uint)key);
+                    this.images.Remove(key);
 
                     this.images.Add(key,
                         new Image[]

@@ -13,7 +13,7 @@ namespace BellaLin
     /// </summary>
     public class SetOlcStrbRatioFunc : OLCSetBase
     {
-        private int currentValue = (int)0;
+        private int currentValue = 0;
         private CustomControl.BitmapButton[] buttons;
         private Dictionary<uint, Image[]> images;
         private Dictionary<int, string> labels = null;
@@ -38,8 +38,8 @@ namespace BellaLin
             
             //label
             labels = new Dictionary<int, string>();
-            labels.Add((int)0, StringTable.STR_WIRELESS_FUNCTION_DISABLE);
-            labels.Add((int)1, StringTable.STR_WIRELESS_FUNCTION_ENABLE);
+            labels.Add(0, StringTable.STR_WIRELESS_FUNCTION_DISABLE);
+            labels.Add(1, StringTable.STR_WIRELESS_FUNCTION_ENABLE);
 
             //画像定義
             images = new Dictionary<uint, Image[]>(); 

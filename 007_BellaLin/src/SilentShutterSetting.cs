@@ -43,8 +43,8 @@ namespace BellaLin
 
             // Requests the allowed list and the current value once the handlers are attached, so
             // the replies reach updateList and updateValue.
-            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((uint)PropertyID.SilentShutterSetting));
-            this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs((uint)PropertyID.SilentShutterSetting, 0));
+            this.cameraController.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(PropertyID.SilentShutterSetting));
+            this.cameraController.actionPerformed("getproperty", new PropertyChangedEventArgs(PropertyID.SilentShutterSetting, 0));
         }
 
 
@@ -63,7 +63,7 @@ namespace BellaLin
 
         private void updateValue(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyID != (uint)PropertyID.SilentShutterSetting) return;      // Not a target
+            if (e.PropertyID != PropertyID.SilentShutterSetting) return;      // Not a target
 
             // Update value
             if (this.InvokeRequired)
@@ -95,7 +95,7 @@ namespace BellaLin
 
         private void updateList(object sender, PropertyDescChangedEventArgs e)
         {
-            if (e.PropertyID != (uint)PropertyID.SilentShutterSetting) return;
+            if (e.PropertyID != PropertyID.SilentShutterSetting) return;
 
             // Update list
             if (this.InvokeRequired)
@@ -143,7 +143,7 @@ namespace BellaLin
             if(cameraController != null) {
                 // Only the status passed back to backMenu decides whether the dialog closes. Data
                 // is sent as a 4-byte value, the size of a uint.
-                cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs((uint)PropertyID.SilentShutterSetting, 0, 4, data),new AsyncCallback(backMenu));
+                cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(PropertyID.SilentShutterSetting, 0, 4, data),new AsyncCallback(backMenu));
             }
         }
 

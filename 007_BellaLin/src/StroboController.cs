@@ -282,7 +282,7 @@ namespace BellaLin
                     return cameraController.CameraModel.ModelID;
                 }
                 // 0xFFFFFFFF means no camera controller is attached.
-                return (uint)(0xFFFFFFFF);
+                return 0xFFFFFFFF;
             }//get
         }
 
@@ -1846,109 +1846,109 @@ namespace BellaLin
                     break;
 
                 case EdsCFParse.PROPID_FlashMode:
-                    this.FlashMode = (byte)inValue;
+                    this.FlashMode = inValue;
                     break;
                 case EdsCFParse.PROPID_ETTL2:
-                    this.ETTL2 = (byte)inValue;
+                    this.ETTL2 = inValue;
                     break;
                 case EdsCFParse.PROPID_FEB:
-                    this.FEB = (byte)inValue;
+                    this.FEB = inValue;
                     break;
                 case EdsCFParse.PROPID_FlashComp:
-                    this.FlashComp = (byte)inValue;
+                    this.FlashComp = inValue;
                     break;
                 case EdsCFParse.PROPID_SyncroTiming:
-                    this.SyncroTiming = (byte)inValue;
+                    this.SyncroTiming = inValue;
                     break;
                 case EdsCFParse.PROPID_ZoomValue:
-                    this.ZoomValue = (byte)inValue;
+                    this.ZoomValue = inValue;
                     break;
                 case EdsCFParse.PROPID_FlashOutput:
-                    this.FlashOutput = (byte)inValue;
+                    this.FlashOutput = inValue;
                     break;
                 case EdsCFParse.PROPID_FlashOutputLevel:
-                    this.FlashOutputLevel = (byte)inValue;
+                    this.FlashOutputLevel = inValue;
                     break;
                 case EdsCFParse.PROPID_FlashCount:
-                    this.FlashCount = (byte)inValue;
+                    this.FlashCount = inValue;
                     break;
                 case EdsCFParse.PROPID_FlashFrequency:
-                    this.FlashFrequency = (byte)inValue;
+                    this.FlashFrequency = inValue;
                     break;
                 case EdsCFParse.PROPID_WirelessFunc:
-                    this.WirelessFunc = (byte)inValue;
+                    this.WirelessFunc = inValue;
                     break;
                 case EdsCFParse.PROPID_MasterFiring:
-                    this.MasterFiring = (byte)inValue;
+                    this.MasterFiring = inValue;
                     break;
                 case EdsCFParse.PROPID_Channel:
-                    this.Channel = (byte)inValue;
+                    this.Channel = inValue;
                     break;
                 case EdsCFParse.PROPID_FiringGroup:
-                    this.FiringGroup = (byte)inValue;
+                    this.FiringGroup = inValue;
                     break;
                 case EdsCFParse.PROPID_ABRate:
-                    this.ABRate = (byte)inValue;
+                    this.ABRate = inValue;
                     break;
                 case EdsCFParse.PROPID_ABFlashComp:
-                    this.ABFlashComp = (byte)inValue;
+                    this.ABFlashComp = inValue;
                     break;
                 case EdsCFParse.PROPID_BuiltinFlashComp:
-                    this.BuiltinFlashComp = (byte)inValue;
+                    this.BuiltinFlashComp = inValue;
                     break;
                 case EdsCFParse.PROPID_ExternalFlashComp:
-                    this.ExternalFlashComp = (byte)inValue;
+                    this.ExternalFlashComp = inValue;
                     break;
                 case EdsCFParse.PROPID_BuiltInExternalOutputRatio:
-                    this.BuiltInExternalOutputRatio = (byte)inValue;
+                    this.BuiltInExternalOutputRatio = inValue;
                     break;
                 case EdsCFParse.PROPID_ExternalOutput:
-                    this.ExternalOutput = (byte)inValue;
+                    this.ExternalOutput = inValue;
                     break;
                 case EdsCFParse.PROPID_FlashModeGroupA:
-                    this.flashModeGroupA = (Byte)inValue;
+                    this.flashModeGroupA = inValue;
                     break;
                 case EdsCFParse.PROPID_FlashModeGroupB:
-                    this.flashModeGroupB = (Byte)inValue;
+                    this.flashModeGroupB = inValue;
                     break;
                 case EdsCFParse.PROPID_FlashModeGroupC:
-                    this.flashModeGroupC = (Byte)inValue;
+                    this.flashModeGroupC = inValue;
                     break;
                 case EdsCFParse.PROPID_FlashModeGroupD:
-                    this.flashModeGroupD = (Byte)inValue;
+                    this.flashModeGroupD = inValue;
                     break;
                 case EdsCFParse.PROPID_FlashModeGroupE:
-                    this.flashModeGroupE = (Byte)inValue;
+                    this.flashModeGroupE = inValue;
                     break;
                 case EdsCFParse.PROPID_FlashCompGroupA:
-                    this.flashCompGroupA = (Byte)inValue;
+                    this.flashCompGroupA = inValue;
                     break;
                 case EdsCFParse.PROPID_FlashCompGroupB:
-                    this.flashCompGroupB = (Byte)inValue;
+                    this.flashCompGroupB = inValue;
                     break;
                 case EdsCFParse.PROPID_FlashCompGroupC:
-                    this.flashCompGroupC = (Byte)inValue;
+                    this.flashCompGroupC = inValue;
                     break;
                 case EdsCFParse.PROPID_FlashCompGroupD:
-                    this.flashCompGroupD = (Byte)inValue;
+                    this.flashCompGroupD = inValue;
                     break;
                 case EdsCFParse.PROPID_FlashCompGroupE:
-                    this.flashCompGroupE = (Byte)inValue;
+                    this.flashCompGroupE = inValue;
                     break;
                 case EdsCFParse.PROPID_FlashOutputGroupA:
-                    this.flashOutputGroupA = (Byte)inValue;
+                    this.flashOutputGroupA = inValue;
                     break;
                 case EdsCFParse.PROPID_FlashOutputGroupB:
-                    this.flashOutputGroupB = (Byte)inValue;
+                    this.flashOutputGroupB = inValue;
                     break;
                 case EdsCFParse.PROPID_FlashOutputGroupC:
-                    this.flashOutputGroupC = (Byte)inValue;
+                    this.flashOutputGroupC = inValue;
                     break;
                 case EdsCFParse.PROPID_FlashOutputGroupD:
-                    this.flashOutputGroupD = (Byte)inValue;
+                    this.flashOutputGroupD = inValue;
                     break;
                 case EdsCFParse.PROPID_FlashOutputGroupE:
-                    this.flashOutputGroupE = (Byte)inValue;
+                    this.flashOutputGroupE = inValue;
                     break;
                 case EdsCFParse.PROPID_RatioFunc:
                     this.ratioFunc = inValue;

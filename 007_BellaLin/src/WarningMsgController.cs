@@ -326,7 +326,7 @@ namespace BellaLin
                 warningStatus[(int)Warning.ErrorNoDisp] = data != 0;
                 updateText();
             }
-            if ((uint)e.PropertyID == 0x01000432)
+            if (e.PropertyID == 0x01000432)
             {
                 uint data = (uint)e.Data;
                 // Only value 2 sets StrobeBusy; any other value clears it. The event code 0x8D0A
