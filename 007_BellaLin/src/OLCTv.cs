@@ -292,7 +292,7 @@ namespace BellaLin
                 }
                 visibleUpdate();
             }
-            if (e.PropertyID == 0x01000422)
+            if (e.PropertyID == EDSDK.PropID_MovieSwStatus)
             {
                 if (this.InvokeRequired)
                 {

@@ -86,7 +86,7 @@ namespace BellaLin
 				tvex = (uint)e.Data;
 				this.Invalidate();
 			}
-			if (e.PropertyID == 0x0100046A) {
+			if (e.PropertyID == EDSDK.PropID_HiFreqFlickerSetting) {
 				if (this.InvokeRequired) {
 					this.BeginInvoke(new PropertyChangedEventHandler(updateValue), new object[] { sender, e });
 					return;

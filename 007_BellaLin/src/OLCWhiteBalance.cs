@@ -232,7 +232,7 @@ namespace BellaLin
                     this.Invalidate();
                 }
             }
-            if (e.PropertyID == 0x400u)
+            if (e.PropertyID == EDSDK.PropID_AEMode)
             {
                 if (this.InvokeRequired)
                     this.BeginInvoke(new PropertyChangedEventHandler(updateValue), new object[] { sender, e });

@@ -268,10 +268,10 @@ namespace BellaLin
                 lvMovieRecSize1.setCameraController(this.cameraController);
                 lvTempWarning1.setCameraController(this.cameraController);
 
-                cameraController.actionPerformed(CameraController.GETPROPERTY_COMMAND, new PropertyChangedEventArgs(0x01000415u, 0));
+                cameraController.actionPerformed(CameraController.GETPROPERTY_COMMAND, new PropertyChangedEventArgs(EDSDK.PropID_TempStatus, 0));
                 cameraController.actionPerformed(CameraController.GETPROPERTY_COMMAND, new PropertyChangedEventArgs(0x0100050Du, 0));
                 cameraController.actionPerformed(CameraController.GETPROPERTY_COMMAND, new PropertyChangedEventArgs(0x00000104u, 0));
-                cameraController.actionPerformed(CameraController.GETPROPERTY_COMMAND, new PropertyChangedEventArgs(0x00000510u, 0));
+                cameraController.actionPerformed(CameraController.GETPROPERTY_COMMAND, new PropertyChangedEventArgs(EDSDK.PropID_Record, 0));
 
                 lvAfMode = cameraController.CameraModel.EvfAFMode;
                 afMode = cameraController.CameraModel.AFMode;
@@ -1205,7 +1205,7 @@ namespace BellaLin
                 return;
             }
 
-            if (e.PropertyID == 0x0000050Eu)
+            if (e.PropertyID == EDSDK.PropID_Evf_AFMode)
             {
                 this.lvAfMode = (uint)e.Data;
                 // Entering AF mode 0 re-reads the quick-focus info under ID 0x104.
@@ -1256,7 +1256,7 @@ namespace BellaLin
                     drawBlackImageView();
                 }
             }
-            else if (e.PropertyID == 0x01000513u)
+            else if (e.PropertyID == EDSDK.PropID_Evf_ViewType)
             {
                 this.evfViewType = (uint)e.Data;
                 checkCardOnMovieView();
@@ -1269,7 +1269,7 @@ namespace BellaLin
                 this.evfMode = (uint)e.Data;
                 checkCardOnMovieView();
             }
-            else if (e.PropertyID == 0x00000510u)
+            else if (e.PropertyID == EDSDK.PropID_Record)
             {
                 this.recordStatus = (uint)e.Data;
             }

@@ -190,7 +190,7 @@ namespace BellaLin
                 }
             }
             //Bulb撮影が有効になった場合に画面を閉じる
-            if ( e.PropertyID == 0x400u )
+            if ( e.PropertyID == EDSDK.PropID_AEMode )
             {
                 // このリスナは非同期で呼ばれる場合があるらしい・・・
                 if ( this.InvokeRequired )

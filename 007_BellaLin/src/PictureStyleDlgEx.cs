@@ -185,7 +185,7 @@ namespace BellaLin
 
             // When this property reports ImageMode while the dialog is visible, the dialog closes
             // itself.
-            if (e.PropertyID == 0x400)
+            if (e.PropertyID == EDSDK.PropID_AEMode)
             {
                 if (this.InvokeRequired)
                 {

@@ -95,7 +95,7 @@ namespace BellaLin
         /// <param name="e">The <see cref="PropertyChangedEventArgs"/> instance containing the event data.</param>
         private void updateValue(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyID == 0x0400)
+            if (e.PropertyID == EDSDKLib.EDSDK.PropID_AEMode)
             {
                 // Change events can arrive off the UI thread. Each branch posts the same call to
                 // the UI thread and returns, so its check and Close run there only once.
@@ -113,7 +113,7 @@ namespace BellaLin
                 }
 
             }
-            if (e.PropertyID == 0x0500)
+            if (e.PropertyID == EDSDKLib.EDSDK.PropID_Evf_OutputDevice)
             {
                 if (this.InvokeRequired)
                 {
@@ -126,7 +126,7 @@ namespace BellaLin
                     this.Close();
                 }
             }
-            if (e.PropertyID == 0x0114)
+            if (e.PropertyID == EDSDKLib.EDSDK.PropID_PictureStyle)
             {
                 if (this.InvokeRequired)
                 {
@@ -144,7 +144,7 @@ namespace BellaLin
                 }
 
             }
-            if (e.PropertyID == 0x0510)
+            if (e.PropertyID == EDSDKLib.EDSDK.PropID_Record)
             {
                 if (this.InvokeRequired)
                 {

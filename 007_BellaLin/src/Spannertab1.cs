@@ -253,11 +253,11 @@ namespace BellaLin
       {
         this.disableMenu();
       }
-      if (e.PropertyID == 0x01000478u)
+      if (e.PropertyID == EDSDK.PropID_PreRecSetting)
       {
         this.disableMenu();
       }
-      if (e.PropertyID == 0x01000470u)
+      if (e.PropertyID == EDSDK.PropID_StillMovieDivideSetting)
       {
         this.disableMenu();
       }

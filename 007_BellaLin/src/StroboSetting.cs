@@ -346,13 +346,13 @@ namespace BellaLin
             }
             else
             {
-                if ((e.PropertyID == 0x500u) ||
+                if ((e.PropertyID == EDSDKLib.EDSDK.PropID_Evf_OutputDevice) ||
                     (e.PropertyID == 0x416u) ||
                     (e.PropertyID == 0x1000421u))
                 {
                     updateState();
                 }
-                if ((e.PropertyID == 0x400u) || (e.PropertyID == 0x1000422u))
+                if ((e.PropertyID == EDSDKLib.EDSDK.PropID_AEMode) || (e.PropertyID == EDSDKLib.EDSDK.PropID_MovieSwStatus))
                 {
                     // The form warns and closes only while visible, so a hidden instance raises no
                     // warning.
@@ -382,10 +382,10 @@ namespace BellaLin
                 // The modelling flash is a pulse: 0x504 is set to 1 and then back to 0. The Sleep
                 // blocks the UI thread for 500 ms in between.
                 cameraController.actionPerformed("setproperty",
-                    new PropertyChangedEventArgs(0x504u, 0, 4, 1));
+                    new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_Evf_DepthOfFieldPreview, 0, 4, 1));
                 System.Threading.Thread.Sleep(500);
                 cameraController.actionPerformed("setproperty",
-                    new PropertyChangedEventArgs(0x504u, 0, 4, 0));
+                    new PropertyChangedEventArgs(EDSDKLib.EDSDK.PropID_Evf_DepthOfFieldPreview, 0, 4, 0));
             }
         }
 

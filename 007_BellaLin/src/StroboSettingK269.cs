@@ -98,10 +98,10 @@ namespace BellaLin {
                 this.BeginInvoke(new PropertyChangedEventHandler(cameraPropertyChanged), new Object[] { sender, e });
                 return;
             }
-            if (e.PropertyID == 0x500 || e.PropertyID == 0x416 || e.PropertyID == 0x1000421) {
+            if (e.PropertyID == EDSDK.PropID_Evf_OutputDevice || e.PropertyID == 0x416 || e.PropertyID == 0x1000421) {
                 updateState();
             }
-            if (e.PropertyID == 0x400 || e.PropertyID == 0x1000422) {
+            if (e.PropertyID == EDSDK.PropID_AEMode || e.PropertyID == EDSDK.PropID_MovieSwStatus) {
                 if (cameraController.CameraModel.ImageMode || cameraController.CameraModel.AEMode == 20 || cameraController.CameraModel.MovieSwStatus != 0) {
                     if (this.Visible) {
                         cameraController.actionPerformed("Warning", new WarningEventArgs(129));
@@ -402,9 +402,9 @@ namespace BellaLin {
                 // The modeling flash writes 1, holds 500 ms on the UI thread, then writes 0. The
                 // UI thread is blocked for that time.
                 if (cameraController.CameraModel.EvfOutputDevice == 0) {
-                    cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(0x504, 0, 4, 1));
+                    cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDK.PropID_Evf_DepthOfFieldPreview, 0, 4, 1));
                     System.Threading.Thread.Sleep(500);
-                    cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(0x504, 0, 4, 0));
+                    cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDK.PropID_Evf_DepthOfFieldPreview, 0, 4, 0));
                 }
             }
         }

@@ -203,8 +203,8 @@ namespace BellaLin
                 // when its condition holds, then recomputes the buttons.
                 switch (e.PropertyID)
                 {
-                    case 0x400:
-                    case 0x406:
+                    case EDSDKLib.EDSDK.PropID_AEMode:
+                    case EDSDKLib.EDSDK.PropID_Tv:
                         if (model.AEMode == 20)
                         {
                             base.Close();
@@ -220,7 +220,7 @@ namespace BellaLin
                         this.updateButton();
                         break;
 
-                    case 0x401:
+                    case EDSDKLib.EDSDK.PropID_DriveMode:
                         if (model.IsBulbMode && (((model.DriveMode == 0x10) || (model.DriveMode == 0x11)) || (model.DriveMode == 7)))
                         {
                             base.Close();
@@ -228,7 +228,7 @@ namespace BellaLin
                         this.updateButton();
                         break;
 
-                    case 0x01000441:
+                    case EDSDKLib.EDSDK.PropID_BulbTimer:
                         if (model.BulbTimer.setting != 0)
                         {
                             base.Close();
@@ -236,7 +236,7 @@ namespace BellaLin
                         this.updateButton();
                         break;
 
-                    case 0x01000438:
+                    case EDSDKLib.EDSDK.PropID_MirrorUpSetting:
                         if (model.IsMirrorUp)
                         {
                             base.Close();
@@ -244,7 +244,7 @@ namespace BellaLin
                         this.updateButton();
                         break;
 
-                    case 0x500:
+                    case EDSDKLib.EDSDK.PropID_Evf_OutputDevice:
                         if (model.EvfOutputDevice != 0)
                         {
                             base.Close();
@@ -252,7 +252,7 @@ namespace BellaLin
                         this.updateButton();
                         break;
 
-                    case 0x40A:
+                    case EDSDKLib.EDSDK.PropID_AvailableShots:
                         if (model.AvailableShots == 0)
                         {
                             base.Close();

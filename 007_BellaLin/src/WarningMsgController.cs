@@ -250,7 +250,7 @@ namespace BellaLin
 
         void updateValue(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyID == 0x401)
+            if (e.PropertyID == EDSDK.PropID_DriveMode)
             {
                 //ドライブモード
                 uint data = (uint)e.Data;
@@ -272,7 +272,7 @@ namespace BellaLin
                 updateText();
             }
 
-            if (e.PropertyID == 0x40A)
+            if (e.PropertyID == EDSDK.PropID_AvailableShots)
             {
                 //撮影可能ショット数
                 uint data = (uint)e.Data;
