@@ -307,7 +307,7 @@ namespace BellaLin
               menuItem.Enabled = false; //静止画モード時に動画切替できない機種は操作不可に
             }
           }
-          else if (this.cameraController.CameraModel.AEMode == 20u)
+          else if (this.cameraController.CameraModel.AEMode == EDSDK.AEMode_Movie)
           {
             menuItem.Enabled = true;
           }

@@ -356,7 +356,7 @@ namespace BellaLin
                 {
                     // The form warns and closes only while visible, so a hidden instance raises no
                     // warning.
-                    if (cameraController.CameraModel.ImageMode || cameraController.CameraModel.AEMode == 0x14 || cameraController.CameraModel.MovieSwStatus != 0)
+                    if (cameraController.CameraModel.ImageMode || cameraController.CameraModel.AEMode == EDSDKLib.EDSDK.AEMode_Movie || cameraController.CameraModel.MovieSwStatus != 0)
                     {
                         if (this.Visible)
                         {

@@ -102,7 +102,7 @@ namespace BellaLin {
                 updateState();
             }
             if (e.PropertyID == EDSDK.PropID_AEMode || e.PropertyID == EDSDK.PropID_MovieSwStatus) {
-                if (cameraController.CameraModel.ImageMode || cameraController.CameraModel.AEMode == 20 || cameraController.CameraModel.MovieSwStatus != 0) {
+                if (cameraController.CameraModel.ImageMode || cameraController.CameraModel.AEMode == EDSDK.AEMode_Movie || cameraController.CameraModel.MovieSwStatus != 0) {
                     if (this.Visible) {
                         cameraController.actionPerformed("Warning", new WarningEventArgs(129));
                         Close();

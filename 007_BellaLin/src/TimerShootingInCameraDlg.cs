@@ -387,9 +387,9 @@ namespace BellaLin
         ////ライブビュー中、HDDへ撮影したとき、途中でモードが変わったら終了させる
         case PropID_AEMode:
         case PropID_Tv:
-          // A change to mode 20 or bulb ends the dialog, which closes even while shooting since
+          // A change to movie mode or bulb ends the dialog, which closes even while shooting since
           // the close is not a user close.
-          if (model.AEMode == 20 || model.IsBulbMode)
+          if (model.AEMode == EDSDK.AEMode_Movie || model.IsBulbMode)
             Close();
           break;
         case PropID_Mirror_Up:

@@ -205,7 +205,7 @@ namespace BellaLin
                 {
                     case EDSDKLib.EDSDK.PropID_AEMode:
                     case EDSDKLib.EDSDK.PropID_Tv:
-                        if (model.AEMode == 20)
+                        if (model.AEMode == EDSDKLib.EDSDK.AEMode_Movie)
                         {
                             base.Close();
                         }

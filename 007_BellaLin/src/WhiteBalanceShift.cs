@@ -110,7 +110,7 @@ namespace BellaLin
                 if (this.Visible)
                 {
                     if (cameraController.CameraModel.ImageMode ||
-                        cameraController.CameraModel.AEMode == 20u)
+                        cameraController.CameraModel.AEMode == EDSDKLib.EDSDK.AEMode_Movie)
                     {
                         BackToMenu?.Invoke(this, EventArgs.Empty);
                     }
