@@ -1919,7 +1919,7 @@ namespace BellaLin
 							uint result = controller.actionPerformedSync("deleteDirectoryItem", new ObjectEventArgs(item.ObjectRef));
 							// This result stops the whole run with a message. Any other failure is
 							// reported at the end as protected files.
-							if (result == 0x81)
+							if (result == EDSDK.EDS_ERR_DEVICE_BUSY)
 							{
 								MessageBox.Show(StringTable.MSG_UNAVAIL_DELETE_FILE, "EOS Utility",
 									MessageBoxButtons.OK, MessageBoxIcon.Warning);

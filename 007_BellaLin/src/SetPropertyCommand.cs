@@ -108,7 +108,7 @@ namespace BellaLin
             {
                 // After a failure the current value is re-sent so the UI drops the rejected value.
                 model.notifyPropertyChanged(new PropertyChangedEventArgs(uiPropertyID, iParam, model.getProperty(uiPropertyID, iParam)));
-                if (err == 129
+                if (err == EDSDK.EDS_ERR_DEVICE_BUSY
                     )
                 {
                     model.notifyWarning(new WarningEventArgs(err));
