@@ -564,19 +564,19 @@ namespace BellaLin
 
 				for (int i = 0; i < queue.Count; i++)
 				{
-					QuickPreviewObjectEventArgs e2 = queue[i];
-					EdsImage eimg = e2.EdsImageObj;
+					QuickPreviewObjectEventArgs queued = queue[i];
+					EdsImage eimg = queued.EdsImageObj;
 					if (i == queue.Count - 1)
 					{
-						getImageThread = new GetImageThread(this, e2);
+						getImageThread = new GetImageThread(this, queued);
 						getImageThread.start(threadPriority);
-						tempName = e2.Name;
+						tempName = queued.Name;
 					}
 					else
 					{
-						if (e2.SrcStreamRef != IntPtr.Zero)
+						if (queued.SrcStreamRef != IntPtr.Zero)
 						{
-							EDSDK.EdsRelease(e2.SrcStreamRef);
+							EDSDK.EdsRelease(queued.SrcStreamRef);
 						}
 						eimg.Dispose();
 					}

@@ -1106,28 +1106,28 @@ namespace BellaLin
 						// Square 320 thumbnails are shrunk to 120 by 120.
 						if (th.Image.Width == 320 && th.Image.Height == 320)
 						{
-							Bitmap image2 = new Bitmap(120, 120);
-							Graphics.FromImage(image2).DrawImage(th.Image, 0, 0, 120, 120);
+							Bitmap thumbnail = new Bitmap(120, 120);
+							Graphics.FromImage(thumbnail).DrawImage(th.Image, 0, 0, 120, 120);
 							th.Image.Dispose();
-							th.Image = image2;
+							th.Image = thumbnail;
 						}
 						// Images that are not already 160 on one side and are closer to square
 						// than 4:3 are centred on a 160 by 120 or 120 by 160 canvas.
 						if (th.Image.Width != 160 && th.Image.Height != 160 && (float)Math.Max(th.Image.Width, th.Image.Height) / (float)Math.Min(th.Image.Width, th.Image.Height) < 4.0 / 3.0)
 						{
-							Bitmap image2;
+							Bitmap thumbnail;
 							if (th.Image.Width >= th.Image.Height)
 							{
-								image2 = new Bitmap(160, 120);
-								Graphics.FromImage(image2).DrawImage(th.Image, (160 - th.Image.Width) / 2, 0, th.Image.Width, th.Image.Height);
+								thumbnail = new Bitmap(160, 120);
+								Graphics.FromImage(thumbnail).DrawImage(th.Image, (160 - th.Image.Width) / 2, 0, th.Image.Width, th.Image.Height);
 							}
 							else
 							{
-								image2 = new Bitmap(120, 160);
-								Graphics.FromImage(image2).DrawImage(th.Image, 0, (160 - th.Image.Height) / 2, th.Image.Width, th.Image.Height);
+								thumbnail = new Bitmap(120, 160);
+								Graphics.FromImage(thumbnail).DrawImage(th.Image, 0, (160 - th.Image.Height) / 2, th.Image.Width, th.Image.Height);
 							}
 							th.Image.Dispose();
-							th.Image = image2;
+							th.Image = thumbnail;
 						}
 
 						ulong totalSize = activeList[i].DirectoryInfo.Size;
@@ -2749,10 +2749,10 @@ namespace BellaLin
                     foreach (ObjectItemInfo sub in obj.Items)
                         size += sub.DirectoryInfo.Size;
                 }
-                ListViewItem.ListViewSubItem size2 = new ListViewItem.ListViewSubItem();
-                size2.Text = capacityString(size / 1024);
-                size2.Tag = size;
-                item.SubItems.Add(size2);
+                ListViewItem.ListViewSubItem sizeSubItem = new ListViewItem.ListViewSubItem();
+                sizeSubItem.Text = capacityString(size / 1024);
+                sizeSubItem.Tag = size;
+                item.SubItems.Add(sizeSubItem);
 
                 ListViewItem.ListViewSubItem directory = new ListViewItem.ListViewSubItem();
                 directory.Text = Path.GetDirectoryName(obj.SourcePath).Replace('\\', '/');
