@@ -341,55 +341,55 @@ namespace BellaLin {
 		}
 
 		private string abToString(int ab) {
-			string text = null;
+			string label = null;
 			switch (ab) {
-			case -9: text = "B9"; break;
-			case -8: text = "B8"; break;
-			case -7: text = "B7"; break;
-			case -6: text = "B6"; break;
-			case -5: text = "B5"; break;
-			case -4: text = "B4"; break;
-			case -3: text = "B3"; break;
-			case -2: text = "B2"; break;
-			case -1: text = "B1"; break;
-			case 0: text = "0"; break;
-			case 1: text = "A1"; break;
-			case 2: text = "A2"; break;
-			case 3: text = "A3"; break;
-			case 4: text = "A4"; break;
-			case 5: text = "A5"; break;
-			case 6: text = "A6"; break;
-			case 7: text = "A7"; break;
-			case 8: text = "A8"; break;
-			case 9: text = "A9"; break;
+			case -9: label = "B9"; break;
+			case -8: label = "B8"; break;
+			case -7: label = "B7"; break;
+			case -6: label = "B6"; break;
+			case -5: label = "B5"; break;
+			case -4: label = "B4"; break;
+			case -3: label = "B3"; break;
+			case -2: label = "B2"; break;
+			case -1: label = "B1"; break;
+			case 0: label = "0"; break;
+			case 1: label = "A1"; break;
+			case 2: label = "A2"; break;
+			case 3: label = "A3"; break;
+			case 4: label = "A4"; break;
+			case 5: label = "A5"; break;
+			case 6: label = "A6"; break;
+			case 7: label = "A7"; break;
+			case 8: label = "A8"; break;
+			case 9: label = "A9"; break;
 			}
-			return text;
+			return label;
 		}
 
 		private string gmToString(int gm) {
-			string text = null;
+			string label = null;
 			switch (gm) {
-			case -9: text = "M9"; break;
-			case -8: text = "M8"; break;
-			case -7: text = "M7"; break;
-			case -6: text = "M6"; break;
-			case -5: text = "M5"; break;
-			case -4: text = "M4"; break;
-			case -3: text = "M3"; break;
-			case -2: text = "M2"; break;
-			case -1: text = "M1"; break;
-			case 0: text = "0"; break;
-			case 1: text = "G1"; break;
-			case 2: text = "G2"; break;
-			case 3: text = "G3"; break;
-			case 4: text = "G4"; break;
-			case 5: text = "G5"; break;
-			case 6: text = "G6"; break;
-			case 7: text = "G7"; break;
-			case 8: text = "G8"; break;
-			case 9: text = "G9"; break;
+			case -9: label = "M9"; break;
+			case -8: label = "M8"; break;
+			case -7: label = "M7"; break;
+			case -6: label = "M6"; break;
+			case -5: label = "M5"; break;
+			case -4: label = "M4"; break;
+			case -3: label = "M3"; break;
+			case -2: label = "M2"; break;
+			case -1: label = "M1"; break;
+			case 0: label = "0"; break;
+			case 1: label = "G1"; break;
+			case 2: label = "G2"; break;
+			case 3: label = "G3"; break;
+			case 4: label = "G4"; break;
+			case 5: label = "G5"; break;
+			case 6: label = "G6"; break;
+			case 7: label = "G7"; break;
+			case 8: label = "G8"; break;
+			case 9: label = "G9"; break;
 			}
-			return text;
+			return label;
 		}
 
 		public override string GetData() {
@@ -578,27 +578,27 @@ namespace BellaLin {
 		}
 
 		private string feToString(uint fe) {
-			string text = null;
+			string label = null;
 			switch (fe) {
-			case 0: text = "N"; break;
-			case 1: text = "Ye"; break;
-			case 2: text = "Or"; break;
-			case 3: text = "R"; break;
-			case 4: text = "G"; break;
+			case 0: label = "N"; break;
+			case 1: label = "Ye"; break;
+			case 2: label = "Or"; break;
+			case 3: label = "R"; break;
+			case 4: label = "G"; break;
 			}
-			return text;
+			return label;
 		}
 
 		private string teToString(uint te) {
-			string text = null;
+			string label = null;
 			switch (te) {
-			case 0: text = "N"; break;
-			case 1: text = "S"; break;
-			case 2: text = "B"; break;
-			case 3: text = "P"; break;
-			case 4: text = "G"; break;
+			case 0: label = "N"; break;
+			case 1: label = "S"; break;
+			case 2: label = "B"; break;
+			case 3: label = "P"; break;
+			case 4: label = "G"; break;
 			}
-			return text;
+			return label;
 		}
 
 		private uint pictureStyleCode(string text) {
@@ -782,18 +782,18 @@ namespace BellaLin {
 		}
 
 		public override string ToString() {
-			string text = string.Empty;
+			string label = string.Empty;
 			SpecialPropertyChangedEventArgs pc = (SpecialPropertyChangedEventArgs)args;
 			// A null args is how "Down" is represented, not an unset state.
-			if(pc==null){ text="Down";}
+			if(pc==null){ label="Down";}
 			else {
 				switch ((int)(pc.Data)) {
-				case 0: text = "Off"; break;
-				case 1: text = "Lockup"; break;
-				case 2: text = "LockKeep"; break;
+				case 0: label = "Off"; break;
+				case 1: label = "Lockup"; break;
+				case 2: label = "LockKeep"; break;
 				}
 			}
-			return Command + " = " + text;
+			return Command + " = " + label;
 		}
 
 		public override bool SetParam(string text) {
