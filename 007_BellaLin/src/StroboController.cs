@@ -1504,13 +1504,11 @@ namespace BellaLin
         }
         protected virtual uint UpdateStroboSetting()
         {
-            uint res = EDSDK.EDS_ERR_OTHERS;
-            return res;
+            return EDSDK.EDS_ERR_OTHERS;
         }
         protected virtual uint UpdateStroboWirelessSetting()
         {
-            uint res = EDSDK.EDS_ERR_OTHERS;
-            return res;
+            return EDSDK.EDS_ERR_OTHERS;
         }
         //
         // 設定ファイルのロード直後に発行される
