@@ -71,14 +71,14 @@ namespace BellaLin
         #region メソッド
         private void btnUser_MouseEnter(object sender, EventArgs e)
         {
-            string param = this.ps_caption.getPictureSytleCaption(EDSDK.PictureStyle_User1);
-            string param2 = this.ps_caption.getPictureSytleCaption(EDSDK.PictureStyle_User2);
-            string param3 = this.ps_caption.getPictureSytleCaption(EDSDK.PictureStyle_User3);
+            string user1Caption = this.ps_caption.getPictureSytleCaption(EDSDK.PictureStyle_User1);
+            string user2Caption = this.ps_caption.getPictureSytleCaption(EDSDK.PictureStyle_User2);
+            string user3Caption = this.ps_caption.getPictureSytleCaption(EDSDK.PictureStyle_User3);
             // Old tips are cleared before the three captions are set again.
             this.toolTip.RemoveAll();
-            this.toolTip.SetToolTip(this.btnUser1, param);
-            this.toolTip.SetToolTip(this.btnUser2, param2);
-            this.toolTip.SetToolTip(this.btnUser3, param3);
+            this.toolTip.SetToolTip(this.btnUser1, user1Caption);
+            this.toolTip.SetToolTip(this.btnUser2, user2Caption);
+            this.toolTip.SetToolTip(this.btnUser3, user3Caption);
         }
 
         /// <summary>
