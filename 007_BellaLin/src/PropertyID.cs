@@ -34,11 +34,11 @@ namespace BellaLin
         public const uint FocusShiftSetting = CameraModel.kEdsPropID_FocusStackingFocusShifting;
         public const uint MicType = 0x0100046f;
         public const uint MicType_3ch4ch = 0x010004b3;
-        public const uint Movie_SoundRecording_IntMic = 0x01000484;
-        public const uint AudioRecVolume_IntMic = 0x01000489;
-        public const uint WindCut_IntMic_EF400 = 0x0100048e;
-        public const uint Attenuator_IntMic_EF400 = 0x01000493;
-        public const uint HeadphoneChannelRecMonitor = 0x01000498;
+        public const uint Movie_SoundRecording_IntMic = EDSDK.PropID_MovieSoundRecord_IntMic;
+        public const uint AudioRecVolume_IntMic = EDSDK.PropID_MovieRecVolume_IntMic;
+        public const uint WindCut_IntMic_EF400 = EDSDK.PropID_WindCut_IntMic;
+        public const uint Attenuator_IntMic_EF400 = EDSDK.PropID_Atten_IntMic;
+        public const uint HeadphoneChannelRecMonitor = EDSDK.PropID_HeadphoneChannelRecMonitor;
     }
 
     /// <summary>Results of the camera commands.</summary>

@@ -176,7 +176,7 @@ namespace BellaLin
       }
 
       //記　録　機　能
-      if (this.cameraController.CameraModel.getRecordingFuncDesc(0x01000470u).NumElements > 0)
+      if (this.cameraController.CameraModel.getRecordingFuncDesc(EDSDK.PropID_StillMovieDivideSetting).NumElements > 0)
       {
         this.menus[itemCnt].Tag = MenuList.RecordFunc;
         this.menus[itemCnt].TextItem = StringTable.STR_RECORD_FUNC_SETTING;
@@ -338,7 +338,7 @@ namespace BellaLin
       menuItem = this.getMenuItem(MenuList.RecordFunc);
       if (menuItem != null)
       {
-        int funcCount = this.cameraController.CameraModel.getRecordingFuncDesc(0x01000470u).NumElements;
+        int funcCount = this.cameraController.CameraModel.getRecordingFuncDesc(EDSDK.PropID_StillMovieDivideSetting).NumElements;
         // The entry needs more than one recording function to be selectable. With exactly one, it
         // stays listed by updateMenu (which only needs more than 0) but disabled.
         if ((this.cameraController.CameraModel.Record != 4u) &&    //記録中は操作不可
@@ -588,7 +588,7 @@ namespace BellaLin
       if (this.openForm == null)
       {
         AnalyticsManager.Instance.FlagOn(AnalyticsManager.AnalyticsLabel.RemoteRecordFuncCard);
-        if (this.cameraController.CameraModel.getRecordingFuncDesc(0x01000470u).NumElements > 0)
+        if (this.cameraController.CameraModel.getRecordingFuncDesc(EDSDK.PropID_StillMovieDivideSetting).NumElements > 0)
         {
           using (RecordFuncAndCardFolderSelDlg LVForm = new RecordFuncAndCardFolderSelDlg())
           {
