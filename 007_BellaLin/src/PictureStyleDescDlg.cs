@@ -20,7 +20,7 @@ namespace BellaLin
 		/// </summary>
 		private const uint PROPID_PICTURE_STYLE = 0x114;
 		private const uint PROPID_PICTURE_STYLE_DESC = 0x115;
-		private const uint PROPID_EVF_MODE = 0x400;
+		private const uint PROPID_AE_MODE = 0x400;
 		private const uint PROPID_PF2_STORE_AUTO = 0x01000103;
 
 		/// <summary>
@@ -203,7 +203,7 @@ namespace BellaLin
 					this.update();
 				}
 			}
-			if (e.PropertyID == PROPID_EVF_MODE)
+			if (e.PropertyID == PROPID_AE_MODE)
 			{
 				if (this.InvokeRequired)
 				{
