@@ -19,20 +19,20 @@ namespace BellaLin
 		/// constructor.
 		/// </summary>
 		protected UInt32[] stroboPriorityIDs = new UInt32[]{
-			8205,	// strobo firing
-			8208,	// wireless func
-			8242,	// ratio func
-			8195,	// flash mode
-			8202,	// flash output
-			8210,	// firing group
-			8214,	// flash output group A
-			8241,	// flash frequency ex
-			8228,	// radio ID
-			8230,	// flash mode group A
-			8232,	// flash mode group B
-			8234,	// flash mode group C
-			8235,	// flash mode group D
-			8238	// flash mode group E
+			EDSDKLib.EdsCFParse.PROPID_StroboFiring,	// strobo firing
+			EDSDKLib.EdsCFParse.PROPID_WirelessFunc,	// wireless func
+			EDSDKLib.EdsCFParse.PROPID_RatioFunc,	// ratio func
+			EDSDKLib.EdsCFParse.PROPID_FlashMode,	// flash mode
+			EDSDKLib.EdsCFParse.PROPID_FlashOutput,	// flash output
+			EDSDKLib.EdsCFParse.PROPID_FiringGroup,	// firing group
+			EDSDKLib.EdsCFParse.PROPID_FlashOutputGroupA,	// flash output group A
+			EDSDKLib.EdsCFParse.PROPID_FlashFrequencyEx,	// flash frequency ex
+			EDSDKLib.EdsCFParse.PROPID_RadioID,	// radio ID
+			EDSDKLib.EdsCFParse.PROPID_FlashModeGroupA,	// flash mode group A
+			EDSDKLib.EdsCFParse.PROPID_FlashModeGroupB,	// flash mode group B
+			EDSDKLib.EdsCFParse.PROPID_FlashModeGroupC,	// flash mode group C
+			EDSDKLib.EdsCFParse.PROPID_FlashModeGroupD,	// flash mode group D
+			EDSDKLib.EdsCFParse.PROPID_FlashModeGroupE	// flash mode group E
 		};
 
 		/// <summary>
@@ -73,7 +73,7 @@ namespace BellaLin
 				stroboPropPriority[n] = new StroboPriorityItem(stroboPriorityIDs[n], p);
 				// Clearing the flag before the increment check gives 8228 the next number too,
 				// rather than the number of the entry before it.
-				if (stroboPriorityIDs[n] == 8228)
+				if (stroboPriorityIDs[n] == EDSDKLib.EdsCFParse.PROPID_RadioID)
 				{
 					isGroupE = false;
 				}
@@ -178,14 +178,14 @@ namespace BellaLin
 					// Set and enter share this branch, so a load always ends in the priority write
 					// followed by an exit.
 					case Phase.STROBO_ENTER:
-						UInt32[] newStroboPriority = { 8205,	// strobo firing
-													  8195,	// flash mode
-													  8208,	// wireless func
-													  8209,	// master firing
-													  8210,	// firing group
-													  8202,	// flash output
-													  8214,	// flash output group A
-													  8204};
+						UInt32[] newStroboPriority = { EDSDKLib.EdsCFParse.PROPID_StroboFiring,	// strobo firing
+													  EDSDKLib.EdsCFParse.PROPID_FlashMode,	// flash mode
+													  EDSDKLib.EdsCFParse.PROPID_WirelessFunc,	// wireless func
+													  EDSDKLib.EdsCFParse.PROPID_MasterFiring,	// master firing
+													  EDSDKLib.EdsCFParse.PROPID_FiringGroup,	// firing group
+													  EDSDKLib.EdsCFParse.PROPID_FlashOutput,	// flash output
+													  EDSDKLib.EdsCFParse.PROPID_FlashOutputGroupA,	// flash output group A
+													  EDSDKLib.EdsCFParse.PROPID_FlashFrequency};
 						// With target 0 the list is swapped once for an eight-entry sequential
 						// order. The length check stops it being rebuilt on later passes.
 						if ((UInt32)this.targetFlash == 0 && this.stroboPropPriority.Length != newStroboPriority.Length)
@@ -215,7 +215,7 @@ namespace BellaLin
 		protected override void FireStoroboSettingAction(EDSDKLib.CustomFileParser parser, UInt32 propID, EDSDKLib.EdsCFParse.EdsStroboSettingStatus status, Phase nextPhase, AsyncCallback callback)
 		{
 			this.nextStroboSettingPhase = nextPhase;
-			parser.SetProperty(8222u, 0, (Byte)this.targetFlash);
+			parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_TargetFlash, 0, (Byte)this.targetFlash);
 			int size;
 			EDSDKLib.EDSDK.EdsDataType dataType;
 			// The buffer is sized from the parser, so the block length follows the model that
@@ -235,46 +235,46 @@ namespace BellaLin
 			bNeedUploadStroboSetting = false;
 			bNeedUploadStroboWirelessSetting = false;
 			switch (propID) {
-				case 8195:
-				case 8197:
-				case 8198:
-				case 8199:
-				case 8200:
-				case 8201:
-				case 8202:
-				case 8203:
-				case 8204:
-				case 8205:
-				case 8206:
-				case 8208:
-				case 8209:
-				case 8210:
-				case 8211:
-				case 8212:
-				case 8213:
-				case 8214:
-				case 8215:
-				case 8216:
-				case 8217:
-				case 8218:
-				case 8219:
-				case 8220:
-				case 8221:
-				case 8228:
-				case 8230:
-				case 8231:
-				case 8232:
-				case 8233:
-				case 8234:
-				case 8235:
-				case 8236:
-				case 8237:
-				case 8238:
-				case 8239:
-				case 8240:
-				case 8241:
-				case 8242:
-				case 8244:
+				case EDSDKLib.EdsCFParse.PROPID_FlashMode:
+				case EDSDKLib.EdsCFParse.PROPID_ZoomValue:
+				case EDSDKLib.EdsCFParse.PROPID_FEB:
+				case EDSDKLib.EdsCFParse.PROPID_FlashComp:
+				case EDSDKLib.EdsCFParse.PROPID_SyncroTiming:
+				case EDSDKLib.EdsCFParse.PROPID_ETTL2:
+				case EDSDKLib.EdsCFParse.PROPID_FlashOutput:
+				case EDSDKLib.EdsCFParse.PROPID_FlashCount:
+				case EDSDKLib.EdsCFParse.PROPID_FlashFrequency:
+				case EDSDKLib.EdsCFParse.PROPID_StroboFiring:
+				case EDSDKLib.EdsCFParse.PROPID_FlashOutputLevel:
+				case EDSDKLib.EdsCFParse.PROPID_WirelessFunc:
+				case EDSDKLib.EdsCFParse.PROPID_MasterFiring:
+				case EDSDKLib.EdsCFParse.PROPID_FiringGroup:
+				case EDSDKLib.EdsCFParse.PROPID_Channel:
+				case EDSDKLib.EdsCFParse.PROPID_ABRate:
+				case EDSDKLib.EdsCFParse.PROPID_FlashCompGroupC:
+				case EDSDKLib.EdsCFParse.PROPID_FlashOutputGroupA:
+				case EDSDKLib.EdsCFParse.PROPID_FlashOutputGroupB:
+				case EDSDKLib.EdsCFParse.PROPID_FlashOutputGroupC:
+				case EDSDKLib.EdsCFParse.PROPID_ABFlashComp:
+				case EDSDKLib.EdsCFParse.PROPID_BuiltinFlashComp:
+				case EDSDKLib.EdsCFParse.PROPID_ExternalFlashComp:
+				case EDSDKLib.EdsCFParse.PROPID_BuiltInExternalOutputRatio:
+				case EDSDKLib.EdsCFParse.PROPID_ExternalOutput:
+				case EDSDKLib.EdsCFParse.PROPID_RadioID:
+				case EDSDKLib.EdsCFParse.PROPID_FlashModeGroupA:
+				case EDSDKLib.EdsCFParse.PROPID_FlashCompGroupA:
+				case EDSDKLib.EdsCFParse.PROPID_FlashModeGroupB:
+				case EDSDKLib.EdsCFParse.PROPID_FlashCompGroupB:
+				case EDSDKLib.EdsCFParse.PROPID_FlashModeGroupC:
+				case EDSDKLib.EdsCFParse.PROPID_FlashModeGroupD:
+				case EDSDKLib.EdsCFParse.PROPID_FlashCompGroupD:
+				case EDSDKLib.EdsCFParse.PROPID_FlashOutputGroupD:
+				case EDSDKLib.EdsCFParse.PROPID_FlashModeGroupE:
+				case EDSDKLib.EdsCFParse.PROPID_FlashCompGroupE:
+				case EDSDKLib.EdsCFParse.PROPID_FlashOutputGroupE:
+				case EDSDKLib.EdsCFParse.PROPID_FlashFrequencyEx:
+				case EDSDKLib.EdsCFParse.PROPID_RatioFunc:
+				case EDSDKLib.EdsCFParse.PROPID_BuiltInFlashMode:
 					bNeedUploadStroboSetting = true;
 					break;
 				default:
@@ -305,133 +305,133 @@ namespace BellaLin
 					if (err == 0) {
 						// The target byte is read into a local and not stored. It defaults to 1 if
 						// the read leaves it untouched.
-						GetProperty(parser, 8222u, 0, ref val);
+						GetProperty(parser, EDSDKLib.EdsCFParse.PROPID_TargetFlash, 0, ref val);
 
 						// Step sizes are read before the descriptors that rely on them.
-						UpdateProperty(parser, 8226u, 0, ref settingStep);
-						UpdateProperty(parser, 8227u, 0, ref settingStepGroupC);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_SettingStep, 0, ref settingStep);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_SettingStepGroupC, 0, ref settingStepGroupC);
 
-						UpdatePropertyDesc(parser, 8205u, ref stroboFiringDesc);
-						UpdateProperty(parser, 8205u, 0, ref stroboFiring);
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_StroboFiring, ref stroboFiringDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_StroboFiring, 0, ref stroboFiring);
 
-						UpdatePropertyDesc(parser, 8244u, ref builtInFlashModeDesc);
-						UpdateProperty(parser, 8244u, 0, ref builtInFlashMode);
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_BuiltInFlashMode, ref builtInFlashModeDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_BuiltInFlashMode, 0, ref builtInFlashMode);
 
-						UpdatePropertyDesc(parser, 8195u, ref flashModeDesc);
-						UpdateProperty(parser, 8195u, 0, ref flashMode);
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_FlashMode, ref flashModeDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_FlashMode, 0, ref flashMode);
 
-						UpdatePropertyDesc(parser, 8200u, ref syncroTimingDesc);
-						UpdateProperty(parser, 8200u, 0, ref syncroTiming);
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_SyncroTiming, ref syncroTimingDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_SyncroTiming, 0, ref syncroTiming);
 
-						UpdatePropertyDesc(parser, 8198u, ref febDesc);
-						UpdateProperty(parser, 8198u, 0, ref feb);
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_FEB, ref febDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_FEB, 0, ref feb);
 
-						UpdatePropertyDesc(parser, 8199u, ref flashCompDesc);
-						UpdateProperty(parser, 8199u, 0, ref flashComp);
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_FlashComp, ref flashCompDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_FlashComp, 0, ref flashComp);
 
-						UpdatePropertyDesc(parser, 8201u, ref ettl2Desc);
-						UpdateProperty(parser, 8201u, 0, ref ettl2);
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_ETTL2, ref ettl2Desc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_ETTL2, 0, ref ettl2);
 
-						UpdatePropertyDesc(parser, 8197u, ref zoomValueDesc);
-						UpdateProperty(parser, 8197u, 0, ref zoomValue);
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_ZoomValue, ref zoomValueDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_ZoomValue, 0, ref zoomValue);
 
-						UpdatePropertyDesc(parser, 8202u, ref flashOutputDesc);
-						UpdateProperty(parser, 8202u, 0, ref flashOutput);
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_FlashOutput, ref flashOutputDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_FlashOutput, 0, ref flashOutput);
 
-						UpdatePropertyDesc(parser, 8206u, ref flashOutputLevelDesc);
-						UpdateProperty(parser, 8206u, 0, ref flashOutputLevel);
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_FlashOutputLevel, ref flashOutputLevelDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_FlashOutputLevel, 0, ref flashOutputLevel);
 
-						UpdatePropertyDesc(parser, 8203u, ref flashCountDesc);
-						UpdateProperty(parser, 8203u, 0, ref flashCount);
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_FlashCount, ref flashCountDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_FlashCount, 0, ref flashCount);
 
-						UpdatePropertyDesc(parser, 8241u, ref flashFrequencyExDesc);
-						UpdateProperty(parser, 8241u, 0, ref flashFrequencyEx);
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_FlashFrequencyEx, ref flashFrequencyExDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_FlashFrequencyEx, 0, ref flashFrequencyEx);
 
-						UpdatePropertyDesc(parser, 8208u, ref wirelessFuncDesc);
-						UpdateProperty(parser, 8208u, 0, ref wirelessFunc);
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_WirelessFunc, ref wirelessFuncDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_WirelessFunc, 0, ref wirelessFunc);
 
-						UpdatePropertyDesc(parser, 8209u, ref masterFiringDesc);
-						UpdateProperty(parser, 8209u, 0, ref masterFiring);
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_MasterFiring, ref masterFiringDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_MasterFiring, 0, ref masterFiring);
 
-						UpdatePropertyDesc(parser, 8211u, ref channelDesc);
-						UpdateProperty(parser, 8211u, 0, ref channel);
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_Channel, ref channelDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_Channel, 0, ref channel);
 
-						UpdatePropertyDesc(parser, 8210u, ref firingGroupDesc);
-						UpdateProperty(parser, 8210u, 0, ref firingGroup);
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_FiringGroup, ref firingGroupDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_FiringGroup, 0, ref firingGroup);
 
-						UpdatePropertyDesc(parser, 8212u, ref abRateDesc);
-						UpdateProperty(parser, 8212u, 0, ref abRate);
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_ABRate, ref abRateDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_ABRate, 0, ref abRate);
 
-						UpdatePropertyDesc(parser, 8217u, ref abFlashCompDesc);
-						UpdateProperty(parser, 8217u, 0, ref abFlashComp);
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_ABFlashComp, ref abFlashCompDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_ABFlashComp, 0, ref abFlashComp);
 
-						UpdatePropertyDesc(parser, 8218u, ref builtinFlashCompDesc);
-						UpdateProperty(parser, 8218u, 0, ref builtinFlashComp);
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_BuiltinFlashComp, ref builtinFlashCompDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_BuiltinFlashComp, 0, ref builtinFlashComp);
 
-						UpdatePropertyDesc(parser, 8219u, ref externalFlashCompDesc);
-						UpdateProperty(parser, 8219u, 0, ref externalFlashComp);
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_ExternalFlashComp, ref externalFlashCompDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_ExternalFlashComp, 0, ref externalFlashComp);
 
-						UpdatePropertyDesc(parser, 8220u, ref builtInExternalOutputRatioDesc);
-						UpdateProperty(parser, 8220u, 0, ref builtInExternalOutputRatio);
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_BuiltInExternalOutputRatio, ref builtInExternalOutputRatioDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_BuiltInExternalOutputRatio, 0, ref builtInExternalOutputRatio);
 
-						UpdatePropertyDesc(parser, 8221u, ref externalOutputDesc);
-						UpdateProperty(parser, 8221u, 0, ref externalOutput);
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_ExternalOutput, ref externalOutputDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_ExternalOutput, 0, ref externalOutput);
 
-						UpdatePropertyDesc(parser, 8228u, ref radioIDDesc);
-						UpdateProperty(parser, 8228u, 0, ref radioID);
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_RadioID, ref radioIDDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_RadioID, 0, ref radioID);
 
-						UpdatePropertyDesc(parser, 8230u, ref flashModeGroupADesc);
-						UpdateProperty(parser, 8230u, 0, ref flashModeGroupA);
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_FlashModeGroupA, ref flashModeGroupADesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_FlashModeGroupA, 0, ref flashModeGroupA);
 
-						UpdatePropertyDesc(parser, 8231u, ref flashCompGroupADesc);
-						UpdateProperty(parser, 8231u, 0, ref flashCompGroupA);
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_FlashCompGroupA, ref flashCompGroupADesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_FlashCompGroupA, 0, ref flashCompGroupA);
 
-						UpdatePropertyDesc(parser, 8214u, ref flashOutputGroupADesc);
-						UpdateProperty(parser, 8214u, 0, ref flashOutputGroupA);
-
-
-						UpdatePropertyDesc(parser, 8232u, ref flashModeGroupBDesc);
-						UpdateProperty(parser, 8232u, 0, ref flashModeGroupB);
-
-						UpdatePropertyDesc(parser, 8233u, ref flashCompGroupBDesc);
-						UpdateProperty(parser, 8233u, 0, ref flashCompGroupB);
-
-						UpdatePropertyDesc(parser, 8215u, ref flashOutputGroupBDesc);
-						UpdateProperty(parser, 8215u, 0, ref flashOutputGroupB);
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_FlashOutputGroupA, ref flashOutputGroupADesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_FlashOutputGroupA, 0, ref flashOutputGroupA);
 
 
-						UpdatePropertyDesc(parser, 8234u, ref flashModeGroupCDesc);
-						UpdateProperty(parser, 8234u, 0, ref flashModeGroupC);
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_FlashModeGroupB, ref flashModeGroupBDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_FlashModeGroupB, 0, ref flashModeGroupB);
 
-						UpdatePropertyDesc(parser, 8213u, ref flashCompGroupCDesc);
-						UpdateProperty(parser, 8213u, 0, ref flashCompGroupC);
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_FlashCompGroupB, ref flashCompGroupBDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_FlashCompGroupB, 0, ref flashCompGroupB);
 
-						UpdatePropertyDesc(parser, 8216u, ref flashOutputGroupCDesc);
-						UpdateProperty(parser, 8216u, 0, ref flashOutputGroupC);
-
-
-						UpdatePropertyDesc(parser, 8235u, ref flashModeGroupDDesc);
-						UpdateProperty(parser, 8235u, 0, ref flashModeGroupD);
-
-						UpdatePropertyDesc(parser, 8236u, ref flashCompGroupDDesc);
-						UpdateProperty(parser, 8236u, 0, ref flashCompGroupD);
-
-						UpdatePropertyDesc(parser, 8237u, ref flashOutputGroupDDesc);
-						UpdateProperty(parser, 8237u, 0, ref flashOutputGroupD);
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_FlashOutputGroupB, ref flashOutputGroupBDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_FlashOutputGroupB, 0, ref flashOutputGroupB);
 
 
-						UpdatePropertyDesc(parser, 8238u, ref flashModeGroupEDesc);
-						UpdateProperty(parser, 8238u, 0, ref flashModeGroupE);
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_FlashModeGroupC, ref flashModeGroupCDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_FlashModeGroupC, 0, ref flashModeGroupC);
 
-						UpdatePropertyDesc(parser, 8239u, ref flashCompGroupEDesc);
-						UpdateProperty(parser, 8239u, 0, ref flashCompGroupE);
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_FlashCompGroupC, ref flashCompGroupCDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_FlashCompGroupC, 0, ref flashCompGroupC);
 
-						UpdatePropertyDesc(parser, 8240u, ref flashOutputGroupEDesc);
-						UpdateProperty(parser, 8240u, 0, ref flashOutputGroupE);
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_FlashOutputGroupC, ref flashOutputGroupCDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_FlashOutputGroupC, 0, ref flashOutputGroupC);
 
 
-						UpdatePropertyDesc(parser, 8242u, ref ratioFuncDesc);
-						UpdateProperty(parser, 8242u, 0, ref ratioFunc);
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_FlashModeGroupD, ref flashModeGroupDDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_FlashModeGroupD, 0, ref flashModeGroupD);
+
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_FlashCompGroupD, ref flashCompGroupDDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_FlashCompGroupD, 0, ref flashCompGroupD);
+
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_FlashOutputGroupD, ref flashOutputGroupDDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_FlashOutputGroupD, 0, ref flashOutputGroupD);
+
+
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_FlashModeGroupE, ref flashModeGroupEDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_FlashModeGroupE, 0, ref flashModeGroupE);
+
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_FlashCompGroupE, ref flashCompGroupEDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_FlashCompGroupE, 0, ref flashCompGroupE);
+
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_FlashOutputGroupE, ref flashOutputGroupEDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_FlashOutputGroupE, 0, ref flashOutputGroupE);
+
+
+						UpdatePropertyDesc(parser, EDSDKLib.EdsCFParse.PROPID_RatioFunc, ref ratioFuncDesc);
+						UpdateProperty(parser, EDSDKLib.EdsCFParse.PROPID_RatioFunc, 0, ref ratioFunc);
 					}
 				}
 			}
@@ -463,51 +463,51 @@ namespace BellaLin
 				UInt32 err = parser.Create(EDSDKLib.EdsCFParse.TYPE.STB, (int)cameraController.CameraModel.ModelID);
 				err = parser.SetProperty(16778517u, 0, cameraController.CameraModel.StroboSetting);
 				if (err == 0) {
-					err |= parser.SetProperty(8205u, 0, stroboFiring);
-					err |= parser.SetProperty(8244u, 0, builtInFlashMode);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_StroboFiring, 0, stroboFiring);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_BuiltInFlashMode, 0, builtInFlashMode);
 
-					err |= parser.SetProperty(8195u, 0, flashMode);
-					err |= parser.SetProperty(8201u, 0, ettl2);
-					err |= parser.SetProperty(8198u, 0, feb);
-					err |= parser.SetProperty(8199u, 0, flashComp);
-					err |= parser.SetProperty(8200u, 0, syncroTiming);
-					err |= parser.SetProperty(8197u, 0, zoomValue);
-					err |= parser.SetProperty(8202u, 0, flashOutput);
-					err |= parser.SetProperty(8206u, 0, flashOutputLevel);
-					err |= parser.SetProperty(8203u, 0, flashCount);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_FlashMode, 0, flashMode);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_ETTL2, 0, ettl2);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_FEB, 0, feb);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_FlashComp, 0, flashComp);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_SyncroTiming, 0, syncroTiming);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_ZoomValue, 0, zoomValue);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_FlashOutput, 0, flashOutput);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_FlashOutputLevel, 0, flashOutputLevel);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_FlashCount, 0, flashCount);
 
-					err |= parser.SetProperty(8208u, 0, wirelessFunc);
-					err |= parser.SetProperty(8209u, 0, masterFiring);
-					err |= parser.SetProperty(8211u, 0, channel);
-					err |= parser.SetProperty(8210u, 0, firingGroup);
-					err |= parser.SetProperty(8212u, 0, abRate);
-                    err |= parser.SetProperty(8213u, 0, flashCompGroupC);
-                    err |= parser.SetProperty(8214u, 0, flashOutputGroupA);
-					err |= parser.SetProperty(8215u, 0, flashOutputGroupB);
-					err |= parser.SetProperty(8216u, 0, flashOutputGroupC);
-					err |= parser.SetProperty(8217u, 0, abFlashComp);
-					err |= parser.SetProperty(8218u, 0, builtinFlashComp);
-					err |= parser.SetProperty(8219u, 0, externalFlashComp);
-					err |= parser.SetProperty(8220u, 0, builtInExternalOutputRatio);
-					err |= parser.SetProperty(8221u, 0, externalOutput);
-					err |= parser.SetProperty(8241u, 0, FlashFrequencyEx);
-					err |= parser.SetProperty(8228u, 0, RadioID);
-					err |= parser.SetProperty(8230u, 0, flashModeGroupA);
-					err |= parser.SetProperty(8232u, 0, flashModeGroupB);
-					err |= parser.SetProperty(8234u, 0, flashModeGroupC);
-					err |= parser.SetProperty(8235u, 0, flashModeGroupD);
-					err |= parser.SetProperty(8238u, 0, flashModeGroupE);
-					err |= parser.SetProperty(8231u, 0, flashCompGroupA);
-					err |= parser.SetProperty(8233u, 0, flashCompGroupB);
-					err |= parser.SetProperty(8213u, 0, flashCompGroupC);
-					err |= parser.SetProperty(8236u, 0, flashCompGroupD);
-					err |= parser.SetProperty(8239u, 0, flashCompGroupE);
-					err |= parser.SetProperty(8214u, 0, flashOutputGroupA);
-					err |= parser.SetProperty(8215u, 0, flashOutputGroupB);
-					err |= parser.SetProperty(8216u, 0, flashOutputGroupC);
-					err |= parser.SetProperty(8237u, 0, flashOutputGroupD);
-					err |= parser.SetProperty(8240u, 0, flashOutputGroupE);
-					err |= parser.SetProperty(8242u, 0, ratioFunc);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_WirelessFunc, 0, wirelessFunc);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_MasterFiring, 0, masterFiring);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_Channel, 0, channel);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_FiringGroup, 0, firingGroup);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_ABRate, 0, abRate);
+                    err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_FlashCompGroupC, 0, flashCompGroupC);
+                    err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_FlashOutputGroupA, 0, flashOutputGroupA);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_FlashOutputGroupB, 0, flashOutputGroupB);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_FlashOutputGroupC, 0, flashOutputGroupC);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_ABFlashComp, 0, abFlashComp);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_BuiltinFlashComp, 0, builtinFlashComp);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_ExternalFlashComp, 0, externalFlashComp);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_BuiltInExternalOutputRatio, 0, builtInExternalOutputRatio);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_ExternalOutput, 0, externalOutput);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_FlashFrequencyEx, 0, FlashFrequencyEx);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_RadioID, 0, RadioID);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_FlashModeGroupA, 0, flashModeGroupA);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_FlashModeGroupB, 0, flashModeGroupB);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_FlashModeGroupC, 0, flashModeGroupC);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_FlashModeGroupD, 0, flashModeGroupD);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_FlashModeGroupE, 0, flashModeGroupE);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_FlashCompGroupA, 0, flashCompGroupA);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_FlashCompGroupB, 0, flashCompGroupB);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_FlashCompGroupC, 0, flashCompGroupC);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_FlashCompGroupD, 0, flashCompGroupD);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_FlashCompGroupE, 0, flashCompGroupE);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_FlashOutputGroupA, 0, flashOutputGroupA);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_FlashOutputGroupB, 0, flashOutputGroupB);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_FlashOutputGroupC, 0, flashOutputGroupC);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_FlashOutputGroupD, 0, flashOutputGroupD);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_FlashOutputGroupE, 0, flashOutputGroupE);
+					err |= parser.SetProperty(EDSDKLib.EdsCFParse.PROPID_RatioFunc, 0, ratioFunc);
 
 					// The set is sent whatever the OR-ed SetProperty errors are. Only the base
 					// block load gates it.
@@ -547,7 +547,7 @@ namespace BellaLin
 				}
 				if (err == 0) {
 					Byte val = 1;
-					GetProperty(parser, 8222u, 0, ref val);
+					GetProperty(parser, EDSDKLib.EdsCFParse.PROPID_TargetFlash, 0, ref val);
 					ret = (EDSDKLib.EdsCFParse.EdsStroboTragetFlash)val;
 				}
 			}
