@@ -65,7 +65,7 @@ namespace BellaLin
         {
             base.updateValue(sender, e);
 
-            if (e.PropertyID == 0x2006)
+            if (e.PropertyID == PropertyCode.PROP_STROBO_FEB)
             {
                 if (this.InvokeRequired)
                 {

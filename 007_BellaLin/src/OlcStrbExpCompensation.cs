@@ -145,7 +145,7 @@ namespace BellaLin
                 this.Invalidate();
             }
 
-            if (e.PropertyID == 0x2022 || e.PropertyID == 0x2023)
+            if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_SettingStep || e.PropertyID == EDSDKLib.EdsCFParse.PROPID_SettingStepGroupC)
             {
                 // Data 1 selects 1/3 steps and any other value selects 1/2. The scale is rebuilt
                 // only when the step size actually changes.

@@ -173,12 +173,12 @@ namespace BellaLin
             // These checks are independent ifs, not else-ifs, so one handler tracks several
             // properties. It only caches values here, except the branch for this control's own
             // property ID.
-            if (e.PropertyID == 0x201E)
+            if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_TargetFlash)
             {
                 this.targetFlash = (int)e.Data;
             }
 
-            if (e.PropertyID == 0x2003)
+            if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_FlashMode)
             {
                 this.flashMode = (int)e.Data;
                 // Changing the flash mode changes which slot 2 and slot 5 icons apply, so this
@@ -198,7 +198,7 @@ namespace BellaLin
                     });
             }
 
-            if (e.PropertyID == 0x2033)
+            if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_StroboType)
             {
                 this.flashType = (int)e.Data;
             }

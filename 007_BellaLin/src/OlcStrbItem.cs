@@ -184,11 +184,11 @@ namespace BellaLin
                 BeginInvoke(new PropertyChangedEventHandler(propertyChanged), new object[] { sender, e });
                 return;
             }
-            if (e.PropertyID == 8222u)
+            if (e.PropertyID == EdsCFParse.PROPID_TargetFlash)
             {
                 targetFlash = (int)e.Data;
             }
-            if (e.PropertyID == 8193u)
+            if (e.PropertyID == EdsCFParse.PROPID_StoboSettingStatus)
             {
                 flashStatus = (EDSDK.FlashSettingStatus)(int)e.Data;
 
@@ -251,16 +251,16 @@ namespace BellaLin
             }
             // The control whose id is 8199 also rebuilds when 8198's description changes, and
             // passes 8198 as the id. An updateList that filters on propertyID ignores it.
-            if (8199u == PropertyID)
+            if (EdsCFParse.PROPID_FlashComp == PropertyID)
             {
-                if (e.PropertyID == 8198u && cameraController != null)
+                if (e.PropertyID == EdsCFParse.PROPID_FEB && cameraController != null)
                 {
                     if (InvokeRequired)
                     {
                         BeginInvoke(new PropertyDescChangedEventHandler(propertyDescChanged), new object[] { sender, e });
                         return;
                     }
-                    updateList(sender, new PropertyDescChangedEventArgs(8198u, e.PropertyDesc));
+                    updateList(sender, new PropertyDescChangedEventArgs(EdsCFParse.PROPID_FEB, e.PropertyDesc));
                 }
             }
         }

@@ -130,7 +130,7 @@ namespace BellaLin
             // the UI thread first.
             if (Convert.ToUInt32(result.AsyncState) == 0)
             {
-                cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(0x201Eu, 0, 4, testTarget), null);
+                cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDKLib.EdsCFParse.PROPID_TargetFlash, 0, 4, testTarget), null);
             }
             else
             {
@@ -153,11 +153,11 @@ namespace BellaLin
             }
             else
             {
-                if (e.PropertyID == 0x201Eu)
+                if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_TargetFlash)
                 {
                     targetFlash = (int)e.Data;
                 }
-                if (e.PropertyID == 0x2001u)
+                if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_StoboSettingStatus)
                 {
                     flashStatus = (EDSDKLib.EDSDK.FlashSettingStatus)(int)e.Data;
                     // Status values 1 through 4 disable the whole form until UIUnlockCallback
@@ -221,7 +221,7 @@ namespace BellaLin
                         case EDSDKLib.EDSDK.FlashSettingStatus.EXIT:
                             if (testTarget == 0)
                             {
-                               cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(0x201Eu, 0, 4, testTarget), null);
+                               cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EDSDKLib.EdsCFParse.PROPID_TargetFlash, 0, 4, testTarget), null);
                             }
                             else
                             {

@@ -82,7 +82,7 @@ namespace BellaLin {
             testTarget = 1;
             // UILock => setproperty
             if (cameraController.actionPerformedSync("UILock", new UILockedEventArgs()) == EDSDK.EDS_ERR_OK) {
-                cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(0x201E
+                cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EdsCFParse.PROPID_TargetFlash
                     , 0, 4, testTarget), null);
             } else {
                 flashStatus = EDSDK.FlashSettingStatus.NON;
@@ -150,10 +150,10 @@ namespace BellaLin {
                 this.Invoke(new PropertyChangedEventHandler(flashPropertyChanged), new Object[] { sender, e });
                 return;
             }
-            if (e.PropertyID == 0x201E) {
+            if (e.PropertyID == EdsCFParse.PROPID_TargetFlash) {
                 targetFlash = (Int32)e.Data;
             }
-            else if (e.PropertyID == 0x2001) {
+            else if (e.PropertyID == EdsCFParse.PROPID_StoboSettingStatus) {
                 flashStatus = (EDSDK.FlashSettingStatus)(Int32)e.Data;
 
                 switch (flashStatus) {
@@ -211,7 +211,7 @@ namespace BellaLin {
                             // unlocking. Otherwise the unlock callback resets the status.
                             if (this.testTarget == 0) {
                                 // テスト後に終了
-                                cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(0x201E, 0, 4, testTarget), null);
+                                cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EdsCFParse.PROPID_TargetFlash, 0, 4, testTarget), null);
                             } else {
                                 cameraController.actionPerformed("UIUnLock", new UILockedEventArgs(), new AsyncCallback(UIUnlockCallback));
                             }
@@ -230,7 +230,7 @@ namespace BellaLin {
                     updateState();
                 }
             }
-            else if (e.PropertyID == 0x200D) {
+            else if (e.PropertyID == EdsCFParse.PROPID_StroboFiring) {
                 // Firing updates are ignored while hidden, so stroboFiring keeps its last value.
                 if (!this.Visible) {
                     return;
@@ -477,7 +477,7 @@ namespace BellaLin {
             // On success the write is issued from the callback thread. Only the failure path
             // marshals to the UI thread before Close.
             if (Convert.ToUInt32(result.AsyncState) == EDSDK.EDS_ERR_OK) {
-                cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(0x201E, 0, 4, testTarget), null);
+                cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EdsCFParse.PROPID_TargetFlash, 0, 4, testTarget), null);
             } else {
                 if (this.InvokeRequired) {
                     this.BeginInvoke(new AsyncCallback(UILockCallback), new Object[] { result });
@@ -496,7 +496,7 @@ namespace BellaLin {
                 uint param = 0;
                 // Writes 0 to the same property flashStatus is read from. The echoed status 0
                 // clears IsBusy and refreshes the buttons.
-                cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(0x2001, 0, 4, param), null);
+                cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(EdsCFParse.PROPID_StoboSettingStatus, 0, 4, param), null);
             }
         }
 

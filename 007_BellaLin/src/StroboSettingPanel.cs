@@ -74,34 +74,34 @@ namespace BellaLin
 			if (this.cameraController != null)
 			{
 				// OLC Item
-				this.olcStrbFiring1.PropertyID = 8205u;
+				this.olcStrbFiring1.PropertyID = EDSDKLib.EdsCFParse.PROPID_StroboFiring;
 				this.olcStrbFiring1.setCameraController(this.cameraController);
 
-				this.olcStrbFlashMode1.PropertyID = 8195u;
+				this.olcStrbFlashMode1.PropertyID = EDSDKLib.EdsCFParse.PROPID_FlashMode;
 				this.olcStrbFlashMode1.setCameraController(this.cameraController);
 
-				this.olcStrbExpCompensation.PropertyID = 8199u;
+				this.olcStrbExpCompensation.PropertyID = EDSDKLib.EdsCFParse.PROPID_FlashComp;
 				this.olcStrbExpCompensation.setCameraController(this.cameraController);
 
-				this.olcStrbETTLII.PropertyID = 8201u;
+				this.olcStrbETTLII.PropertyID = EDSDKLib.EdsCFParse.PROPID_ETTL2;
 				this.olcStrbETTLII.setCameraController(this.cameraController);
 
-				this.olcStrbShutterSync1.PropertyID = 8200u;
+				this.olcStrbShutterSync1.PropertyID = EDSDKLib.EdsCFParse.PROPID_SyncroTiming;
 				this.olcStrbShutterSync1.setCameraController(this.cameraController);
 
-				this.olcStrbZoom1.PropertyID = 8197u;
+				this.olcStrbZoom1.PropertyID = EDSDKLib.EdsCFParse.PROPID_ZoomValue;
 				this.olcStrbZoom1.setCameraController(this.cameraController);
 
-				this.olcStrbFlashCount1.PropertyID = 8203u;
+				this.olcStrbFlashCount1.PropertyID = EDSDKLib.EdsCFParse.PROPID_FlashCount;
 				this.olcStrbFlashCount1.setCameraController(this.cameraController);
 
-				this.olcStrbOutput1.PropertyID = 8202u;
+				this.olcStrbOutput1.PropertyID = EDSDKLib.EdsCFParse.PROPID_FlashOutput;
 				this.olcStrbOutput1.setCameraController(this.cameraController);
 
-				this.olcStrbFrequency.PropertyID = 8204u;
+				this.olcStrbFrequency.PropertyID = EDSDKLib.EdsCFParse.PROPID_FlashFrequency;
 				this.olcStrbFrequency.setCameraController(this.cameraController);
 
-				this.olcStrbExpComBuitIn.PropertyID = 8218u;
+				this.olcStrbExpComBuitIn.PropertyID = EDSDKLib.EdsCFParse.PROPID_BuiltinFlashComp;
 				this.olcStrbExpComBuitIn.setCameraController(this.cameraController);
 
                 // Firing event
@@ -178,14 +178,14 @@ namespace BellaLin
 			}
 
 			// Save flash state
-			if (e.PropertyID == 8222u)
+			if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_TargetFlash)
 			{
 				// Unboxing needs a boxed int here; any other boxed type throws
 				// InvalidCastException.
 				this.targetFlash = (int)e.Data;
 			}
 
-			if (e.PropertyID == 8208u)
+			if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_WirelessFunc)
 			{
 				// Before 8208 arrives this keeps the field default of 0.
 				this.wirelessFunc = (int)e.Data;
@@ -212,7 +212,7 @@ namespace BellaLin
 
 			// The image depends on targetFlash and wirelessFunc cached by propertyChanged, so a
 			// desc change that arrives before those values uses the defaults.
-			if (e.PropertyID == 8199u)
+			if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_FlashComp)
 			{
 				pictLabel1.BackgroundImage = isBuiltin ?
 					(this.wirelessFunc == 2
@@ -220,12 +220,12 @@ namespace BellaLin
 					: StroboResource.EU_EXT_EXP_COMP_N;
 			}
 
-			if (e.PropertyID == 8202u)
+			if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_FlashOutput)
 			{
 				pictLabel1.BackgroundImage = isBuiltin ? StroboResource.EU_GROUP_BUILTIN_OUTPUT_N : StroboResource.EU_EXTERNAL_OUTPUT_N;
 			}
 
-			if (e.PropertyID == 8218u)
+			if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_BuiltinFlashComp)
 			{
 				// This property always shows the built-in image, whatever the target flash is.
 				pictLabel1.BackgroundImage = StroboResource.EU_BUILTIN_EXP_COMP_N;
@@ -304,7 +304,7 @@ namespace BellaLin
 				this.cameraController.actionPerformed(
 					"setproperty",
 					new PropertyChangedEventArgs(
-					8222u,
+					EDSDKLib.EdsCFParse.PROPID_TargetFlash,
 					0,
 					4,
 					this.targetFlash),

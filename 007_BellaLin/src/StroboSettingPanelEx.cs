@@ -41,38 +41,38 @@ namespace BellaLin
             if (cameraController != null)
             {
                 // フラッシュの発光設定
-                olcStrbFiring1.PropertyID = 8205;
+                olcStrbFiring1.PropertyID = EDSDKLib.EdsCFParse.PROPID_StroboFiring;
                 olcStrbFiring1.setCameraController(controller);
                 // フラッシュの発光モード
-                olcStrbFlashMode1.PropertyID = 8195;
+                olcStrbFlashMode1.PropertyID = EDSDKLib.EdsCFParse.PROPID_FlashMode;
                 olcStrbFlashMode1.setCameraController(controller);
                 // 露出補正
-                olcStrbExpCompensation.PropertyID = 8199;
+                olcStrbExpCompensation.PropertyID = EDSDKLib.EdsCFParse.PROPID_FlashComp;
                 olcStrbExpCompensation.setCameraController(controller);
                 // オート調光（E-TTL II）
-                olcStrbETTLII.PropertyID = 8201;
+                olcStrbETTLII.PropertyID = EDSDKLib.EdsCFParse.PROPID_ETTL2;
                 olcStrbETTLII.setCameraController(controller);
                 // シャッター同期
-                olcStrbShutterSync1.PropertyID = 8200;
+                olcStrbShutterSync1.PropertyID = EDSDKLib.EdsCFParse.PROPID_SyncroTiming;
                 olcStrbShutterSync1.setCameraController(controller);
                 //  ズーム
-                olcStrbZoom1.PropertyID = 8197;
+                olcStrbZoom1.PropertyID = EDSDKLib.EdsCFParse.PROPID_ZoomValue;
                 olcStrbZoom1.setCameraController(controller);
                 // 発光回数
-                olcStrbFlashCount1.PropertyID = 8203;
+                olcStrbFlashCount1.PropertyID = EDSDKLib.EdsCFParse.PROPID_FlashCount;
                 olcStrbFlashCount1.setCameraController(controller);
                 // 出力
-                olcStrbOutput1.PropertyID = 8202;
+                olcStrbOutput1.PropertyID = EDSDKLib.EdsCFParse.PROPID_FlashOutput;
                 olcStrbOutput1.setCameraController(controller);
                 // 発光周波数
-                olcStrbFrequency.PropertyID = 8241;
+                olcStrbFrequency.PropertyID = EDSDKLib.EdsCFParse.PROPID_FlashFrequencyEx;
                 olcStrbFrequency.setCameraController(controller);
                 // 内蔵フラッシュの露出補正
-                olcStrbExpComBuitIn.PropertyID = 8218;
+                olcStrbExpComBuitIn.PropertyID = EDSDKLib.EdsCFParse.PROPID_BuiltinFlashComp;
                 olcStrbExpComBuitIn.setCameraController(controller);
                 // ラベル
                 this.antiAliasLabel1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.olcStrbFiring1.OlcStrbFiring_MouseDown);
-                olcStrbOutputLevel1.PropertyID = 8206;
+                olcStrbOutputLevel1.PropertyID = EDSDKLib.EdsCFParse.PROPID_FlashOutputLevel;
                 olcStrbOutputLevel1.setCameraController(controller);
 
                 // Everything starts hidden, and each control's own handling makes it visible once
@@ -214,15 +214,15 @@ namespace BellaLin
                 return;
             }
 
-            if (e.PropertyID == 8222)
+            if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_TargetFlash)
             {
                 targetFlash = (int)e.Data;
             }
-            if (e.PropertyID == 8208)
+            if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_WirelessFunc)
             {
                 wirelessFunc = (int)e.Data;
             }
-            if (e.PropertyID == 8244)
+            if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_BuiltInFlashMode)
             {
                 // bRenew marks a programmatic selection so that
                 // comboBoxBuiltInFlashMode_SelectedIndexChanged does not send the value straight
@@ -243,7 +243,7 @@ namespace BellaLin
 
             // Controls are repositioned only once the flash-setting status reports NORMAL_STATE.
             // Any other status leaves the layout as it is and keeps IsBusy true.
-            if (e.PropertyID == 8193)
+            if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_StoboSettingStatus)
             {
                 flashStatus = (EDSDKLib.EDSDK.FlashSettingStatus)((int)e.Data);
                 if (flashStatus == EDSDKLib.EDSDK.FlashSettingStatus.NORMAL_STATE)
@@ -263,7 +263,7 @@ namespace BellaLin
             // Rebuilds the built-in flash mode list. bRenew is held so that Items.Clear and the
             // refill do not trigger a camera write. An empty description hides both the combo and
             // its label.
-            if (e.PropertyID == 8244)
+            if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_BuiltInFlashMode)
             {
                 bRenew = true;
                 comboBoxBuiltInFlashMode.Visible = e.PropertyDesc.NumElements > 0 ? true : false;
@@ -290,18 +290,18 @@ namespace BellaLin
                 }
                 bRenew = false;
             }
-            if (e.PropertyID == 8197)
+            if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_ZoomValue)
             {
                 pictLabelZoom.Visible = e.PropertyDesc.NumElements > 0 ? true : false;
                 pictLabelZoomUnit.Visible = e.PropertyDesc.NumElements > 0 ? true : false;
             }
 
-            if (e.PropertyID == 8241)
+            if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_FlashFrequencyEx)
             {
                 labelHz.Visible = e.PropertyDesc.NumElements > 0 ? true : false;
             }
 
-            if (e.PropertyID == 8203)
+            if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_FlashCount)
             {
                 labelCountUnit.Visible = e.PropertyDesc.NumElements > 0 ? true : false;
             }
@@ -311,7 +311,7 @@ namespace BellaLin
 
             // Each non-empty description for 8199, 8202, 8218 or 8206 overwrites the shared title
             // image. The last one received wins.
-            if (e.PropertyID == 8199 &&
+            if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_FlashComp &&
                 e.PropertyDesc.NumElements > 0)
             {
                 pictLabel1.BackgroundImage =
@@ -320,7 +320,7 @@ namespace BellaLin
                     StroboResource.EU_EXT_EXP_COMP_N;
             }
 
-            if (e.PropertyID == 8202 &&
+            if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_FlashOutput &&
                 e.PropertyDesc.NumElements > 0)
             {
                 pictLabel1.BackgroundImage =
@@ -328,13 +328,13 @@ namespace BellaLin
                     StroboResource.EU_GROUP_BUILTIN_OUTPUT_N :
                     StroboResource.EU_EXTERNAL_OUTPUT_N;
             }
-            if (e.PropertyID == 8218 &&
+            if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_BuiltinFlashComp &&
                 e.PropertyDesc.NumElements > 0)
             {
                 pictLabel1.BackgroundImage =
                     StroboResource.EU_BUILTIN_EXP_COMP_N;
             }
-            if (e.PropertyID == 8206 &&
+            if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_FlashOutputLevel &&
                 e.PropertyDesc.NumElements > 0)
             {
                 pictLabel1.BackgroundImage =
@@ -366,7 +366,7 @@ namespace BellaLin
                 if (cameraController.actionPerformedSync("UILock", new UILockedEventArgs()) == EDSDKLib.EDSDK.EDS_ERR_OK)
                 {
                     cameraController.actionPerformed("setproperty", new PropertyChangedEventArgs(
-                            8244,
+                            EDSDKLib.EdsCFParse.PROPID_BuiltInFlashMode,
                             0,
                             4,
                             comboBoxBuiltInFlashMode.SelectedIndex)

@@ -46,33 +46,33 @@ namespace BellaLin {
     /// </summary>
     public void setStroboController(CameraController controller) {
       this.cameraController = controller;
-      this.olcStrbMasterFlash1.PropertyID = 8209u;
+      this.olcStrbMasterFlash1.PropertyID = EDSDKLib.EdsCFParse.PROPID_MasterFiring;
       this.olcStrbMasterFlash1.setCameraController(this.cameraController);
-      this.olcStrbChannel1.PropertyID = 8211u;
+      this.olcStrbChannel1.PropertyID = EDSDKLib.EdsCFParse.PROPID_Channel;
       this.olcStrbChannel1.setCameraController(this.cameraController);
-      this.olcStrbGroupRatio1.PropertyID = 8210u;
+      this.olcStrbGroupRatio1.PropertyID = EDSDKLib.EdsCFParse.PROPID_FiringGroup;
       this.olcStrbGroupRatio1.setCameraController(this.cameraController);
-      this.olcStrbRatioAB.PropertyID = 8212u;
+      this.olcStrbRatioAB.PropertyID = EDSDKLib.EdsCFParse.PROPID_ABRate;
       this.olcStrbRatioAB.setCameraController(this.cameraController);
-      this.olcStrbExpCompensationC.PropertyID = 8213u;
+      this.olcStrbExpCompensationC.PropertyID = EDSDKLib.EdsCFParse.PROPID_FlashCompGroupC;
       this.olcStrbExpCompensationC.setCameraController(this.cameraController);
-      this.olcStrbOutputA.PropertyID = 8214u;
+      this.olcStrbOutputA.PropertyID = EDSDKLib.EdsCFParse.PROPID_FlashOutputGroupA;
       this.olcStrbOutputA.setCameraController(this.cameraController);
-      this.olcStrbOutputB.PropertyID = 8215u;
+      this.olcStrbOutputB.PropertyID = EDSDKLib.EdsCFParse.PROPID_FlashOutputGroupB;
       this.olcStrbOutputB.setCameraController(this.cameraController);
-      this.olcStrbOutputC.PropertyID = 8216u;
+      this.olcStrbOutputC.PropertyID = EDSDKLib.EdsCFParse.PROPID_FlashOutputGroupC;
       this.olcStrbOutputC.setCameraController(this.cameraController);
-      this.olcStrbOutputExt.PropertyID = 8221u;
+      this.olcStrbOutputExt.PropertyID = EDSDKLib.EdsCFParse.PROPID_ExternalOutput;
       this.olcStrbOutputExt.setCameraController(this.cameraController);
-      this.olcStrbExpCompensationAB.PropertyID = 8217u;
+      this.olcStrbExpCompensationAB.PropertyID = EDSDKLib.EdsCFParse.PROPID_ABFlashComp;
       this.olcStrbExpCompensationAB.setCameraController(this.cameraController);
-      this.olcStrbExpCompensationBuiltIn.PropertyID = 8218u;
+      this.olcStrbExpCompensationBuiltIn.PropertyID = EDSDKLib.EdsCFParse.PROPID_BuiltinFlashComp;
       this.olcStrbExpCompensationBuiltIn.setCameraController(this.cameraController);
-      this.olcStrbWirelessFun1.PropertyID = 8208u;
+      this.olcStrbWirelessFun1.PropertyID = EDSDKLib.EdsCFParse.PROPID_WirelessFunc;
       this.olcStrbWirelessFun1.setCameraController(this.cameraController);
-      this.olcStrbRatioExt_BuiltIn.PropertyID = 8220u;
+      this.olcStrbRatioExt_BuiltIn.PropertyID = EDSDKLib.EdsCFParse.PROPID_BuiltInExternalOutputRatio;
       this.olcStrbRatioExt_BuiltIn.setCameraController(this.cameraController);
-      this.olcStrbExpCompExternal.PropertyID = 8219u;
+      this.olcStrbExpCompExternal.PropertyID = EDSDKLib.EdsCFParse.PROPID_ExternalFlashComp;
       this.olcStrbExpCompExternal.setCameraController(this.cameraController);
 
 

@@ -83,84 +83,84 @@ namespace BellaLin
 
             // The same ID is also cached as wirelessFunc in propertyChanged, so both must change
             // together.
-            olcStrbWirelessFun1.PropertyID = 8208u;
+            olcStrbWirelessFun1.PropertyID = EDSDKLib.EdsCFParse.PROPID_WirelessFunc;
             olcStrbWirelessFun1.setCameraController(cameraController);
             olcStrbWirelessFun1.StroboSetting2 = true;
-            olcStrbMasterFlash1.PropertyID = 8209u;
+            olcStrbMasterFlash1.PropertyID = EDSDKLib.EdsCFParse.PROPID_MasterFiring;
 
             olcStrbMasterFlash1.setCameraController(cameraController);
-            olcStrbChannel1.PropertyID = 8211u;
+            olcStrbChannel1.PropertyID = EDSDKLib.EdsCFParse.PROPID_Channel;
             olcStrbChannel1.setCameraController(cameraController);
 
-            olcStrbGroupRatio1.PropertyID = 8210u;
+            olcStrbGroupRatio1.PropertyID = EDSDKLib.EdsCFParse.PROPID_FiringGroup;
             olcStrbGroupRatio1.setCameraController(cameraController);
 
-            olcStrbRatioAB.PropertyID = 8212u;
+            olcStrbRatioAB.PropertyID = EDSDKLib.EdsCFParse.PROPID_ABRate;
             olcStrbRatioAB.setCameraController(cameraController);
 
-            olcStrbExpCompensationAB.PropertyID = 8217u;
+            olcStrbExpCompensationAB.PropertyID = EDSDKLib.EdsCFParse.PROPID_ABFlashComp;
             olcStrbExpCompensationAB.setCameraController(cameraController);
 
-            olcStrbOutputExt.PropertyID = 8221u;
+            olcStrbOutputExt.PropertyID = EDSDKLib.EdsCFParse.PROPID_ExternalOutput;
             olcStrbOutputExt.setCameraController(cameraController);
 
-            olcStrbExpCompExternal.PropertyID = 8219u;
+            olcStrbExpCompExternal.PropertyID = EDSDKLib.EdsCFParse.PROPID_ExternalFlashComp;
             olcStrbExpCompExternal.setCameraController(cameraController);
 
-            olcStrbRatioExt_BuiltIn.PropertyID = 8220u;
+            olcStrbRatioExt_BuiltIn.PropertyID = EDSDKLib.EdsCFParse.PROPID_BuiltInExternalOutputRatio;
             olcStrbRatioExt_BuiltIn.setCameraController(cameraController);
 
-            OlcStrbChannelID1.PropertyID = 8228u;
+            OlcStrbChannelID1.PropertyID = EDSDKLib.EdsCFParse.PROPID_RadioID;
             OlcStrbChannelID1.setCameraController(cameraController);
 
             // The group flash-mode IDs 8230, 8232, 8234, 8235 and 8238 are also matched in
             // propertyChanged. Changing one here without the other breaks group layout.
-            olcStrbFlashModeA.PropertyID = 8230u;
+            olcStrbFlashModeA.PropertyID = EDSDKLib.EdsCFParse.PROPID_FlashModeGroupA;
             olcStrbFlashModeA.setCameraController(cameraController);
 
-            olcStrbExpCompensationA.PropertyID = 8231u;
+            olcStrbExpCompensationA.PropertyID = EDSDKLib.EdsCFParse.PROPID_FlashCompGroupA;
             olcStrbExpCompensationA.setCameraController(cameraController);
 
-            olcStrbOutputA.PropertyID = 8214u;
+            olcStrbOutputA.PropertyID = EDSDKLib.EdsCFParse.PROPID_FlashOutputGroupA;
             olcStrbOutputA.setCameraController(cameraController);
 
-            olcStrbFlashModeB.PropertyID = 8232u;
+            olcStrbFlashModeB.PropertyID = EDSDKLib.EdsCFParse.PROPID_FlashModeGroupB;
             olcStrbFlashModeB.setCameraController(cameraController);
 
-            olcStrbExpCompensationB.PropertyID = 8233u;
+            olcStrbExpCompensationB.PropertyID = EDSDKLib.EdsCFParse.PROPID_FlashCompGroupB;
             olcStrbExpCompensationB.setCameraController(cameraController);
 
-            olcStrbOutputB.PropertyID = 8215u;
+            olcStrbOutputB.PropertyID = EDSDKLib.EdsCFParse.PROPID_FlashOutputGroupB;
             olcStrbOutputB.setCameraController(cameraController);
 
-            olcStrbFlashModeC.PropertyID = 8234u;
+            olcStrbFlashModeC.PropertyID = EDSDKLib.EdsCFParse.PROPID_FlashModeGroupC;
             olcStrbFlashModeC.setCameraController(cameraController);
 
-            olcStrbExpCompensationC.PropertyID = 8213u;
+            olcStrbExpCompensationC.PropertyID = EDSDKLib.EdsCFParse.PROPID_FlashCompGroupC;
             olcStrbExpCompensationC.setCameraController(cameraController);
 
-            olcStrbOutputC.PropertyID = 8216u;
+            olcStrbOutputC.PropertyID = EDSDKLib.EdsCFParse.PROPID_FlashOutputGroupC;
             olcStrbOutputC.setCameraController(cameraController);
 
-            olcStrbFlashModeD.PropertyID = 8235u;
+            olcStrbFlashModeD.PropertyID = EDSDKLib.EdsCFParse.PROPID_FlashModeGroupD;
             olcStrbFlashModeD.setCameraController(cameraController);
 
-            olcStrbExpCompensationD.PropertyID = 8236u;
+            olcStrbExpCompensationD.PropertyID = EDSDKLib.EdsCFParse.PROPID_FlashCompGroupD;
             olcStrbExpCompensationD.setCameraController(cameraController);
 
-            olcStrbOutputD.PropertyID = 8237u;
+            olcStrbOutputD.PropertyID = EDSDKLib.EdsCFParse.PROPID_FlashOutputGroupD;
             olcStrbOutputD.setCameraController(cameraController);
 
-            olcStrbFlashModeE.PropertyID = 8238u;
+            olcStrbFlashModeE.PropertyID = EDSDKLib.EdsCFParse.PROPID_FlashModeGroupE;
             olcStrbFlashModeE.setCameraController(cameraController);
 
-            olcStrbExpCompensationE.PropertyID = 8239u;
+            olcStrbExpCompensationE.PropertyID = EDSDKLib.EdsCFParse.PROPID_FlashCompGroupE;
             olcStrbExpCompensationE.setCameraController(cameraController);
 
-            olcStrbOutputE.PropertyID = 8240u;
+            olcStrbOutputE.PropertyID = EDSDKLib.EdsCFParse.PROPID_FlashOutputGroupE;
             olcStrbOutputE.setCameraController(cameraController);
 
-            olcStrbRatioFunc1.PropertyID = 8242u;
+            olcStrbRatioFunc1.PropertyID = EDSDKLib.EdsCFParse.PROPID_RatioFunc;
             olcStrbRatioFunc1.setCameraController(cameraController);
 
             // Add callback function.
@@ -285,45 +285,45 @@ namespace BellaLin
                 // Each branch only caches a value for alignmentControl. Nothing is relaid out
                 // here, so a change in function, mode or group mode stays invisible until the 8193
                 // case below triggers a layout.
-                if (e.PropertyID == 8222u)
+                if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_TargetFlash)
                 {
                     targetFlash = (int)e.Data;
                 }
-                if (e.PropertyID == 8208u)
+                if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_WirelessFunc)
                 {
                     wirelessFunc = (int)e.Data;
                 }
-                if (e.PropertyID == 8195u)
+                if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_FlashMode)
                 {
                     flashMode = (int)e.Data;
                 }
-                if (e.PropertyID == 8230u)
+                if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_FlashModeGroupA)
                 {
                     flashModeGroupA = (int)e.Data;
                 }
-                if (e.PropertyID == 8232u)
+                if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_FlashModeGroupB)
                 {
                     flashModeGroupB = (int)e.Data;
                 }
-                if (e.PropertyID == 8234u)
+                if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_FlashModeGroupC)
                 {
                     flashModeGroupC = (int)e.Data;
                 }
-                if (e.PropertyID == 8235u)
+                if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_FlashModeGroupD)
                 {
                     flashModeGroupD = (int)e.Data;
                 }
-                if (e.PropertyID == 8238u)
+                if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_FlashModeGroupE)
                 {
                     flashModeGroupE = (int)e.Data;
                 }
-                if (e.PropertyID == 8243u)
+                if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_StroboType)
                 {
                     flashType = (int)e.Data;
                 }
                 // Layout is redone only when property 8193 reports 0. Any other value leaves the
                 // controls as they were, even if the cached values above have changed.
-                if (e.PropertyID == 8193u)
+                if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_StoboSettingStatus)
                 {
                     if ((int) e.Data == 0)
                     {
@@ -347,18 +347,18 @@ namespace BellaLin
             }
             else
             {
-                if (e.PropertyID == 8211u)
+                if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_Channel)
                 {
                     // A channel label is shown only while the camera offers at least one channel
                     // value. An empty description hides it.
                     pictLavelChannel.Visible = (e.PropertyDesc.NumElements > 0);
                 }
-                if (e.PropertyID == 8210u)
+                if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_FiringGroup)
                 {
                     pictLavelRatio.Visible = (e.PropertyDesc.NumElements > 0);
                 }
 
-                if (e.PropertyID == 8228u)
+                if (e.PropertyID == EDSDKLib.EdsCFParse.PROPID_RadioID)
                 {
                     pictLable_id.Visible = (e.PropertyDesc.NumElements > 0);
                 }
