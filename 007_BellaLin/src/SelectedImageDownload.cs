@@ -1032,8 +1032,8 @@ namespace BellaLin
 						{
 							th.IconFlag |= ThumbnailItem.IconType.TIMELAPSE;
 						}
-						uint modelID;
-						if (th.IconFlag == ThumbnailItem.IconType.MOVE && eosImage.GetProperty(0x00000400, 0, out modelID) == EDS_ERR_OK && modelID == 0x20000035)
+						uint aeMode;
+						if (th.IconFlag == ThumbnailItem.IconType.MOVE && eosImage.GetProperty(0x00000400, 0, out aeMode) == EDS_ERR_OK && aeMode == 0x20000035)
 						{
 							th.IconFlag |= ThumbnailItem.IconType.DIGEST;
 						}
