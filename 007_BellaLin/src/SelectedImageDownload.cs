@@ -1033,7 +1033,7 @@ namespace BellaLin
 							th.IconFlag |= ThumbnailItem.IconType.TIMELAPSE;
 						}
 						uint aeMode;
-						if (th.IconFlag == ThumbnailItem.IconType.MOVE && eosImage.GetProperty(0x00000400, 0, out aeMode) == EDS_ERR_OK && aeMode == 0x20000035)
+						if (th.IconFlag == ThumbnailItem.IconType.MOVE && eosImage.GetProperty(EDSDK.PropID_AEMode, 0, out aeMode) == EDS_ERR_OK && aeMode == 0x20000035)
 						{
 							th.IconFlag |= ThumbnailItem.IconType.DIGEST;
 						}
