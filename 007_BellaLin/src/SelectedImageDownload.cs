@@ -1010,7 +1010,7 @@ namespace BellaLin
 							itemInfo.Append("OwnerName : ").Append(info).Append("\n");
 						}
 
-						if (eosImage.GetProperty(0x0000040b, 0, out value) == EDS_ERR_OK && value != 0)
+						if (eosImage.GetProperty(PropertyID.BracketMode, 0, out value) == EDS_ERR_OK && value != 0)
 						{
 							th.IconFlag |= ThumbnailItem.IconType.AEB;
 						}
