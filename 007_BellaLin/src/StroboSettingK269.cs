@@ -118,7 +118,7 @@ namespace BellaLin {
                 }
             }
             // ストロボ発光イベントが発生した場合
-            if (e.PropertyID == 0x1000517) {
+            if (e.PropertyID == CameraModel.kEdsPropID_StroboFiring) {
                 // 発光イベント発生ストロボを発光回数が前回の取得データかと比較する
                 if (previousStroboFiring != (uint)e.Data) {
                     if (!this.IsBusy && this.Visible) {                        

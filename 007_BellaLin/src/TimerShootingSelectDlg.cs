@@ -262,7 +262,7 @@ namespace BellaLin
 
                     // This property only refreshes the buttons and never closes the dialog by
                     // itself.
-                    case 0x0100043B:
+                    case CameraModel.kEdsPropID_HDRModeEx:
                         this.updateButton();
                         break;
                 }
