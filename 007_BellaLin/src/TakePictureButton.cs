@@ -275,9 +275,9 @@ namespace BellaLin
         private void propertyChangedEventHandler(object sender, PropertyChangedEventArgs e)
         {
 
-            // The property IDs are grouped by handling. 1034/1025 and 1280/16777241 only
-            // re-evaluate Enabled, while 1024/1030 can end a bulb that is in progress.
-            if (e.PropertyID == 1034 || e.PropertyID == 1025)
+            // The property IDs are grouped by handling. Available shots/drive mode and EVF output
+            // device/16777241 only re-evaluate Enabled, while AE mode/Tv can end a running bulb.
+            if (e.PropertyID == EDSDK.PropID_AvailableShots || e.PropertyID == EDSDK.PropID_DriveMode)
             {
                 if (this.InvokeRequired)
                 {
@@ -287,7 +287,7 @@ namespace BellaLin
                 updateButton((CameraModel)sender);
             }
 
-            if (e.PropertyID == 1024 || e.PropertyID == 1030)
+            if (e.PropertyID == EDSDK.PropID_AEMode || e.PropertyID == EDSDK.PropID_Tv)
             {
 
                 if (this.InvokeRequired)
@@ -309,16 +309,16 @@ namespace BellaLin
                         this.updateBulbImage();
                     }
 
-                    // For property 1024 with full press held, any value other than 4 releases the
+                    // For AE mode with full press held, any value other than Bulb releases the
                     // switch.
-                    if (e.PropertyID == 1024 && ((switchStatus & 0xf) == 3) && ((uint)e.Data != 4))
+                    if (e.PropertyID == EDSDK.PropID_AEMode && ((switchStatus & 0xf) == 3) && ((uint)e.Data != EDSDK.AEMode_Bulb))
                     {
                         this.switchControl(0);
                     }
                 }
             }
 
-            if (e.PropertyID == 1280 || e.PropertyID == 16777241)
+            if (e.PropertyID == EDSDK.PropID_Evf_OutputDevice || e.PropertyID == 16777241)
             {
                 if (this.InvokeRequired)
                 {

@@ -449,7 +449,7 @@ namespace BellaLin {
 		protected virtual void updateValue(object sender, PropertyChangedEventArgs e) {
 			// Only these two property IDs refresh IsBulb, and only they are moved to the UI
 			// thread.
-			if (e.PropertyID == 1024u || e.PropertyID == 1030u) {
+			if (e.PropertyID == EDSDKLib.EDSDK.PropID_AEMode || e.PropertyID == EDSDKLib.EDSDK.PropID_Tv) {
 				if (this.InvokeRequired) {
 					this.BeginInvoke(new PropertyChangedEventHandler(updateValue), new object[] { sender, e });
 					return;

@@ -98,7 +98,7 @@ namespace BellaLin
                 this.wbShiftBox.Invalidate();
             }
             // back to menu if the shooting mode changed.
-            if (e.PropertyID == 1024u)
+            if (e.PropertyID == EDSDKLib.EDSDK.PropID_AEMode)
             {
                 if (this.InvokeRequired)
                 {
