@@ -29,7 +29,7 @@ namespace BellaLin
 														// to 0. Any values kept from before that report are
 														// discarded. The reset runs on every such report,
 														// not only on a change into that mode.
-														if (AEMode == 20) 
+														if (AEMode == EDSDK.AEMode_Movie) 
 														{ 
 															previousEvfWhiteBalance = -1;
 															previousEvfColorTemperature = 0;

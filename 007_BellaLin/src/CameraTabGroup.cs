@@ -692,7 +692,7 @@ namespace BellaLin
             {
                 // Both branches add the same tabs, so AEMode 20 makes no difference to what is
                 // shown.
-                bool btmp = (model.AEMode == 20u);
+                bool btmp = (model.AEMode == EDSDKLib.EDSDK.AEMode_Movie);
                 if (btmp)
                 {
                     // プログラムAE時はタブ表示

@@ -195,7 +195,7 @@ namespace BellaLin {
 				result = (this.evfModeValue == (uint)EvfMode.StillAndMovie);
 			}
 			else if (this.cameraController.CameraModel.TypeOfMovieControl == 1) {
-				result = (this.cameraController.CameraModel.AEMode == 20) ;
+				result = (this.cameraController.CameraModel.AEMode == EDSDK.AEMode_Movie) ;
 			}
 			else if (this.cameraController.CameraModel.TypeOfMovieControl == 2) {
 				result = (this.cameraController.CameraModel.MovieSwStatus == 1) ;

@@ -175,7 +175,7 @@ namespace BellaLin
 
 
             // Nothing is stored here. The controls are only refreshed from current state.
-            if (e.PropertyID == 1024u)
+            if (e.PropertyID == EDSDKLib.EDSDK.PropID_AEMode)
             {
                 if (this.InvokeRequired)
                 {

@@ -444,7 +444,7 @@ namespace BellaLin
             {
                 updateButton();
             }
-            if (e.PropertyID == 0x0100043B)
+            if (e.PropertyID == CameraModel.kEdsPropID_HDRModeEx)
             {
                 updateButton();
             }
