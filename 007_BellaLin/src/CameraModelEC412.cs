@@ -693,13 +693,13 @@ namespace BellaLin
 						return 0;
 					}
 				case "mirrorup":
-					// Property 9 with param 1551 downloads the mirror lock-up function.
+					// The custom-function property with this item downloads the mirror lock-up function.
 					// setProperty writes it into the cache and notifies "mirrorup" listeners.
-					return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 1551);
+					return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, (int)CFnEx.MIRROR_LOCKUP);
 				case "highlight tone priority":
-					// Param 515 is used here for highlight tone priority. The downloaded value
-					// goes through setProperty like any other property 9 write.
-					return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 515);
+					// The highlight tone priority item is downloaded the same way. The value
+					// goes through setProperty like any other custom-function write.
+					return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, (int)CFnEx.HIGHLIGHT_TONE_PRIORITY);
 				default:
 					break;
 			}
@@ -715,7 +715,7 @@ namespace BellaLin
 			{
 				// Only "mirrorup" is uploaded. Other names return 0, the same as a successful SDK
 				// call.
-				return uploadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 1551, size, data);
+				return uploadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, (int)CFnEx.MIRROR_LOCKUP, size, data);
 			}
 			return 0;
 		}

@@ -254,9 +254,9 @@ namespace BellaLin
                     // id passed to the SDK.
                     return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 2064);
                 case "mirrorup":
-                    return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 1551);
+                    return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, (int)CFnEx.MIRROR_LOCKUP);
                 case "highlight tone priority":
-                    return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 515);
+                    return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, (int)CFnEx.HIGHLIGHT_TONE_PRIORITY);
                 default:
                     // Unknown names report success without doing anything.
                     return EDSDK.EDS_ERR_OK;
@@ -306,7 +306,7 @@ namespace BellaLin
             {
                 case "mirrorup":
                     // Only mirror lockup can be written; other names return success with no write.
-                    return uploadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 1551, size, data);
+                    return uploadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, (int)CFnEx.MIRROR_LOCKUP, size, data);
                 default:
                     return EDSDK.EDS_ERR_OK;
             }

@@ -612,11 +612,11 @@ namespace BellaLin
                     break;
 
                 case "mirrorup":
-                    err = downloadSpaeicalProperty(specialProperty, EDSDKLib.EDSDK.PropID_CFn, 1551);
+                    err = downloadSpaeicalProperty(specialProperty, EDSDKLib.EDSDK.PropID_CFn, (int)CFnEx.MIRROR_LOCKUP);
                     break;
 
                 case "highlight tone priority":
-                    err = downloadSpaeicalProperty(specialProperty, EDSDKLib.EDSDK.PropID_CFn, 515);
+                    err = downloadSpaeicalProperty(specialProperty, EDSDKLib.EDSDK.PropID_CFn, (int)CFnEx.HIGHLIGHT_TONE_PRIORITY);
                     break;
 
                 default:
@@ -682,7 +682,7 @@ namespace BellaLin
 
             if (specialProperty == "mirrorup")
             {
-                err = uploadSpaeicalProperty(specialProperty, EDSDKLib.EDSDK.PropID_CFn, 1551, size, data);
+                err = uploadSpaeicalProperty(specialProperty, EDSDKLib.EDSDK.PropID_CFn, (int)CFnEx.MIRROR_LOCKUP, size, data);
             }
             else
             {

@@ -246,9 +246,9 @@ namespace BellaLin
                 case "Live view exposure simulation":
                     return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 2064);
                 case "mirrorup":
-                    return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 1551);
+                    return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, (int)CFnEx.MIRROR_LOCKUP);
                 case "highlight tone priority":
-                    return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 515);
+                    return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, (int)CFnEx.HIGHLIGHT_TONE_PRIORITY);
                 // Nothing is read from the camera here; the check uses the cached
                 // SHUTTER_BUTTON_AF_ON_BUTTON value, so it should be downloaded beforehand.
                 case "IsButtonSwapAFON":
@@ -310,7 +310,7 @@ namespace BellaLin
             {
                 case "mirrorup":
                     // Only mirror lockup is writable; other names report success with no write.
-                    return uploadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 1551, size, data);
+                    return uploadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, (int)CFnEx.MIRROR_LOCKUP, size, data);
                 default:
                     return EDSDK.EDS_ERR_OK;
             }

@@ -576,7 +576,7 @@ namespace BellaLin
                     break;
 
                 case "highlight tone priority":
-                    err = downloadSpaeicalProperty(specialProperty, EDSDKLib.EDSDK.PropID_CFn, 515);
+                    err = downloadSpaeicalProperty(specialProperty, EDSDKLib.EDSDK.PropID_CFn, (int)CFnEx.HIGHLIGHT_TONE_PRIORITY);
                     break;
 
                 default:

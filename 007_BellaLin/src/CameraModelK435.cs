@@ -258,8 +258,8 @@ namespace BellaLin
             {
                 // The numeric param picks which custom function the camera reads; the result is
                 // cached through setProperty.
-                case "mirrorup": return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 1551);
-                case "highlight tone priority": return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 515);
+                case "mirrorup": return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, (int)CFnEx.MIRROR_LOCKUP);
+                case "highlight tone priority": return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, (int)CFnEx.HIGHLIGHT_TONE_PRIORITY);
                 // Names this model does not handle are reported as success and do nothing.
                 default: return EDSDK.EDS_ERR_OK;
             }
@@ -293,7 +293,7 @@ namespace BellaLin
         public override uint UploadSpecialProperty(string specialProperty, int size, object data)
         {
             // Only mirror lock-up can be written; any other name returns OK without writing.
-            if (specialProperty == "mirrorup") return uploadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 1551, size, data);
+            if (specialProperty == "mirrorup") return uploadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, (int)CFnEx.MIRROR_LOCKUP, size, data);
             return EDSDK.EDS_ERR_OK;
         }
 

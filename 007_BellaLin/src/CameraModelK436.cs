@@ -251,8 +251,8 @@ namespace BellaLin
             {
                 // Reads the CFn from the camera by its numeric param and refreshes the cache
                 // through setProperty.
-                case "mirrorup": return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 1551);
-                case "highlight tone priority": return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 515);
+                case "mirrorup": return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, (int)CFnEx.MIRROR_LOCKUP);
+                case "highlight tone priority": return downloadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, (int)CFnEx.HIGHLIGHT_TONE_PRIORITY);
                 // Unhandled names count as success.
                 default: return EDSDK.EDS_ERR_OK;
             }
@@ -284,7 +284,7 @@ namespace BellaLin
         /// </summary>
         public override uint UploadSpecialProperty(string specialProperty, int size, object data)
         {
-            if (specialProperty == "mirrorup") return uploadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, 1551, size, data);
+            if (specialProperty == "mirrorup") return uploadSpaeicalProperty(specialProperty, EDSDK.PropID_CFn, (int)CFnEx.MIRROR_LOCKUP, size, data);
             return EDSDK.EDS_ERR_OK;
         }
 

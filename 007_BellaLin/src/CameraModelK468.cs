@@ -369,9 +369,9 @@ namespace BellaLin
 				case "mirrorup":
 					// Reading goes through downloadSpaeicalProperty, which stores the value in cfn
 					// through setProperty. That store raises the change event for "mirrorup".
-					return downloadSpaeicalProperty(specialProperty, EDSDK.kEdsPropID_CFn, 1551);
+					return downloadSpaeicalProperty(specialProperty, EDSDK.kEdsPropID_CFn, (int)CFnEx.MIRROR_LOCKUP);
 				case "highlight tone priority":
-					return downloadSpaeicalProperty(specialProperty, EDSDK.kEdsPropID_CFn, 515);
+					return downloadSpaeicalProperty(specialProperty, EDSDK.kEdsPropID_CFn, (int)CFnEx.HIGHLIGHT_TONE_PRIORITY);
 				default:
 					return 0;
 			}
@@ -419,7 +419,7 @@ namespace BellaLin
 			// Only "mirrorup" can be written. Every other name returns 0 without calling the SDK.
 			if (specialProperty == "mirrorup")
 			{
-				return uploadSpaeicalProperty(specialProperty, EDSDK.kEdsPropID_CFn, 1551, size, data);
+				return uploadSpaeicalProperty(specialProperty, EDSDK.kEdsPropID_CFn, (int)CFnEx.MIRROR_LOCKUP, size, data);
 			}
 			return 0;
 		}
