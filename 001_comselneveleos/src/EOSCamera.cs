@@ -4307,7 +4307,7 @@ namespace com.selnevel.eos
                                 if (EDSDK.EdsGetImportItemRef(camera.getCameraRef(), i, out itemRef) == EDSDK.EDS_ERR_OK &&
                                     EDSDK.EdsGetDirectoryItemInfo(itemRef, out dirItemInfo) == EDSDK.EDS_ERR_OK)
                                 {
-                                    EOSItem item = new EOSItem((EDSDK.DirectoryItemInfo)data.Object);
+                                    EOSItem item = new EOSItem(new EDSDK.DirectoryItemInfo(dirItemInfo));
                                     item.setDirectoryItemRef(itemRef);
                                     EDSDK.EdsRelease(itemRef);
                                     IntPtr parentRef;
