@@ -13,7 +13,7 @@ namespace com.selnevel.eos
 		/// separate ID range from the 0x0000xxxx IDs.
 		/// </summary>
 		public const int EOS_PropID_ProductName = (0X00000002),
-		EOS_PropID_BodyID = (0X00000002),
+		EOS_PropID_BodyID = (0X00000003),
 		EOS_PropID_OwnerName = (0X00000004),
 		EOS_PropID_MakerName = (0X00000005),
 		EOS_PropID_DateTime = (0X00000006),
