@@ -10,6 +10,7 @@ namespace NETWORKLIST
     public class NetworkListManagerClass : NetworkListManager
     {
         public IEnumNetworkConnections GetNetworkConnections() => new Connections();
+        void NetworkListManager._VtblGap1_2() { }
 
         class Connections : IEnumNetworkConnections
         {
@@ -27,6 +28,9 @@ namespace NETWORKLIST
             public NLM_NETWORK_CATEGORY GetCategory() => (NLM_NETWORK_CATEGORY)Enum.Parse(typeof(NLM_NETWORK_CATEGORY), line[2]);
             public void SetCategory(NLM_NETWORK_CATEGORY category) =>
                 NetworkFirewallState.Update(l => l[0] == "network" && l[1] == line[1], 2, category.ToString());
+            void INetworkConnection._VtblGap1_1() { }
+            void INetworkConnection._VtblGap2_2() { }
+            void INetwork._VtblGap1_10() { }
         }
     }
 }

@@ -22,6 +22,8 @@ namespace NETWORKLIST
         
     /// <summary>
     /// Only the members used here are declared; the DispId values must match the COM interface.
+    /// Calls bind by vtable slot, not by DispId, so the members keep the COM interface's order and
+    /// each _VtblGap member stands for the slots of the members left out.
     /// </summary>
     [ComImportAttribute()]
     [GuidAttribute("DCB00005-570F-4A9B-8D69-199FDBA5723B")]
@@ -33,12 +35,16 @@ namespace NETWORKLIST
         [return: MarshalAs(UnmanagedType.Interface)]
         INetwork GetNetwork();
 
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [DispId(6)]
-        Guid GetAdapterId();
+        void _VtblGap1_1();
 
         [DispId(3)]
         bool IsConnected { [DispId(3), MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        void _VtblGap2_2();
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(6)]
+        Guid GetAdapterId();
     }
 
     [ComImport()]
@@ -51,12 +57,15 @@ namespace NETWORKLIST
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetName();
 
+        void _VtblGap1_10();
+
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(12)]
         NLM_NETWORK_CATEGORY GetCategory();
 
         /// <summary>
-        /// DispId 13 selects the category setter.
+        /// DispId 13, the category setter; the gap above puts it and GetCategory in their slots of
+        /// the COM interface.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(13)]
@@ -75,6 +84,8 @@ namespace NETWORKLIST
     [TypeIdentifierAttribute()]
     public interface NetworkListManager
     {
+        void _VtblGap1_2();
+
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(3)]
         [return: MarshalAs(UnmanagedType.Interface)]
