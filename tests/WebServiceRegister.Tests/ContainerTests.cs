@@ -42,6 +42,19 @@ namespace WebServiceRegister.Tests
         }
 
         [Fact]
+        public void IconLargerThanItsSlotIsLeftOutAndTheListStillStored()
+        {
+            WebServiceSpecDataSet spec = new WebServiceSpecDataSet { ServiceIconMaxFileSize = 100 };
+            WebServiceDataContainer container = new WebServiceDataContainer(spec);
+            container.WebServiceList = new List<WebServiceData> { Tool.Service(0x201, new byte[101], "AL1", "Album"), Tool.Service(0x202, new byte[] { 9, 9 }, "VD1", "Video") };
+
+            List<WebServiceData> services = new WebServiceDataContainer(spec) { Data = container.Data }.WebServiceList;
+            Assert.Equal(new uint[] { 0x201, 0x202 }, services.Select(s => s.ServiceID));
+            Assert.Empty(services[0].IconData.ToArray());
+            Assert.Equal(new byte[] { 9, 9 }, services[1].IconData.ToArray());
+        }
+
+        [Fact]
         public void RootCertificateListHasHeaderOffsetTableThenEntries()
         {
             RootCertificateContainer container = new RootCertificateContainer

@@ -197,7 +197,9 @@ namespace SolreNix
 					// データサイズ
 					//--------------------
 					uint iconDataSize = 0;
-					if (value[i].IconData != null)
+					// An icon larger than the slot is stored as none, as ResizeJpeg leaves out one that
+					// does not fit; reading it into the slot would throw and drop the whole list.
+					if (value[i].IconData != null && value[i].IconData.Length <= spec.ServiceIconMaxFileSize)
 					{
 						iconDataSize = (uint)value[i].IconData.Length;
 					}
