@@ -806,15 +806,15 @@ namespace com.selnevel.eos
 					// this frame.
 					liveViewData = new EOSLiveViewData(LvImageBuffer, (int)length, mZoomRectNew, mHistogramRectNew, mImageSizeNew, evfMode, mFocusConfirmInfo, m_iTVAV, m_iPinP, m_Levels);
 				}
+			}
 
-				if (stream != IntPtr.Zero)
-				{
-					EdsRelease(stream);
-				}
-				if (image != IntPtr.Zero)
-				{
-					EdsRelease(image);
-				}
+			if (stream != IntPtr.Zero)
+			{
+				EdsRelease(stream);
+			}
+			if (image != IntPtr.Zero)
+			{
+				EdsRelease(image);
 			}
 			return err;
 		}
