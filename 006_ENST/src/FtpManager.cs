@@ -292,9 +292,9 @@ namespace ENST
                 }
                 else
                 {
+                    client.Config.EncryptionMode = FtpEncryptionMode.Explicit;
                     if (param.certPath != null)
                     {
-                        client.Config.EncryptionMode = FtpEncryptionMode.Explicit;
                         client.Config.SslProtocols = System.Security.Authentication.SslProtocols.Tls12 | System.Security.Authentication.SslProtocols.Tls11 | System.Security.Authentication.SslProtocols.Tls;
 
                         client.Config.SocketKeepAlive = false;

@@ -66,4 +66,26 @@ public class FtpTests(Enst enst)
         Assert.Equal("127.0.0.1", upload.CurrentActsModeContainer.Ftfs.Ftsn);
         Assert.Equal("/photos/2026", upload.CurrentActsModeContainer.Ftfs.Ftfp);
     }
+
+    [Fact]
+    public async Task FtpsEntryWithoutCertificateDoesNotBrowseInPlainText()
+    {
+        using var server = new FtpServer();
+        var sheets = new List<string[]>();
+        enst.Host.ActionSheet = a => { sheets.Add(a.Buttons.ToArray()); return null; };
+        enst.Host.PickFile = o => null;
+
+        await enst.Click("COMMON_Button_Create_New");
+        await enst.Click("COMMON_Button_Create_New", "NetworkSettingActsSettingView");
+        await enst.Type("FTPServerName_Entry", "127.0.0.1");
+        await enst.Choose("FTPSetting_Picker_Choise_FtpsMode_FTPS");
+        await enst.Choose("COMMON_Picker_NotTrust");
+        await enst.Click("COMMON_Button_Select");
+        await enst.Until(() => sheets.Count == 1);
+        await enst.Click("COMMON_Button_Cancel");
+        await enst.Click("COMMON_Button_Cancel");
+
+        // The server speaks no TLS, so an encrypted listing fails and only the create entry is offered.
+        Assert.DoesNotContain("photos", sheets[0]);
+    }
 }
