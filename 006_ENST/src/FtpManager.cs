@@ -262,7 +262,7 @@ namespace ENST
 
             try
             {
-                var client = new FtpClient();
+                FtpClient client = null;
                 FtpProxyProfile ftpProxyProfile = null;
                 if (param.isUseProxy)
                 {
@@ -272,6 +272,9 @@ namespace ENST
                         ProxyPort = param.proxyServerPort
                     };
                 }
+
+                client = !param.isUseProxy ? new FtpClient()
+                    : new FtpClientHttp11Proxy(ftpProxyProfile);
 
                 var (host, path) = HostAndPath(param);
                 client.Host = host;
