@@ -157,6 +157,7 @@ namespace ENST
             {
                 Console.WriteLine(ex.ToString());
                 // 例外時
+                ret = -1;
             }
 
             return ret;

@@ -39,4 +39,11 @@ public class FileTests(Enst enst)
         Assert.False(File.Exists(folder + "SettingData.bin"));
         Assert.True(enst.Named<Button>("ClearData").IsEnabled);
     }
+
+    [Fact]
+    public async Task SettingFileOnAFullDiskIsNotReportedSaved()
+    {
+        await enst.NewSet("Full");
+        Assert.Equal(-1, DataManager.Instance.SettingDataStore.SelectedData!.SaveToFile("/dev/full"));
+    }
 }
