@@ -339,12 +339,14 @@ namespace BellaLin
             {
                 value = 2;
             }
-            // Retries every 500 ms until the command returns 0. Only 0xC1, 0x61 and 0x2 end the
-            // loop early, so any other persistent error keeps this call, and the thread that
-            // called it, blocked.
+            // Retries every 500 ms while the camera is busy, and once more after the no-card
+            // change to 2 below; any other error ends the loop and is returned. 0xC1, 0x61 and
+            // 0x2 return at once.
+            bool retry;
             do
             {
                 errorCode = cameraController.actionPerformedSync(new SetSaveModeCommand(cameraController.CameraModel, value));
+                retry = errorCode == EDS_ERR_DEVICE_BUSY;
                 if (errorCode != 0)
                 {
                     // With no card, a saved setting of 1 is changed to 2 and stored before the
@@ -355,6 +357,7 @@ namespace BellaLin
                         AppSettings.Default.SaveTo = 2;
                         AppSettings.Default.Save();
                         value = 2;
+                        retry = true;
                         MessageBox.Show(this, StringTable.MSG_FAIL_SAVETO, "EOS Utility");
                         olc.CurrentValue = value;
                     }
@@ -366,7 +369,7 @@ namespace BellaLin
                     return errorCode;
                 }
 
-            } while (errorCode != 0);
+            } while (retry);
 
             // Capture is marked ready only when the camera model already reports the requested
             // SaveTo value.

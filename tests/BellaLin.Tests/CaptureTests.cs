@@ -242,6 +242,30 @@ namespace BellaLin.Tests
         }
 
         [Fact]
+        public void TheSaveToItemGivesUpWhenTheCameraKeepsRefusingIt()
+        {
+            Start();
+            // The camera refuses every save-to write (not supported) until the end of the test.
+            object camera = typeof(EDSDK).GetField("cam", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            HashSet<uint> readOnly = (HashSet<uint>)camera.GetType().GetField("ReadOnly").GetValue(camera);
+            readOnly.Add(EDSDK.PropID_SaveTo);
+            OLCSave save = Item<OLCSave>();
+            uint result = 0;
+            Thread user = new Thread(() => result = save.setValueSync(EDSDK.kEdsSaveTo_Host_Only));
+            try
+            {
+                user.Start();
+                Assert.True(user.Join(5000), "setValueSync still retrying");
+                Assert.Equal(EDSDK.EDS_ERR_NOT_SUPPORTED, result);
+            }
+            finally
+            {
+                readOnly.Remove(EDSDK.PropID_SaveTo);
+                user.Join(5000);
+            }
+        }
+
+        [Fact]
         public void PcTimerShootingShootsOnItsSchedule()
         {
             Start();
