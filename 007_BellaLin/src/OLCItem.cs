@@ -344,8 +344,9 @@ namespace BellaLin
                     this.Status = ItemStatus.Focused;
             }
 
-            // A right press raises MouseClick here, at press time.
-            if (e.Button == MouseButtons.Right)
+            // A right press raises MouseClick here, at press time, only when the base raises none
+            // at release, as it does with StandardClick.
+            if (e.Button == MouseButtons.Right && !GetStyle(ControlStyles.StandardClick))
                 this.OnMouseClick(e);
         }
 

@@ -242,6 +242,23 @@ namespace BellaLin.Tests
         }
 
         [Fact]
+        public void ARightClickOnAShootingItemRaisesMouseClickOnce()
+        {
+            using (Form form = new Form())
+            {
+                OLCItem item = new OLCItem();
+                form.Controls.Add(item);
+                form.Show();
+                int clicks = 0;
+                item.MouseClick += (s, e) => clicks++;
+                // The right button pressed and released over the item (WM_RBUTTONDOWN, WM_RBUTTONUP).
+                Invoke(item, "WndProc", Message.Create(item.Handle, 0x204, (IntPtr)2, (IntPtr)0x50005));
+                Invoke(item, "WndProc", Message.Create(item.Handle, 0x205, IntPtr.Zero, (IntPtr)0x50005));
+                Assert.Equal(1, clicks);
+            }
+        }
+
+        [Fact]
         public void TheSaveToItemGivesUpWhenTheCameraKeepsRefusingIt()
         {
             Start();
