@@ -406,12 +406,15 @@ namespace CustomControl
 					foreColor = disableColor;
 
 				// 背景描画(アイテム１個あたり)
-				gra.FillRectangle(
-					new SolidBrush(backgroundColor),
-					0,
-					y,
-					ClientSize.Width - ((vs.Visible) ? vs.Width : 2),
-					ItemHeight);
+				using (SolidBrush brush = new SolidBrush(backgroundColor))
+				{
+					gra.FillRectangle(
+						brush,
+						0,
+						y,
+						ClientSize.Width - ((vs.Visible) ? vs.Width : 2),
+						ItemHeight);
+				}
 
 				// 罫線描画
 				using (Pen pin = new Pen(Color.FromArgb(0x99, 0x99, 0x99), 1f))
@@ -437,7 +440,11 @@ namespace CustomControl
 
 				// テキスト描画
 				int str_height = (int)((ItemHeight - gra.MeasureString(str, Font).Height) / 2f);
-				gra.DrawString(str, font, new SolidBrush(foreColor), xOffset, y + str_height);
+				using (SolidBrush brush = new SolidBrush(foreColor))
+				{
+					gra.DrawString(str, font, brush, xOffset, y + str_height);
+				}
+				font.Dispose();
 
 				y += ItemHeight;
 				TabStop = items.Count > 0;
