@@ -774,8 +774,8 @@ namespace BellaLin
 				e.toolTip = data.ToolTip;
 				
                 ThumbnailItem.IconType dispFlag = data.IconFlag;
-                // A clear Archive bit is shown as "not downloaded". selectNonDownload checks the
-                // set bit.
+                // A clear Archive bit (already downloaded) shows the download-complete badge;
+                // selectNonDownload checks the set bit.
                 dispFlag |= (activeList[e.index].Attribute & EdsFileAttribute.Archive) == 0 ? ThumbnailItem.IconType.NON_DOWNLOAD : ThumbnailItem.IconType.NON;
                 dispFlag |= (activeList[e.index].Attribute & EdsFileAttribute.ReadOnly) == 0 ? ThumbnailItem.IconType.NON : ThumbnailItem.IconType.PROTECTED;
 
