@@ -75,6 +75,13 @@ namespace BellaLin {
 		}
 		#endregion
 
+		protected override void OnClosing(CancelEventArgs e) {
+			// From the first request to close on, a session-not-open warning unlocks the UI, so
+			// the close can go on.
+			terminateApp = true;
+			base.OnClosing(e);
+		}
+
 		protected override void OnClosed(EventArgs e) {
 			// The camera outlives this window: its errors and warnings no longer come here.
 			this.cameraController.CameraModel.Error -= new ErrorEventHandler(cameraError);

@@ -136,6 +136,20 @@ namespace BellaLin.Tests
         }
 
         [Fact]
+        public void ASessionNotOpenWarningWhileTheWindowClosesUnlocksTheCamera()
+        {
+            Start();
+            CameraModel model = controller.CameraModel;
+            controller.actionPerformed("UILock", new UILockedEventArgs());
+            Assert.True(Pump(() => model.UILockCount == 1));
+
+            capture.Close();                    // the session is open: the window waits for the camera's queue
+            controller.actionPerformed("Warning", new WarningEventArgs(EDSDK.EDS_ERR_SESSION_NOT_OPEN));
+
+            Assert.True(Pump(() => model.UILockCount == 0));
+        }
+
+        [Fact]
         public void LiveViewRunsAfterTheTimerSettingWasCancelled()
         {
             Start();
