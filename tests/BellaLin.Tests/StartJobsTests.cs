@@ -479,5 +479,12 @@ namespace BellaLin.Tests
             }
             finally { Properties.Settings.Default.ThumnailImageSize = size; }
         }
+
+        [Fact]
+        public void TheThumbnailViewScrollsWithNoRetrieveHandler()
+        {
+            using (CustomControl.ThumbnailView view = new CustomControl.ThumbnailView())
+                Invoke(Field<HScrollBar>(view, "hScrollBar1"), "OnScroll", new ScrollEventArgs(ScrollEventType.SmallIncrement, 1));
+        }
     }
 }

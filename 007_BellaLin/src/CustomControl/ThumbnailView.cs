@@ -679,7 +679,8 @@ namespace CustomControl
         {
             // RetrieveItem is raised with null arguments as a scroll notification before the
             // layout is rebuilt. A handler must accept a null e.
-            RetrieveItem(this, null);
+            if (RetrieveItem != null)
+                RetrieveItem(this, null);
             RenewRetrieveItem();
         }
 
