@@ -394,12 +394,12 @@ namespace BellaLin
                 }
             }
 
-            // On failure the save thread is stopped and given 10 ms before its partial file is
-            // deleted.
+            // On failure the save thread is stopped and waited for before the stream is released
+            // and its partial file is deleted.
             if (err != EDSDK.EDS_ERR_OK)
             {
                 saveThread.Active = false;
-                System.Threading.Thread.Sleep(10);
+                saveThread.mre.WaitOne();
                 savePath = saveThread.SavePath;
                 if (tgtImage != IntPtr.Zero)
                 {

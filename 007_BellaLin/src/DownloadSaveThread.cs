@@ -177,6 +177,9 @@ namespace BellaLin
             if (this.thread == null)
             {
                 this.mre.Reset();
+                // Set before the thread starts, so Active reads true while the target path is
+                // chosen and a stop requested meanwhile is not undone.
+                this.running = true;
                 this.thread = new System.Threading.Thread(new ThreadStart(this.run));
                 this.thread.IsBackground = true;
                 this.thread.Start();
@@ -190,9 +193,6 @@ namespace BellaLin
 
         private void run()
         {
-            // Set before any work so Active reads true while the target path is chosen.
-            this.running = true;
-
             this.TickCount = 0;
 
             uint err = 0;
