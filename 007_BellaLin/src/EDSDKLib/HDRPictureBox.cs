@@ -147,13 +147,13 @@ namespace EDSDKLib
 				base.BackColor = value;
 				if(controlRef != System.IntPtr.Zero){
 					EdsHDRView.EdsHdrvColor bkColor = new EdsHDRView.EdsHdrvColor();
-					// The 8-bit channels are doubled to fill a 10-bit sample, so 255 becomes 510.
+					// The 8-bit channels are scaled to fill a 10-bit sample, so 255 becomes 1023.
 					// The colour is applied only once a controller exists; a colour set earlier is
 					// not resent by Initialize.
 					bkColor.bitsPerSample = 10;
-					bkColor.B = value.B<<1;
-					bkColor.G = value.G<<1;
-					bkColor.R = value.R<<1;
+					bkColor.B = value.B*1023/255;
+					bkColor.G = value.G*1023/255;
+					bkColor.R = value.R*1023/255;
 					EdsHDRView.EdsHdrvSetBackgroundColor(controlRef, bkColor);
 				}
 			}
