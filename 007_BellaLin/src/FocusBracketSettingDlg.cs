@@ -125,8 +125,7 @@ namespace BellaLin
         {
             // The control allows 2 to 999. A camera value outside that range makes the Value
             // setter throw ArgumentOutOfRangeException. Setting Value also raises ValueChanged,
-            // which calls setChangeProperty, but nothing is sent because setfocInfo still equals
-            // focInfo.
+            // which sends nothing because the value equals focInfo's.
             numericUpDownShots.Value = (decimal)focInfo.ShootingNumber;
             setComboText(comboFocusBracket, focInfo.FocusShiftFunction);
             setComboText(comboBoxFI, focInfo.StepWidth);
@@ -246,7 +245,12 @@ namespace BellaLin
 
         private void numericUpDownShots_ValueChanged(object sender, EventArgs e)
         {
-            setChangeProperty();
+            // updateControl sets Value before the combos show the camera's new setting: echoing
+            // the camera's own count sends nothing, as the combos' old choices would go with it.
+            if ((uint)numericUpDownShots.Value != focInfo.ShootingNumber)
+            {
+                setChangeProperty();
+            }
         }
 
         private void buttonOK_Click(object sender, EventArgs e)

@@ -218,6 +218,26 @@ namespace BellaLin.Tests
         }
 
         [Fact]
+        public void FocusBracketDialogTakesTheCamerasNewSettingWithoutWritingItBack()
+        {
+            Open();
+            int size = Marshal.SizeOf(typeof(EDSDK.EdsFocusShiftSetting));
+            EDSDK.EdsFocusShiftSetting start = new EDSDK.EdsFocusShiftSetting { Version = 3, ShootingNumber = 100, StepWidth = 4, ExposureSmoothing = 1, FocusStackingTrimming = 1 }, setting = start;
+            EDSDK.EdsSetPropertyData(Camera, EDSDK.PropID_FocusShiftSetting, 0, size, start);
+            Dialog<FocusBracketSettingDlg>("CameraTab3", CameraTab3.MenuList.FocusBKT, d =>
+            {
+                setting.ShootingNumber = 50;                    // changed on the camera while the dialog is open
+                setting.StepWidth = 7;
+                EDSDK.EdsSetPropertyData(Camera, EDSDK.PropID_FocusShiftSetting, 0, size, setting);
+                Pump(() => Field<NumericUpDown>(d, "numericUpDownShots").Value == 50, 3000);
+                Pump(() => false, 500);
+            });
+            EDSDK.EdsFocusShiftSetting after = Read<EDSDK.EdsFocusShiftSetting>(EDSDK.PropID_FocusShiftSetting);
+            Assert.Equal(new uint[] { 50, 7 }, new[] { after.ShootingNumber, after.StepWidth });
+            EDSDK.EdsSetPropertyData(Camera, EDSDK.PropID_FocusShiftSetting, 0, size, start);
+        }
+
+        [Fact]
         public void FlickerDialogKeepsItsSettingWhenALensIsMounted()
         {
             Open();
