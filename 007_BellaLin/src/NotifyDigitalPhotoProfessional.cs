@@ -143,9 +143,8 @@ namespace BellaLin
         /// <param name="str">Message</param>
         public bool NotifyProperty(string cmd, string str)
         {
-            // Throws if dppIF is null, which includes Close on an instance built after the first
-            // one.
-            return dppIF.SendPropertyData(cmd, str);
+            // Nothing is sent without dppIF, as on an instance built after the first one.
+            return (dppIF != null) && dppIF.SendPropertyData(cmd, str);
         }
 
         /// <summary>

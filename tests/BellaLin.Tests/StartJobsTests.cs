@@ -299,6 +299,27 @@ namespace BellaLin.Tests
         }
 
         [Fact]
+        public void ADppLinkBuiltAfterTheFirstClosesWithoutItsMailslot()
+        {
+            const string dpp = @"SOFTWARE\Selnevel_Inc_IC\DPP4 Shared";
+            using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(dpp))
+                key.SetValue("ExePath", "/bin/true");
+            System.Reflection.FieldInfo exePath = typeof(NotifyDigitalPhotoProfessional).GetField("exePath", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            exePath.SetValue(null, null);
+            try
+            {
+                NotifyDigitalPhotoProfessional first = new NotifyDigitalPhotoProfessional(IntPtr.Zero), later = new NotifyDigitalPhotoProfessional(IntPtr.Zero);
+                later.Close();
+                first.Close();
+            }
+            finally
+            {
+                exePath.SetValue(null, null);
+                Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(dpp);
+            }
+        }
+
+        [Fact]
         public void AuthorAndCopyrightAreWrittenToTheCamera()
         {
             CameraModel model = Field<CameraController>(menu, "controller").CameraModel;
