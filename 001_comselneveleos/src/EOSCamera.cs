@@ -4051,9 +4051,11 @@ namespace com.selnevel.eos
                     break;
                 // A removed object is looked up in the private database by its reference. When it
                 // is not found, a directory walk on the same reference is queued so that removal
-                // listeners still get an item to report.
+                // listeners still get an item to report. The completion holds its own reference
+                // to it until then, as the event's reference is released right after posting.
                 case 517:
                     command = new EOSCameraCommand(this);
+                    EDSDK.EdsRetain(inRef);
                     command.setCompletion((inCommand) =>
                     {
                         EOSItem item = null;
@@ -4109,7 +4111,7 @@ namespace com.selnevel.eos
                         {
                             dirItemRemoved(item);
                         }
-
+                        EDSDK.EdsRelease(inRef);
                     });
                     if (command != null)
                     {
