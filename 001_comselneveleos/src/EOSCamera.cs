@@ -3413,6 +3413,8 @@ namespace com.selnevel.eos
                         {
                             break;
                         }
+                        EDSDK.EdsRelease(camera);
+                        camera = EDSDK.OBJ_NULL;
                     }
                 }
 

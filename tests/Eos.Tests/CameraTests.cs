@@ -42,6 +42,19 @@ namespace Eos.Tests
         }
 
         [Fact]
+        public void DirectConnectFailsWhenNoCameraHasThePortName()
+        {
+            EOSCore.setOption(EOSCore.EOS_DIRECT_CONNECT_CAMERA, true);
+            EOSCamera camera = new EOSCamera(new Dictionary<string, object>
+            {
+                ["EOS_DETECT_CAMERA_NAME"] = "Gone", ["EOS_DETECT_CAMERA_MAC_ADDRESS"] = "",
+                ["EOS_DETECT_CAMERA_NICK_NAME"] = "", ["EOS_DETECT_CAMERA_PORT_NAME"] = "FFFF",
+            });
+            Assert.NotEqual(0, camera.connect().ErrorID);
+            Assert.False(camera.isConnected());
+        }
+
+        [Fact]
         public void WftDataWrittenToASlotIsReadBack()
         {
             EOSCamera camera = Connect();
