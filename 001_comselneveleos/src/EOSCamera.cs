@@ -3399,7 +3399,7 @@ namespace com.selnevel.eos
 
                         EDSDK.USBDeviceInfo usbdi = null;
 
-                        if ((EDSDK.EdsGetUSBDeviceInfo(camera, out usbdi) == EDSDK.EDS_ERR_OK) && usbdi.mProductId == Int32.Parse(mProductId))
+                        if (mProductId != null && (EDSDK.EdsGetUSBDeviceInfo(camera, out usbdi) == EDSDK.EDS_ERR_OK) && usbdi.mProductId == Int32.Parse(mProductId))
                         {
 
                             break;
