@@ -651,9 +651,13 @@ namespace com.selnevel.eos
             return mModelID;
         }
 
+        /// <summary>
+        /// The camera's UTC date as last read. Until one is stored (only after enablePrivateKey,
+        /// and only when the camera reports it), the computer's current UTC time stands in for it.
+        /// </summary>
         public DateTime getUtcDate()
         {
-            return (DateTime)mUtcDate.Data;
+            return mUtcDate.Data != null ? (DateTime)mUtcDate.Data : DateTime.UtcNow;
         }
 
         public EOSProperty getTimeZone()

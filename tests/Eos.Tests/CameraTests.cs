@@ -55,6 +55,27 @@ namespace Eos.Tests
         }
 
         [Fact]
+        public void ItemDatabaseIsBuiltWhenTheCameraReportedNoDate()
+        {
+            EOSCamera camera = Connect();
+            // The camera has a show-image setting (mode 0: all images) and reports no UTC date.
+            EdsSetPropertyData(camera.getCameraRef(), EOSProperty.EOS_PropID_ShowImageConfig, EdsDataType.UInt32_Array, 0, new int[5]);
+            Assert.Equal(0, camera.getPropertyData(EOSProperty.EOS_PropID_ShowImageConfig, true, null).ErrorID);
+            using ManualResetEventSlim built = new ManualResetEventSlim();
+            EOSEventListener listener = (type, obj, evnt) => { if (evnt.getEventID() == EOSEvent.EventID.EOS_EVENT_DATABASE_INIT_COMPLETE) built.Set(); };
+            EOSEventBroadcaster.getInstance().addEventListener(EOSEvent.EventType.EOS_CAMERA_EVENT, listener);
+            try
+            {
+                Assert.Equal(0, camera.initCameraItemDatabase(camera.getStorageInfoList()[0]).ErrorID);
+                Assert.True(built.Wait(5000));
+            }
+            finally
+            {
+                EOSEventBroadcaster.getInstance().removeEventListener(listener);
+            }
+        }
+
+        [Fact]
         public void WftDataWrittenToASlotIsReadBack()
         {
             EOSCamera camera = Connect();
