@@ -1871,8 +1871,8 @@ namespace com.selnevel.eos
                             EOSItemDatabase tmpDatabase = mCameraItemDatabase;
                             mCameraItemDatabase = new EOSItemDatabase(targetStorageInfo, showLimitedInfo);
                             // When an older database exists, the new one starts from its items.
-                            // Newly walked items are appended only if their hash is already in the
-                            // old set.
+                            // Newly walked items are appended only if their hash is not in the old
+                            // set yet, so each item is kept once.
                             if (tmpDatabase != null)
                             {
                                 Dictionary<int, EOSItem> tmpMap = new Dictionary<int, EOSItem>();
@@ -1884,7 +1884,7 @@ namespace com.selnevel.eos
                                 }
                                 foreach (EOSItem item in inCmd.getItemList())
                                 {
-                                    if (tmpMap.ContainsKey(item.hashCode()))
+                                    if (!tmpMap.ContainsKey(item.hashCode()))
                                     {
                                         tmpList.Add(item);
                                     }
