@@ -86,7 +86,8 @@ namespace ENST
                     break;
                 case NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_FTPS:
                     isTrustCert = param.isTrust;
-                    CreateFolderWithFtps(param.serverName, folderName, param.userName, param.password);
+                    var (host, path) = HostAndPath(param);
+                    CreateFolderWithFtps(host + path.TrimEnd('/'), folderName, param.userName, param.password);
                     break;
                 case NETWORK_FTPS_MODE_N.NETWORK_FTPS_MODE_SFTP:
                     CreateFolderWithSftp(folderName, param);
