@@ -2419,8 +2419,23 @@ namespace com.selnevel.eos
                         {
                             inCmd.Item.setDownloadStateThumbnail(EOSItem.DownloadState.EOS_DOWNLOAD_STATE_NONE);
                             // The retry is started from inside the completion and uses the same
-                            // callback, so the caller gets one final result.
-                            tempError = downloadThumbnail(inCmd.Item, isSync, true, inCmd.isCancel(), Op);
+                            // callback, so the caller gets one final result. A retry that is
+                            // posted returns no error at once and reports later, and one sent
+                            // synchronously has reported already; only a retry refused before it
+                            // ran leaves its error to be reported here.
+                            bool retryReported = false;
+                            EOSError retryError = downloadThumbnail(inCmd.Item, isSync, true, inCmd.isCancel(), (inRetryError) =>
+                            {
+                                retryReported = true;
+                                if (Op != null)
+                                {
+                                    Op(inRetryError);
+                                }
+                            });
+                            if (retryError.ErrorID != 0 && !retryReported)
+                            {
+                                tempError = retryError;
+                            }
                         }
                         else
                         {
