@@ -3996,10 +3996,11 @@ namespace com.selnevel.eos
 
             switch (inEvent)
             {
-                // A transfer request gets its own command. Its completion releases the reference
-                // that command holds, separately from the release of the event's reference at the
-                // end of this case.
+                // A transfer request gets its own command, which holds a reference retained here.
+                // Its completion releases that reference, separately from the release of the
+                // event's reference at the end of this case.
                 case 520:
+                    EDSDK.EdsRetain(inRef);
                     command = new EOSRequestTransferCommand(this, inRef);
 
                     command.setCompletion((inCommand) =>
