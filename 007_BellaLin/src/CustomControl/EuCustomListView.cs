@@ -542,12 +542,15 @@ namespace CustomControl
 		protected override void OnPaintBackground(PaintEventArgs e)
 		{
 			// 枠大枠
-			e.Graphics.DrawRectangle(
-				new Pen(Color.Black),
-				0,
-				0,
-				ClientSize.Width - 1,
-				ClientSize.Height - 1);
+			using (Pen pen = new Pen(Color.Black))
+			{
+				e.Graphics.DrawRectangle(
+					pen,
+					0,
+					0,
+					ClientSize.Width - 1,
+					ClientSize.Height - 1);
+			}
 		}
 
 		/// <summary>
