@@ -965,10 +965,9 @@ namespace BellaLin
                             }
                         }
                     }
-                    // At zoom 10 the scale is applied again even after the FULL-resolution branch
-                    // has already applied it, so in FULL mode the output grows by zoomRate squared
-                    // (e.g. 2 x 2 = 4 for x5/x10 cameras).
-                    if (zoom == 10)
+                    // Other resolutions scale zoom 10 here; the FULL-resolution branch above has
+                    // sized the output already.
+                    else if (zoom == 10)
                     {
                         outsize.width = (int)((float)outsize.width * zoomRate);
                         outsize.height = (int)((float)outsize.height * zoomRate);
