@@ -193,18 +193,19 @@ namespace BellaLin
     	public void SetCameraController(CameraController cameraController)
 		{
 			this.cameraController = cameraController;
-			// These subscriptions are removed in the Closed handler. The AEB-only ones depend on
+			// These subscriptions are removed in the Closed handler. The AEB-only one depends on
 			// IsSupportAEB, so that property must not change between the two calls.
 			this.cameraController.CameraModel.PropertyChanged += new PropertyChangedEventHandler(updateValue);
             this.cameraController.CameraModel.PropertyDescChanged += new PropertyDescChangedEventHandler(updateList);
+            // The scale is redrawn on every value change, with or without AEB.
+            olc.UpdateImageFromCurrentVal += new EventHandler(updateImageFromCurrentValEventHandler);
+            // The shift widths must be known before the first redraw that follows from the
+            // Load.
+            initShiftValue();
 
             if (this.cameraController.CameraModel.IsSupportAEB)
             {
                 this.cameraController.CameraModel.SpecialPropertyChanged += new SpecialPropertyChangedEventHandler(specialPropertyEventHandler);
-                olc.UpdateImageFromCurrentVal += new EventHandler(updateImageFromCurrentValEventHandler);
-                // The shift widths must be known before the first redraw that follows from the
-                // Load.
-                initShiftValue();
             }
 		}
 
@@ -242,11 +243,11 @@ namespace BellaLin
 				// the target and the method.
 				this.cameraController.CameraModel.PropertyChanged -= new PropertyChangedEventHandler(updateValue);
                 this.cameraController.CameraModel.PropertyDescChanged -= new PropertyDescChangedEventHandler(updateList);
+                olc.UpdateImageFromCurrentVal -= new EventHandler(updateImageFromCurrentValEventHandler);
 
                 if (this.cameraController.CameraModel.IsSupportAEB)
                 {
                     this.cameraController.CameraModel.SpecialPropertyChanged -= new SpecialPropertyChangedEventHandler(specialPropertyEventHandler);
-                    olc.UpdateImageFromCurrentVal -= new EventHandler(updateImageFromCurrentValEventHandler);
                 }
             }
 		}
@@ -918,8 +919,7 @@ namespace BellaLin
 
             if (cameraController.CameraModel.IsExposureComp2Step)
             {
-                // These values replace the field defaults. They are only set when AEB is
-                // supported, so otherwise the defaults of 11, 16, 33 and -167 stay in use.
+                // These values replace the field defaults of 11, 16, 33 and -167.
                 scale_shift_1_3 = 15;
                 scale_shift_1_2 = 24;
                 scale_shift_1 = 45;     //30*1.5;

@@ -366,6 +366,29 @@ namespace BellaLin.Tests
         }
 
         [Fact]
+        public void TheCompensationPopUpOfABodyWithoutBracketingRedrawsItsScaleOnAChange()
+        {
+            Start(0xFFFFFFFE);                                              // the model class of an unknown camera: no AE bracketing
+            Camera(EDSDK.PropID_ExposureCompensation, 0);
+            Image shown = null, redrawn = null;
+            int stop = 0;
+            Func<bool> done = OnModal<OLCSetExposureComp>(popUp =>
+            {
+                PictureBox scale = Field<PictureBox>(popUp, "CompAebDispArea");
+                shown = scale.Image;
+                Camera(EDSDK.PropID_ExposureCompensation, 0x08);           // +1, set on the camera
+                redrawn = scale.Image;
+                stop = Field<int>(popUp, "scale_shift_1");
+                popUp.Close();
+            });
+            Item<OLCExposureCompAEBracket>().showSettingDialog();
+            Assert.True(done());
+            Assert.NotNull(redrawn);
+            Assert.NotSame(shown, redrawn);
+            Assert.Equal(30, stop);                                         // one stop on the 3-stop scale image
+        }
+
+        [Fact]
         public void TheItemsStepThroughTheCamerasOwnListOfValues()
         {
             Start();
